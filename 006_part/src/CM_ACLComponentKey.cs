@@ -1,0 +1,87 @@
+/// <summary>
+/// Key made of a property definition ID and an item ID. -2 marks an uninitialized property, and
+/// int.MinValue marks a null value-list item.
+/// </summary>
+internal class CM_ACLComponentKey : System.IComparable
+{
+        public static readonly int M_ACLCOMPONENT_PROPERTYDEF_UNINITIALIZED = -2;
+        public static readonly int M_ACLCOMPONENT_VALUELISTITEM_NULL_INDICATOR = int.MinValue;
+
+        
+        public CM_ACLComponentKey(int lPropertyDefID, int lItemID)
+        {
+            m_lPropertyDefID = lPropertyDefID;
+            m_lItemID = lItemID;
+        }
+
+        
+        protected int m_lPropertyDefID = M_ACLCOMPONENT_PROPERTYDEF_UNINITIALIZED;
+        protected int m_lItemID = M_ACLCOMPONENT_VALUELISTITEM_NULL_INDICATOR;
+
+        public CM_ACLComponentKey()
+        {
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public override bool Equals(object px)
+        {
+            if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
+            {
+                int num1;
+                CM_ACLComponentKey cmaclcomponentkeyS2 = px as CM_ACLComponentKey;
+                if ((m_lPropertyDefID == cmaclcomponentkeyS2.m_lPropertyDefID) && (m_lItemID == cmaclcomponentkeyS2.m_lItemID))
+                {
+                    num1 = 1;
+                }
+                else
+                {
+                    num1 = 0;
+                }
+                return (byte)num1 != 0;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Ordering is by property definition first, then by item ID. Comparing with null or
+        /// another type throws instead of returning a value.
+        /// </summary>
+        public virtual int CompareTo(object pobj)
+        {
+            if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
+            {
+                int num1;
+                CM_ACLComponentKey cmaclcomponentkeyS2 = pobj as CM_ACLComponentKey;
+                int num3;
+                int num4 = m_lPropertyDefID;
+                num1 = num4.CompareTo(cmaclcomponentkeyS2.m_lPropertyDefID);
+                if (num1 == 0)
+                {
+                    num3 = m_lItemID;
+                    num1 = num3.CompareTo(cmaclcomponentkeyS2.m_lItemID);
+                }
+                return num1;
+            }
+            else
+            {
+                throw new System.ArgumentException("Object is not an ACL component key");
+            }
+        }
+
+        /// <summary>
+        /// Two int32 values, read in the same order by SetFromBytes.
+        /// </summary>
+        public uint GetSize()
+        {
+            return 8;
+        }
+
+        public void SetFromBytes(System.IO.BinaryReader reader, uint ulStructVersion)
+        {
+            this.m_lPropertyDefID = reader.ReadInt32();
+            this.m_lItemID = reader.ReadInt32();
+        }
+}

@@ -1,0 +1,78 @@
+/// <summary>
+/// A pseudo-user element is an element type (property definition, object type or state changer)
+/// plus an ID.
+/// </summary>
+internal class CPseudoUserElement : System.IComparable
+{
+        public static readonly byte PSEUDOUSERELEMENTTYPE_PROPERTYDEF = 0;
+        public static readonly byte PSEUDOUSERELEMENTTYPE_OBJECTTYPE = 1;
+        public static readonly byte PSEUDOUSERELEMENTTYPE_STATECHANGER = 2;
+        public byte m_pet = PSEUDOUSERELEMENTTYPE_PROPERTYDEF;
+        public int m_lID = 0;
+
+        public CPseudoUserElement(byte pet_, int lID_)
+        {
+            m_pet = pet_;
+            m_lID = lID_;
+        }
+
+        public CPseudoUserElement()
+        {
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public override bool Equals(object px)
+        {
+            if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
+            {
+                int num1;
+                CPseudoUserElement cpseudouserelementS2 = px as CPseudoUserElement;
+                if (((byte)m_pet == cpseudouserelementS2.m_pet) && (m_lID == cpseudouserelementS2.m_lID))
+                {
+                    num1 = 1;
+                }
+                else
+                {
+                    num1 = 0;
+                }
+                return (byte)num1 != 0;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Ordering is by type first, then by ID. Comparing with null or another type throws.
+        /// </summary>
+        public virtual int CompareTo(object pobj)
+        {
+            if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
+            {
+                int num1;
+                CPseudoUserElement cpseudouserelementS2 = pobj as CPseudoUserElement;
+                int num3;
+                byte byVal4s = m_pet;
+                num1 = byVal4s.CompareTo(cpseudouserelementS2.m_pet);
+                if (num1 == 0)
+                {
+                    num3 = m_lID;
+                    num1 = num3.CompareTo(cpseudouserelementS2.m_lID);
+                }
+                return num1;
+            }
+            else
+            {
+                throw new System.ArgumentException("Object is not a pseudo user element");
+            }
+        }
+
+        /// <summary>
+        /// One type byte plus an int32 ID, matching how CM_ACEKey.SetFromBytes reads each element.
+        /// </summary>
+        public static uint GetSize()
+        {
+            return 5;
+        }
+}

@@ -1,0 +1,10 @@
+namespace CyviRel.AinoMetadataClient.Model.RateLimiting
+{
+    /// <summary>
+    /// Carries only the base request fields.
+    /// </summary>
+    public class GetRateLimitStatusRequest : BaseRequest
+    {
+
+    }
+}

@@ -1,0 +1,27 @@
+using CyviRel.ExternalConnectorHost.GroundLink.Configuration;
+using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
+using MFiles.VAF.Configuration;
+using MFiles.VAF.Configuration.AdminConfigurations;
+using MFiles.VAF.Configuration.Domain.Dashboards;
+using MFilesAPI;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+
+namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
+{
+    /// <summary>
+    /// Configuration request context that also carries the ground agent application. A null agent
+    /// is rejected.
+    /// </summary>
+    public class GroundAgentConfigurationRequestContext : ImlConfigurationRequestContext
+    {
+        public GroundAgentApplication GroundAgent { get; }
+        public GroundAgentConfigurationRequestContext(MFilesAPI.Vault vault, GroundAgentApplication groundAgent) : base(vault)
+        {
+            if (groundAgent == null)
+                throw new ArgumentNullException(nameof(groundAgent));
+            this.GroundAgent = groundAgent;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace CyviRel.DeclConfig.Mds.Adapter.MfServerAdapter
+{
+    using System.Net.Sockets;
+
+    using CyviRel.ClientLib;
+
+    public sealed class CyviRelGrpc
+    {
+        private static CyviRelClient singletonClient = null;
+
+        public static string LocalGrpcEndpoint { get; set; } = "127.0.0.1:7769";
+        public static CyviRelClient Client
+        {
+            get
+            {
+                // Not locked, so two threads reading at first use may each build a client.
+                if (singletonClient == null)
+                {
+                    // The endpoint is read only at first use; later changes to LocalGrpcEndpoint
+                    // do not affect the existing client.
+                    singletonClient = new CyviRelClient(LocalGrpcEndpoint, false, null);
+                }
+
+                return singletonClient;
+            }
+        }
+   }
+
+    public class MfServerAdapterImpl
+    {
+    }
+}

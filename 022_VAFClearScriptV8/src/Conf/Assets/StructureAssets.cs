@@ -1,0 +1,22 @@
+namespace VAF.ClearScriptV8.Conf.Assets
+{
+	using System.Collections.Generic;
+	using MFilesAPI;
+	using MFiles.VAF.Configuration;
+	using System.Runtime.Serialization;
+
+	/// <summary>
+	/// Vault structure elements that scripts can look up by name.
+	/// </summary>
+	[DataContract]
+	public class StructureAssets
+	{
+		[DataMember]
+		[JsonConfEditor(Label = "Object Types", ChildName = "Object Type")]
+		public List<ObjTypeAsset> ObjTypes { get; set; }
+
+		[DataMember]
+		[JsonConfEditor(ChildName = "Property")]
+		public List<PropertyDefAsset> Properties { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+namespace VAF.ClearScriptV8.Conf
+{
+	using MFiles.VAF.Configuration;
+	using System.Runtime.Serialization;
+
+	/// <summary>
+	/// Configuration section that currently holds no members.
+	/// </summary>
+	[DataContract]
+	public class Traditional
+	{
+
+	}
+}

@@ -1,0 +1,458 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using MFiles.VAF.Configuration.AdminConfigurations;
+using MFiles.VAF.Configuration.Nvs;
+using ElraNor.JsonTargets;
+using MFiles.VAF.Configuration;
+using ElraNor.MetadataCard;
+using System.Linq.Expressions;
+
+namespace ElraNor
+{
+    [ComVisible(true)]
+    [Guid("F9FD9F2C-C0ED-56AD-9319-53A0DCFDB16E")]
+    public class CoVaultSettingsManager : IVaultSettingsManager
+    {
+        private Dictionary<ProductFeature, bool> licensedFeatures;
+        private Dictionary<ProductFeature, bool> licensedFeaturesIncomplete;
+        private object swapLock = new object();
+
+        public CoVaultSettingsManager()
+        {
+            // resolve missing dependencies
+            AppDomain.CurrentDomain.AssemblyResolve += CurrentDomainAssemblyResolve;
+            licensedFeatures = new Dictionary<ProductFeature, bool>();
+            licensedFeaturesIncomplete = new Dictionary<ProductFeature, bool>();
+        }
+
+        [Obsolete("Use ExecuteExtensionMethodEx instead.")]
+        public string ExecuteExtensionMethod(MFilesAPI.Vault vaultOriginal, long userId, string method, string input)
+        {
+            return ExecuteExtensionMethodEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault, method, input);
+        }
+
+        public string ExecuteExtensionMethodEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount, string method, string input)
+        {
+            /*
+                M-Files seems to have modified object instance from method below between executions.
+                Until there is better way to address this issue, clone of object passed will be created at start up.
+            */
+            var vault = new MFilesAPI.VaultClass();
+            // Work is done on a private clone; both the clone and the caller's vault are released
+            // in finally, so callers must not use vaultOriginal after this returns.
+            vault.CloneFrom(vaultOriginal);
+
+            try
+            {
+                // Parse JSON param
+                string domainPath;
+                string domainCommand;
+                string[] parameters;
+                try
+                {
+                    // A null input, a non-array, or fewer than two elements all end up here and
+                    // are reported as the same error.
+                    var parsed = JsonConvert.DeserializeObject<String[]>(input);
+                    domainPath = parsed[0];
+                    domainCommand = parsed[1];
+                    parameters = parsed.Skip(2).ToArray();
+                }
+                catch (Exception)
+                {
+                    throw new InvalidOperationException("Expected at least 2 parameters to be passed in a JSON array string: [ \"<domainPath>\", \"<domainCommand>\", ... ].");
+                }
+
+                var resolveAccount = ConvertResolveLoginAccount(resolveLoginAccount);
+
+                // Check if user exists. The GetDomain does not require user validation.
+                if (domainCommand != "GetDomain" && userId > 0)
+                {
+                    try
+                    {
+                        // The (int) cast truncates ids above Int32.MaxValue.
+                        AccountHelper.GetLoginAccountOfUser(vault, (int)userId, resolveAccount);
+                    }
+                    catch (Exception)
+                    {
+                        // Suppress first request in the client login where creates the dialog
+                        if (domainCommand == "Validate")
+                        {
+                            // Returns an empty string, not JSON, for a Validate request from a
+                            // user with no login account.
+                            return "";
+                        }
+
+                        throw new InvalidOperationException(Resources.TextResources.Error_LoginAccountMissing);
+                    }
+                }
+
+                using (var adminController = new VaultSettingsMFAdminController(vault, method, true))
+                {
+                    // Each request gets its own copy of the licence table, so a later swap does
+                    // not change a request already running.
+                    var requestContext = new VaultSettingRequestContext(vault, (int)userId, resolveAccount, GetLicensedFeaturesClone());
+                    return adminController.ProcessRequest(requestContext, domainPath, domainCommand, parameters);
+                }
+            }
+            finally
+            {
+                if (vault != null)
+                {
+                    Marshal.ReleaseComObject(vault);
+                }
+                if (vaultOriginal != null)
+                {
+                    Marshal.ReleaseComObject(vaultOriginal);
+                }
+            }
+        }
+
+        [Obsolete("Use GetSettingsJsonEx instead.")]
+        public string GetSettingsJson(MFilesAPI.Vault vaultOriginal, long userId)
+        {
+            return GetSettingsJsonEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault);
+        }
+
+        public string GetSettingsJsonEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
+        {
+            /*
+                M-Files seems to have modified object instance from method below between executions.
+                Until there is better way to address this issue, clone of object passed will be created at start up.
+            */
+            var vault = new MFilesAPI.VaultClass();
+            vault.CloneFrom(vaultOriginal);
+
+            try
+            {
+                string domainPath = "VaultSettings";
+                string domainCommand = "GetConfiguration";
+                string[] parameters = null;
+
+                // The fixed method name and false flag select the built-in configuration request
+                // rather than a caller-supplied extension method.
+                using (var adminController = new VaultSettingsMFAdminController(vault, "MFiles.VaultSettings.BuiltInVaultExtensionMethod", false))
+                {
+                    var requestContext = new VaultSettingRequestContext(vault, (int)userId, ConvertResolveLoginAccount(resolveLoginAccount), GetLicensedFeaturesClone());
+                    return adminController.ProcessRequest(requestContext, domainPath, domainCommand, parameters);
+                }
+            }
+            finally
+            {
+                if (vault != null)
+                {
+                    Marshal.ReleaseComObject(vault);
+                }
+                if (vaultOriginal != null)
+                {
+                    Marshal.ReleaseComObject(vaultOriginal);
+                }
+            }
+        }
+
+        [Obsolete("Use GetClientSettingsEx instead.")]
+        public string GetClientSettings(MFilesAPI.Vault vaultOriginal, long userId)
+        {
+            return GetClientSettingsEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault);
+        }
+
+        public string GetClientSettingsEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
+        {
+            /*
+                M-Files seems to have modified object instance from method below between executions.
+                Until there is better way to address this issue, clone of object passed will be created at start up.
+            */
+            var vault = new MFilesAPI.VaultClass();
+            vault.CloneFrom(vaultOriginal);
+            
+            try
+            {
+                string json = "";
+                // The NamedValueStorage passed in is not disposed here unless ClientJson disposes
+                // it.
+                using (var clientJson = new ClientJson(vault, new NamedValueStorage(vault)))
+                {
+                    json = clientJson.LoadJson();
+                }
+                return json;
+            }
+            finally
+            {
+                if (vault != null)
+                {
+                    Marshal.ReleaseComObject(vault);
+                }
+                if (vaultOriginal != null)
+                {
+                    Marshal.ReleaseComObject(vaultOriginal);
+                }
+            }
+        }
+
+        [Obsolete("Use GetAdminClientSettingsEx instead.")]
+        public string GetAdminClientSettings(MFilesAPI.Vault vaultOriginal, long userId)
+        {
+            return GetAdminClientSettingsEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault);
+        }
+
+        public string GetAdminClientSettingsEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
+        {
+            var vault = new MFilesAPI.VaultClass();
+            vault.CloneFrom(vaultOriginal);
+
+            try
+            {
+                string json = "";
+                using (var serverJson = new ServerJson(vault, new NamedValueStorage(vault)))
+                {
+                    json = serverJson.LoadJson();
+                }
+                var adminJson = JObject.Parse(json);
+                // Only the MFAdmin section is returned; if it is absent the result is {"MFAdmin":
+                // null}.
+                var adminSelection = adminJson.SelectToken("$.MFAdmin");
+                var filteredResponse = new JObject { { "MFAdmin", adminSelection } };
+                
+                return filteredResponse.ToString();
+            }
+            finally
+            {
+                if (vault != null)
+                {
+                    Marshal.ReleaseComObject(vault);
+                }
+                if (vaultOriginal != null)
+                {
+                    Marshal.ReleaseComObject(vaultOriginal);
+                }
+            }
+        }
+
+        private static Assembly CurrentDomainAssemblyResolve(object sender, ResolveEventArgs args)
+        {
+            var localPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            var commaIndex = args.Name.IndexOf(',');
+            // Assembly names look like "Foo, Version=..., Culture=..."; only "Foo" is kept and
+            // looked up as Foo.dll beside this assembly.
+            var name = commaIndex >= 0 ? args.Name.Substring(0, commaIndex) : args.Name;
+            var dllPath = Path.Combine(localPath, name + ".dll");
+
+            if (File.Exists(dllPath))
+                return Assembly.LoadFrom(dllPath);
+
+            // Lets a request for this assembly by full name resolve to the already loaded instance
+            // when no file is found.
+            if (Assembly.GetExecutingAssembly().FullName == args.Name)
+                return Assembly.GetExecutingAssembly();
+
+            return null;
+        }
+
+        public void SetLicenseForProductFeature(long productFeature, bool valid)
+        {
+
+            lock (swapLock)
+            {
+
+                // The long is narrowed to int before the enum cast, so values above Int32.MaxValue
+                // wrap.
+                ProductFeature productFeatureEnum = (ProductFeature)(int)productFeature;
+
+                // Updates go to the pending table only; they do not take effect until
+                // TakeLicensedProductFeaturesInUse is called.
+                if (licensedFeaturesIncomplete.ContainsKey(productFeatureEnum))
+                {
+                    licensedFeaturesIncomplete[productFeatureEnum] = valid;
+                }
+                else
+                {
+                    licensedFeaturesIncomplete.Add(productFeatureEnum, valid);
+                }
+            }
+        }
+
+        public void TakeLicensedProductFeaturesInUse()
+        {
+
+            lock (swapLock)
+            {
+                // Swaps in the pending table as a whole and starts an empty one, so features not
+                // set again before the next swap are dropped.
+                licensedFeatures = licensedFeaturesIncomplete;
+                licensedFeaturesIncomplete = new Dictionary<ProductFeature, bool>();
+            }
+        }
+
+        Dictionary<ProductFeature, bool> GetLicensedFeaturesClone()
+        {
+            Dictionary<ProductFeature, bool> dictClone = new Dictionary<ProductFeature, bool>();
+
+            lock (swapLock)
+            {
+                // Copying under the lock keeps readers from seeing a table while it is being
+                // swapped.
+                foreach (var kvp in licensedFeatures)
+                {
+                    dictClone.Add(kvp.Key, kvp.Value);
+                }
+            }
+
+            return dictClone;
+        }
+
+
+    [Obsolete("Use NotifyMetadataCardConfigurationNamespaceUpdatedEx instead.")]
+        public void NotifyMetadataCardConfigurationNamespaceUpdated(MFilesAPI.Vault vaultOriginal, long userId, string ns, MFilesAPI.NamedValues namedValues)
+        {
+            NotifyMetadataCardConfigurationNamespaceUpdatedEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault, ns, namedValues);            
+        }
+
+        public void NotifyMetadataCardConfigurationNamespaceUpdatedEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount, string ns, MFilesAPI.NamedValues namedValues)
+        {
+            var vault = new MFilesAPI.VaultClass();
+            vault.CloneFrom(vaultOriginal);
+
+            try
+            {
+                
+                using (var operations = new MdccOperations(vault))
+                {
+                    operations.CurrentUserId = userId;
+                    operations.ResolveLoginAccount = ConvertResolveLoginAccount(resolveLoginAccount);
+                    operations.ProcessNamespaceChange(ns, namedValues);
+                }
+            }
+            finally
+            {
+                if (vault != null)
+                {
+                    Marshal.ReleaseComObject(vault);
+                }
+                if (vaultOriginal != null)
+                {
+                    Marshal.ReleaseComObject(vaultOriginal);
+                }
+                // The caller's NamedValues is also released here, so callers must not use it after
+                // this call.
+                if (namedValues != null)
+                {
+                    Marshal.ReleaseComObject(namedValues);
+                }
+            }
+        }
+
+        public void GetMetadataCardConfigurationRules(
+            MFilesAPI.Vault vaultOriginal, 
+            MFilesAPI.NamedValues guids, 
+            MFilesAPI.NamedValues names, 
+            MFilesAPI.NamedValues rules, 
+            MFilesAPI.NamedValues rules2)
+        {
+            var vault = new MFilesAPI.VaultClass();
+            vault.CloneFrom(vaultOriginal);
+
+            try
+            {
+                using (var operations = new MdccOperations(vault))
+                {
+                    operations.GetRulesForReplication(guids, names, rules, rules2);
+                }
+            }
+            finally
+            {
+                if (vault != null)
+                {
+                    Marshal.ReleaseComObject(vault);
+                }
+                if (vaultOriginal != null)
+                {
+                    Marshal.ReleaseComObject(vaultOriginal);
+                }
+                // All COM arguments are released after the call, whether it succeeded or threw.
+                if (guids != null)
+                {
+                    Marshal.ReleaseComObject(guids);
+                }
+                if (names != null)
+                {
+                    Marshal.ReleaseComObject(names);
+                }
+                if (rules != null)
+                {
+                    Marshal.ReleaseComObject(rules);
+                }
+                if (rules2 != null)
+                {
+                    Marshal.ReleaseComObject(rules2);
+                }
+            }
+        }
+
+        public void SetAllMetadataCardConfigurationRules(
+            MFilesAPI.Vault vaultOriginal, 
+            MFilesAPI.NamedValues guids,
+            MFilesAPI.NamedValues rules,
+            MFilesAPI.NamedValues versions
+        )
+        {
+            var vault = new MFilesAPI.VaultClass();
+            vault.CloneFrom(vaultOriginal);
+
+            try
+            {
+                using (var operations = new MdccOperations(vault))
+                {
+                    operations.SetAllRulesForReplication(guids, rules, versions);
+                }
+            }
+            finally
+            {
+                if (vault != null)
+                {
+                    Marshal.ReleaseComObject(vault);
+                }
+                if (vaultOriginal != null)
+                {
+                    Marshal.ReleaseComObject(vaultOriginal);
+                }
+                if (guids != null)
+                {
+                    Marshal.ReleaseComObject(guids);
+                }
+                if (rules != null)
+                {
+                    Marshal.ReleaseComObject(rules);
+                }
+                if (versions != null)
+                {
+                    Marshal.ReleaseComObject(versions);
+                }
+            }
+        }
+
+
+
+        /// <summary>
+        /// Maps the interface enum onto AccountHelper's enum; any other value throws
+        /// ArgumentException.
+        /// </summary>
+        private static AccountHelper.ResolveLoginAccount ConvertResolveLoginAccount(ResolveLoginAccount resolveloginaccount)
+        {
+            switch(resolveloginaccount)
+            {
+                case ResolveLoginAccount.StartingFromVault:
+                    return AccountHelper.ResolveLoginAccount.StartingFromVault;
+                case ResolveLoginAccount.AtServerOnly:
+                    return AccountHelper.ResolveLoginAccount.AtServerOnly;
+                default:
+                    throw new ArgumentException("Unknown resolveloginaccount value");
+            }
+        }
+
+    }
+}

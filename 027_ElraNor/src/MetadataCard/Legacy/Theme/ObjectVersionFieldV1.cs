@@ -1,0 +1,16 @@
+using MFiles.VAF.Configuration;
+using System.Runtime.Serialization;
+
+namespace ElraNor.MetadataCard.Legacy.Theme
+{
+	/// <summary>
+	/// Visibility of the object version field.
+	/// </summary>
+	[DataContract]
+	public class ObjectVersionFieldV1
+	{
+		/// <summary>Is Hidden</summary>
+		[DataMember(EmitDefaultValue = false, IsRequired = false, Order = 1)]
+		public bool? IsHidden { get; set; }
+	}
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using MFiles.VAF.Configuration;
+using MFiles.VAF.Configuration.AdminConfigurations;
+using MFiles.VAF.Configuration.JsonEditor;
+using MFiles.VAF.Configuration.Logging;
+using MFiles.VAF.Configuration.Domain.ConfigurationStorage;
+using System.Runtime.Serialization;
+using ElraNor.Schema.VaultSettings.Client.Common.Templates.AggregationAndFiltering.PropertyOverridesInViews;
+
+namespace ElraNor.Schema.VaultSettings.Client.Common.Templates.BlankTemplates
+{
+    /// <summary>
+    /// Serialized with data contracts, so only members marked DataMember reach the stored JSON; a
+    /// member added without that attribute is never saved or loaded.
+    /// </summary>
+    [DataContract]
+	public class BlankTemplatesNode
+	{
+		/// <summary>
+		/// EmitDefaultValue false leaves objTypes out of the output while the list is null, and
+		/// AllowEmpty lets administrators save no object types at all.
+		/// </summary>
+		[DataMember( Name = "objTypes", EmitDefaultValue = false, Order = 99 )]
+		[MFObjType( AllowEmpty = true )]
+		[MFStructureReference( Label = "$$$__Label", ChildName = "$$$__ChildLabel", HelpText = "$$$__HelpText", ResourceIdPrefix = "Client_Common_Templates_BlankTemplates_ObjTypes" )]
+		[CyviRel.VAF.Configuration.JsonMapping.JsonMapping( "RegistryJson", "$.Common.Templates.HideBlankTemplatesObjTypes" )]
+		public List<MFIdentifier> BlankTemplatesObjTypes { get; set; }
+	}
+}

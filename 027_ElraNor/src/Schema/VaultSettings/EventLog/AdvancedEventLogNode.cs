@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+using MFiles.VAF.Configuration;
+using MFiles.VAF.Configuration.JsonMapping;
+using ElraNor.Schema.VaultSettings.Unknown;
+using ElraNor.Schema.VaultSettings.Unknown.MFServer;
+
+namespace ElraNor.Schema.VaultSettings.EventLog
+{
+    /// <summary>
+    /// Advanced event log options, mapped under MFServer.AdvancedEventLog.
+    /// </summary>
+    [DataContract]
+    public class AdvancedEventLogNode
+    {
+        /// <summary>
+        /// Nullable, so an unset value is omitted and the editor shows false.
+        /// </summary>
+        [DataMember(Name = "excludeServerAclOnlyEvents", EmitDefaultValue = false, Order = 100)]
+        [JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "EventLog_Advanced_ExcludeServerAclOnlyEvents", DefaultValue = false)]
+        [JsonMapping("ServerJson", "$.MFServer.AdvancedEventLog.ExcludeServerAclOnlyEvents")]
+        public bool? ExcludeServerAclOnlyEvents { get; set; }
+    }
+}

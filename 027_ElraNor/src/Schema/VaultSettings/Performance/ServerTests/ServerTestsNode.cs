@@ -1,0 +1,66 @@
+using Editor = MFiles.VAF.Configuration.JsonConfEditorAttribute;
+using JsonMapping = MFiles.VAF.Configuration.JsonMapping.JsonMappingAttribute;
+using JsonListMappingMode = MFiles.VAF.Configuration.JsonMapping.JsonListMappingMode;
+using MFID = MFiles.VAF.Configuration.MFIdentifier;
+using MFPropertyDef = MFiles.VAF.Configuration.MFPropertyDefAttribute;
+using Security = MFiles.VAF.Configuration.SecurityAttribute;
+
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq.Expressions;
+using System.Runtime.Serialization;
+
+using MFiles.VAF;
+using MFiles.VAF.Configuration;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+using ElraNor.Schema.VaultSettings.Performance.ServerTests.DatabaseInsertSpeed;
+using ElraNor.Schema.VaultSettings.Performance.ServerTests.NetworkRoundTrip;
+namespace ElraNor.Schema.VaultSettings.Performance.ServerTests
+{
+	#region Node: ServerTestsNode 
+	/// <summary>
+	/// UI node for ServerTestsNode.
+	/// </summary>
+	[DataContract()]
+	public class ServerTestsNode 
+	{
+		#region Editors
+		/// <summary>
+		/// Server performance Database Insert Speed settings
+		/// </summary>
+		[DataMember(
+			Name = "databaseInsertSpeed"
+			,EmitDefaultValue = false
+			,Order = 99
+		)]
+		[Editor
+		(
+			Label = "$$$__Label",
+			HelpText = "$$$__HelpText",
+			ResourceIdPrefix = "Performance_ServerTests_DatabaseInsertSpeed"
+		)]
+		
+		public DatabaseInsertSpeedNode DatabaseInsertSpeed { get; set; }
+		/// <summary>
+		/// Server performance Network Round Trip settings
+		/// </summary>
+		[DataMember(
+			Name = "networkRoundTrip"
+			,EmitDefaultValue = false
+			,Order = 99
+		)]
+		[Editor
+		(
+			Label = "$$$__Label",
+			HelpText = "$$$__HelpText",
+			ResourceIdPrefix = "Performance_ServerTests_NetworkRoundTrip"
+		)]
+		
+		public NetworkRoundTripNode NetworkRoundTrip { get; set; }
+		#endregion
+	}
+	#endregion
+}

@@ -1,0 +1,104 @@
+using Editor = MFiles.VAF.Configuration.JsonConfEditorAttribute;
+using JsonMapping = MFiles.VAF.Configuration.JsonMapping.JsonMappingAttribute;
+using JsonListMappingMode = MFiles.VAF.Configuration.JsonMapping.JsonListMappingMode;
+using MFID = MFiles.VAF.Configuration.MFIdentifier;
+using MFPropertyDef = MFiles.VAF.Configuration.MFPropertyDefAttribute;
+using Security = MFiles.VAF.Configuration.SecurityAttribute;
+
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq.Expressions;
+using System.Runtime.Serialization;
+
+using MFiles.VAF;
+using MFiles.VAF.Configuration;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+using ElraNor.Schema.VaultSettings.Properties.CalculatedPropertyFormat;
+using ElraNor.Schema.VaultSettings.Properties.RequiredPropertiesSettings;
+using ElraNor.Schema.VaultSettings.Properties.VisibleProperties;
+namespace ElraNor.Schema.VaultSettings.Properties
+{
+	#region Node: PropertiesNode 
+	/// <summary>
+	/// UI node for Properties.
+	/// </summary>
+	[DataContract()]
+	public class PropertiesNode 
+	{
+		#region Editors
+		/// <summary>
+		/// Whether empty strings are treated as an empty value (true) or not.
+		/// </summary>
+		[DataMember(
+			Name = "treatEmptyStringsAsEmptyValues"
+			,EmitDefaultValue = false
+			,Order = 99
+		)]
+		[Editor
+		(
+			Label = "$$$__Label",
+			HelpText = "$$$__HelpText",
+			ResourceIdPrefix = "Properties_TreatEmptyStringsAsEmptyValues",
+			DefaultValue = false,
+			ShowWhen = ".parent._children{.key == 'treatEmptyStringsAsEmptyValues' && ( .value || .value === '' || .value === false || .value === 0 || .value.length === 0 ) }"
+		)]
+		[JsonMapping("ServerJson", "$.MFServer.TreatEmptyStringsAsEmptyValues", default(JsonListMappingMode))]
+		
+		public bool TreatEmptyStringsAsEmptyValues { get; set; }
+		/// <summary>
+		/// Configuration for visible properties
+		/// </summary>
+		[DataMember(
+			Name = "visibleProperties"
+			,EmitDefaultValue = false
+			,Order = 99
+		)]
+		[Editor
+		(
+			Label = "$$$__Label",
+			HelpText = "$$$__HelpText",
+			ResourceIdPrefix = "Properties_VisibleProperties"
+		)]
+		
+		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		public VisiblePropertiesNode VisibleProperties { get; set; }
+		/// <summary>
+		/// Required properties settings.
+		/// </summary>
+		[DataMember(
+			Name = "requiredpropertiessettings"
+			,EmitDefaultValue = false
+			,Order = 99
+		)]
+		[Editor
+		(
+			Label = "$$$__Label",
+			HelpText = "$$$__HelpText",
+			ResourceIdPrefix = "Properties_RequiredProperties"
+		)]
+		
+		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		public RequiredPropertiesNode RequiredPropertiesSettings { get; set; }
+		/// <summary>
+		/// Calculated property format settings
+		/// </summary>
+		[DataMember(
+			Name = "calculatedPropertyFormat"
+			,EmitDefaultValue = false
+			,Order = 99
+		)]
+		[Editor
+		(
+			Label = "$$$__Label",
+			HelpText = "$$$__HelpText",
+			ResourceIdPrefix = "Properties_CalculatedPropertyFormat",
+			DefaultValue = false
+		)]
+		public CalculatedPropertyFormatNode CalculatedPropertyFormat { get; set; }
+		#endregion
+	}
+	#endregion
+}

@@ -1,0 +1,15 @@
+using MFiles.VAF.Configuration.Logging;
+using MFilesAPI;
+
+namespace CyviRel.AinoMetadata
+{
+    /// <summary>
+    /// Holds only a class logger at present.
+    /// </summary>
+    public static class UserGroupMembershipValidator
+    {
+        private static readonly ILogger logger = LogManager.GetLogger(typeof(UserGroupMembershipValidator));
+
+        
+    }
+}

@@ -1,0 +1,23 @@
+using MFiles.VAF.MultiserverMode;
+
+namespace CyviRel.AinoMetadata.ValueList
+{
+    /// <summary>
+    /// A task processor for data transmissions. Supports parallelization.
+    /// </summary>
+    public class ValueListSyncTaskBatchProcessor
+        : AppTaskBatchProcessor
+    {
+        /// <summary>
+        /// Identifier for the queue this task batch processor manages.
+        /// </summary>
+        public static readonly string QueueId
+            = AinoMetadataApplication.ConcurrentTaskQueueId;
+
+        /// <summary>
+        /// Task type used to find earlier jobs of this kind and cancel them at startup.
+        /// </summary>
+        public static readonly string TaskType
+            = "TaskType.AinoMetadataValueListSync";
+    }
+}
