@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.Extensibility.Applications
 {

@@ -1,4 +1,4 @@
-using MFiles.Win32Api;
+using CyviRel.Win32Api;
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using System;
 

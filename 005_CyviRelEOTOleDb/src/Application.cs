@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration.Logging;
-using MFiles.VAF.Configuration.Logging.NLog;
-using MFiles.VAF.Configuration.Logging.NLog.Configuration;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration.Logging.NLog;
+using CyviRel.VAF.Configuration.Logging.NLog.Configuration;
 
 namespace CyviRel.EOT.OleDb
 {

@@ -1,13 +1,13 @@
-using CfgAttrData = MFiles.VAF.Configuration;
-using CfgAttr = MFiles.VAF.Configuration.SecurityAttribute;
+using CfgAttrData = CyviRel.VAF.Configuration;
+using CfgAttr = CyviRel.VAF.Configuration.SecurityAttribute;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using System.Collections.Generic;
 using System.Linq;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
-using EnumUserLevel = MFiles.VAF.Configuration.SecurityAttribute.UserLevel;
+using EnumUserLevel = CyviRel.VAF.Configuration.SecurityAttribute.UserLevel;
 using CyviRel.Extensibility.Framework.ExternalObjectTypes;
 using CyviRel.Extensibility;
 using CyviRel.Extensibility.ExternalObjectTypes;

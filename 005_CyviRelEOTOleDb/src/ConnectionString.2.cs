@@ -5,8 +5,8 @@ using System.Text;
 using System.Runtime.Serialization;
 using System.Data;
 using System.Text.RegularExpressions;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Common;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Common;
 
 namespace CyviRel.EOT.OleDb
 {

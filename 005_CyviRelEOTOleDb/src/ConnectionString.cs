@@ -5,7 +5,7 @@ using System.Security.Principal;
 using CyviRel.Extensibility;
 using CyviRel.Extensibility.Authentication;
 using CyviRel.Extensibility.ExternalObjectTypes;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using System.Text.RegularExpressions;
 using System.Linq;
 using System.Runtime.Serialization;

@@ -1,6 +1,6 @@
 using CyviRel.Extensibility.Framework.ExternalObjectTypes;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
 using System;
 using System.Runtime.Serialization;
 

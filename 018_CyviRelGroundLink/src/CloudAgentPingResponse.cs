@@ -26,7 +26,7 @@ namespace CyviRel.GroundLink
       /// runtime exception if caller and host are not running in same Session (which is often the case).
       /// </summary>
       [Obsolete("Use VaultServerAttachments property instead.")]
-      public MFilesAPI.VaultServerAttachments ServerAttachments { get; set; }
+      public CyviRelAPI.VaultServerAttachments ServerAttachments { get; set; }
 
       /// <summary>
       /// Use to get server attachment information from the cloud agent.
@@ -37,12 +37,12 @@ namespace CyviRel.GroundLink
       /// Update <see cref="VaultServerAttachments"/> from the given server attachments.
       /// </summary>
       /// <param name="attachments">Server attachments to list.</param>
-      public void SetServerAttachments(MFilesAPI.VaultServerAttachments attachments)
+      public void SetServerAttachments(CyviRelAPI.VaultServerAttachments attachments)
       {
          // Copies each COM attachment into a serializable object, so the response can cross a
          // remoting boundary without the live MFilesAPI collection. Throws if attachments is null.
          List<SerializableVaultServerAttachment> list = new List<SerializableVaultServerAttachment>();
-         foreach (MFilesAPI.VaultServerAttachment vaultServerAttachment in attachments)
+         foreach (CyviRelAPI.VaultServerAttachment vaultServerAttachment in attachments)
             list.Add(new SerializableVaultServerAttachment(vaultServerAttachment));
          // Always replaces the whole array; an empty collection yields an empty array, not null.
          VaultServerAttachments = list.ToArray();

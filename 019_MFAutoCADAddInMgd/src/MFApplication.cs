@@ -10,7 +10,7 @@ using System.Resources;
 using System.Reflection;
 using System.Windows;
 using Autodesk.Windows;
-using MFilesAPI;
+using CyviRelAPI;
 using CyviRel.Common;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Runtime;

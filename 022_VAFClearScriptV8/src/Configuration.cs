@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;

@@ -1,6 +1,6 @@
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration;
-using MFilesAPI;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration;
+using CyviRelAPI;
 using System.Dynamic;
 
 namespace VAF.ClearScriptV8

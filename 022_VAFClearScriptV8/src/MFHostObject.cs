@@ -14,7 +14,7 @@ namespace VAF.ClearScriptV8
 		public MFHostObject()
 		{
 			// Find all types that we are interested in.
-			foreach ( Type t in typeof( MFilesAPI.Vault ).Assembly.GetTypes() )
+			foreach ( Type t in typeof( CyviRelAPI.Vault ).Assembly.GetTypes() )
 			{
 				if ( t.IsEnum )
 				{

@@ -1,5 +1,5 @@
-using MFiles.VAF.Common;
-using MFilesAPI;
+using CyviRel.VAF.Common;
+using CyviRelAPI;
 using System.Threading.Tasks;
 
 namespace VAF.ClearScriptV8

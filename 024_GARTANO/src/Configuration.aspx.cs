@@ -7,7 +7,7 @@ namespace GARTANO
     using PRIVITOR.RestHandlerSettings;
     using PRIVITOR.Utils;
     using PRIVITOR.Utils.Extensions;
-    using MFilesAPI;
+    using CyviRelAPI;
     using Newtonsoft.Json;
     using SUtils = PRIVITOR.Utils;
     using System.Collections.Generic;
@@ -117,7 +117,7 @@ namespace GARTANO
 
         protected bool HasFullControlInVault(string vaultGUID)
         {
-            MFilesAPI.Vault vault = null;
+            CyviRelAPI.Vault vault = null;
             try
             {
                 vault = LogicContext.Connection.GetVault(vaultGUID);

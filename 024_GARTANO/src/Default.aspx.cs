@@ -6,7 +6,7 @@ namespace GARTANO
     using PRIVITOR;
     using PRIVITOR.Utils;
     using PRIVITOR.Utils.Extensions;
-    using MFilesAPI;
+    using CyviRelAPI;
     using Newtonsoft.Json;
     using SUtils = PRIVITOR.Utils;
 

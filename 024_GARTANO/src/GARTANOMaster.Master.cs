@@ -4,7 +4,7 @@ namespace GARTANO
     using System.Threading;
     using System.Web.UI;
     using CyviRel.Web.Service.Utils;
-    using MFilesAPI;
+    using CyviRelAPI;
     using MivaLia;
     using PRIVITOR;
     using PRIVITOR.RestFilters;

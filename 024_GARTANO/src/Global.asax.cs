@@ -828,7 +828,7 @@ namespace GARTANO
 
         private bool IsTokenClientForDesktop()
         {
-            MFilesAPI.MFilesServerApplication serverApplication = null;
+            CyviRelAPI.MFilesServerApplication serverApplication = null;
             string actualtoken = string.Empty;
             bool isdesktopwopiclient = false;
 
@@ -838,8 +838,8 @@ namespace GARTANO
 
             LogicContext logicCtx = LogicContext.Acquire(HttpContext.Current);
 
-            serverApplication = new MFilesAPI.MFilesServerApplicationClass();
-            MFilesAPI.ConnectionData connData = Helper.CreateConnectionData(null, logicCtx.Options.ProtocolSequence, logicCtx.Options.Server, logicCtx.Options.Endpoint, false, "", true, false, "", "");
+            serverApplication = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, logicCtx.Options.ProtocolSequence, logicCtx.Options.Server, logicCtx.Options.Endpoint, false, "", true, false, "", "");
             serverApplication.ConnectWithoutLoginEx3(connData);
 
             if (!string.IsNullOrEmpty(HttpContext.Current.Request.QueryString["select"]))
@@ -850,7 +850,7 @@ namespace GARTANO
                     Helper.log($"IsTokenClientForDesktop > WopiHost contains valid User session Token.");
                     var cookie = cookies[HttpUtility.UrlEncode(selectparam)];
                     
-                    MFilesAPI.WOPIUserSession sessinptkn = serverApplication.WOPIOperations.GetWOPIUserSession(HttpUtility.UrlDecode(cookie.Value));
+                    CyviRelAPI.WOPIUserSession sessinptkn = serverApplication.WOPIOperations.GetWOPIUserSession(HttpUtility.UrlDecode(cookie.Value));
                     
                     actualtoken = HttpUtility.UrlDecode(cookie.Value);
 
@@ -878,7 +878,7 @@ namespace GARTANO
                 if (!string.IsNullOrEmpty(actualtoken))
                 {
                     HttpContext.Current.Request.Headers.Add("X-One-Time-Token", otatToken);
-                    MFilesAPI.WOPIUserSession sessinptkn = serverApplication.WOPIOperations.GetWOPIUserSession(actualtoken);
+                    CyviRelAPI.WOPIUserSession sessinptkn = serverApplication.WOPIOperations.GetWOPIUserSession(actualtoken);
                     string sha256hash = Helper.ComputeSha256Hash(actualtoken);
                     Helper.SetCookiesForWOPI(HttpUtility.UrlEncode(actualtoken), sessinptkn.CsrfToken);
                     Helper.SetCookiesForWOPI(HttpUtility.UrlEncode(sha256hash), HttpUtility.UrlEncode(actualtoken));

@@ -2,7 +2,7 @@ namespace GARTANO
 {
     using System;
     using System.Web;
-    using MFilesAPI;
+    using CyviRelAPI;
     using MivaLia;
     using PRIVITOR;
     using PRIVITOR.Utils;

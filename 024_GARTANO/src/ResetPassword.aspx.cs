@@ -169,8 +169,8 @@ namespace GARTANO
 
             try
             {
-                MFilesAPI.MFilesServerApplicationClass mfilesAppServer = new MFilesAPI.MFilesServerApplicationClass();
-                mfilesAppServer.Connect(MFilesAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser, Type.Missing, Type.Missing, Type.Missing, this.LogicContext.Options.ProtocolSequence, this.LogicContext.Options.Server, this.LogicContext.Options.Endpoint, "", true);
+                CyviRelAPI.MFilesServerApplicationClass mfilesAppServer = new CyviRelAPI.MFilesServerApplicationClass();
+                mfilesAppServer.Connect(CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser, Type.Missing, Type.Missing, Type.Missing, this.LogicContext.Options.ProtocolSequence, this.LogicContext.Options.Server, this.LogicContext.Options.Endpoint, "", true);
 
                 string targetvault = Helper.GetVaultByURI(this.LogicContext, this.Request);
                 mfilesAppServer.LoginAccountOperations.CreatePasswordResetRequestEx(username, emailAddress, postbackUrl, true, targetvault);

@@ -1,6 +1,6 @@
 using CyviRel.Web.Service.WOPI;
 using MivaLia;
-using MFilesAPI;
+using CyviRelAPI;
 using PRIVITOR.Utils;
 using Newtonsoft.Json.Linq;
 using System;

@@ -76,7 +76,7 @@ namespace GARTANO
                 AutoLoginFilter.TryPerformAutoLogin(MethodSecurity.GetFile, this.LogicContext);
             }
 
-            MFilesAPI.Vault vault = new MFilesAPI.VaultClass();
+            CyviRelAPI.Vault vault = new CyviRelAPI.VaultClass();
             
             try
             {
@@ -126,9 +126,9 @@ namespace GARTANO
             {
                 if (!(vault is null))
                 {
-                    MFilesAPI.FileVer fileVer = null;
-                    MFilesAPI.ObjID objID = null;
-                    MFilesAPI.ObjVer objVer = null;
+                    CyviRelAPI.FileVer fileVer = null;
+                    CyviRelAPI.ObjID objID = null;
+                    CyviRelAPI.ObjVer objVer = null;
 
                     string fileGuidParameter = string.Empty;
                     string objectGuidValue = string.Empty;
@@ -137,8 +137,8 @@ namespace GARTANO
                     string docIDValue = string.Empty;
                     string docVerValue = string.Empty;
                     bool objectGuidFormat = false;
-                    MFilesAPI.ObjectFile owfile = null;
-                    MFilesAPI.ObjectVersion objVersion = null;
+                    CyviRelAPI.ObjectFile owfile = null;
+                    CyviRelAPI.ObjectVersion objVersion = null;
                     #region V parameter handling
                     if (!string.IsNullOrEmpty(Request.QueryString["V"]))
                     {
@@ -211,12 +211,12 @@ namespace GARTANO
                     }
                     else if (!string.IsNullOrEmpty(objectTypeValue) && int.TryParse(objectTypeValue, out int objType) && !string.IsNullOrEmpty(docIDValue) && int.TryParse(docIDValue, out int id))
                     {
-                        objID = new MFilesAPI.ObjIDClass();
+                        objID = new CyviRelAPI.ObjIDClass();
                         objID.SetIDs(objType, id);
                     }
 
                     // Create and resolve the object version.
-                    objVer = new MFilesAPI.ObjVerClass();
+                    objVer = new CyviRelAPI.ObjVerClass();
                     if (objID is null)
                     {
                         if (!string.IsNullOrEmpty(fileIDValue))
@@ -270,7 +270,7 @@ namespace GARTANO
                     {
                         int fileIDNumeric = string.IsNullOrEmpty(fileIDValue) ? 0 : int.Parse(fileIDValue);
 
-                        foreach (MFilesAPI.ObjectFile objFiles in objVersion.Files)
+                        foreach (CyviRelAPI.ObjectFile objFiles in objVersion.Files)
                         {
                             if ((!string.IsNullOrEmpty(fileIDValue) && objFiles.FileVer.ID == fileIDNumeric) || (!string.IsNullOrEmpty(fileGuidParameter) && objFiles.FileGUID.Equals("{" + fileGuidParameter + "}", StringComparison.OrdinalIgnoreCase)))
                             {
@@ -344,7 +344,7 @@ namespace GARTANO
                         Response.ContentType = ArrNotForceFileDawnload.Contains(owfile.Extension) ? "application/pdf" : MimeMapping.GetMimeMappingOr(owfile.Extension, "application/octet-stream").ToString();
                     }
 
-                    MFilesAPI.FileDownloadSession downloadResult = null;
+                    CyviRelAPI.FileDownloadSession downloadResult = null;
                     try
                     {
                         if (fileSize > 0)
@@ -359,16 +359,16 @@ namespace GARTANO
                                 {
                                     if (!ArrNotForceFileDawnload.Contains(owfile.Extension))
                                     {
-                                        downloadResult = vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objVer.ObjID, fileVer, MFilesAPI.MFFileFormat.MFFileFormatNative);
+                                        downloadResult = vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objVer.ObjID, fileVer, CyviRelAPI.MFFileFormat.MFFileFormatNative);
                                     }
                                     else
                                     {
-                                        downloadResult = vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objVer.ObjID, fileVer, MFilesAPI.MFFileFormat.MFFileFormatPDF);
+                                        downloadResult = vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objVer.ObjID, fileVer, CyviRelAPI.MFFileFormat.MFFileFormatPDF);
                                     }
                                 }
                                 else
                                 {
-                                    downloadResult = vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objVer.ObjID, fileVer, MFilesAPI.MFFileFormat.MFFileFormatPDF);
+                                    downloadResult = vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objVer.ObjID, fileVer, CyviRelAPI.MFFileFormat.MFFileFormatPDF);
                                 }
                             }
 

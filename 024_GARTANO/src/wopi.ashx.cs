@@ -15,7 +15,7 @@ using PRIVITOR.Utils;
 using CyviRel.Web.Resources;
 using PRIVITOR.RestHandlers;
 using PRIVITOR;
-using MFilesAPI;
+using CyviRelAPI;
 
 using ObjVer = CyviRel.Web.Service.Structs.ObjVer;
 using ObjID = CyviRel.Web.Service.Structs.ObjID;
@@ -29,8 +29,8 @@ using SessionInfo = CyviRel.Web.Service.Structs.SessionInfo;
 using FolderContentItem = CyviRel.Web.Service.Structs.FolderContentItem;
 using FolderContentItems = CyviRel.Web.Service.Structs.FolderContentItems;
 using ExternalView = CyviRel.Web.Service.Structs.ExternalView;
-using WOPIUserSession = MFilesAPI.WOPIUserSession;
-using Lookup = MFilesAPI.Lookup;
+using WOPIUserSession = CyviRelAPI.WOPIUserSession;
+using Lookup = CyviRelAPI.Lookup;
 
 namespace GARTANO
 {
@@ -1674,7 +1674,7 @@ namespace GARTANO
                     }
                     if(!hasClassProp)
                     {
-                        MFilesAPI.PropertyValue classProp = new PropertyValueClass();
+                        CyviRelAPI.PropertyValue classProp = new PropertyValueClass();
                         classProp.PropertyDef = (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass;
                         Lookup cls = new LookupClass();
                         cls.Item = objClass.ID;
@@ -1721,7 +1721,7 @@ namespace GARTANO
                                     }
                                     else
                                     {
-                                        foreach(MFilesAPI.ObjectFile file in scope.ObjectVersion.Files)
+                                        foreach(CyviRelAPI.ObjectFile file in scope.ObjectVersion.Files)
                                         {
                                             if(file.Title + "." + file.Extension == suggestedName)
                                             {
@@ -1806,9 +1806,9 @@ namespace GARTANO
         
 
 
-        private static string ValidateFileName(MFilesAPI.ObjectVersion objectVersion, String filename)
+        private static string ValidateFileName(CyviRelAPI.ObjectVersion objectVersion, String filename)
         {
-            foreach(MFilesAPI.ObjectFile file in objectVersion.Files)
+            foreach(CyviRelAPI.ObjectFile file in objectVersion.Files)
             {
                 if(file.Title + "." + file.Extension == filename)
                 {

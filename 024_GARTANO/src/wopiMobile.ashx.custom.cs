@@ -549,7 +549,7 @@ namespace GARTANO
                 PropertyValue prop = null;
                 try
                 {
-                    prop = objectHandler.GetSinglePropertyValue(requestData.objVer.toMFType(), ((int)MFilesAPI.MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy).ToString("D"));
+                    prop = objectHandler.GetSinglePropertyValue(requestData.objVer.toMFType(), ((int)CyviRelAPI.MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy).ToString("D"));
                 }
                 catch (Exception)
                 {
@@ -1125,10 +1125,10 @@ namespace GARTANO
 
                 Helper.log($"WopiMobile > CreateSharedLinkAndInitializeFile > Creating shared link");
 
-                MFilesAPI.SharedLinkInfo sharedLinkInfo = new MFilesAPI.SharedLinkInfoClass();
-                sharedLinkInfo.LinkType = MFilesAPI.MFSharedLinkType.MFSharedLinkTypeCoAuthoring;
+                CyviRelAPI.SharedLinkInfo sharedLinkInfo = new CyviRelAPI.SharedLinkInfoClass();
+                sharedLinkInfo.LinkType = CyviRelAPI.MFSharedLinkType.MFSharedLinkTypeCoAuthoring;
                 sharedLinkInfo.Set(objVer.toMFType(), ((FileVer)file).toMFType());
-                MFilesAPI.SharedLinkInfo newSharedLink = logicContext.Vault.SharedLinkOperations.CreateSharedLink(sharedLinkInfo);
+                CyviRelAPI.SharedLinkInfo newSharedLink = logicContext.Vault.SharedLinkOperations.CreateSharedLink(sharedLinkInfo);
 
                 Helper.log($"WopiMobile > CreateSharedLinkAndInitializeFile > Access key : '{newSharedLink.AccessKey?.ToPartiallyMasked()}' for objVer : {objVer.VersionAsString()}");
             }
@@ -1136,13 +1136,13 @@ namespace GARTANO
             Helper.log($"WopiMobile > CreateSharedLinkAndInitializeFile > IsCheckoutOutFileInitialized: {requestData.IsCheckoutOutFileInitialized} (if false, create 'working copy'");
             if (!requestData.IsCheckoutOutFileInitialized)
             {                
-                MFilesAPI.ObjVer objver = objVer.toMFType();
-                MFilesAPI.ObjectVersion v = logicContext.Vault.ObjectOperations.GetObjectInfo(objver, false, false);                
-                MFilesAPI.ObjectFile f = logicContext.Vault.ObjectFileOperations.GetFiles(objver).Cast<MFilesAPI.ObjectFile>().FirstOrDefault();
+                CyviRelAPI.ObjVer objver = objVer.toMFType();
+                CyviRelAPI.ObjectVersion v = logicContext.Vault.ObjectOperations.GetObjectInfo(objver, false, false);                
+                CyviRelAPI.ObjectFile f = logicContext.Vault.ObjectFileOperations.GetFiles(objver).Cast<CyviRelAPI.ObjectFile>().FirstOrDefault();
 
                 // Make sure we get the latest version of the file (PLG2-277, PLG2-693)
-                MFilesAPI.ObjVer latestObjVer = logicContext.Vault.ObjectOperations.GetLatestObjVer(objver.ObjID, false, false);
-                MFilesAPI.ObjectVersion latestVersion = logicContext.Vault.ObjectOperations.GetObjectInfo(latestObjVer, false, false);
+                CyviRelAPI.ObjVer latestObjVer = logicContext.Vault.ObjectOperations.GetLatestObjVer(objver.ObjID, false, false);
+                CyviRelAPI.ObjectVersion latestVersion = logicContext.Vault.ObjectOperations.GetObjectInfo(latestObjVer, false, false);
                 f = objectHandler.Parser.GetFileFromFiles(latestVersion.Files, f.FileVer, latestVersion);
 
                 f = Helper.PrepareObjectFileForCoAuthoring(objectHandler, logicContext, v, f);
@@ -1454,7 +1454,7 @@ namespace GARTANO
 
                 foreach (FolderContentItem folderContentItem in folderContentItems.Items)
                 {
-                    if (folderContentItem.FolderContentItemType == MFilesAPI.MFFolderContentItemType.MFFolderContentItemTypeObjectVersion)
+                    if (folderContentItem.FolderContentItemType == CyviRelAPI.MFFolderContentItemType.MFFolderContentItemTypeObjectVersion)
                     {
                         if (structureHandler.GetSingleObjtype(folderContentItem.ObjectVersion.ObjVer.Type.ToString()).CanHaveFiles 
                             && !folderContentItem.ObjectVersion.SingleFile
@@ -1543,30 +1543,30 @@ namespace GARTANO
                             }
                         }                        
                     }                    
-                    else if(folderContentItem.FolderContentItemType != MFilesAPI.MFFolderContentItemType.MFFolderContentItemTypeUnknown)
+                    else if(folderContentItem.FolderContentItemType != CyviRelAPI.MFFolderContentItemType.MFFolderContentItemTypeUnknown)
                     {
                         ContainerPointer containerPointer = new ContainerPointer();
                         string pathEncoded = null;
                         string fullPath = requestData.VaultGUID + (folderContentItems.Path != "/" ? folderContentItems.Path : "");
-                        if (folderContentItem.FolderContentItemType == MFilesAPI.MFFolderContentItemType.MFFolderContentItemTypeViewFolder)
+                        if (folderContentItem.FolderContentItemType == CyviRelAPI.MFFolderContentItemType.MFFolderContentItemTypeViewFolder)
                         {
                             containerPointer.Name = folderContentItem.View.Name;
                             fullPath = fullPath + "/V" + folderContentItem.View.ID;
                             pathEncoded = HttpUtility.UrlEncode(fullPath);
                         }
-                        else if (folderContentItem.FolderContentItemType == MFilesAPI.MFFolderContentItemType.MFFolderContentItemTypeExternalView)
+                        else if (folderContentItem.FolderContentItemType == CyviRelAPI.MFFolderContentItemType.MFFolderContentItemTypeExternalView)
                         {
                             containerPointer.Name = folderContentItem.ExternalView.DisplayName;
                             fullPath = fullPath + "/U" + Uri.EscapeDataString(folderContentItem.ExternalView.ExternalRepositoryName) + ":" + Uri.EscapeDataString(folderContentItem.ExternalView.ID);
                             pathEncoded = HttpUtility.UrlEncode(fullPath);
                         }
-                        else if (folderContentItem.FolderContentItemType == MFilesAPI.MFFolderContentItemType.MFFolderContentItemTypePropertyFolder)
+                        else if (folderContentItem.FolderContentItemType == CyviRelAPI.MFFolderContentItemType.MFFolderContentItemTypePropertyFolder)
                         {                            
                             containerPointer.Name = folderContentItem.PropertyFolder.DisplayValue;
                             fullPath = fullPath + "/" + DataTypeCharMapping.GetDataType(folderContentItem.PropertyFolder.DataType).ToString() + folderContentItem.PropertyFolder.SerializedValue;
                             pathEncoded = HttpUtility.UrlEncode(fullPath);
                         }
-                        else if (folderContentItem.FolderContentItemType == MFilesAPI.MFFolderContentItemType.MFFolderContentItemTypeTraditionalFolder)
+                        else if (folderContentItem.FolderContentItemType == CyviRelAPI.MFFolderContentItemType.MFFolderContentItemTypeTraditionalFolder)
                         {
                             containerPointer.Name = folderContentItem.TraditionalFolder.DisplayValue;
                             fullPath = fullPath + "/Y" + folderContentItem.TraditionalFolder.Item;
@@ -1785,7 +1785,7 @@ namespace GARTANO
                             externalRepositoryName = objectHandler.GetSinglePropertyValue(contents.ObjectVersion.ObjVer.toMFType(), "102").TypedValue.Lookup.ExternalRepositoryName;
                             foreach (FolderContentItem folderContentItem in viewHandler.GetViewItems("").Items)
                             {
-                                if (folderContentItem.FolderContentItemType == MFilesAPI.MFFolderContentItemType.MFFolderContentItemTypeExternalView && folderContentItem.ExternalView.ExternalRepositoryName == externalRepositoryName)
+                                if (folderContentItem.FolderContentItemType == CyviRelAPI.MFFolderContentItemType.MFFolderContentItemTypeExternalView && folderContentItem.ExternalView.ExternalRepositoryName == externalRepositoryName)
                                 {
                                     externalRepositoryName = folderContentItem.ExternalView.ExternalRepositoryName;
                                     externalRepositoryObjectID = folderContentItem.ExternalView.ID;
@@ -2016,7 +2016,7 @@ namespace GARTANO
                     {
                         // File as target
                         string[] path_split = HttpUtility.UrlDecode(srcStr.Substring(FilesRequestPath.Length)).Split(';');
-                        MFilesAPI.ObjVer objVer = ((RestHandler)fileHandler).Parser.GetObjVer(path_split[0], path_split[1], "latest");
+                        CyviRelAPI.ObjVer objVer = ((RestHandler)fileHandler).Parser.GetObjVer(path_split[0], path_split[1], "latest");
 
                         ObjectFile file = fileHandler.GetFileInfo(objVer, path_split[2]);
                         Helper.log($"WopiMobile > HandleGetNewAccessTokenRequest, objID:{objVer.ID}, objVersion:{objVer.Version}, fileID:{file.ID}, fileVersion:{file.Version}");
@@ -2036,7 +2036,7 @@ namespace GARTANO
                         if (path_split.Count() > 1 && Regex.IsMatch(path_split.Last(), @"^\d"))
                         {
                             string[] temp = path_split.Last().Split(';');
-                            MFilesAPI.ObjVer objVer;
+                            CyviRelAPI.ObjVer objVer;
                             // Update ObjVer of temporary folders => force the latest version of MFDs
                             objVer = ((RestHandler)fileHandler).Parser.GetObjVer(temp[0], temp[1], "latest");
                             reqestTokenData.Add("ObjVer", new ObjVer(objVer));
@@ -2175,7 +2175,7 @@ namespace GARTANO
                     bool defaultSet = false;
                     foreach (PropertyValue propertyValue in videwProps)
                     {
-                        if (propertyValue.PropertyDef == (int)MFilesAPI.MFBuiltInPropertyDef.MFBuiltInPropertyDefClass)
+                        if (propertyValue.PropertyDef == (int)CyviRelAPI.MFBuiltInPropertyDef.MFBuiltInPropertyDefClass)
                         {
                             defaultSet = true;
                             itemForProperty100 = propertyValue.TypedValue.Lookup.Item;
@@ -2198,9 +2198,9 @@ namespace GARTANO
                     // In case the [Class] property is not found from the View properties
                     if (!defaultSet)
                     {
-                        MFilesAPI.PropertyValue classProp = new MFilesAPI.PropertyValueClass();
-                        classProp.PropertyDef = (int)MFilesAPI.MFBuiltInPropertyDef.MFBuiltInPropertyDefClass;
-                        MFilesAPI.Lookup itemClassLookup = new MFilesAPI.LookupClass();
+                        CyviRelAPI.PropertyValue classProp = new CyviRelAPI.PropertyValueClass();
+                        classProp.PropertyDef = (int)CyviRelAPI.MFBuiltInPropertyDef.MFBuiltInPropertyDefClass;
+                        CyviRelAPI.Lookup itemClassLookup = new CyviRelAPI.LookupClass();
                         itemClassLookup.Item = selectedClass.ID;
                         classProp.TypedValue.SetValueToLookup(itemClassLookup);
                         videwProps.Add(new CyviRel.Web.Service.Structs.PropertyValue(classProp));
@@ -2208,9 +2208,9 @@ namespace GARTANO
 
                     string docTitle = filename.Contains(".") ? filename.Substring(0, filename.LastIndexOf(".")) : filename;
 
-                    MFilesAPI.PropertyValue propTitle = new MFilesAPI.PropertyValueClass();
+                    CyviRelAPI.PropertyValue propTitle = new CyviRelAPI.PropertyValueClass();
                     propTitle.PropertyDef = selectedClass.NamePropertyDef;
-                    propTitle.TypedValue.SetValue(MFilesAPI.GalreNixType.MFDatatypeText, docTitle);
+                    propTitle.TypedValue.SetValue(CyviRelAPI.GalreNixType.MFDatatypeText, docTitle);
                     videwProps.Add(new CyviRel.Web.Service.Structs.PropertyValue(propTitle));
 
                     var objectCreationInfo = new ObjectCreationInfo
@@ -2255,7 +2255,7 @@ namespace GARTANO
                                 else
                                 {
                                     // Removal of the old file
-                                    foreach (MFilesAPI.ObjectFile objectFile in checkOutScope.ObjectVersion.Files)
+                                    foreach (CyviRelAPI.ObjectFile objectFile in checkOutScope.ObjectVersion.Files)
                                     {
                                         if (objectFile.Title + "." + objectFile.Extension == filename)
                                         {
@@ -2271,7 +2271,7 @@ namespace GARTANO
                         FileVer objectFile2 = fileHandler.AddEmptyFile(checkOutScope.ObjectVersion.ObjVer, filename);
                         checkOutScope.Commit();
 
-                        MFilesAPI.ObjectVersion objectVersion = checkOutScope.ObjectVersion;
+                        CyviRelAPI.ObjectVersion objectVersion = checkOutScope.ObjectVersion;
 
 
                         if (container_is_untyped)
@@ -2348,10 +2348,10 @@ namespace GARTANO
             }
         }
 
-        private static string ValidateFileName(MFilesAPI.ObjectVersion objectVersion, string filename)
+        private static string ValidateFileName(CyviRelAPI.ObjectVersion objectVersion, string filename)
         {
             // Test if there are conflicts with the filename. If files have the same name, use underscoring with ascending order
-            foreach (MFilesAPI.ObjectFile objectFile in objectVersion.Files)
+            foreach (CyviRelAPI.ObjectFile objectFile in objectVersion.Files)
             {
                 if (objectFile.Title + "." + objectFile.Extension == filename)
                 {

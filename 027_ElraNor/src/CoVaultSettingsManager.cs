@@ -6,10 +6,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.Nvs;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.Nvs;
 using ElraNor.JsonTargets;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.MetadataCard;
 using System.Linq.Expressions;
 
@@ -32,18 +32,18 @@ namespace ElraNor
         }
 
         [Obsolete("Use ExecuteExtensionMethodEx instead.")]
-        public string ExecuteExtensionMethod(MFilesAPI.Vault vaultOriginal, long userId, string method, string input)
+        public string ExecuteExtensionMethod(CyviRelAPI.Vault vaultOriginal, long userId, string method, string input)
         {
             return ExecuteExtensionMethodEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault, method, input);
         }
 
-        public string ExecuteExtensionMethodEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount, string method, string input)
+        public string ExecuteExtensionMethodEx(CyviRelAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount, string method, string input)
         {
             /*
                 M-Files seems to have modified object instance from method below between executions.
                 Until there is better way to address this issue, clone of object passed will be created at start up.
             */
-            var vault = new MFilesAPI.VaultClass();
+            var vault = new CyviRelAPI.VaultClass();
             // Work is done on a private clone; both the clone and the caller's vault are released
             // in finally, so callers must not use vaultOriginal after this returns.
             vault.CloneFrom(vaultOriginal);
@@ -114,18 +114,18 @@ namespace ElraNor
         }
 
         [Obsolete("Use GetSettingsJsonEx instead.")]
-        public string GetSettingsJson(MFilesAPI.Vault vaultOriginal, long userId)
+        public string GetSettingsJson(CyviRelAPI.Vault vaultOriginal, long userId)
         {
             return GetSettingsJsonEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault);
         }
 
-        public string GetSettingsJsonEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
+        public string GetSettingsJsonEx(CyviRelAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
         {
             /*
                 M-Files seems to have modified object instance from method below between executions.
                 Until there is better way to address this issue, clone of object passed will be created at start up.
             */
-            var vault = new MFilesAPI.VaultClass();
+            var vault = new CyviRelAPI.VaultClass();
             vault.CloneFrom(vaultOriginal);
 
             try
@@ -156,18 +156,18 @@ namespace ElraNor
         }
 
         [Obsolete("Use GetClientSettingsEx instead.")]
-        public string GetClientSettings(MFilesAPI.Vault vaultOriginal, long userId)
+        public string GetClientSettings(CyviRelAPI.Vault vaultOriginal, long userId)
         {
             return GetClientSettingsEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault);
         }
 
-        public string GetClientSettingsEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
+        public string GetClientSettingsEx(CyviRelAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
         {
             /*
                 M-Files seems to have modified object instance from method below between executions.
                 Until there is better way to address this issue, clone of object passed will be created at start up.
             */
-            var vault = new MFilesAPI.VaultClass();
+            var vault = new CyviRelAPI.VaultClass();
             vault.CloneFrom(vaultOriginal);
             
             try
@@ -195,14 +195,14 @@ namespace ElraNor
         }
 
         [Obsolete("Use GetAdminClientSettingsEx instead.")]
-        public string GetAdminClientSettings(MFilesAPI.Vault vaultOriginal, long userId)
+        public string GetAdminClientSettings(CyviRelAPI.Vault vaultOriginal, long userId)
         {
             return GetAdminClientSettingsEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault);
         }
 
-        public string GetAdminClientSettingsEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
+        public string GetAdminClientSettingsEx(CyviRelAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount)
         {
-            var vault = new MFilesAPI.VaultClass();
+            var vault = new CyviRelAPI.VaultClass();
             vault.CloneFrom(vaultOriginal);
 
             try
@@ -307,14 +307,14 @@ namespace ElraNor
 
 
     [Obsolete("Use NotifyMetadataCardConfigurationNamespaceUpdatedEx instead.")]
-        public void NotifyMetadataCardConfigurationNamespaceUpdated(MFilesAPI.Vault vaultOriginal, long userId, string ns, MFilesAPI.NamedValues namedValues)
+        public void NotifyMetadataCardConfigurationNamespaceUpdated(CyviRelAPI.Vault vaultOriginal, long userId, string ns, CyviRelAPI.NamedValues namedValues)
         {
             NotifyMetadataCardConfigurationNamespaceUpdatedEx(vaultOriginal, userId, ResolveLoginAccount.StartingFromVault, ns, namedValues);            
         }
 
-        public void NotifyMetadataCardConfigurationNamespaceUpdatedEx(MFilesAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount, string ns, MFilesAPI.NamedValues namedValues)
+        public void NotifyMetadataCardConfigurationNamespaceUpdatedEx(CyviRelAPI.Vault vaultOriginal, long userId, ResolveLoginAccount resolveLoginAccount, string ns, CyviRelAPI.NamedValues namedValues)
         {
-            var vault = new MFilesAPI.VaultClass();
+            var vault = new CyviRelAPI.VaultClass();
             vault.CloneFrom(vaultOriginal);
 
             try
@@ -347,13 +347,13 @@ namespace ElraNor
         }
 
         public void GetMetadataCardConfigurationRules(
-            MFilesAPI.Vault vaultOriginal, 
-            MFilesAPI.NamedValues guids, 
-            MFilesAPI.NamedValues names, 
-            MFilesAPI.NamedValues rules, 
-            MFilesAPI.NamedValues rules2)
+            CyviRelAPI.Vault vaultOriginal, 
+            CyviRelAPI.NamedValues guids, 
+            CyviRelAPI.NamedValues names, 
+            CyviRelAPI.NamedValues rules, 
+            CyviRelAPI.NamedValues rules2)
         {
-            var vault = new MFilesAPI.VaultClass();
+            var vault = new CyviRelAPI.VaultClass();
             vault.CloneFrom(vaultOriginal);
 
             try
@@ -394,13 +394,13 @@ namespace ElraNor
         }
 
         public void SetAllMetadataCardConfigurationRules(
-            MFilesAPI.Vault vaultOriginal, 
-            MFilesAPI.NamedValues guids,
-            MFilesAPI.NamedValues rules,
-            MFilesAPI.NamedValues versions
+            CyviRelAPI.Vault vaultOriginal, 
+            CyviRelAPI.NamedValues guids,
+            CyviRelAPI.NamedValues rules,
+            CyviRelAPI.NamedValues versions
         )
         {
-            var vault = new MFilesAPI.VaultClass();
+            var vault = new CyviRelAPI.VaultClass();
             vault.CloneFrom(vaultOriginal);
 
             try

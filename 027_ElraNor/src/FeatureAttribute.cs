@@ -1,6 +1,6 @@
 using CyviRel.Common;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
 using System;
 using System.Reflection;
 

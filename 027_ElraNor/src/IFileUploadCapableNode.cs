@@ -1,6 +1,6 @@
-using MFiles.VAF;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
 
 namespace ElraNor
 {

@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration.JsonMapping;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRelAPI;
 
 namespace ElraNor
 {

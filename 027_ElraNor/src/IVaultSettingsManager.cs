@@ -19,7 +19,7 @@ namespace ElraNor
 		/// <param name="input">Input JSON.</param>
 		/// <returns>Result JSON.</returns>
 		[Obsolete("Use ExecuteExtensionMethodEx instead.")]
-		string ExecuteExtensionMethod(MFilesAPI.Vault vault, long userId, string method, string input);
+		string ExecuteExtensionMethod(CyviRelAPI.Vault vault, long userId, string method, string input);
 
 		/// <summary>
 		/// Executes vault-level extension method if it is registered.
@@ -30,7 +30,7 @@ namespace ElraNor
 		/// <param name="method">Method name.</param>
 		/// <param name="input">Input JSON.</param>
 		/// <returns>Result JSON.</returns>
-		string ExecuteExtensionMethodEx(MFilesAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount, string method, string input);
+		string ExecuteExtensionMethodEx(CyviRelAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount, string method, string input);
 
 		/// <summary>
 		/// Gets the settings of the specified vault as JSON data.
@@ -39,7 +39,7 @@ namespace ElraNor
 		/// <param name="userId">User ID.</param>
 		/// <returns>JSON data of the settings.</returns>
 		[Obsolete("Use GetSettingsJsonEx instead.")]
-		string GetSettingsJson(MFilesAPI.Vault vault, long userId);
+		string GetSettingsJson(CyviRelAPI.Vault vault, long userId);
 
 		/// <summary>
 		/// Gets the settings of the specified vault as JSON data.
@@ -48,7 +48,7 @@ namespace ElraNor
 		/// <param name="userId">User ID.</param>
 		/// <param name="resolveLoginAccount">Whether the login account should be resolved and whether KERBEROS should be tried to resolve it (may slow down logins).</param>
 		/// <returns>JSON data of the settings.</returns>
-		string GetSettingsJsonEx(MFilesAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount);
+		string GetSettingsJsonEx(CyviRelAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount);
 
 		/// <summary>
 		/// Gets the client settings of the specified vault as JSON data.
@@ -57,7 +57,7 @@ namespace ElraNor
 		/// <param name="userId">User ID.</param>
 		/// <returns>JSON data of the client settings.</returns>
 		[Obsolete("Use GetClientSettingsEx instead.")]
-		string GetClientSettings(MFilesAPI.Vault vault, long userId);
+		string GetClientSettings(CyviRelAPI.Vault vault, long userId);
 
 		/// <summary>
 		/// Gets the client settings of the specified vault as JSON data.
@@ -66,7 +66,7 @@ namespace ElraNor
 		/// <param name="userId">User ID.</param>
 		/// <returns>JSON data of the client settings.</returns>
 		/// <param name="resolveLoginAccount">Whether the login account should be resolved and whether KERBEROS should be tried to resolve it (may slow down logins).</param>
-		string GetClientSettingsEx(MFilesAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount);
+		string GetClientSettingsEx(CyviRelAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount);
 
 		/// <summary>
 		/// Gets the admin client settings of the specified vault as JSON data.
@@ -75,7 +75,7 @@ namespace ElraNor
 		/// <param name="userId">User ID.</param>
 		/// <returns>JSON data of the client settings.</returns>
 		[Obsolete("Use GetAdminClientSettingsEx instead.")]
-		string GetAdminClientSettings(MFilesAPI.Vault vault, long userId);
+		string GetAdminClientSettings(CyviRelAPI.Vault vault, long userId);
 
 		/// <summary>
 		/// Gets the admin client settings of the specified vault as JSON data.
@@ -84,7 +84,7 @@ namespace ElraNor
 		/// <param name="userId">User ID.</param>
 		/// <param name="resolveLoginAccount">Whether the login account should be resolved and whether KERBEROS should be tried to resolve it (may slow down logins).</param>
 		/// <returns>JSON data of the client settings.</returns>
-		string GetAdminClientSettingsEx(MFilesAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount);
+		string GetAdminClientSettingsEx(CyviRelAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount);
 
 		/// <summary>
 		/// Sets the "license validity" of a product feature.
@@ -112,7 +112,7 @@ namespace ElraNor
 		/// <param name="ns">Namespace name of updated metadata card configuration.</param>
 		/// <param name="namedValues">Configurations.</param>
 		[Obsolete("Use NotifyMetadataCardConfigurationNamespaceUpdatedEx instead.")]
-		void NotifyMetadataCardConfigurationNamespaceUpdated(MFilesAPI.Vault vault, long userId, string ns, MFilesAPI.NamedValues namedValues);
+		void NotifyMetadataCardConfigurationNamespaceUpdated(CyviRelAPI.Vault vault, long userId, string ns, CyviRelAPI.NamedValues namedValues);
 
 		/// <summary>
 		/// This method is needed for cases where client would see the updated configuration when it 
@@ -123,7 +123,7 @@ namespace ElraNor
 		/// <param name="resolveLoginAccount">Whether the login account should be resolved and whether KERBEROS should be tried to resolve it (may slow down logins).</param>
 		/// <param name="ns">Namespace name of updated metadata card configuration.</param>
 		/// <param name="namedValues">Configurations.</param>
-		void NotifyMetadataCardConfigurationNamespaceUpdatedEx(MFilesAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount, string ns, MFilesAPI.NamedValues namedValues);
+		void NotifyMetadataCardConfigurationNamespaceUpdatedEx(CyviRelAPI.Vault vault, long userId, ResolveLoginAccount resolveLoginAccount, string ns, CyviRelAPI.NamedValues namedValues);
 
 		/// <summary>
 		/// Gets metadata card configuration rules (all versions) in NamedValues structure. The resulting strings are JSON strings.
@@ -133,7 +133,7 @@ namespace ElraNor
 		/// <param name="names">Namespace names as keys and configuration rule names as values.</param>
 		/// <param name="rules">Namespace names as keys and configuration rule strings as values.</param>
 		/// <param name="rules2">Namespace names as keys and configuration rule strings as values produced by alternate codepath.</param>
-		void GetMetadataCardConfigurationRules(MFilesAPI.Vault vaultOriginal, MFilesAPI.NamedValues guids, MFilesAPI.NamedValues names, MFilesAPI.NamedValues rules, MFilesAPI.NamedValues rules2);
+		void GetMetadataCardConfigurationRules(CyviRelAPI.Vault vaultOriginal, CyviRelAPI.NamedValues guids, CyviRelAPI.NamedValues names, CyviRelAPI.NamedValues rules, CyviRelAPI.NamedValues rules2);
 
 		/// <summary>
 		/// Stores metadata card configuration rules.
@@ -142,7 +142,7 @@ namespace ElraNor
 		/// <param name="guids">Namespace names as keys and configuration rule GUIDS as values.</param>
 		/// <param name="rules">Namespace names as keys and configuration rule strings as values</param>
 		/// <param name="versions">Namespace names as keys and configuration rule version strings as values produced by comparsion rules.</param>
-		void SetAllMetadataCardConfigurationRules(MFilesAPI.Vault vault, MFilesAPI.NamedValues guids, MFilesAPI.NamedValues rules, MFilesAPI.NamedValues versions);
+		void SetAllMetadataCardConfigurationRules(CyviRelAPI.Vault vault, CyviRelAPI.NamedValues guids, CyviRelAPI.NamedValues rules, CyviRelAPI.NamedValues versions);
 	}
 
 	/// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor
 {
@@ -24,12 +24,12 @@ namespace ElraNor
         /// <summary>
         /// Accesses the MFilesAPI vault with extra privileges to search for extra JsonValueMapper implementations.
         /// </summary>
-        public MFilesAPI.Vault Vault { get; private set; }
+        public CyviRelAPI.Vault Vault { get; private set; }
 
         /// <summary>
         /// Create a proxy with the given vault.
         /// </summary>
-        public JsonValueMapperProxy(MFilesAPI.Vault vault)
+        public JsonValueMapperProxy(CyviRelAPI.Vault vault)
         {
             if (vault == null) { throw new ArgumentNullException(nameof(vault)); }
             this.Vault = vault;

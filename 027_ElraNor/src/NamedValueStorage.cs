@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
-using MFiles.VAF.Configuration.Nvs;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.Nvs;
+using CyviRelAPI;
 using System.Collections.Concurrent;
 
 namespace ElraNor

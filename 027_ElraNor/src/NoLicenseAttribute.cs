@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
 
 namespace ElraNor
 {

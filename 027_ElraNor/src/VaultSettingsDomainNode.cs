@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -7,9 +7,9 @@ using System.Linq;
 using System.Reflection;
 using System.Drawing;
 using System.Diagnostics;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.Domain;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.Domain;
 using ElraNor.Schema.VaultSettings.Search.Indexing;
 using ElraNor.Schema.VaultSettings.Notifications.Templates;
 using static ElraNor.Schema.VaultSettings.RealObjectTypeHierarchies.Hierarchies.HierarchiesNode;
@@ -41,7 +41,7 @@ namespace ElraNor
 		private bool readOnly;
 		private bool disposed;
 
-		public VaultSettingsDomainNode(MFilesAPI.Vault vault, bool allowWriteOnRead)
+		public VaultSettingsDomainNode(CyviRelAPI.Vault vault, bool allowWriteOnRead)
 		{
 			namedValueStorage = new NamedValueStorage(vault);
 			targets = new List<JsonTarget<Schema.VaultSettings.VaultSettingsSchema>>
@@ -184,7 +184,7 @@ namespace ElraNor
 			var intermediateSource = LoadConfigurationStructure();
 
 			// Start building a list of named values that need to be updated.
-			var namedValues = new MFilesAPI.NamedValues();
+			var namedValues = new CyviRelAPI.NamedValues();
 
 			// If any of the targets don't exist, update them.
 			foreach (var target in this.targets)
@@ -209,7 +209,7 @@ namespace ElraNor
 			// If there are any items to update, do that now.
 			if(namedValues.Names.Count > 0)
 			{
-				namedValueStorage.SetNamedValues(MFilesAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
+				namedValueStorage.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
 			}
 
 			// Strip passwords and return.
@@ -242,14 +242,14 @@ namespace ElraNor
 			}
 			else
 			{
-				var namedValues = new MFilesAPI.NamedValues();
+				var namedValues = new CyviRelAPI.NamedValues();
 				foreach (var target in this.targets)
 				{
 					// Every target writes its own key from the same merged object, and all keys
 					// are stored in one SetNamedValues call.
 					namedValues[target.Key] = target.GetTargetJson(configurationObject);
 				}
-				namedValueStorage.SetNamedValues(MFilesAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
+				namedValueStorage.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
 			}
 		}
 
@@ -388,7 +388,7 @@ namespace ElraNor
 
 			for (int i = 0; i < len; ++i)
 			{
-				var propertyId = hierarchies[i].LookupProp.Resolve(context.Vault, typeof(MFilesAPI.PropertyDef)).ID;
+				var propertyId = hierarchies[i].LookupProp.Resolve(context.Vault, typeof(CyviRelAPI.PropertyDef)).ID;
 				lookupPropertyIDs.Add(propertyId);
 			}
 
@@ -566,7 +566,7 @@ namespace ElraNor
 			return notificationFindings;
 		}
 
-		private bool IsVaultAttachedToMultipleServers(MFilesAPI.Vault vault)
+		private bool IsVaultAttachedToMultipleServers(CyviRelAPI.Vault vault)
 		{
 			return vault.GetVaultServerAttachments().Count > 1;
 		}

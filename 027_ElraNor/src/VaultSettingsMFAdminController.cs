@@ -1,8 +1,8 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.Domain;
-using MFiles.VAF.Configuration.Interfaces.Domain;
-using MFiles.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.Domain;
+using CyviRel.VAF.Configuration.Interfaces.Domain;
+using CyviRel.VAF.Configuration.JsonAdaptor;
 using ElraNor.MetadataCard;
 using System;
 using System.Collections.Generic;
@@ -40,7 +40,7 @@ namespace ElraNor
         /// <param name="allowWriteOnRead">Is extension allowed to not fetch all the value form the
         /// JSON Configurations Wizard view.</param>
         public VaultSettingsMFAdminController(
-            MFilesAPI.Vault vault,
+            CyviRelAPI.Vault vault,
             string extensionMethod,
             bool allowWriteOnRead
         )

@@ -1,18 +1,18 @@
 using CyviRel.Extensibility.Framework.Applications;
-using MFiles.VAF.Common;
-using MFiles.VAF.Common.ApplicationTaskQueue;
-using MFiles.VAF.Configuration.Logging;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Common.ApplicationTaskQueue;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration;
 using System.Collections.Generic;
 using CyviRel.Extensibility.Applications;
-using MFiles.VAF.Configuration.Logging.NLog;
+using CyviRel.VAF.Configuration.Logging.NLog;
 using System.Threading;
-using MFiles.VAF.MultiserverMode;
+using CyviRel.VAF.MultiserverMode;
 using CyviRel.AinoMetadata.ValueList;
 using CyviRel.AinoMetadata.Dashboard;
 using Newtonsoft.Json.Linq;
 using System;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.AinoMetadata
 {

@@ -1,8 +1,8 @@
 using CyviRel.Extensibility.Applications;
 using CyviRel.Extensibility.Framework.Applications;
-using MFiles.VAF.Configuration.Domain.Dashboards;
-using MFiles.VAF.Configuration.Logging;
-using MFiles.AIVaultAppFramework.Dashboards.Logging;
+using CyviRel.VAF.Configuration.Domain.Dashboards;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRel.AIVaultAppFramework.Dashboards.Logging;
 using CyviRel.AinoMetadata.Configuration;
 using CyviRel.AinoMetadata.Dashboard;
 using CyviRel.AinoMetadata.Dashboard.Models;

@@ -1,4 +1,4 @@
-using MFiles.AIVaultAppFramework.Dashboards.Logging.Commands;
+using CyviRel.AIVaultAppFramework.Dashboards.Logging.Commands;
 using CyviRel.AinoMetadata.Configuration;
 using CyviRel.AinoMetadata.Dashboard;
 using CyviRel.AinoMetadata.ValueList;
@@ -9,11 +9,11 @@ using CyviRel.Extensibility.Framework.IntelligenceServices;
 using CyviRel.Extensibility.Framework.Terminologies;
 using CyviRel.Extensibility.IntelligenceServices;
 using CyviRel.Extensibility.Terminologies;
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.Domain;
-using MFiles.VAF.Configuration.Interfaces.Domain;
-using MFiles.VAF.MultiserverMode;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.Domain;
+using CyviRel.VAF.Configuration.Interfaces.Domain;
+using CyviRel.VAF.MultiserverMode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -143,7 +143,7 @@ namespace CyviRel.AinoMetadata
 
             // Every property definition in the vault becomes a root term keyed by its GUID, so the
             // term list reflects the vault at the time of the call.
-            foreach (MFilesAPI.PropertyDefAdmin propDef in operationContext.TransactionVault.PropertyDefOperations.GetPropertyDefsAdmin())
+            foreach (CyviRelAPI.PropertyDefAdmin propDef in operationContext.TransactionVault.PropertyDefOperations.GetPropertyDefsAdmin())
             {
                 terms.Add(new Term(propDef.PropertyDef.GUID, name: propDef.PropertyDef.Name));
             }
@@ -220,7 +220,7 @@ namespace CyviRel.AinoMetadata
 
                 // This lookup is not wrapped like the one above, so a COMException here ends
                 // enumeration of the remaining findings.
-                MFilesAPI.PropertyDefAdmin pdAdm = operationContext.TransactionVault.PropertyDefOperations.GetPropertyDefAdmin(g.Key.Value);
+                CyviRelAPI.PropertyDefAdmin pdAdm = operationContext.TransactionVault.PropertyDefOperations.GetPropertyDefAdmin(g.Key.Value);
 
                 yield return new ValidationFinding(
                     ValidationFindingType.Warning,

@@ -1,9 +1,9 @@
 using CyviRel.Extensibility.IntelligenceServices;
 using CyviRel.ServerBackends.Common.Model;
 using CyviRel.ServerBackends.Llm.Client.Extract;
-using MFilesAPI;
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration.Logging;
+using CyviRelAPI;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration.Logging;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using CyviRel.ServerBackends.Common.Model;
 using CyviRel.ServerBackends.Llm.Client.Extract;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Collections.Generic;
 
@@ -90,7 +90,7 @@ namespace CyviRel.AinoMetadata
         /// <summary>
         /// Copies a vault object version into the backend model.
         /// </summary>
-        public static CyviRel.ServerBackends.Common.Model.ObjVer CreateObjVer(MFilesAPI.ObjVer source)
+        public static CyviRel.ServerBackends.Common.Model.ObjVer CreateObjVer(CyviRelAPI.ObjVer source)
         {
             if (source == null)
             {

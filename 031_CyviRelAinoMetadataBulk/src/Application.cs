@@ -1,13 +1,13 @@
 using CyviRel.Extensibility.Applications;
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration;
 using System.Collections.Generic;
 using CyviRel.BatchProcessor.Components;
 using CyviRel.BatchProcessor.Helpers.Directives;
-using MFiles.VAF.AppTasks;
+using CyviRel.VAF.AppTasks;
 using System;
 using System.Linq;
-using MFiles.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration.Logging;
 using System.Runtime.InteropServices;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
@@ -35,14 +35,14 @@ namespace CyviRel.AinoMetadataBulk
         /// Queue that handles broadcast messages.
         /// </summary>
         [TaskQueue(Behavior =
-            MFilesAPI.MFTaskQueueProcessingBehavior.MFProcessingBehaviorSequential)]
+            CyviRelAPI.MFTaskQueueProcessingBehavior.MFProcessingBehaviorSequential)]
         public const string BroadcastQueueId = "MFiles.AinoMetadataBulk.SequentialTask.Broadcast";
 
         /// <summary>
         /// Queue id for concurrent processing of batch tasks (value list sync, etc.)
         /// </summary>
         [TaskQueue(Behavior =
-            MFilesAPI.MFTaskQueueProcessingBehavior.MFProcessingBehaviorConcurrent)]
+            CyviRelAPI.MFTaskQueueProcessingBehavior.MFProcessingBehaviorConcurrent)]
         public const string ConcurrentTaskQueueId = "MFiles.AinoMetadataBulk.ConcurrentTask.Q";
 
         /// <summary>
@@ -341,7 +341,7 @@ namespace CyviRel.AinoMetadataBulk
             var serverGuid =
                 vaultServerAttachments.Count > 0
                     ? vaultServerAttachments
-                        .Cast<MFilesAPI.VaultServerAttachment>()
+                        .Cast<CyviRelAPI.VaultServerAttachment>()
                         .First(v => v.IsCurrent)
                         .ServerID
                     : Guid.Empty.ToString();

@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 
 using CyviRel.Common.Types;
 using CyviRel.Common.Types.PropertyExtensions;
-using MFiles.ExternalConnector.Common.Logging;
+using CyviRel.ExternalConnector.Common.Logging;
 using CyviRel.ExternalConnectorHost.IntelligenceServiceHosting;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using CyviRel.Extensibility.ExternalRepositories;

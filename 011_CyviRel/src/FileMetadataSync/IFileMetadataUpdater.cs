@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.FileMetadataSync
 {

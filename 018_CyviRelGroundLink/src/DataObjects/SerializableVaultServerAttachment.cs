@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 
 namespace CyviRel.GroundLink.DataObjects

@@ -1,8 +1,8 @@
 using System.Linq;
 using System.Collections.Generic;
 
-using MFiles.AIVaultAppFramework;
-using MFiles.AIVaultAppFramework.Models;
+using CyviRel.AIVaultAppFramework;
+using CyviRel.AIVaultAppFramework.Models;
 
 namespace CyviRel.BatchProcessor.PageRender.Models
 {

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using MFiles.AIVaultAppFramework;
-using MFiles.AIVaultAppFramework.Models;
+using CyviRel.AIVaultAppFramework;
+using CyviRel.AIVaultAppFramework.Models;
 
 using CyviRel.BatchProcessor.PageRender.Models;
 

@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using System.Runtime.Serialization;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace VAF.ClearScriptV8.Conf
 {

@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRelAPI;
 using System.Runtime.Serialization;
 
 

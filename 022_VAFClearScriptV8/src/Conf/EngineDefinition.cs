@@ -1,7 +1,7 @@
 using System;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using System.Runtime.Serialization;
-using MFilesAPI;
+using CyviRelAPI;
 using Microsoft.ClearScript.V8;
 
 namespace VAF.ClearScriptV8.Conf

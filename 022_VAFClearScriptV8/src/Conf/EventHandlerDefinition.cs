@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
+using CyviRelAPI;
 using System.Runtime.Serialization;
 
 

@@ -1,9 +1,9 @@
 namespace VAF.ClearScriptV8.Conf
 {
 	using System.Collections.Generic;
-	using MFilesAPI;
+	using CyviRelAPI;
 	using Microsoft.ClearScript;
-	using MFiles.VAF.Configuration;
+	using CyviRel.VAF.Configuration;
 	using System.Runtime.Serialization;
 	using VAF.ClearScriptV8.Conf.Assets;
 	using System.Linq;

@@ -1,7 +1,7 @@
 namespace VAF.ClearScriptV8.Conf
 {
 	using System.ComponentModel;
-	using MFiles.VAF.Configuration;
+	using CyviRel.VAF.Configuration;
 	using System.Runtime.Serialization;
 
 	/// <summary>

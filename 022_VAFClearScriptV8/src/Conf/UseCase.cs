@@ -1,6 +1,6 @@
 namespace VAF.ClearScriptV8.Conf
 {
-	using MFiles.VAF.Configuration;
+	using CyviRel.VAF.Configuration;
 	using System.Runtime.Serialization;
 
 	/// <summary>

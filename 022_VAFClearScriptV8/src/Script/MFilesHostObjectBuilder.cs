@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using Microsoft.ClearScript;
 using System;
 using System.Collections.Generic;
@@ -25,7 +25,7 @@ namespace VAF.ClearScriptV8.Script
 		};
 
 
-		protected MFilesAPI.Vault PermanentVault;
+		protected CyviRelAPI.Vault PermanentVault;
 		protected HashSet<Type> restrictedConstructors;
 		protected PropertyBag cachedInstance;
 

@@ -1,5 +1,5 @@
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration.AdminConfigurations;
 using Microsoft.ClearScript;
 using System;
 using System.Collections.Generic;

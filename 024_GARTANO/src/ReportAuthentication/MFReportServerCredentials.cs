@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using Microsoft.Reporting.WebForms;
 using System;
 using System.Net;

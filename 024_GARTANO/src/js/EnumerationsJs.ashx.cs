@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using CyviRel.Web.Service.Structs;
 using Newtonsoft.Json;
 using System;

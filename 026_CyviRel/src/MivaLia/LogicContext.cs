@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 using System.Security.Principal;
 using System.Web;
 using System.Web.Caching;
-using MFiles.AuthenticationProviders;
+using CyviRel.AuthenticationProviders;
 using CyviRel.Web.Service;
 using CyviRel.Web.Service.Context;
 using CyviRel.Web.Service.Context.Connection;
@@ -18,9 +18,9 @@ using CyviRel.Web.Service.Extension;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
 using CyviRel.Web.Service.Utils;
-using MFilesAPI;
+using CyviRelAPI;
 using Helper = PRIVITOR.Utils.Helper;
-using Vault = MFilesAPI.Vault;
+using Vault = CyviRelAPI.Vault;
 
 namespace MivaLia
 {
@@ -968,10 +968,10 @@ namespace MivaLia
             if (reason == CacheItemRemovedReason.Expired)
             {
                 // if the timeout is reached, we need to close the underlying vault connection 
-                MFilesAPI.Vault vault = null;
+                CyviRelAPI.Vault vault = null;
                 try
                 {
-                    vault = session["Vault"] as MFilesAPI.Vault;
+                    vault = session["Vault"] as CyviRelAPI.Vault;
                 }
                 catch (Exception)
                 {
@@ -1560,7 +1560,7 @@ namespace MivaLia
         /// </summary>
         public PluginInfo UsedPlugin
         {
-            get { return (MFilesAPI.PluginInfo)Session["UsedPlugin"]; }
+            get { return (CyviRelAPI.PluginInfo)Session["UsedPlugin"]; }
             private set { Session["UsedPlugin"] = value; }
         }
         public string UsedPluginIdToken

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Web;
-using MFilesAPI;
+using CyviRelAPI;
 using CyviRel.Web.Service.Utils;
 using PRIVITOR.Utils;
 using System.Reflection;

@@ -12,7 +12,7 @@ namespace ElraNor.JsonTargets
 
         public override string Key => "client";
 
-        public ClientJson(MFilesAPI.Vault vault, NamedValueStorage namedValueStorage) : base(vault, namedValueStorage)
+        public ClientJson(CyviRelAPI.Vault vault, NamedValueStorage namedValueStorage) : base(vault, namedValueStorage)
         {
         }
     }

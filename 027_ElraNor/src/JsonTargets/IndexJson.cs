@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema;
 using ElraNor.Schema.VaultSettings;
 using ElraNor.Schema.VaultSettings.Search.Indexing;
@@ -19,7 +19,7 @@ namespace ElraNor.JsonTargets
 
         public override string Key => "indices";
 
-        public IndexJson(MFilesAPI.Vault vault, NamedValueStorage namedValueStorage) : base(vault, namedValueStorage)
+        public IndexJson(CyviRelAPI.Vault vault, NamedValueStorage namedValueStorage) : base(vault, namedValueStorage)
         {
         }
 

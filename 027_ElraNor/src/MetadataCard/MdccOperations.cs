@@ -1,6 +1,6 @@
-using MFilesAPI;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.Nvs;
+using CyviRelAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.Nvs;
 using ElraNor.MetadataCard.Schema;
 using ElraNor.MetadataCard.Legacy;
 using ElraNor.MetadataCard.Conversion;

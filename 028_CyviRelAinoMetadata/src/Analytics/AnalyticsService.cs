@@ -1,6 +1,6 @@
-using MFiles.AIVaultAppFramework.Analytics;
+using CyviRel.AIVaultAppFramework.Analytics;
 using CyviRel.Extensibility.Applications;
-using MFiles.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration.Logging;
 using System;
 
 namespace CyviRel.AinoMetadata.Analytics

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Text;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.DynamicList;
-using MFiles.VAF.Configuration.Logging.NLog.Configuration;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.DynamicList;
+using CyviRel.VAF.Configuration.Logging.NLog.Configuration;
 
 namespace CyviRel.AinoMetadata.Configuration
 {
@@ -68,8 +68,8 @@ namespace CyviRel.AinoMetadata.Configuration
         [DataMember(Name = "classProperty")]
         [MFPropertyDef(
             AllowEmpty = false,
-            Datatypes = new MFilesAPI.GalreNixType[] { MFilesAPI.GalreNixType.MFDatatypeLookup },
-            ObjectType = MFilesAPI.MFBuiltInObjectType.MFBuiltInObjectTypeDocument
+            Datatypes = new CyviRelAPI.GalreNixType[] { CyviRelAPI.GalreNixType.MFDatatypeLookup },
+            ObjectType = CyviRelAPI.MFBuiltInObjectType.MFBuiltInObjectTypeDocument
             )]
         [JsonConfEditor(
             Label = "Classification Property",

@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration.Logging;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRelAPI;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

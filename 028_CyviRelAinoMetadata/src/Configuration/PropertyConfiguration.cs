@@ -1,9 +1,9 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System;
-using MFiles.VAF.Configuration.DynamicList;
+using CyviRel.VAF.Configuration.DynamicList;
 
 namespace CyviRel.AinoMetadata.Configuration
 {

@@ -1,10 +1,10 @@
 using Html = Microsoft.AspNetCore.Html;
 using CyviRel.AinoMetadata.Dashboard.Helpers;
 using CyviRel.AinoMetadata.Dashboard.Models;
-using MFiles.VAF.AppTasks;
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration.Logging;
-using MFiles.VAF.MultiserverMode;
+using CyviRel.VAF.AppTasks;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRel.VAF.MultiserverMode;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
 using System.Threading;
-using VAF = MFiles.VAF;
+using VAF = CyviRel.VAF;
 
 namespace CyviRel.AinoMetadata.Dashboard
 {
@@ -30,14 +30,14 @@ namespace CyviRel.AinoMetadata.Dashboard
 		/// <summary>
 		/// Named value type of the shared settings storage.
 		/// </summary>
-		private const MFilesAPI.MFNamedValueType SharedSettingsNamedValueType = (MFilesAPI.MFNamedValueType)7;
+		private const CyviRelAPI.MFNamedValueType SharedSettingsNamedValueType = (CyviRelAPI.MFNamedValueType)7;
 
 		/// <summary>
 		/// This lock is static, so every data store in the process shares it, including stores that
 		/// belong to different vaults.
 		/// </summary>
 		private static readonly object dataStoreLock = new object();
-		private readonly MFilesAPI.Vault vault;
+		private readonly CyviRelAPI.Vault vault;
 		private readonly ILogger logger;
 		private readonly string nvsNamespace;
         private readonly CancellationTokenSource cancellationTokenSource;
@@ -107,7 +107,7 @@ namespace CyviRel.AinoMetadata.Dashboard
 		/// <param name="taskFactory">Factory for creating dashboard synchronization tasks.</param>
 		/// <param name="applicationNamespace">Additional namespace to avoid collisions with the same
 		/// Shared Named Value on different vaults running the same service instance.</param>
-		public DashboardDataStore(MFilesAPI.Vault vault, IDashboardSyncTaskFactory taskFactory, string applicationNamespace)
+		public DashboardDataStore(CyviRelAPI.Vault vault, IDashboardSyncTaskFactory taskFactory, string applicationNamespace)
 		{
 			this.vault = vault;
 			this.ApplicationVersion = VAF.Common.ApplicationDefinition.Version.ToString();

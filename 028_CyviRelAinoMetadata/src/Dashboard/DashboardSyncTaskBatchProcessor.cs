@@ -1,5 +1,5 @@
 using CyviRel.AinoMetadata.Dashboard.Models;
-using MFiles.VAF.MultiserverMode;
+using CyviRel.VAF.MultiserverMode;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Text;

@@ -1,5 +1,5 @@
-using MFilesAPI;
-using MFiles.VAF.Configuration.Logging;
+using CyviRelAPI;
+using CyviRel.VAF.Configuration.Logging;
 using System;
 using System.Collections.Generic;
 

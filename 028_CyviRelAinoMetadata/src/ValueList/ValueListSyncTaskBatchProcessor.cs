@@ -1,4 +1,4 @@
-using MFiles.VAF.MultiserverMode;
+using CyviRel.VAF.MultiserverMode;
 
 namespace CyviRel.AinoMetadata.ValueList
 {

@@ -1,9 +1,9 @@
 using CyviRel.AinoMetadata.Configuration;
 using Extensibility = CyviRel.Extensibility;
-using VAF = MFiles.VAF;
-using MFiles.VAF.Common.ApplicationTaskQueue;
-using MFiles.VAF.Configuration.Logging;
-using MFiles.VAF.MultiserverMode;
+using VAF = CyviRel.VAF;
+using CyviRel.VAF.Common.ApplicationTaskQueue;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRel.VAF.MultiserverMode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,10 +11,10 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using CyviRel.ServerBackends.Llm.Client.Extract;
-using MFiles.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.ServerBackends.Llm.Client;
 using CyviRel.Extensibility.Framework.IntelligenceServices;
 
@@ -320,7 +320,7 @@ namespace CyviRel.AinoMetadata.ValueList
                 $"Took {stopwatch.Elapsed.TotalSeconds} seconds.");
         }
 
-        private ValueListIndexRequest.ValueListItem Convert(MFilesAPI.ValueListItem x)
+        private ValueListIndexRequest.ValueListItem Convert(CyviRelAPI.ValueListItem x)
         {
             return new ValueListIndexRequest.ValueListItem()
             {

@@ -4,10 +4,10 @@ using System.Linq;
 using AinoMetadataBulk.PageRender;
 using AinoMetadataBulk.PageRender.Models;
 using CyviRel.BatchProcessor.PageRender.Models;
-using MFilesAPI;
-using MFiles.AIVaultAppFramework.Dashboards;
-using MFiles.AIVaultAppFramework.Dashboards.Components;
-using MFiles.AIVaultAppFramework.Dashboards.Logging;
+using CyviRelAPI;
+using CyviRel.AIVaultAppFramework.Dashboards;
+using CyviRel.AIVaultAppFramework.Dashboards.Components;
+using CyviRel.AIVaultAppFramework.Dashboards.Logging;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Components;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Components.State;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Configuration;
@@ -26,10 +26,10 @@ using CyviRel.BatchProcessor.Helpers.Directives;
 using CyviRel.BatchProcessor.Models;
 using CyviRel.Extensibility.Applications;
 using CyviRel.Extensibility.Framework.Applications;
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.Domain;
-using MFiles.VAF.Configuration.Domain.Dashboards;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.Domain;
+using CyviRel.VAF.Configuration.Domain.Dashboards;
 
 namespace CyviRel.AinoMetadataBulk.Dashboards
 {

@@ -1,8 +1,8 @@
 using CyviRel.AinoMetadataBulk.BatchProcessor.Configuration;
 using CyviRel.AinoMetadataBulk.Models;
 using CyviRel.BatchProcessor.Helpers;
-using MFiles.VAF.Configuration.Logging;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRelAPI;
 
 namespace CyviRel.AinoMetadataBulk.Helpers
 {

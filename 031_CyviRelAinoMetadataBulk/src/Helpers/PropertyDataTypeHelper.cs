@@ -6,7 +6,7 @@ using CyviRel.AinoMetadataClient.Model.Batch;
 using CyviRel.AinoMetadataClient.Model.Job;
 using CyviRel.Extensibility.IntelligenceServices;
 using CyviRel.ServerBackends.Common.Model;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.AinoMetadataBulk.Helpers
 {
@@ -264,7 +264,7 @@ namespace CyviRel.AinoMetadataBulk.Helpers
 		/// </summary>
 		/// <param name="objVer">Object version from the common model.</param>
 		/// <returns>ObjVer from MfilesApi.</returns>
-		public static MFilesAPI.ObjVer GetObjVer(this CyviRel.ServerBackends.Common.Model.ObjVer objVer)
+		public static CyviRelAPI.ObjVer GetObjVer(this CyviRel.ServerBackends.Common.Model.ObjVer objVer)
 		{
 			var result = new ObjVerClass();
 			// The type, id and version are copied into the API ObjVer in the order that SetIDs

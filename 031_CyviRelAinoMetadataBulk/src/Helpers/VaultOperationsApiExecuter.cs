@@ -1,6 +1,6 @@
 using System;
 using System.Threading;
-using MFiles.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration.Logging;
 
 namespace CyviRel.AinoMetadataBulk.Helpers
 {

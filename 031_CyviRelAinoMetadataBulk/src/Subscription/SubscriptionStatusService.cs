@@ -6,8 +6,8 @@ using CyviRel.AinoMetadataBulk.BatchProcessor.Components;
 using CyviRel.AinoMetadataClient.Model.RateLimiting;
 using CyviRel.Extensibility.Applications;
 using CyviRel.ServerBackends.RateLimiter.Client;
-using MFilesAPI;
-using MFiles.VAF.Configuration.Logging;
+using CyviRelAPI;
+using CyviRel.VAF.Configuration.Logging;
 using Statistics = CyviRel.ServerBackends.RateLimiter.Client.Statistics;
 
 namespace CyviRel.AinoMetadataBulk.Subscription

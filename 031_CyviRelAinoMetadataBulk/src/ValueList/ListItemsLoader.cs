@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration.Logging;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRelAPI;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Runtime.InteropServices;

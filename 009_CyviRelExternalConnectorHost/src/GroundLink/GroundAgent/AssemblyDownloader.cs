@@ -1,10 +1,10 @@
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
 using CyviRel.Extensibility.Applications;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.Domain.Dashboards;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.Domain.Dashboards;
 using CyviRel.GroundLink;
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using System;
 using System.Diagnostics;
@@ -29,7 +29,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 
         public IApplicationContext LocalAppContext { get; private set; }
 
-        public MFilesAPI.Vault PermanentVault
+        public CyviRelAPI.Vault PermanentVault
         {
             get
             {

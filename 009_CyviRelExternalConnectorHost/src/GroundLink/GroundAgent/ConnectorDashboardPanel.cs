@@ -1,6 +1,6 @@
 using CyviRel.ExternalConnectorHost.UIDashboards;
-using MFiles.VAF.Configuration.Domain.Dashboards;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.Domain.Dashboards;
+using CyviRelAPI;
 using System;
 using System.Linq;
 using System.Xml;

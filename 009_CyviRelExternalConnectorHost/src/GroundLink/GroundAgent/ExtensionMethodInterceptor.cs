@@ -7,13 +7,13 @@ using System.IO;
 using System.Drawing;
 using System.Reflection;
 using CyviRel.Extensibility.Applications;
-using MFiles.VAF.Configuration.Interfaces.Domain;
-using MFiles.VAF.Configuration.Domain;
-using MFiles.VAF.Configuration.Domain.ClientDirective;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration.Interfaces.Domain;
+using CyviRel.VAF.Configuration.Domain;
+using CyviRel.VAF.Configuration.Domain.ClientDirective;
+using CyviRel.VAF.Configuration;
 using CyviRel.ExternalConnectorHost.UiDashboards.Components.InputPrompt;
 using CyviRel.ExternalConnectorHost.UiDashboards.Components.InputPrompt.Factory;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 {

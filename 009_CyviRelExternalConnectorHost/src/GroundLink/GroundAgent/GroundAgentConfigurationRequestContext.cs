@@ -1,9 +1,9 @@
 using CyviRel.ExternalConnectorHost.GroundLink.Configuration;
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.Domain.Dashboards;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.Domain.Dashboards;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -17,7 +17,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
     public class GroundAgentConfigurationRequestContext : ImlConfigurationRequestContext
     {
         public GroundAgentApplication GroundAgent { get; }
-        public GroundAgentConfigurationRequestContext(MFilesAPI.Vault vault, GroundAgentApplication groundAgent) : base(vault)
+        public GroundAgentConfigurationRequestContext(CyviRelAPI.Vault vault, GroundAgentApplication groundAgent) : base(vault)
         {
             if (groundAgent == null)
                 throw new ArgumentNullException(nameof(groundAgent));

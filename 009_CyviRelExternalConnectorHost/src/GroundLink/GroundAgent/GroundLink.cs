@@ -1,8 +1,8 @@
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
 using CyviRel.GroundLink;
 using CyviRel.Extensibility.Applications;
-using MFiles.VAF.Configuration;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

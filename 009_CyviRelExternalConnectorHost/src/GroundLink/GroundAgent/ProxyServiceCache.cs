@@ -1,6 +1,6 @@
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
 using CyviRel.GroundLink;
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -17,13 +17,13 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
     {
         private readonly MFNamedValueType storageType = MFNamedValueType.MFEncryptedNamedValueTypeVault;
         private readonly string ns;
-        private readonly MFilesAPI.Vault proxyVault;
+        private readonly CyviRelAPI.Vault proxyVault;
         private readonly Guid appGuid;
         private readonly object lockObj = new object();
         private Dictionary<string, ProxyServiceDetails> servicesByKey;
         private GroundLinkLogger logger;
 
-        public ProxyServiceCache(MFilesAPI.Vault proxyVault, Guid appGuid, GroundLinkLogger logger = null)
+        public ProxyServiceCache(CyviRelAPI.Vault proxyVault, Guid appGuid, GroundLinkLogger logger = null)
         {
             if (proxyVault == null)
                 throw new ArgumentNullException(nameof(proxyVault));
@@ -137,7 +137,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
         /// and save runs under the same lock, so two callers cannot create different records for
         /// one service.
         /// </summary>
-        public ProxyServiceDetails GetOrCreateServiceDetails(Guid serviceGuid, MFilesAPI.Vault cloudVault)
+        public ProxyServiceDetails GetOrCreateServiceDetails(Guid serviceGuid, CyviRelAPI.Vault cloudVault)
         {
             if (serviceGuid == Guid.Empty)
                 throw new ArgumentNullException(nameof(serviceGuid));

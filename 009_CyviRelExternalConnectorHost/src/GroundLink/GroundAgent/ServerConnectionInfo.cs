@@ -3,7 +3,7 @@ using System.Threading;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
 using CyviRel.GroundLink;
 using CyviRel.GroundLink.DataObjects;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 {

@@ -1,6 +1,6 @@
 using CyviRel.Extensibility.Applications;
-using MFiles.VAF.Configuration;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRelAPI;
 using System;
 using System.Collections.Concurrent;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.Common.Settings
 {
@@ -48,7 +48,7 @@ namespace CyviRel.Common.Settings
         /// <summary>
         /// Tells the settings manager to refresh all settings from the vault.
         /// </summary>
-        public void LoadSettingsFromVault(MFilesAPI.Vault vault)
+        public void LoadSettingsFromVault(CyviRelAPI.Vault vault)
         {
             VaultNamedValueStorageOperations namedValues = null;
             try
@@ -102,7 +102,7 @@ namespace CyviRel.Common.Settings
         /// <summary>
         /// Tells the settings manager to refresh a settings group from a vault.
         /// </summary>
-        public void LoadSettingsFromVault(MFilesAPI.Vault vault, SettingsGroup groupid)
+        public void LoadSettingsFromVault(CyviRelAPI.Vault vault, SettingsGroup groupid)
         {
             VaultNamedValueStorageOperations namedValues = null;
             try

@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using CyviRel.Common.Settings;
 using System.Collections.Generic;
 

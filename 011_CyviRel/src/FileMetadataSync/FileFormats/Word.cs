@@ -8,7 +8,7 @@ using Aspose.Words;
 using Aspose.Words.Fields;
 using Aspose.Words.Properties;
 using CyviRel.Common.Settings;
-using MFilesAPI;
+using CyviRelAPI;
 using AsposeLicense = Aspose.Words.License;
 
 namespace CyviRel.FileMetadataSync.FileFormats

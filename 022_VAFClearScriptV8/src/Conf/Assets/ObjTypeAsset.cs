@@ -2,7 +2,7 @@ namespace VAF.ClearScriptV8.Conf.Assets
 {
 	using System;
 	using System.Collections.Generic;
-	using MFiles.VAF.Configuration;
+	using CyviRel.VAF.Configuration;
 	using System.Runtime.Serialization;
 
 	/// <summary>

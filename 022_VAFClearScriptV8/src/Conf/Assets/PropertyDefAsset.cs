@@ -1,6 +1,6 @@
 namespace VAF.ClearScriptV8.Conf.Assets
 {
-	using MFiles.VAF.Configuration;
+	using CyviRel.VAF.Configuration;
 	using System.Runtime.Serialization;
 
 	/// <summary>

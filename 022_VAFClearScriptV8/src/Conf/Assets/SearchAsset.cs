@@ -1,7 +1,7 @@
 namespace VAF.ClearScriptV8.Conf.Assets
 {
-	using MFiles.VAF.Configuration;
-	using MFiles.VAF.Configuration.JsonAdaptor;
+	using CyviRel.VAF.Configuration;
+	using CyviRel.VAF.Configuration.JsonAdaptor;
 	using System.Runtime.Serialization;
 
 	[DataContract]

@@ -1,8 +1,8 @@
 namespace VAF.ClearScriptV8.Conf.Assets
 {
 	using System.Collections.Generic;
-	using MFilesAPI;
-	using MFiles.VAF.Configuration;
+	using CyviRelAPI;
+	using CyviRel.VAF.Configuration;
 	using System.Runtime.Serialization;
 
 	/// <summary>

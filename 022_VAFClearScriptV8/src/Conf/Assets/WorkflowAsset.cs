@@ -1,6 +1,6 @@
 namespace VAF.ClearScriptV8.Conf.Assets
 {
-	using MFiles.VAF.Configuration;
+	using CyviRel.VAF.Configuration;
 
 	/// <summary>
 	/// Placeholder type with no members yet.

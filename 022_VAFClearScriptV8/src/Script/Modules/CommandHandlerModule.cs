@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRelAPI;
 using Microsoft.ClearScript;
 using System;
 using System.Text;

@@ -1,5 +1,5 @@
-using MFiles.VAF.Common;
-using MFilesAPI;
+using CyviRel.VAF.Common;
+using CyviRelAPI;
 using Microsoft.ClearScript;
 using VAF.ClearScriptV8.Script;
 

@@ -1,7 +1,7 @@
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Placeholders;
-using MFilesAPI;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Placeholders;
+using CyviRelAPI;
 using Microsoft.ClearScript;
 using System;
 

@@ -72,13 +72,13 @@ namespace MivaLia.RelatedObjectsRules
             namedValuesRelationshipTypes.Add("CanPlaceRelatedObjectUnderGroupLabel", new List<JToken>());
             namedValuesRelationshipTypes.Add("CanShowRelatedObjectsForMainObject", new List<JToken>());
 
-            MFilesAPI.NamedValues namedValues = new MFilesAPI.NamedValuesClass();
+            CyviRelAPI.NamedValues namedValues = new CyviRelAPI.NamedValuesClass();
 
             try
             {
                 // Get M-Files.Core.RelatedObjects.Rules namespace values first
                 namedValues = logicContext.Vault.NamedValueStorageOperations.GetNamedValues(
-                    MFilesAPI.MFNamedValueType.MFAdminConfiguration,
+                    CyviRelAPI.MFNamedValueType.MFAdminConfiguration,
                     "M-Files.Core.RelatedObjects.Rules");
 
                 foreach (string streamId in namedValues.Names)

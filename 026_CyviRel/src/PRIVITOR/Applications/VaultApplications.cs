@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using MivaLia;
 using System.Collections.Generic;
 using System.IO;

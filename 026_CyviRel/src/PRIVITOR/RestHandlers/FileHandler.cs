@@ -84,8 +84,8 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.ObjectVersion ReplaceFile(string typeID, string id, string version, string fileIDstr)
         {
             var parser = new Utils.IDParser(LogicContext);
-            MFilesAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
-            MFilesAPI.FileVer newFileVersion = Parser.GetFileVer(fileIDstr, "-1");
+            CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
+            CyviRelAPI.FileVer newFileVersion = Parser.GetFileVer(fileIDstr, "-1");
 
             string metDataFilename = null;
             string newFileName = null;
@@ -106,11 +106,11 @@ namespace PRIVITOR.RestHandlers
                 }
             }
 
-            MFilesAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
+            CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
             using (CheckOutScope scope = new CheckOutScope(LogicContext, objVersion))
             {
-                MFilesAPI.FileVer replacedFile = null;
-                foreach (MFilesAPI.ObjectFile file in objVersion.Files)
+                CyviRelAPI.FileVer replacedFile = null;
+                foreach (CyviRelAPI.ObjectFile file in objVersion.Files)
                 {
                     // Compare by FileVer and ExternalRepositoryFileID
                     if (file.ID == newFileVersion.ID && file.ExternalRepositoryFileID == newFileVersion.ExternalRepositoryFileID)
@@ -167,7 +167,7 @@ namespace PRIVITOR.RestHandlers
                     scope.Commit();
                     
                     // Return the freshly updated object version
-                    MFilesAPI.ObjectVersion newObjectVersion;
+                    CyviRelAPI.ObjectVersion newObjectVersion;
                     // A checkout made by the scope is checked in on Commit, so the object info is
                     // read again to get the version after the commit.
                     if (scope.ObjectVersion.ObjectCheckedOut)
@@ -176,10 +176,10 @@ namespace PRIVITOR.RestHandlers
                         newObjectVersion = scope.ObjectVersion;
 
                     // Maintain the file name / extension after replacing the file
-                    MFilesAPI.ObjectVersion finalObjectVersion = newObjectVersion;
+                    CyviRelAPI.ObjectVersion finalObjectVersion = newObjectVersion;
                     string newExtension = null;
                     // Find the newExtension for the replacedfile
-                    foreach (MFilesAPI.ObjectFile file in newObjectVersion.Files)
+                    foreach (CyviRelAPI.ObjectFile file in newObjectVersion.Files)
                     {
                         if (file.ID == newFileVersion.ID && file.ExternalRepositoryFileID == newFileVersion.ExternalRepositoryFileID)
                         {
@@ -199,7 +199,7 @@ namespace PRIVITOR.RestHandlers
             }
         }
 
-        private CyviRel.Web.Service.Structs.ExtendedObjectVersion addFileToObject(MFilesAPI.ObjectVersion objVersion,
+        private CyviRel.Web.Service.Structs.ExtendedObjectVersion addFileToObject(CyviRelAPI.ObjectVersion objVersion,
             List<CyviRel.Web.Service.Structs.UploadInfo> uploadInfo)
         {
             List<string> duplicateFilesUploadFailed = new List<string>();
@@ -222,7 +222,7 @@ namespace PRIVITOR.RestHandlers
                     }
                     try
                     {
-                        MFilesAPI.FileVer file = LogicContext.Vault.ObjectFileOperations.AddFile(scope.ObjectVersion.ObjVer, title, extension, "");
+                        CyviRelAPI.FileVer file = LogicContext.Vault.ObjectFileOperations.AddFile(scope.ObjectVersion.ObjVer, title, extension, "");
                         LogicContext.Vault.ObjectFileOperations.UploadFileCommitEx(upload.UploadID.Value, scope.ObjectVersion.ObjVer.ObjID, file, upload.Size.Value);
                         added.Add(new CyviRel.Web.Service.Structs.FileVer(file));
                     }
@@ -236,7 +236,7 @@ namespace PRIVITOR.RestHandlers
                     }
                 }
                 scope.Commit();
-                MFilesAPI.ObjectVersion newObjectVersion;
+                CyviRelAPI.ObjectVersion newObjectVersion;
                 if (scope.ObjectVersion.ObjectCheckedOut)
                     newObjectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(scope.ObjectVersion.ObjVer, false, false);
                 else
@@ -256,11 +256,11 @@ namespace PRIVITOR.RestHandlers
             List<CyviRel.Web.Service.Structs.UploadInfo> uploadInfos)
         {
             var parser = new Utils.IDParser(LogicContext);
-            MFilesAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
-            MFilesAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
+            CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
+            CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
                 objVer.IsLatest(), false);
             List<string> currentFiles = new List<string>();
-            foreach (MFilesAPI.ObjectFile objectFile in objVersion.Files)
+            foreach (CyviRelAPI.ObjectFile objectFile in objVersion.Files)
             {
                 currentFiles.Add(objectFile.Title + "." + objectFile.Extension);
             }
@@ -313,8 +313,8 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.ExtendedObjectVersion AddFile(string typeID, string id, string version)
         {
             var parser = new Utils.IDParser(LogicContext);
-            MFilesAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
-            MFilesAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
+            CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
+            CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
                 objVer.IsLatest(), false);
             CyviRel.Web.Service.Structs.UploadInfo[] uploadInfo;
 
@@ -334,18 +334,18 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/addemptyfile", Method = "PUT", Deprecated = true)]
         public CyviRel.Web.Service.Structs.FileVer AddEmptyFile(string typeIDParam, string objectIDParam, string versionParam, string fileName)
         {
-              MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeIDParam, objectIDParam, versionParam);
+              CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeIDParam, objectIDParam, versionParam);
               return AddEmptyFile(objVer, fileName);
         }
 
-        public CyviRel.Web.Service.Structs.FileVer AddEmptyFile(MFilesAPI.ObjVer objVer, string fileName)
+        public CyviRel.Web.Service.Structs.FileVer AddEmptyFile(CyviRelAPI.ObjVer objVer, string fileName)
         {
             // Everything after the last dot is the extension; a name with no dot makes
             // Substring(0, -1) throw.
             int dot = fileName.LastIndexOf('.');
             string title = fileName.Substring(0, dot);
             string extension = fileName.Substring(dot + 1);
-            MFilesAPI.FileVer newFile = LogicContext.Vault.ObjectFileOperations.AddEmptyFile(objVer, title, extension);
+            CyviRelAPI.FileVer newFile = LogicContext.Vault.ObjectFileOperations.AddEmptyFile(objVer, title, extension);
             return new CyviRel.Web.Service.Structs.FileVer(newFile);
         }
 
@@ -366,7 +366,7 @@ namespace PRIVITOR.RestHandlers
         public void DownloadFileDefaultPath(
             string typeID, string minID, string maxID, string objectID, string versionType, string version, string objectname)
         {
-            MFilesAPI.ObjectVersion objVersion = GetObjectVersionByPathParams(typeID, objectID, versionType, version);
+            CyviRelAPI.ObjectVersion objVersion = GetObjectVersionByPathParams(typeID, objectID, versionType, version);
 
             if (!objVersion.SingleFile)
             {
@@ -393,10 +393,10 @@ namespace PRIVITOR.RestHandlers
         public void DownloadFileDefaultPath(
             string typeID, string minID, string maxID, string objectID, string versionType, string version, string objectname, string filename)
         {
-            MFilesAPI.ObjectVersion objVersion = GetObjectVersionByPathParams(typeID, objectID, versionType, version);
+            CyviRelAPI.ObjectVersion objVersion = GetObjectVersionByPathParams(typeID, objectID, versionType, version);
 
-            MFilesAPI.ObjectFile objFile = null;
-            foreach (MFilesAPI.ObjectFile file in objVersion.Files)
+            CyviRelAPI.ObjectFile objFile = null;
+            foreach (CyviRelAPI.ObjectFile file in objVersion.Files)
             {
                 string fileName = file.Title;
                 if (!string.IsNullOrEmpty(file.Extension))
@@ -426,14 +426,14 @@ namespace PRIVITOR.RestHandlers
         /// <param name="versionType"></param>
         /// <param name="version"></param>
         /// <returns></returns>
-        protected MFilesAPI.ObjectVersion GetObjectVersionByPathParams(
+        protected CyviRelAPI.ObjectVersion GetObjectVersionByPathParams(
             string typeID, string objectID, string versionType, string version)
         {
             // "l" means the latest version. Anything else needs a version of the form "v<number>",
             // which is looked up as that checked-in version.
             if (versionType == "l")
             {
-                MFilesAPI.ObjVer objVerLatest = Parser.GetObjVer(typeID, objectID, "latest", true);
+                CyviRelAPI.ObjVer objVerLatest = Parser.GetObjVer(typeID, objectID, "latest", true);
                 return LogicContext.Vault.ObjectOperations.GetObjectInfo(objVerLatest, true, false);
             }
 
@@ -444,7 +444,7 @@ namespace PRIVITOR.RestHandlers
             else
             {
                 string checkedInVersion = version.Substring(1);
-                MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, checkedInVersion);
+                CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, checkedInVersion);
                 return LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, false, false);
             }
 
@@ -487,11 +487,11 @@ namespace PRIVITOR.RestHandlers
         private void downloadFileByFilename(string typeID, string objectID, string version, string filename, ContentDispositionType? defaultDispositionType = null)
         {
             // Get the latest object version for the source file
-            MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
+            CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
 
-            MFilesAPI.ObjectFile objFile = null;
-            foreach (MFilesAPI.ObjectFile file in objVersion.Files)
+            CyviRelAPI.ObjectFile objFile = null;
+            foreach (CyviRelAPI.ObjectFile file in objVersion.Files)
             {
                 string fileName = file.Title;
                 if (!string.IsNullOrEmpty(file.Extension))
@@ -564,8 +564,8 @@ namespace PRIVITOR.RestHandlers
                 }
 
                 //Get the latest object version for the source file
-                MFilesAPI.ObjectVersion objVersion = null;
-                MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
+                CyviRelAPI.ObjectVersion objVersion = null;
+                CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
                 objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
                 if (objVersion == null || objVersion.FilesCount < 1)
                 {
@@ -573,10 +573,10 @@ namespace PRIVITOR.RestHandlers
                     throw new NotFoundException();
                 }
 
-                MFilesAPI.ObjectVersionPermissions objpermission = LogicContext.Vault.ObjectOperations.GetObjectPermissions(objVersion.ObjVer);
+                CyviRelAPI.ObjectVersionPermissions objpermission = LogicContext.Vault.ObjectOperations.GetObjectPermissions(objVersion.ObjVer);
                 // A read-access check on the object's permissions; a failed check gives 403 with
                 // no body.
-                if (!CyviRel.Web.Service.Utils.SessionInfoExtensions.WithSessionInfo(LogicContext.Vault, (MFilesAPI.SessionInfo s) => s.CheckObjectAccess(objpermission.AccessControlList, MFilesAPI.MFObjectAccess.MFObjectAccessRead)))
+                if (!CyviRel.Web.Service.Utils.SessionInfoExtensions.WithSessionInfo(LogicContext.Vault, (CyviRelAPI.SessionInfo s) => s.CheckObjectAccess(objpermission.AccessControlList, CyviRelAPI.MFObjectAccess.MFObjectAccessRead)))
                 {
                     //User does not have read permissions.
                     HttpContext.Response.StatusCode = 403;
@@ -584,7 +584,7 @@ namespace PRIVITOR.RestHandlers
                     return;
                 }
 
-                MFilesAPI.ObjectFile objFile = null;
+                CyviRelAPI.ObjectFile objFile = null;
                 // A single-file object first checks its one file; otherwise every file is compared
                 // and the last match wins.
                 if(objVersion.SingleFile && zipFileName.Equals(objVersion.Files[1].Title + "." + objVersion.Files[1].Extension, StringComparison.InvariantCultureIgnoreCase))
@@ -594,7 +594,7 @@ namespace PRIVITOR.RestHandlers
                 }
                 else
                 {
-                    foreach (MFilesAPI.ObjectFile file in objVersion.Files)
+                    foreach (CyviRelAPI.ObjectFile file in objVersion.Files)
                     {
                         if (zipFileName.Equals(file.Title + "." + file.Extension, StringComparison.InvariantCultureIgnoreCase))
                         {
@@ -804,7 +804,7 @@ namespace PRIVITOR.RestHandlers
         {
             try
             {
-                MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
+                CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
                 DownloadFile(objVer, fileParam);
             }
             catch (System.Runtime.InteropServices.COMException e)
@@ -821,13 +821,13 @@ namespace PRIVITOR.RestHandlers
             }
         }
 
-        public void DownloadFile(MFilesAPI.ObjVer objVer, string fileParam)
+        public void DownloadFile(CyviRelAPI.ObjVer objVer, string fileParam)
         {
             try
             {
-                MFilesAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
+                CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
 
-                MFilesAPI.ObjectFile objFile = Parser.GetFileByIDOrGUID(objVersion.Files, fileParam, objVersion);
+                CyviRelAPI.ObjectFile objFile = Parser.GetFileByIDOrGUID(objVersion.Files, fileParam, objVersion);
                 DownloadFile(objVersion, objFile);
             }
             catch (System.Runtime.InteropServices.COMException e)
@@ -846,16 +846,16 @@ namespace PRIVITOR.RestHandlers
 
         public void DownloadSharedFile(string accessKey)
         {
-            MFilesAPI.MFilesServerApplicationClass ms = new MFilesAPI.MFilesServerApplicationClass();
-            MFilesAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server,
+            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server,
                 LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
 
             var sharedLinkPublicOperations = ms.SharedLinkPublicOperations;
 
-            MFilesAPI.NamedValues optionalParameters = new MFilesAPI.NamedValuesClass();
-            MFilesAPI.FileDownloadSession dlds;
-            dlds = (MFilesAPI.FileDownloadSession)sharedLinkPublicOperations.DownloadSharedFileInBlocks_Begin(
+            CyviRelAPI.NamedValues optionalParameters = new CyviRelAPI.NamedValuesClass();
+            CyviRelAPI.FileDownloadSession dlds;
+            dlds = (CyviRelAPI.FileDownloadSession)sharedLinkPublicOperations.DownloadSharedFileInBlocks_Begin(
                 new Guid(LogicContext.Vault.GetGUID()), accessKey, optionalParameters);
 
             long downloadedLength = 0;
@@ -882,15 +882,15 @@ namespace PRIVITOR.RestHandlers
 
         public void WOPIDownloadFile(string accessKey)
         {
-            MFilesAPI.MFilesServerApplicationClass ms = new MFilesAPI.MFilesServerApplicationClass();
-            MFilesAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence,
+            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence,
                 LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
 
             var WOPIOperations = ms.WOPIOperations;
 
-            MFilesAPI.FileDownloadSession dlds;
-            dlds = (MFilesAPI.FileDownloadSession)WOPIOperations.WOPIDownloadFile_Begin(accessKey);
+            CyviRelAPI.FileDownloadSession dlds;
+            dlds = (CyviRelAPI.FileDownloadSession)WOPIOperations.WOPIDownloadFile_Begin(accessKey);
 
             long downloadedLength = 0;
             // Same block loop as the shared-link download, through the online-editor operations
@@ -960,12 +960,12 @@ namespace PRIVITOR.RestHandlers
             string xfdfeContent = string.Empty;
             var vault = LogicContext.Vault;
             RestHandler.Acquire<SessionHandler>(HttpContext.Current);
-            MFilesAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion annotObjVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
+            CyviRelAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion annotObjVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
 
             if(annotObjVersion.FilesCount > 0)
             {
-                MFilesAPI.ObjectFile annotObjFile = GetAttachedAnnotationFile(annotObjVersion);
+                CyviRelAPI.ObjectFile annotObjFile = GetAttachedAnnotationFile(annotObjVersion);
                 if(annotObjFile != null)
                 {
                     byte[] bytes = GetFileContent(annotObjVersion, annotObjFile);
@@ -984,13 +984,13 @@ namespace PRIVITOR.RestHandlers
             HttpContext.Response.Flush();
         }
 
-        private MFilesAPI.ObjectFile GetAttachedAnnotationFile(MFilesAPI.ObjectVersion annotObject)
+        private CyviRelAPI.ObjectFile GetAttachedAnnotationFile(CyviRelAPI.ObjectVersion annotObject)
         {
             // Files are indexed from 1. The first file named "annot" with the extension "xfdf", in
             // any case, is returned, or null if there is none.
             for(var i = 1; i <= annotObject.FilesCount; i++)
             {
-                MFilesAPI.ObjectFile tempObjFile = annotObject.Files[i];
+                CyviRelAPI.ObjectFile tempObjFile = annotObject.Files[i];
                 if((tempObjFile.Title.ToLower().Equals(@"annot")) && (tempObjFile.Extension.ToLower().Equals(@"xfdf")))
                 {
                     return tempObjFile;
@@ -1009,22 +1009,22 @@ namespace PRIVITOR.RestHandlers
             string processedString = string.Empty;
             var vault = LogicContext.Vault;
             RestHandler.Acquire<SessionHandler>(HttpContext.Current);
-            MFilesAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
-            MFilesAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
-            MFilesAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVerlatest, objectVersion, objectFile);
+            CyviRelAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
+            CyviRelAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
+            CyviRelAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVerlatest, objectVersion, objectFile);
             // The first annotation file read is used as the base document. From each later one,
             // only the text between its first "<annots>" and the next "</annots>" is placed before
             // the base's closing tag.
             if (objVersions.Count > 0)
             {
-                foreach (MFilesAPI.ObjectVersion objVersion in objVersions)
+                foreach (CyviRelAPI.ObjectVersion objVersion in objVersions)
                 {
                     try
                     {
                         if (objVersion.FilesCount > 0)
                         {
-                            MFilesAPI.ObjectFile annotObjFile = GetAttachedAnnotationFile(objVersion);
+                            CyviRelAPI.ObjectFile annotObjFile = GetAttachedAnnotationFile(objVersion);
                             try
                             {
                                 if (annotObjFile != null)
@@ -1098,15 +1098,15 @@ namespace PRIVITOR.RestHandlers
             var vault = LogicContext.Vault;
             SessionHandler sesshandle = RestHandler.Acquire<SessionHandler>(HttpContext.Current);
             string state = sesshandle.GetAnnotationState();
-            MFilesAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
-            MFilesAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
-            MFilesAPI.ObjectVersions objVersionsTemp = GetRelatedAnnotations(objVerlatest, objectVersion, objectFile);
+            CyviRelAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
+            CyviRelAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
+            CyviRelAPI.ObjectVersions objVersionsTemp = GetRelatedAnnotations(objVerlatest, objectVersion, objectFile);
             // Only the identifiers of the related annotation objects are returned; the session's
             // annotation state does not filter them.
             if (objVersionsTemp.Count > 0)
             {
-                foreach (MFilesAPI.ObjectVersion objVersion in objVersionsTemp)
+                foreach (CyviRelAPI.ObjectVersion objVersion in objVersionsTemp)
                 {
                     objVersions.Add(new CyviRel.Web.Service.Structs.ObjVer(objVersion.ObjVer));
                 }
@@ -1158,10 +1158,10 @@ namespace PRIVITOR.RestHandlers
         /// <param name="filesToDownload"></param>
         public void DownloadFilesAsZip(List<string> filesToDownload, string fileName)
         {
-            Dictionary<string, MFilesAPI.IObjOrFileVer> filesToBeDownloaded = new Dictionary<string, MFilesAPI.IObjOrFileVer>();
-            MFilesAPI.ObjVer objVer = null;
-            MFilesAPI.ObjectVersion objectVersion = null;
-            MFilesAPI.IObjectFile objectFile = null;
+            Dictionary<string, CyviRelAPI.IObjOrFileVer> filesToBeDownloaded = new Dictionary<string, CyviRelAPI.IObjOrFileVer>();
+            CyviRelAPI.ObjVer objVer = null;
+            CyviRelAPI.ObjectVersion objectVersion = null;
+            CyviRelAPI.IObjectFile objectFile = null;
 
             foreach (string file in filesToDownload)
             {
@@ -1186,7 +1186,7 @@ namespace PRIVITOR.RestHandlers
                 else
                 {
                     // download all files in object version
-                    foreach (MFilesAPI.IObjectFile fileCheck in objectVersion.Files)
+                    foreach (CyviRelAPI.IObjectFile fileCheck in objectVersion.Files)
                     {
                         AddFileToDownloadList(filesToBeDownloaded, objectVersion, fileCheck, fileCheck.FileVer, objectVersion.ThisVersionCheckedOut, subFolder);
                     }
@@ -1202,8 +1202,8 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/files/content", RawOutput = true)]
         public void DownloadArchive(string typeID, string objectID, string version)
         {
-            MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(
+            CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(
                                                                     objVer,
                                                                     objVer.IsLatest(),
                                                                     false);
@@ -1251,16 +1251,16 @@ namespace PRIVITOR.RestHandlers
 
             // Key string is the name in the archive, value is an ObjVer/FileVer Pair
             // Rest of data should be self explanatory.
-            Dictionary<string, MFilesAPI.IObjOrFileVer> filesToBeDownloaded = new Dictionary<string, MFilesAPI.IObjOrFileVer>();
+            Dictionary<string, CyviRelAPI.IObjOrFileVer> filesToBeDownloaded = new Dictionary<string, CyviRelAPI.IObjOrFileVer>();
 
             // if it is checked out they need all of the masters that are currently modified.
             if (objectVersion.ThisVersionCheckedOut)
             {
-                foreach (MFilesAPI.IObjectFile file in objectVersion.Files)
+                foreach (CyviRelAPI.IObjectFile file in objectVersion.Files)
                 {
-                    MFilesAPI.ObjOrFileVer fileToAdd = new MFilesAPI.ObjOrFileVerClass();
-                    MFilesAPI.ObjectVersion relevant = GetLatestObjectVersionForFile(objectVersion, file);
-                    MFilesAPI.ObjectFile relevantFile = Parser.GetFileFromFiles(relevant.Files, file.FileVer, relevant);
+                    CyviRelAPI.ObjOrFileVer fileToAdd = new CyviRelAPI.ObjOrFileVerClass();
+                    CyviRelAPI.ObjectVersion relevant = GetLatestObjectVersionForFile(objectVersion, file);
+                    CyviRelAPI.ObjectFile relevantFile = Parser.GetFileFromFiles(relevant.Files, file.FileVer, relevant);
                     fileToAdd.ObjVer = objectVersion.ObjVer;
                     fileToAdd.FileVer = relevantFile.FileVer;
                     // Dictionary.Add throws if two files have the same file-system name.
@@ -1269,9 +1269,9 @@ namespace PRIVITOR.RestHandlers
             }
             else
             {
-                foreach (MFilesAPI.IObjectFile file in objectVersion.Files)
+                foreach (CyviRelAPI.IObjectFile file in objectVersion.Files)
                 {
-                    MFilesAPI.ObjOrFileVer fileToAdd = new MFilesAPI.ObjOrFileVerClass();
+                    CyviRelAPI.ObjOrFileVer fileToAdd = new CyviRelAPI.ObjOrFileVerClass();
                     fileToAdd.ObjVer = objectVersion.ObjVer;
                     fileToAdd.FileVer = file.FileVer;
                     filesToBeDownloaded.Add(file.GetNameForFileSystem(), fileToAdd);
@@ -1291,7 +1291,7 @@ namespace PRIVITOR.RestHandlers
         /// </summary>
         /// <param name="filesToBeDownloaded"></param>
         /// <param name="fileName"></param>
-        protected void DownloadMultipleFiles(Dictionary<string, MFilesAPI.IObjOrFileVer> filesToBeDownloaded,
+        protected void DownloadMultipleFiles(Dictionary<string, CyviRelAPI.IObjOrFileVer> filesToBeDownloaded,
             string fileName)
         {
             // ".zip" is appended when missing, checked without regard to case, before the name is
@@ -1317,14 +1317,14 @@ namespace PRIVITOR.RestHandlers
             // and copied.
             using (ZipArchive archive = new ZipArchive(zipStream, ZipArchiveMode.Create, true, Encoding.UTF8))
             {
-                foreach (KeyValuePair<string, MFilesAPI.IObjOrFileVer> newFile in filesToBeDownloaded)
+                foreach (KeyValuePair<string, CyviRelAPI.IObjOrFileVer> newFile in filesToBeDownloaded)
                 {
                     ZipArchiveEntry zipPackageEntry = archive.CreateEntry(newFile.Key, CompressionLevel.Optimal);
                     using (Stream zipEntryStream = zipPackageEntry.Open())
                     {
                         using (FileDownloadStream fileStream = new FileDownloadStream(LogicContext.Vault, 
-                            (MFilesAPI.FileVer) newFile.Value.FileVer, 
-                            (MFilesAPI.ObjVer) newFile.Value.ObjVer))
+                            (CyviRelAPI.FileVer) newFile.Value.FileVer, 
+                            (CyviRelAPI.ObjVer) newFile.Value.ObjVer))
                         {
                             fileStream.CopyTo(zipEntryStream);
                         }
@@ -1337,7 +1337,7 @@ namespace PRIVITOR.RestHandlers
             HttpContext.Response.OutputStream.Flush();
         }
 
-        public void downloadFile(MFilesAPI.ObjectVersion objectVersion, MFilesAPI.ObjectFile objectFile, MFilesAPI.Vault Vault, ContentDispositionType? defaultDispositionType = null)
+        public void downloadFile(CyviRelAPI.ObjectVersion objectVersion, CyviRelAPI.ObjectFile objectFile, CyviRelAPI.Vault Vault, ContentDispositionType? defaultDispositionType = null)
         {
             try
             {
@@ -1367,7 +1367,7 @@ namespace PRIVITOR.RestHandlers
                     if (checkInTime.TimeOfDay.TotalSeconds != 0)
                     {
                         // M-Files file versions store the new version as of the CheckedOutAt metadata but the new changes do not become visible until after checkin + delay
-                        MFilesAPI.ObjVer latestCheckedInVersion =
+                        CyviRelAPI.ObjVer latestCheckedInVersion =
                             Vault.ObjectOperations.GetLatestObjVer(objectVersion.ObjVer.ObjID, false, false);
                         objectVersion = Vault.ObjectOperations.GetObjectInfo(latestCheckedInVersion, false, false);
                         objectFile = Parser.GetFileFromFiles(objectVersion.Files, objectFile.FileVer, objectVersion);
@@ -1409,14 +1409,14 @@ namespace PRIVITOR.RestHandlers
                 // is requested, native is always transferred
                 string formatParameter = GetParameter("format", "native");
 
-                MFilesAPI.MFFileFormat format = MFilesAPI.MFFileFormat.MFFileFormatNative;
+                CyviRelAPI.MFFileFormat format = CyviRelAPI.MFFileFormat.MFFileFormatNative;
                 if (formatParameter.Equals("pdf", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    format = MFilesAPI.MFFileFormat.MFFileFormatPDF;
+                    format = CyviRelAPI.MFFileFormat.MFFileFormatPDF;
                 }
                 else if (formatParameter.Equals("displaypdfonly", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    format = MFilesAPI.MFFileFormat.MFFileFormatDisplayPDFOnly;
+                    format = CyviRelAPI.MFFileFormat.MFFileFormatDisplayPDFOnly;
                 }
 
                 string previewMode = GetParameter("filePreview", "");
@@ -1428,7 +1428,7 @@ namespace PRIVITOR.RestHandlers
                 // When the source is already a PDF, the PDF request is served as native. When
                 // printing is prevented and a preview is requested, the display-only PDF is served
                 // instead.
-                if (format == MFilesAPI.MFFileFormat.MFFileFormatPDF)
+                if (format == CyviRelAPI.MFFileFormat.MFFileFormatPDF)
                 {
                     mimeType = new MimeType("application/pdf");
                     HttpContext.Response.ContentType = mimeType.ToString();
@@ -1437,15 +1437,15 @@ namespace PRIVITOR.RestHandlers
                     // If printing is not allowed, do not show the actual PDF but a low res version instead
                     if (!String.IsNullOrEmpty(previewMode) && (this.LogicContext.Settings.VaultLevel.PreventPrint == MivaLia.Settings.PrintSetting.Enabled || (this.LogicContext.Settings.VaultLevel.PreventPrint == MivaLia.Settings.PrintSetting.VaultConfiguration && this.LogicContext.Settings.SystemLevel.PreventPrint == MivaLia.Settings.PrintSetting.Enabled)))
                     {
-                        format = MFilesAPI.MFFileFormat.MFFileFormatDisplayPDFOnly;  // MFFileFormatDisplayPDFOnly returns the low-res PDF, used for viewing (= copy and print prevented)
+                        format = CyviRelAPI.MFFileFormat.MFFileFormatDisplayPDFOnly;  // MFFileFormatDisplayPDFOnly returns the low-res PDF, used for viewing (= copy and print prevented)
                     }
                     // Get native format if the file is a PDF, because download request is made with the PDF source extension
                     else if(objectFile.Extension.Equals("pdf", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        format = MFilesAPI.MFFileFormat.MFFileFormatNative;
+                        format = CyviRelAPI.MFFileFormat.MFFileFormatNative;
                     }
                 }
-                else if (format == MFilesAPI.MFFileFormat.MFFileFormatDisplayPDFOnly)
+                else if (format == CyviRelAPI.MFFileFormat.MFFileFormatDisplayPDFOnly)
                 {
                     mimeType = new MimeType("application/pdf"); 
                     HttpContext.Response.ContentType = mimeType.ToString();
@@ -1468,12 +1468,12 @@ namespace PRIVITOR.RestHandlers
                 if (!String.IsNullOrEmpty(previewMode))
                     Helper.setCookieWithCheck(Helper.CreateNewCookie("downloadComplete", "true", true, default(DateTime), false, false), Helper.FunctionalityCookie, "");
 
-                MFilesAPI.FileDownloadSession dlds;
+                CyviRelAPI.FileDownloadSession dlds;
                 try
                 {
                     // If the download session cannot be started, the response is ended with
                     // whatever headers have been set and no body.
-                    dlds = (MFilesAPI.FileDownloadSession)Vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objectVersion.ObjVer.ObjID, objectFile.FileVer, format);
+                    dlds = (CyviRelAPI.FileDownloadSession)Vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(objectVersion.ObjVer.ObjID, objectFile.FileVer, format);
                 } 
                 catch (System.Runtime.InteropServices.COMException)
                 {
@@ -1559,7 +1559,7 @@ namespace PRIVITOR.RestHandlers
             }
         }
 
-        public void DownloadFile(long fileSize, int downloadID, MFilesAPI.Vault Vault)
+        public void DownloadFile(long fileSize, int downloadID, CyviRelAPI.Vault Vault)
         {
             try
             {
@@ -1651,7 +1651,7 @@ namespace PRIVITOR.RestHandlers
 
         #region supporting methods
 
-        protected void DownloadFile(MFilesAPI.ObjectVersion objectVersion, MFilesAPI.ObjectFile objectFile)
+        protected void DownloadFile(CyviRelAPI.ObjectVersion objectVersion, CyviRelAPI.ObjectFile objectFile)
         {
             downloadFile(objectVersion, objectFile, LogicContext.Vault);
         }
@@ -1689,7 +1689,7 @@ namespace PRIVITOR.RestHandlers
                         tempNewFileName,
                         newFileExtension,
                         newFileSize,
-                        MFilesAPI.MFFileInformationType.MFFileInformationTypeFile,
+                        CyviRelAPI.MFFileInformationType.MFFileInformationTypeFile,
                         tempPath);
                 if (singleFileMode)
                     return new CyviRel.Web.Service.Structs.Union<CyviRel.Web.Service.Structs.UploadInfo, CyviRel.Web.Service.Structs.UploadInfo[]>(upload);
@@ -1754,24 +1754,24 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/files", Method = "GET")]
         public CyviRel.Web.Service.Structs.ObjectFile[] GetFiles(string typeID, string objectID, string version)
         {
-            MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, false);
-            return LogicContext.Vault.ObjectFileOperations.GetFiles(objVer).Cast<MFilesAPI.ObjectFile>().Select(of => new CyviRel.Web.Service.Structs.ObjectFile(of)).ToArray();
+            CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, false);
+            return LogicContext.Vault.ObjectFileOperations.GetFiles(objVer).Cast<CyviRelAPI.ObjectFile>().Select(of => new CyviRel.Web.Service.Structs.ObjectFile(of)).ToArray();
         }
 
         [RestMethod("/objects/(type)/(objectid)/(version)/files/(file)", Method = "GET")]
         public CyviRel.Web.Service.Structs.ObjectFile GetFileInfo(string typeID, string objectID, string version,
             string fileParam)
         {
-            MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
+            CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
             return GetFileInfo(objVer, fileParam);
         }
 
         
-        public CyviRel.Web.Service.Structs.ObjectFile GetFileInfo(MFilesAPI.ObjVer objVer,
+        public CyviRel.Web.Service.Structs.ObjectFile GetFileInfo(CyviRelAPI.ObjVer objVer,
             string fileParam)
         {
-            MFilesAPI.ObjectFiles files = LogicContext.Vault.ObjectFileOperations.GetFiles(objVer);
-            MFilesAPI.ObjectFile outFileVer = Parser.GetFileByIDOrGUID(files, fileParam, null);
+            CyviRelAPI.ObjectFiles files = LogicContext.Vault.ObjectFileOperations.GetFiles(objVer);
+            CyviRelAPI.ObjectFile outFileVer = Parser.GetFileByIDOrGUID(files, fileParam, null);
 
             return new CyviRel.Web.Service.Structs.ObjectFile(outFileVer);
         }
@@ -1780,11 +1780,11 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.ObjectVersion DeleteFile(string typeID, string objectID, string version,
             string fileParam)
         {
-            MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
+            CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
             return DeleteFile(objVer, fileParam);
         }
 
-        public CyviRel.Web.Service.Structs.ObjectVersion DeleteFile(MFilesAPI.ObjVer objVer,
+        public CyviRel.Web.Service.Structs.ObjectVersion DeleteFile(CyviRelAPI.ObjVer objVer,
             string fileParam)
         {
             CyviRel.Web.Service.Structs.ObjectFile outFileVer = GetFileInfo(objVer, fileParam);
@@ -1808,7 +1808,7 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.UploadInfo StartUploadSession(CyviRel.Web.Service.Structs.UploadInfo fileUploadInfo)
         {
             fileUploadInfo.UploadID = LogicContext.Vault.ObjectFileOperations.UploadTemporaryFileBlockBegin_32bit(fileUploadInfo.Extension);
-            if (fileUploadInfo.FileInformationType == MFilesAPI.MFFileInformationType.MFFileInformationTypeRawData)
+            if (fileUploadInfo.FileInformationType == CyviRelAPI.MFFileInformationType.MFFileInformationTypeRawData)
             {
                 fileUploadInfo.TempFilePath = TemporaryFile.CreateTempFile(fileUploadInfo.Extension, LogicContext);
             }
@@ -1820,20 +1820,20 @@ namespace PRIVITOR.RestHandlers
             string version, string size, CyviRel.Web.Service.Structs.ObjVer objVerInfo)
         {
             var parser = new Utils.IDParser(LogicContext);
-            MFilesAPI.ObjVer objVer = objVerInfo.toMFType();
-            MFilesAPI.FileVer fileVer = Parser.GetFileVer(fileParam, version);
+            CyviRelAPI.ObjVer objVer = objVerInfo.toMFType();
+            CyviRelAPI.FileVer fileVer = Parser.GetFileVer(fileParam, version);
             // The size arrives as text and goes through double before long, so a value such as
             // "1024.0" is also accepted.
             int idParsed = parser.ParseInteger(id, "Upload ID");
             long longSizeParsed = (long)System.Convert.ToDouble(size);
-            MFilesAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
+            CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
                 objVer.IsLatest(), false);
             using (CheckOutScope scope = new CheckOutScope(LogicContext, objVersion))
             {
                 LogicContext.Vault.ObjectFileOperations.UploadFileCommitEx(idParsed, scope.ObjectVersion.ObjVer.ObjID,
                     fileVer, longSizeParsed);
                 scope.Commit();
-                MFilesAPI.ObjectVersion newObjectVersion;
+                CyviRelAPI.ObjectVersion newObjectVersion;
                 if (scope.ObjectVersion.ObjectCheckedOut)
                     newObjectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(scope.ObjectVersion.ObjVer, false, false);
                 else
@@ -1850,24 +1850,24 @@ namespace PRIVITOR.RestHandlers
             try
             {
                 ObjectHandler objectHandler = RestHandler.Acquire<ObjectHandler>(HttpContext.Current);
-                MFilesAPI.ObjVer objVer = Parser.GetObjVer(type, objectID, version, true);
+                CyviRelAPI.ObjVer objVer = Parser.GetObjVer(type, objectID, version, true);
                 Helper.log(
                     $"CreateSharedLink > calling PrepareObjectFileForCoAuthoring, objVer: {objVer.ID}-{objVer.Version}", null);
                 CyviRel.Web.Service.Structs.ObjectFile fileInfo = GetFileInfo(objVer, fileID);
 
-                MFilesAPI.SharedLinkInfo createReq = new MFilesAPI.SharedLinkInfoClass();
-                createReq.LinkType = MFilesAPI.MFSharedLinkType.MFSharedLinkTypeObjectFile;
+                CyviRelAPI.SharedLinkInfo createReq = new CyviRelAPI.SharedLinkInfoClass();
+                createReq.LinkType = CyviRelAPI.MFSharedLinkType.MFSharedLinkTypeObjectFile;
                 createReq.Set(objVer, fileInfo.toMFType());
                 LogicContext.Vault.SharedLinkOperations.CreateSharedLink(createReq);
 
                 var checkObjVer = objVer;
-                MFilesAPI.ObjectVersion objVersion =
+                CyviRelAPI.ObjectVersion objVersion =
                     LogicContext.Vault.ObjectOperations.GetObjectInfo(checkObjVer, false, false);
-                MFilesAPI.ObjectFile file =
-                    LogicContext.Vault.ObjectFileOperations.GetFiles(checkObjVer).Cast<MFilesAPI.ObjectFile>().FirstOrDefault();
-                MFilesAPI.ObjVer latestObjVer =
+                CyviRelAPI.ObjectFile file =
+                    LogicContext.Vault.ObjectFileOperations.GetFiles(checkObjVer).Cast<CyviRelAPI.ObjectFile>().FirstOrDefault();
+                CyviRelAPI.ObjVer latestObjVer =
                     LogicContext.Vault.ObjectOperations.GetLatestObjVer(checkObjVer.ObjID, false, false);
-                MFilesAPI.ObjectVersion objLatestVersion =
+                CyviRelAPI.ObjectVersion objLatestVersion =
                     LogicContext.Vault.ObjectOperations.GetObjectInfo(latestObjVer, false, false);
                 file = objectHandler.Parser.GetFileFromFiles(objLatestVersion.Files, file.FileVer, objLatestVersion);
                 Helper.PrepareObjectFileForCoAuthoring(objectHandler, LogicContext, objVersion, file);
@@ -1886,8 +1886,8 @@ namespace PRIVITOR.RestHandlers
             int uploadID = 0;
             long newFileSize = 0;
 
-            MFilesAPI.MFilesServerApplicationClass ms = new MFilesAPI.MFilesServerApplicationClass();
-            MFilesAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
+            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
 
             var sharedLinkPublicOperations = ms.SharedLinkPublicOperations;
@@ -1944,8 +1944,8 @@ namespace PRIVITOR.RestHandlers
             int uploadID = 0;
             long newFileSize = 0;
 
-            MFilesAPI.MFilesServerApplicationClass ms = new MFilesAPI.MFilesServerApplicationClass();
-            MFilesAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
+            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
 
             var serverWOPIOperations = ms.WOPIOperations;
@@ -2055,7 +2055,7 @@ namespace PRIVITOR.RestHandlers
                 null,
                 null,
                 newFileSize,
-                MFilesAPI.MFFileInformationType.MFFileInformationTypeFile,
+                CyviRelAPI.MFFileInformationType.MFFileInformationTypeFile,
                 tempPath
             );
         }
@@ -2067,9 +2067,9 @@ namespace PRIVITOR.RestHandlers
         CyviRel.Web.Service.Structs.UploadInfo uploadInfo)
         {
             var parser = new Utils.IDParser(LogicContext);
-            MFilesAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
+            CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
             String orignalTitle = null;
-            MFilesAPI.ObjectVersion objVersion = null;
+            CyviRelAPI.ObjectVersion objVersion = null;
             try
             {
                objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
@@ -2092,7 +2092,7 @@ namespace PRIVITOR.RestHandlers
             // extension. The title always stays the original one.
             using (CheckOutScope scope = new CheckOutScope(LogicContext, objVersion))
             {
-                MFilesAPI.ObjectFile replacedFile = Parser.GetFileByIDOrGUID(scope.ObjectVersion.Files, fileParam, scope.ObjectVersion);
+                CyviRelAPI.ObjectFile replacedFile = Parser.GetFileByIDOrGUID(scope.ObjectVersion.Files, fileParam, scope.ObjectVersion);
                 if (replacedFile == null)
                 {
                     throw new ArgumentException(
@@ -2127,7 +2127,7 @@ namespace PRIVITOR.RestHandlers
                     scope.Commit();
 
                     // Return the freshly updated object version
-                    MFilesAPI.ObjectVersion newObjectVersion;
+                    CyviRelAPI.ObjectVersion newObjectVersion;
                     if (scope.ObjectVersion.ObjectCheckedOut)
                         newObjectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(scope.ObjectVersion.ObjVer, false, false);
                     else
@@ -2141,15 +2141,15 @@ namespace PRIVITOR.RestHandlers
 
         #region Zip/Multiple-download support methods
         private void AddFileToDownloadList(
-            Dictionary<string, MFilesAPI.IObjOrFileVer> filesToBeDownloaded,
-            MFilesAPI.ObjectVersion objectVersion,
-            MFilesAPI.IObjectFile objectFile,
-            MFilesAPI.FileVer fileVer,
+            Dictionary<string, CyviRelAPI.IObjOrFileVer> filesToBeDownloaded,
+            CyviRelAPI.ObjectVersion objectVersion,
+            CyviRelAPI.IObjectFile objectFile,
+            CyviRelAPI.FileVer fileVer,
             bool isCheckedOut,
             string directoryName)
         {
             string checkNameForExistingEntry = string.Empty;
-            MFilesAPI.ObjOrFileVer fileToAdd = new MFilesAPI.ObjOrFileVerClass();
+            CyviRelAPI.ObjOrFileVer fileToAdd = new CyviRelAPI.ObjOrFileVerClass();
             // For a checked-out object, the entry points to the file in the version that holds its
             // latest content, chosen by GetLatestObjectVersionForFile.
             if (isCheckedOut)
@@ -2194,11 +2194,11 @@ namespace PRIVITOR.RestHandlers
         /// <param name="objectVersion"></param>
         /// <param name="objectFile"></param>
         /// <returns></returns>
-        private MFilesAPI.ObjectVersion GetLatestObjectVersionForFile(MFilesAPI.ObjectVersion objectVersion, MFilesAPI.IObjectFile objectFile)
+        private CyviRelAPI.ObjectVersion GetLatestObjectVersionForFile(CyviRelAPI.ObjectVersion objectVersion, CyviRelAPI.IObjectFile objectFile)
         {
-            MFilesAPI.ObjVer checkInVersion = null;
-            MFilesAPI.ObjectVersion latestObjectVersion = null;
-            MFilesAPI.ObjectVersion relevant = null;
+            CyviRelAPI.ObjVer checkInVersion = null;
+            CyviRelAPI.ObjectVersion latestObjectVersion = null;
+            CyviRelAPI.ObjectVersion relevant = null;
             // A file whose write time is earlier than the checkout, and not exactly midnight, is
             // taken from the latest checked-in version; otherwise the given version is used.
             if (objectFile.LastWriteTimeUtc < objectVersion.CheckedOutAtUtc && objectFile.LastWriteTimeUtc.TimeOfDay.TotalSeconds != 0)
@@ -2227,35 +2227,35 @@ namespace PRIVITOR.RestHandlers
             CyviRel.Web.Service.Structs.ObjVer objIDFrom = copyFileInfo.CopyFromObjVer;
             CyviRel.Web.Service.Structs.ObjVer objIDTo = copyFileInfo.CopyToObjVer;
 
-            MFilesAPI.Vault Vault = LogicContext.Vault;
-            MFilesAPI.ObjVer newObject = objIDTo.toMFType();
-            MFilesAPI.ObjVer copyObject = objIDFrom.toMFType();
-            MFilesAPI.ObjectVersion copyObjectVersion = Vault.ObjectOperations.GetObjectInfo(copyObject, copyObject.IsLatest(), false);
-            MFilesAPI.ObjectFile copiedFile = Parser.GetFileByIDOrGUID(copyObjectVersion.Files, copyFileInfo.fileParam, copyObjectVersion);
-            MFilesAPI.FileVer copiedFileVer = copiedFile.FileVer;
+            CyviRelAPI.Vault Vault = LogicContext.Vault;
+            CyviRelAPI.ObjVer newObject = objIDTo.toMFType();
+            CyviRelAPI.ObjVer copyObject = objIDFrom.toMFType();
+            CyviRelAPI.ObjectVersion copyObjectVersion = Vault.ObjectOperations.GetObjectInfo(copyObject, copyObject.IsLatest(), false);
+            CyviRelAPI.ObjectFile copiedFile = Parser.GetFileByIDOrGUID(copyObjectVersion.Files, copyFileInfo.fileParam, copyObjectVersion);
+            CyviRelAPI.FileVer copiedFileVer = copiedFile.FileVer;
             string title = string.IsNullOrWhiteSpace(copyFileInfo.fileName) ? copiedFile.Title : copyFileInfo.fileName;
             string extension = string.IsNullOrWhiteSpace(copyFileInfo.format) ? copiedFile.Extension : copyFileInfo.format; //  Create extension with correct format
             // Conversion to PDF is asked for only when the requested extension is "pdf" and the
             // source is not already a PDF.
-            MFilesAPI.MFFileFormat format = extension == "pdf" && copiedFile.Extension != "pdf" ? MFilesAPI.MFFileFormat.MFFileFormatPDF : MFilesAPI.MFFileFormat.MFFileFormatNative;
+            CyviRelAPI.MFFileFormat format = extension == "pdf" && copiedFile.Extension != "pdf" ? CyviRelAPI.MFFileFormat.MFFileFormatPDF : CyviRelAPI.MFFileFormat.MFFileFormatNative;
 
             int uploadingBlockSize = 8192;//8KB pr uploded block
             long fileUploadedSize = 0;
             int destination_upload_id = Vault.ObjectFileOperations.UploadFileBlockBegin();
 
-            MFilesAPI.FileDownloadSession dlds = null;
+            CyviRelAPI.FileDownloadSession dlds = null;
             try
             {
                 // When the copy source is checked out to this user, the previous file version is
                 // read instead of the working copy.
                 if (copyObjectVersion.ObjectCheckedOutToThisUser && copiedFileVer.Version > 1)
                 {
-                    dlds = (MFilesAPI.FileDownloadSession)Vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx(copiedFile.ID, copiedFile.Version - 1, format);
+                    dlds = (CyviRelAPI.FileDownloadSession)Vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx(copiedFile.ID, copiedFile.Version - 1, format);
                 }
                 else
                 {
                     // BeginEx3 accepting a PDF format entrypoint for converting the file into a PDF
-                    dlds = (MFilesAPI.FileDownloadSession)Vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(copyObjectVersion.ObjVer.ObjID, copiedFile.FileVer, format);
+                    dlds = (CyviRelAPI.FileDownloadSession)Vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx3(copyObjectVersion.ObjVer.ObjID, copiedFile.FileVer, format);
                 }
                 //Copy from stream
                 while (fileUploadedSize < dlds.FileSize)
@@ -2272,12 +2272,12 @@ namespace PRIVITOR.RestHandlers
             //commit to the new object version
             using (CheckOutScope scope = new CheckOutScope(LogicContext, newObject))
             {
-                MFilesAPI.FileVer addedFileVer = Vault.ObjectFileOperations.AddFile(scope.ObjectVersion.ObjVer, title, extension, "");
+                CyviRelAPI.FileVer addedFileVer = Vault.ObjectFileOperations.AddFile(scope.ObjectVersion.ObjVer, title, extension, "");
                 Vault.ObjectFileOperations.UploadFileCommitEx(destination_upload_id, scope.ObjectVersion.ObjVer.ObjID, addedFileVer, fileUploadedSize);
 
                 scope.Commit();
 
-                MFilesAPI.ObjectVersion objectVersion;
+                CyviRelAPI.ObjectVersion objectVersion;
                 if (scope.ObjectVersion.ObjectCheckedOut)
                     objectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(scope.ObjectVersion.ObjVer, false, false);
                 else
@@ -2304,11 +2304,11 @@ namespace PRIVITOR.RestHandlers
             {
                 uploadID = UploadFileToMFiles(HttpContext.Current.Request.InputStream, newFileSize, "xml");
             }
-            MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objVersion = vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
+            CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objVersion = vault.ObjectOperations.GetObjectInfo(objVer, objVer.IsLatest(), false);
             using (CheckOutScope scope = new CheckOutScope(LogicContext, objVersion))
             {
-                MFilesAPI.ObjectFile newFileVersion = null;
+                CyviRelAPI.ObjectFile newFileVersion = null;
                 int annotObjType = vault.ObjectTypeOperations.GetObjectTypeIDByAlias("M-Files.DMS.Annotation");
                 // An annotation object gets the new content on its own file. A document (object
                 // type 0) needs exactly one related annotation object, whose first file is
@@ -2321,13 +2321,13 @@ namespace PRIVITOR.RestHandlers
                 else if (vault.ObjectTypeOperations.GetObjectType(Int32.Parse(typeID)).ID == 0)
                 {
                     // Get the annotation object with target file ID properties
-                    MFilesAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objVersion, newFileVersion);
+                    CyviRelAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objVersion, newFileVersion);
                     if (objVersions.Count != 1)
                     {
                         throw new Exception("Unable to save annotation. Try saving individual annotation."); 
                     }
 
-                    foreach (MFilesAPI.ObjectVersion tempObject in objVersions)
+                    foreach (CyviRelAPI.ObjectVersion tempObject in objVersions)
                     {
                         fileParam = tempObject.Files[1].FileGUID;
                         newFileVersion = Parser.GetFileByIDOrGUID(tempObject.Files, fileParam, tempObject);
@@ -2347,9 +2347,9 @@ namespace PRIVITOR.RestHandlers
         {
             var vault = LogicContext.Vault;
             string state = RestHandler.Acquire<SessionHandler>(HttpContext.Current).GetAnnotationState();
-            MFilesAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
-            MFilesAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
+            CyviRelAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
+            CyviRelAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
 
             string format = GetParameter("format", "native");
             bool isAnnotationsRequested = GetParameter("annotationsRequested", "true") == "true" ? true : false;
@@ -2366,8 +2366,8 @@ namespace PRIVITOR.RestHandlers
                 format = objectFile.Extension == "pdf" ? "pdf" : format;
                 // Get the file bytes from annotation
                 byte[] bytes = GetFileContent(objectVersion, objectFile, format);
-                MFilesAPI.ObjectVersion objectVersionTemp;
-                MFilesAPI.ObjectFile objectFileTemp;
+                CyviRelAPI.ObjectVersion objectVersionTemp;
+                CyviRelAPI.ObjectFile objectFileTemp;
                 GetAnnotationTarget(objVerlatest, out objectVersionTemp, out objectFileTemp);
                 // Get attachment pdf bytes from target
                 byte[] bytesTemp = GetFileContent(objectVersionTemp, objectFileTemp, "pdf");
@@ -2457,9 +2457,9 @@ namespace PRIVITOR.RestHandlers
             }
         }
 
-        private void MergeAnnotationsToFile(MFilesAPI.ObjVer objVer, MFilesAPI.ObjectVersion objectVersion, MFilesAPI.ObjectFile objectFile, PDFDoc pdfDoc)
+        private void MergeAnnotationsToFile(CyviRelAPI.ObjVer objVer, CyviRelAPI.ObjectVersion objectVersion, CyviRelAPI.ObjectFile objectFile, PDFDoc pdfDoc)
         {
-            MFilesAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objectVersion, objectFile);
+            CyviRelAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objectVersion, objectFile);
             var state = RestHandler.Acquire<SessionHandler>(HttpContext.Current).GetAnnotationState();
             // Annotations are merged only when the session state is "Show". Each related object
             // may have at most one file: an XFDF file is merged through a temporary file, and from
@@ -2467,7 +2467,7 @@ namespace PRIVITOR.RestHandlers
             if ((objVersions.Count > 0 && state == "Show"))
             {
                 pdftron.FDF.FDFDoc annotFdfDoc = null;
-                foreach (MFilesAPI.ObjectVersion annotation in objVersions)
+                foreach (CyviRelAPI.ObjectVersion annotation in objVersions)
                 {
                     if (annotation.FilesCount > 1)
                     {
@@ -2475,7 +2475,7 @@ namespace PRIVITOR.RestHandlers
                     }
                     else
                     {
-                        foreach (MFilesAPI.ObjectFile objFile in (MFilesAPI.IObjectFiles)annotation.Files)
+                        foreach (CyviRelAPI.ObjectFile objFile in (CyviRelAPI.IObjectFiles)annotation.Files)
                         {
                             if (objFile.Title.ToLower() == "annot" && objFile.Extension.ToLower() == "xfdf")
                             {
@@ -2530,9 +2530,9 @@ namespace PRIVITOR.RestHandlers
         {
             var vault = LogicContext.Vault;
             string state = RestHandler.Acquire<SessionHandler>(HttpContext.Current).GetAnnotationState();
-            MFilesAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
-            MFilesAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
+            CyviRelAPI.ObjVer objVerlatest = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objectVersion = vault.ObjectOperations.GetObjectInfo(objVerlatest, objVerlatest.IsLatest(), false);
+            CyviRelAPI.ObjectFile objectFile = Parser.GetFileByIDOrGUID(objectVersion.Files, fileParam, objectVersion);
 
             string format = GetParameter("format", "native");
             bool isAnnotationsRequested = GetParameter("annotationsRequested", "true") == "true" ? true : false;
@@ -2571,9 +2571,9 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/files/(file)/annotations", Method = "GET")]
         public CyviRel.Web.Service.Structs.ObjectVersion[] GetAnnotationObjects(string typeID, string objectID, string version, string fileParam)
         {
-            MFilesAPI.ObjVer objectVerion = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion sourceObjectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objectVerion, objectVerion.IsLatest(), false);
-            MFilesAPI.ObjectFile file = Parser.GetFileByIDOrGUID(sourceObjectVersion.Files, fileParam, sourceObjectVersion);
+            CyviRelAPI.ObjVer objectVerion = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion sourceObjectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objectVerion, objectVerion.IsLatest(), false);
+            CyviRelAPI.ObjectFile file = Parser.GetFileByIDOrGUID(sourceObjectVersion.Files, fileParam, sourceObjectVersion);
             return CyviRel.Web.Service.Structs.ObjectVersion.ParseVersions(GetRelatedAnnotations(objectVerion, sourceObjectVersion, file)).ToArray();
         }
 
@@ -2587,9 +2587,9 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/annotationTarget", Method = "GET")]
         public CyviRel.Web.Service.Structs.ObjectVersion GetAnnotationTarget(string typeID, string objectID, string version)
         {
-            MFilesAPI.ObjVer objectVersion = Parser.GetObjVer(typeID, objectID, version, true);
-            MFilesAPI.ObjectVersion objectVersionTarget;
-            MFilesAPI.ObjectFile objectFileTarget;
+            CyviRelAPI.ObjVer objectVersion = Parser.GetObjVer(typeID, objectID, version, true);
+            CyviRelAPI.ObjectVersion objectVersionTarget;
+            CyviRelAPI.ObjectFile objectFileTarget;
             GetAnnotationTarget(objectVersion, out objectVersionTarget, out objectFileTarget);
             return new CyviRel.Web.Service.Structs.ObjectVersion(objectVersionTarget);
         }
@@ -2662,16 +2662,16 @@ namespace PRIVITOR.RestHandlers
         /// Gets the annotation target for xfdf file for download.
         /// </summary>
         /// <returns></returns>
-        private void GetAnnotationTarget(MFilesAPI.ObjVer objVer, out MFilesAPI.ObjectVersion targetObjectVersion, out MFilesAPI.ObjectFile targetObjectFile)
+        private void GetAnnotationTarget(CyviRelAPI.ObjVer objVer, out CyviRelAPI.ObjectVersion targetObjectVersion, out CyviRelAPI.ObjectFile targetObjectFile)
         {
             var vault = LogicContext.Vault;
             int propertyObjectDef = vault.PropertyDefOperations.GetPropertyDefIDByAlias("M-Files.DMS.Annotation.TargetObject");
             int propertyFileIDDef = vault.PropertyDefOperations.GetPropertyDefIDByAlias("M-Files.DMS.Annotation.TargetFile");
-            MFilesAPI.PropertyValues propValues = vault.ObjectPropertyOperations.GetProperties(objVer, false);
+            CyviRelAPI.PropertyValues propValues = vault.ObjectPropertyOperations.GetProperties(objVer, false);
             string fileID = "";
             string objectID = "";
 
-            foreach (MFilesAPI.PropertyValue prop in propValues)
+            foreach (CyviRelAPI.PropertyValue prop in propValues)
             {
                 // TargetFile holds "<fileGUID>-<version>" and TargetObject holds
                 // "<objectGUID>-<version>"; each is split at the last dash.
@@ -2703,7 +2703,7 @@ namespace PRIVITOR.RestHandlers
             var fileGUID = fileID.Substring(0, index);
 
             // Get the file version.
-            MFilesAPI.ObjVer objVerTarget = Parser.GetObjVer("guid", objectGUID, objectVersion);
+            CyviRelAPI.ObjVer objVerTarget = Parser.GetObjVer("guid", objectGUID, objectVersion);
             targetObjectVersion = vault.ObjectOperations.GetObjectInfo(objVerTarget, objVerTarget.IsLatest(), false);
             targetObjectFile = Parser.GetFileByIDOrGUID(targetObjectVersion.Files, fileGUID, targetObjectVersion);
         }
@@ -2712,49 +2712,49 @@ namespace PRIVITOR.RestHandlers
         /// Searches for annotations that have a file that is associated to it, and to the specific object.
         /// </summary>
         /// <returns></returns>
-        private MFilesAPI.ObjectVersions GetRelatedAnnotations(MFilesAPI.ObjVer objVer, MFilesAPI.ObjectVersion objectVersion, MFilesAPI.ObjectFile file)
+        private CyviRelAPI.ObjectVersions GetRelatedAnnotations(CyviRelAPI.ObjVer objVer, CyviRelAPI.ObjectVersion objectVersion, CyviRelAPI.ObjectFile file)
         {
             var vault = LogicContext.Vault;
             int propertyObjectDef = vault.PropertyDefOperations.GetPropertyDefIDByAlias("M-Files.DMS.Annotation.TargetObject");
             int propertyFileIDDef = vault.PropertyDefOperations.GetPropertyDefIDByAlias("M-Files.DMS.Annotation.TargetFile");
-            MFilesAPI.SearchConditions searchConditions = new MFilesAPI.SearchConditions();
-            MFilesAPI.SearchCondition sc = new MFilesAPI.SearchCondition();
-            MFilesAPI.SearchCondition fileIDSc = new MFilesAPI.SearchCondition();
-            MFilesAPI.SearchCondition deletedSc = new MFilesAPI.SearchCondition();
+            CyviRelAPI.SearchConditions searchConditions = new CyviRelAPI.SearchConditions();
+            CyviRelAPI.SearchCondition sc = new CyviRelAPI.SearchCondition();
+            CyviRelAPI.SearchCondition fileIDSc = new CyviRelAPI.SearchCondition();
+            CyviRelAPI.SearchCondition deletedSc = new CyviRelAPI.SearchCondition();
 
             // set condition and expression type
-            sc.ConditionType = MFilesAPI.MFConditionType.MFConditionTypeContains;
+            sc.ConditionType = CyviRelAPI.MFConditionType.MFConditionTypeContains;
             // set PropertyDef Value
-            sc.Expression.SetPropertyValueExpression(propertyObjectDef, MFilesAPI.MFParentChildBehavior.MFParentChildBehaviorNone, null);
+            sc.Expression.SetPropertyValueExpression(propertyObjectDef, CyviRelAPI.MFParentChildBehavior.MFParentChildBehaviorNone, null);
             // set Property Value search
-            sc.Expression.DataPropertyValueDataFunction = MFilesAPI.GalreNixFunction.GalreNixFunctionNoOp;
+            sc.Expression.DataPropertyValueDataFunction = CyviRelAPI.GalreNixFunction.GalreNixFunctionNoOp;
             // The object condition matches annotations whose TargetObject contains the object's
             // GUID. The file condition must equal "<FileGUID>-<version>", so annotations are tied
             // to one version of the file.
             string strValue = objectVersion.ObjectGUID;
-            sc.TypedValue = TypedValueConverter.ToValue(strValue, MFilesAPI.GalreNixType.MFDatatypeText);
+            sc.TypedValue = TypedValueConverter.ToValue(strValue, CyviRelAPI.GalreNixType.MFDatatypeText);
             searchConditions.Add(-1, sc);
 
-            fileIDSc.ConditionType = MFilesAPI.MFConditionType.MFConditionTypeEqual;
+            fileIDSc.ConditionType = CyviRelAPI.MFConditionType.MFConditionTypeEqual;
             // set PropertyDef Value
-            fileIDSc.Expression.SetPropertyValueExpression(propertyFileIDDef, MFilesAPI.MFParentChildBehavior.MFParentChildBehaviorNone, null);
+            fileIDSc.Expression.SetPropertyValueExpression(propertyFileIDDef, CyviRelAPI.MFParentChildBehavior.MFParentChildBehaviorNone, null);
             // set Property Value search
-            fileIDSc.Expression.DataPropertyValueDataFunction = MFilesAPI.GalreNixFunction.GalreNixFunctionNoOp;
+            fileIDSc.Expression.DataPropertyValueDataFunction = CyviRelAPI.GalreNixFunction.GalreNixFunctionNoOp;
             string fileIDTypedValue = file.FileGUID + "-" + file.FileVer.Version.ToString();
-            fileIDSc.TypedValue = TypedValueConverter.ToValue(fileIDTypedValue, MFilesAPI.GalreNixType.MFDatatypeText);
+            fileIDSc.TypedValue = TypedValueConverter.ToValue(fileIDTypedValue, CyviRelAPI.GalreNixType.MFDatatypeText);
             searchConditions.Add(-1, fileIDSc);
 
             // exclude deleted objects
-            deletedSc.ConditionType = MFilesAPI.MFConditionType.MFConditionTypeEqual;
-            deletedSc.TypedValue.SetValue(MFilesAPI.GalreNixType.MFDatatypeBoolean, false);
-            deletedSc.Expression.SetStatusValueExpression(MFilesAPI.MFStatusType.MFStatusTypeDeleted, null);
+            deletedSc.ConditionType = CyviRelAPI.MFConditionType.MFConditionTypeEqual;
+            deletedSc.TypedValue.SetValue(CyviRelAPI.GalreNixType.MFDatatypeBoolean, false);
+            deletedSc.Expression.SetStatusValueExpression(CyviRelAPI.MFStatusType.MFStatusTypeDeleted, null);
             searchConditions.Add(-1, deletedSc);
 
             // At most "limit" results are returned, 200 by default, with a 60-second search
             // timeout.
             int limitRowNo = Parser.ParseInteger(GetParameter("limit", "200"), "limit");
             return vault.ObjectSearchOperations.SearchForObjectsByConditionsEx(searchConditions,
-                MFilesAPI.MFSearchFlags.MFSearchFlagNone, false, limitRowNo, 60).GetAsObjectVersions();
+                CyviRelAPI.MFSearchFlags.MFSearchFlagNone, false, limitRowNo, 60).GetAsObjectVersions();
         }
         #endregion
 
@@ -2781,7 +2781,7 @@ namespace PRIVITOR.RestHandlers
             return uploadID;
         }
 
-        protected byte[] GetFileContent(MFilesAPI.ObjectVersion objectVersion, MFilesAPI.ObjectFile objectFile, string formatParameter = "native")
+        protected byte[] GetFileContent(CyviRelAPI.ObjectVersion objectVersion, CyviRelAPI.ObjectFile objectFile, string formatParameter = "native")
         {
             List<byte> bytes = new List<byte>();
 
@@ -2791,25 +2791,25 @@ namespace PRIVITOR.RestHandlers
                 // M-Files file versions store the new version as of the CheckedOutAt metadata but the new changes do not become visible until after checkin + delay
                 if (objectFile.LastWriteTimeUtc.TimeOfDay.TotalSeconds != 0)
                 {
-                    MFilesAPI.ObjVer latestCheckedInVersion =
+                    CyviRelAPI.ObjVer latestCheckedInVersion =
                         LogicContext.Vault.ObjectOperations.GetLatestObjVer(objectVersion.ObjVer.ObjID, false, false);
                     objectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(latestCheckedInVersion, false, false);
                     objectFile = Parser.GetFileFromFiles(objectVersion.Files, objectFile.FileVer, objectVersion);
                 }
             }
 
-            MFilesAPI.MFFileFormat format = MFilesAPI.MFFileFormat.MFFileFormatNative;
+            CyviRelAPI.MFFileFormat format = CyviRelAPI.MFFileFormat.MFFileFormatNative;
             if (formatParameter.Equals("pdf", StringComparison.InvariantCultureIgnoreCase))
             {
-                format = MFilesAPI.MFFileFormat.MFFileFormatPDF;
+                format = CyviRelAPI.MFFileFormat.MFFileFormatPDF;
             }
             // Get native download when source format file is pdf
-            if (format == MFilesAPI.MFFileFormat.MFFileFormatPDF && objectFile.Extension.Equals("pdf", StringComparison.InvariantCultureIgnoreCase))
+            if (format == CyviRelAPI.MFFileFormat.MFFileFormatPDF && objectFile.Extension.Equals("pdf", StringComparison.InvariantCultureIgnoreCase))
             {
-                format = MFilesAPI.MFFileFormat.MFFileFormatNative;
+                format = CyviRelAPI.MFFileFormat.MFFileFormatNative;
             }
             
-            MFilesAPI.FileDownloadSession downloadSession;
+            CyviRelAPI.FileDownloadSession downloadSession;
             try
             {
                 downloadSession = LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_BeginEx(objectFile.ID, objectFile.Version, format);

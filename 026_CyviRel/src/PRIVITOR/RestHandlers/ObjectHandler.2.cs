@@ -6,7 +6,7 @@ using System.Web;
 using System.Drawing.Imaging;
 using System.IO;
 
-using MFilesAPI;
+using CyviRelAPI;
 
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Utils;
@@ -72,7 +72,7 @@ namespace PRIVITOR.RestHandlers
       }
       var resultList = new List<ObjectVersion>();
 
-      foreach (MFilesAPI.ObjectVersion objectVersion in objectVersions)
+      foreach (CyviRelAPI.ObjectVersion objectVersion in objectVersions)
       {
         resultList.Add(new ObjectVersion(objectVersion));
       }
@@ -93,7 +93,7 @@ namespace PRIVITOR.RestHandlers
         ObjectVersions.Add(-1, objVer.toMFType());
       }
  
-      foreach (MFilesAPI.ObjectVersion objectVersion in LogicContext.Vault.ObjectOperations.CheckInMultipleObjects(ObjectVersions))
+      foreach (CyviRelAPI.ObjectVersion objectVersion in LogicContext.Vault.ObjectOperations.CheckInMultipleObjects(ObjectVersions))
       {
         versionList.Add(new ObjectVersion(objectVersion));
       }
@@ -113,7 +113,7 @@ namespace PRIVITOR.RestHandlers
         ObjectVersions.Add(-1, ObjID.toMFType());
       }
 
-      foreach (MFilesAPI.ObjectVersion objectVersion in LogicContext.Vault.ObjectOperations.CheckOutMultipleObjects(ObjectVersions))
+      foreach (CyviRelAPI.ObjectVersion objectVersion in LogicContext.Vault.ObjectOperations.CheckOutMultipleObjects(ObjectVersions))
       {
         versionList.Add(new ObjectVersion(objectVersion));
       }
@@ -133,7 +133,7 @@ namespace PRIVITOR.RestHandlers
         ObjectVersions.Add(-1, objVer.toMFType());
       }
 
-      foreach (MFilesAPI.ObjectVersion objectVersion in LogicContext.Vault.ObjectOperations.UndoCheckoutMultipleObjects(ObjectVersions))
+      foreach (CyviRelAPI.ObjectVersion objectVersion in LogicContext.Vault.ObjectOperations.UndoCheckoutMultipleObjects(ObjectVersions))
       {
         versionList.Add(new ObjectVersion(objectVersion));
       }
@@ -145,10 +145,10 @@ namespace PRIVITOR.RestHandlers
     [RestMethod("/objects/automaticmetadata", Method = "POST")]
     public PropertyValueSuggestion[] GetAutomaticMetadata(AutomaticMetadataRequestInfo requestInfo)
     {
-      MFilesAPI.ObjVer objVer = requestInfo.ObjVer == null ? new ObjVerClass() : requestInfo.ObjVer.toMFType();
+      CyviRelAPI.ObjVer objVer = requestInfo.ObjVer == null ? new ObjVerClass() : requestInfo.ObjVer.toMFType();
       if( requestInfo.ObjVer != null && objVer.Version != 0)
       {
-        MFilesAPI.ObjectVersion objectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, true, false);
+        CyviRelAPI.ObjectVersion objectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, true, false);
         if (objectVersion != null && objectVersion.ThisVersionCheckedOut && objectVersion.LatestCheckedInVersion != 0)
         {
           objVer = LogicContext.Vault.ObjectOperations.GetLatestObjVer(objVer.ObjID, false, false);
@@ -226,7 +226,7 @@ namespace PRIVITOR.RestHandlers
     }
 
 
-    protected void GetObjectFilePreview(MFilesAPI.ObjVer objVer, FileVer fileVer)
+    protected void GetObjectFilePreview(CyviRelAPI.ObjVer objVer, FileVer fileVer)
     {
 
       var widthParam = GetParameter("width", "");
@@ -273,11 +273,11 @@ namespace PRIVITOR.RestHandlers
 
     protected ObjectVersionAndProperties GetObjectVersionAndProperties(string typeIDParam, string objectIDParam, string versionParam)
     {
-      MFilesAPI.ObjVer objVer = Parser.GetObjVer(typeIDParam, objectIDParam, versionParam, true);
+      CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeIDParam, objectIDParam, versionParam, true);
       ObjectVersionAndProperties objectVersionAndProperties = null;
       if (objVer.IsLatest())
       {
-        MFilesAPI.ObjID objID = objVer.ObjID;
+        CyviRelAPI.ObjID objID = objVer.ObjID;
         objectVersionAndProperties =
           LogicContext.Vault.ObjectOperations.GetLatestObjectVersionAndProperties(objID, true, false);
       }

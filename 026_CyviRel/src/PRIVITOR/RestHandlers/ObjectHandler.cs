@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
 using CyviRel.Web.Service.Structs.Response;
@@ -41,7 +41,7 @@ namespace PRIVITOR.RestHandlers
             var clonedVault = ((IVault)LogicContext.Vault).CloneForParallelActivity();
             CyviRel.Web.Service.Structs.MFilesAPIJSON.ServerDataPushSink serverDataPushSink = new CyviRel.Web.Service.Structs.MFilesAPIJSON.ServerDataPushSink();
             clonedVault.ServerDataPushOperations.SetServerDataPushSink(serverDataPushSink);
-            MFilesAPI.Vault vault2 = null;
+            CyviRelAPI.Vault vault2 = null;
 
             // Signature responses are queued in the sink before any write. The server can then
             // consume them when an operation demands an electronic signature.
@@ -64,17 +64,17 @@ namespace PRIVITOR.RestHandlers
                 }
             }
 
-            MFilesAPI.ObjectVersionAndPropertiesOfMultipleObjects updatedObjectVersionAndPropertiesOfObjects = null;
+            CyviRelAPI.ObjectVersionAndPropertiesOfMultipleObjects updatedObjectVersionAndPropertiesOfObjects = null;
             try
             {
-                foreach (MFilesAPI.SetPropertiesParams eachPropertieToUpdate in filesPropertiesToUpdate)
+                foreach (CyviRelAPI.SetPropertiesParams eachPropertieToUpdate in filesPropertiesToUpdate)
                 {
                     string externalObjectID = eachPropertieToUpdate.ObjVer.ExternalRepositoryObjectID.ToString();
                     string externalRepository = eachPropertieToUpdate.ObjVer.ExternalRepositoryName.ToString();
                     // External items have no vault ID, so they are matched back to their input
                     // slot by repository name plus external object ID. The first match wins.
                     int index = objectsUpdateInfo.MultipleObjectInfo.FindIndex(x => x.ObjVer.ExternalRepositoryName == externalRepository && x.ObjVer.ExternalRepositoryObjectID == externalObjectID);
-                    MFilesAPI.PropertyValue pv = eachPropertieToUpdate.PropertyValuesToSet.SearchForProperty(100);
+                    CyviRelAPI.PropertyValue pv = eachPropertieToUpdate.PropertyValuesToSet.SearchForProperty(100);
                     // Property 100 with a lookup other than -107 means the external item is
                     // promoted into the vault. Otherwise only its properties are set and it stays
                     // external.
@@ -121,7 +121,7 @@ namespace PRIVITOR.RestHandlers
 
 
 
-            MFilesAPI.ObjectVersion objectVersion = null;
+            CyviRelAPI.ObjectVersion objectVersion = null;
             // COM collections are 1-based. index2 walks the batch results in order and advances
             // only when the current result's ID matches this object. Objects left out as unchanged
             // therefore fall through to a separate fetch. This relies on results coming back in
@@ -133,8 +133,8 @@ namespace PRIVITOR.RestHandlers
                 var objectID = property.ObjVer.ID;
                 int k = objectsUpdateInfo.MultipleObjectInfo.FindIndex(x => x.ObjVer.ID == objectID);
                 var mfilesObjVer = property.ObjVer.toMFType();
-                MFilesAPI.ObjectVersionAndProperties objectVersionAndProperties = null;
-                MFilesAPI.ObjectVersionAndProperties tempObjectVersion = null; 
+                CyviRelAPI.ObjectVersionAndProperties objectVersionAndProperties = null;
+                CyviRelAPI.ObjectVersionAndProperties tempObjectVersion = null; 
                 //Get if the properties are in the objectVersionAndPropertiesArray
                 if (updatedObjectVersionAndPropertiesOfObjects != null && updatedObjectVersionAndPropertiesOfObjects.Count > 0 && index2 <= updatedObjectVersionAndPropertiesOfObjects.Count)
                 {
@@ -205,7 +205,7 @@ namespace PRIVITOR.RestHandlers
         /// unchanged, compared as JSON between the old and new versions. An ACL changed as a side
         /// effect of the update is never overwritten.
         /// </summary>
-        private MFilesAPI.ObjectVersion UpdateACLIfNecessary(MFilesAPI.ObjVer oldObjVer, MFilesAPI.ObjVer newObjVer, CyviRel.Web.Service.Structs.NamedACL accessControlList)
+        private CyviRelAPI.ObjectVersion UpdateACLIfNecessary(CyviRelAPI.ObjVer oldObjVer, CyviRelAPI.ObjVer newObjVer, CyviRel.Web.Service.Structs.NamedACL accessControlList)
         {
             var nacl = GetNACL(newObjVer);
             var oldNacl = GetNACL(oldObjVer);
@@ -325,7 +325,7 @@ namespace PRIVITOR.RestHandlers
                         break;
                 }
                 var updatedProperties = CyviRel.Web.Service.Structs.PropertyValue.ParseProperties(updateProperties);
-                foreach (MFilesAPI.PropertyValue pv in updatedProperties)
+                foreach (CyviRelAPI.PropertyValue pv in updatedProperties)
                 {
                     //See if the props match and if the props are timestamps, check that the seconds
                     //are the same. if they are, that means that the update timestamp is the same. Even if the fraction differ
@@ -444,7 +444,7 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.ObjectVersion[] GetObjects(CyviRel.Web.Service.Structs.Input.ObjVerOrFileVer[] objVerOrFileVerArray)
         {
             List<CyviRel.Web.Service.Structs.ObjectVersion> objVersionArray = new List<CyviRel.Web.Service.Structs.ObjectVersion>();
-            MFilesAPI.ObjectVersion objectVersion = null;
+            CyviRelAPI.ObjectVersion objectVersion = null;
             foreach (ObjVerOrFileVer objVerOrFileVer in objVerOrFileVerArray)
             {
                 if (!objVerOrFileVer.IsFile)
@@ -462,13 +462,13 @@ namespace PRIVITOR.RestHandlers
             return objVersionArray.ToArray();
         }
 
-        private MFilesAPI.ObjectVersion GetObjectVersionFromFile(CyviRel.Web.Service.Structs.FileVer fileVer)
+        private CyviRelAPI.ObjectVersion GetObjectVersionFromFile(CyviRel.Web.Service.Structs.FileVer fileVer)
         {
-            MFilesAPI.ObjectVersion objectVersion = null;
-            MFilesAPI.ObjID objID = LogicContext.Vault.ObjectFileOperations.GetObjIDOfFile(fileVer.ID);
-            foreach (MFilesAPI.ObjectVersion objVer in LogicContext.Vault.ObjectOperations.GetHistory(objID))
+            CyviRelAPI.ObjectVersion objectVersion = null;
+            CyviRelAPI.ObjID objID = LogicContext.Vault.ObjectFileOperations.GetObjIDOfFile(fileVer.ID);
+            foreach (CyviRelAPI.ObjectVersion objVer in LogicContext.Vault.ObjectOperations.GetHistory(objID))
             {
-                foreach (MFilesAPI.ObjectFile f in objVer.Files)
+                foreach (CyviRelAPI.ObjectFile f in objVer.Files)
                 {
                     // A file version matches only when ID, version and both external repository
                     // identifiers agree. The first matching history entry is returned, or null if
@@ -518,7 +518,7 @@ namespace PRIVITOR.RestHandlers
             return permList.ToArray();
         }
 
-        private int GetTranslatedProperty(int classID, MFilesAPI.PropertyValues properties, MFilesAPI.ObjVer objVer, MFilesAPI.ObjType objType)
+        private int GetTranslatedProperty(int classID, CyviRelAPI.PropertyValues properties, CyviRelAPI.ObjVer objVer, CyviRelAPI.ObjType objType)
         {
             // The class's name property is the default. The object type's title property is used
             // instead only when a vault language is known and that property is present in the

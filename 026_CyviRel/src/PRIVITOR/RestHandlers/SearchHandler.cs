@@ -2,7 +2,7 @@ using CyviRel.Web.Service;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Resources;
 using PRIVITOR.Utils;
-using MFilesAPI;
+using CyviRelAPI;
 using CyviRel.Web.Service.Utils;
 using Newtonsoft.Json;
 using MivaLia;
@@ -28,11 +28,11 @@ using ObjType = CyviRel.Web.Service.Structs.ObjType;
 using ObjVer = CyviRel.Web.Service.Structs.ObjVer;
 using PropertyValue = CyviRel.Web.Service.Structs.PropertyValue;
 using View = CyviRel.Web.Service.Structs.View;
-using SearchCondition = MFilesAPI.SearchCondition;
-using SearchConditions = MFilesAPI.SearchConditions;
-using ObjVers = MFilesAPI.ObjVers;
-using Lookup = MFilesAPI.Lookup;
-using Lookups = MFilesAPI.Lookups;
+using SearchCondition = CyviRelAPI.SearchCondition;
+using SearchConditions = CyviRelAPI.SearchConditions;
+using ObjVers = CyviRelAPI.ObjVers;
+using Lookup = CyviRelAPI.Lookup;
+using Lookups = CyviRelAPI.Lookups;
 
 namespace PRIVITOR.RestHandlers
 {
@@ -261,7 +261,7 @@ namespace PRIVITOR.RestHandlers
                 results.SortByScore(false);
             }
 
-            Results<ObjectVersion> r = new Results<ObjectVersion>(ObjectVersion.ParseVersions(results.Cast<MFilesAPI.ObjectVersion>()), results.MoreResults);
+            Results<ObjectVersion> r = new Results<ObjectVersion>(ObjectVersion.ParseVersions(results.Cast<CyviRelAPI.ObjectVersion>()), results.MoreResults);
 
             int propertySort;
             if (int.TryParse(sortBy, out propertySort))
@@ -365,7 +365,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/views/(path)/searchws", CaseSensitiveParameters = true)]
         public FolderContentItems SearchInPath(string path)
         {
-            MFilesAPI.FolderDefs defs = FolderDefConverter.ToFolderDefs(path);
+            CyviRelAPI.FolderDefs defs = FolderDefConverter.ToFolderDefs(path);
             if (!path.Contains("_tempsearch"))
             {
                 path = FolderDefConverter.ToPath(defs);
@@ -478,14 +478,14 @@ namespace PRIVITOR.RestHandlers
                 string[] isPerformSearchArray = HttpContext.Request.Headers.GetValues("isPerformSearch");
                 if (isPerformSearchArray == null || (isPerformSearchArray.Length != 0 && Convert.ToBoolean(isPerformSearchArray[0])))
                 {
-                    MFilesAPI.FolderDef folderDef = new MFilesAPI.FolderDef();
+                    CyviRelAPI.FolderDef folderDef = new CyviRelAPI.FolderDef();
 
                     folderDef.SetSearchDef(def); // Search AS the last item in folder path.
 
                     defs.Add(-1, folderDef);
                 }
                 // Retrieve the contents of the search folder.
-                MFilesAPI.FolderContentItems results = LogicContext.Vault.ViewOperations.GetFolderContents(defs);
+                CyviRelAPI.FolderContentItems results = LogicContext.Vault.ViewOperations.GetFolderContents(defs);
                 folderDefs.AddRange(APIFolderDefsToStructFolderDef(defs));
                 return new FolderContentItems(
                     LogicContext,
@@ -632,7 +632,7 @@ namespace PRIVITOR.RestHandlers
 
                         SC.Expression.SetTypedValueExpression(GalreNixType, 0, MFParentChildBehavior.MFParentChildBehaviorNone);
 
-                        MFilesAPI.TypedValue val = TypedValueConverter.ToValue(
+                        CyviRelAPI.TypedValue val = TypedValueConverter.ToValue(
                             parsedValue.Substring(1), GalreNixType
                         );
 
@@ -884,11 +884,11 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/views", Method = "PUT", CaseSensitiveParameters = true)]
         public View AddView(View searchView)
         {
-            MFilesAPI.View newView = new MFilesAPI.View();
-            MFilesAPI.View returnedView = null;
+            CyviRelAPI.View newView = new CyviRelAPI.View();
+            CyviRelAPI.View returnedView = null;
             string searchIn = searchView.SearchIn;
 
-            foreach (MFilesAPI.View v in this.LogicContext.Vault.ViewOperations.GetViews(MFilesAPI.MFViewCategory.MFViewCategoryView, true))
+            foreach (CyviRelAPI.View v in this.LogicContext.Vault.ViewOperations.GetViews(CyviRelAPI.MFViewCategory.MFViewCategoryView, true))
             {
                 if (String.Compare(searchView.Name, v.Name, true, CultureInfo.InvariantCulture) == 0 && !v.HasParent)
                 {
@@ -899,7 +899,7 @@ namespace PRIVITOR.RestHandlers
             SearchConditions allSearchConditions = ParseSearchConditions(false);
             newView.SearchConditions = getAllSearchConditions(searchIn, allSearchConditions); ;
             newView.Name = searchView.Name;
-            newView.ViewType = MFilesAPI.MFViewType.MFViewTypeSearch;
+            newView.ViewType = CyviRelAPI.MFViewType.MFViewTypeSearch;
             newView.Common = searchView.Common;
 
             try
@@ -930,10 +930,10 @@ namespace PRIVITOR.RestHandlers
         public View UpdateView(View newUpdatedView)
         {
             SearchConditions allSearchConditions = ParseSearchConditions(false);
-            MFilesAPI.Views userViews = this.LogicContext.Vault.ViewOperations.GetViews(MFilesAPI.MFViewCategory.MFViewCategoryView, true);
+            CyviRelAPI.Views userViews = this.LogicContext.Vault.ViewOperations.GetViews(CyviRelAPI.MFViewCategory.MFViewCategoryView, true);
             string searchIn = newUpdatedView.SearchIn;
 
-            foreach (MFilesAPI.View v in userViews)
+            foreach (CyviRelAPI.View v in userViews)
             {
                 if (String.Compare(newUpdatedView.Name, v.Name, true, CultureInfo.InvariantCulture) == 0 && !v.HasParent)
                 {
@@ -1039,7 +1039,7 @@ namespace PRIVITOR.RestHandlers
                     return FillOpenSearchResult(searchParams, null, null, true);
                 }
 
-                MFilesAPI.ObjVer userObjVer = this.LogicContext.Vault.ObjectOperations.GetLatestObjVer(valueListItemSearchResults[1].ObjID, true, false);
+                CyviRelAPI.ObjVer userObjVer = this.LogicContext.Vault.ObjectOperations.GetLatestObjVer(valueListItemSearchResults[1].ObjID, true, false);
                 Lookups lookups = this.LogicContext.Vault.ObjectPropertyOperations.GetProperty(userObjVer, openSearchConfig.userFilters.ProfilePD).Value.GetValueAsLookups();
 
                 if (lookups.Count == 0)
@@ -1114,7 +1114,7 @@ namespace PRIVITOR.RestHandlers
 
                 // Sort
                 results.SortByScore(false);
-                Results<ObjectVersion> searchResults = new Results<ObjectVersion>(ObjectVersion.ParseVersions(results.Cast<MFilesAPI.ObjectVersion>()), false);
+                Results<ObjectVersion> searchResults = new Results<ObjectVersion>(ObjectVersion.ParseVersions(results.Cast<CyviRelAPI.ObjectVersion>()), false);
 
                 //sorting logic
                 if (!String.IsNullOrEmpty(sortField))
@@ -1218,7 +1218,7 @@ namespace PRIVITOR.RestHandlers
         private List<ObjectVersionAndProperties> GetObjectVersionAndPropertiesOfMultipleObjects(ObjVers objVerValues)
         {
             List<ObjectVersionAndProperties> objectVersionAndPropertiesList = new List<ObjectVersionAndProperties>();
-            foreach (MFilesAPI.ObjectVersionAndProperties objectVersionAndProperties in
+            foreach (CyviRelAPI.ObjectVersionAndProperties objectVersionAndProperties in
                 this.LogicContext.Vault.ObjectOperations.GetObjectVersionAndPropertiesOfMultipleObjects(objVerValues, false, true, false, false))
             {
                 ObjectVersionAndProperties obj = new ObjectVersionAndProperties(objectVersionAndProperties);
@@ -1236,17 +1236,17 @@ namespace PRIVITOR.RestHandlers
             LocalizedResources localizedResources = I18n.GetTranslations();
 
             string fileName = localizedResources.GetString("ExportToFile.Name");
-            MFilesAPI.ObjVers objVerValues = new MFilesAPI.ObjVers();
+            CyviRelAPI.ObjVers objVerValues = new CyviRelAPI.ObjVers();
             int i = 0;
             foreach (ObjVer objVer in objVers)
             {
-                MFilesAPI.ObjVer objVerValue = objVer.toMFType();
+                CyviRelAPI.ObjVer objVerValue = objVer.toMFType();
                 objVerValues.Add(i, objVerValue);
                 i++;
                 if (objVerValues.Count > 100)
                 {
                     objectVersionAndPropertiesList.AddRange(GetObjectVersionAndPropertiesOfMultipleObjects(objVerValues));
-                    objVerValues = new MFilesAPI.ObjVers();
+                    objVerValues = new CyviRelAPI.ObjVers();
                     i = 0;
                 }
             }

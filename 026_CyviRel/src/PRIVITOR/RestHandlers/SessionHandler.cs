@@ -91,11 +91,11 @@ namespace PRIVITOR.RestHandlers
         [RestFilters.MethodSecurity(RestFilters.MethodSecurity.None)]
         public CyviRel.Web.Service.Structs.ServerVaultCapabilities GetServerCapabilities()
         {
-            MFilesAPI.ConnectionData connectionData
+            CyviRelAPI.ConnectionData connectionData
             = PRIVITOR.Utils.Helper.CreateConnectionData(null, this.LogicContext.Options.ProtocolSequence, this.LogicContext.Options.Server
             , this.LogicContext.Options.Endpoint, false, "", true, false, "", "");
 
-            MFilesAPI.MFilesServerApplicationClass application = new MFilesAPI.MFilesServerApplicationClass();
+            CyviRelAPI.MFilesServerApplicationClass application = new CyviRelAPI.MFilesServerApplicationClass();
             application.ConnectWithoutLoginEx3(connectionData);
             return new ServerVaultCapabilities(application.LoginAccountOperations.GetServerCapabilities());
         }
@@ -244,7 +244,7 @@ namespace PRIVITOR.RestHandlers
 
             try
             {
-                MFilesAPI.IVault loginVault = (MFilesAPI.IVault)this.LogicContext.MFilesApplication.LogInAsUserToVaultEx(GUID, null, MFAutyType, auth.Username, auth.Password, auth.Domain, "");
+                CyviRelAPI.IVault loginVault = (CyviRelAPI.IVault)this.LogicContext.MFilesApplication.LogInAsUserToVaultEx(GUID, null, MFAutyType, auth.Username, auth.Password, auth.Domain, "");
                 loginVault.LogOutSilent();
             }
             catch
@@ -373,7 +373,7 @@ namespace PRIVITOR.RestHandlers
         public string UserName()
         {
             int loggedInUserID = this.LogicContext.Vault.CurrentLoggedInUserID;
-            return (this.LogicContext.Vault.ValueListItemOperations.GetValueListItemByID((int)MFilesAPI.MFBuiltInValueList.MFBuiltInValueListUsers, loggedInUserID)).Name;
+            return (this.LogicContext.Vault.ValueListItemOperations.GetValueListItemByID((int)CyviRelAPI.MFBuiltInValueList.MFBuiltInValueListUsers, loggedInUserID)).Name;
         }
 
         /**
@@ -405,7 +405,7 @@ namespace PRIVITOR.RestHandlers
                     {
                         try
                         {
-                            MFilesAPI.Vault vault = null;
+                            CyviRelAPI.Vault vault = null;
                             bool createdForThisRequest = false;
 
                             if ((this.LogicContext.Vault == null)
@@ -541,7 +541,7 @@ namespace PRIVITOR.RestHandlers
 
         private bool HasFullControlInVault(string vaultGUID)
         {
-            MFilesAPI.Vault vault;
+            CyviRelAPI.Vault vault;
 
             try
             {
@@ -559,7 +559,7 @@ namespace PRIVITOR.RestHandlers
 
             if (vault != null)
             {
-                MFilesAPI.MFUserAccountVaultRole role;
+                CyviRelAPI.MFUserAccountVaultRole role;
 
                 try
                 {
@@ -571,8 +571,8 @@ namespace PRIVITOR.RestHandlers
                     role = 0;
                 }
 
-                if ((role & MFilesAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
-                    == MFilesAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
+                if ((role & CyviRelAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
+                    == CyviRelAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
                 {
                     return true;
                 }
@@ -635,9 +635,9 @@ namespace PRIVITOR.RestHandlers
 
             if (LogicContext.Options.DisplayForgotPasswordLink(currentUrl) == true)
             {
-                MFilesAPI.MFilesServerApplication application = new MFilesAPI.MFilesServerApplicationClass();
+                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
                 application.Connect(
-                    MFilesAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser,
+                    CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser,
                     Type.Missing,
                     Type.Missing,
                     Type.Missing,
@@ -724,17 +724,17 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/session/sessioninfo")]
         public SessionInfo SessionInfo()
         {
-            MFilesAPI.SessionInfo si = this.LogicContext.Vault.SessionInfo;
+            CyviRelAPI.SessionInfo si = this.LogicContext.Vault.SessionInfo;
             CyviRel.Web.Service.Structs.SessionInfo result = new SessionInfo(si);
             result.isReadOnlyLicense = this.LogicContext.Vault.ReadOnlyAccess;
-            result.CanDestroyObjects = si.CheckVaultAccess(MFilesAPI.MFVaultAccess.MFVaultAccessDestroyObjects);
+            result.CanDestroyObjects = si.CheckVaultAccess(CyviRelAPI.MFVaultAccess.MFVaultAccessDestroyObjects);
 
             try
             {
                 var roles = this.LogicContext.Vault.UserOperations.GetUserAccount(result.UserID).VaultRoles;
 
-                if ((roles & MFilesAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
-                    == MFilesAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
+                if ((roles & CyviRelAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
+                    == CyviRelAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
                 {
                     result.HasFullControlOfVault = true;
                 }
@@ -749,8 +749,8 @@ namespace PRIVITOR.RestHandlers
                 var loginAccount = this.LogicContext.MFilesApplication.LoginAccountOperations.GetLoginAccount(
                         si.AccountName);
 
-                result.IsAdminUser = ((loginAccount.ServerRoles & MFilesAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator)
-                    == MFilesAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator);
+                result.IsAdminUser = ((loginAccount.ServerRoles & CyviRelAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator)
+                    == CyviRelAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator);
                 result.FullName = loginAccount.FullName;
              }
             catch
@@ -775,7 +775,7 @@ namespace PRIVITOR.RestHandlers
         {
             try
             {
-                MFilesAPI.MFilesServerApplication application = new MFilesAPI.MFilesServerApplicationClass();
+                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
                 application.TestConnectionToServer(
                     this.LogicContext.Options.Server,
                     this.LogicContext.Options.Endpoint,
@@ -838,7 +838,7 @@ namespace PRIVITOR.RestHandlers
         {
             try
             {
-                MFilesAPI.MFilesServerApplication application = new MFilesAPI.MFilesServerApplicationClass();
+                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
                 application.TestConnectionToServer(
                     this.LogicContext.Options.Server,
                     this.LogicContext.Options.Endpoint,
@@ -1019,7 +1019,7 @@ namespace PRIVITOR.RestHandlers
             Guid vaultGUID = Guid.Parse(guid);
             string vaultGUIDString = vaultGUID.ToString("B");
             bool onlineCheck = Boolean.Parse(GetParameter("onlinecheck", "false"));
-            MFilesAPI.MFilesServerApplication application = new MFilesAPI.MFilesServerApplicationClass();
+            CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
             application.TestVaultAvailability(
                 vaultGUIDString,
                 onlineCheck,
@@ -1053,7 +1053,7 @@ namespace PRIVITOR.RestHandlers
 
                 string vaultGUIDString = vaultGUID.ToString("B");
 
-                MFilesAPI.MFilesServerApplication application = new MFilesAPI.MFilesServerApplicationClass();
+                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
                 application.CheckVaultHealthAnonymous(vaultGUIDString, LogicContext.Options.Server, LogicContext.Options.Endpoint, LogicContext.Options.ProtocolSequence, false);
             }
             catch (Exception e)
@@ -1086,7 +1086,7 @@ namespace PRIVITOR.RestHandlers
         [RestFilters.MethodSecurity(RestFilters.MethodSecurity.None)]
         public PrimitiveType<String> GetApiVersion()
         {
-            var app = new MFilesAPI.MFilesServerApplication();
+            var app = new CyviRelAPI.MFilesServerApplication();
             return app.GetAPIVersion().Display;
         }
 
@@ -1170,7 +1170,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/vaults/(:guid)/annotationConfiguration", Method = "GET")]
         public AnnotationConfiguration GetAnnotationConfiguration(string guid)
         {
-            MFilesAPI.Vault vault = this.LogicContext.Vault;
+            CyviRelAPI.Vault vault = this.LogicContext.Vault;
             AnnotationConfiguration result = new AnnotationConfiguration();
 
             if (Helper.CompareGUIDs(vault.GetGUID(), guid) && vault.LoggedIn)
@@ -1243,7 +1243,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/vaults/PreventPrintionEnabled", Method = "GET")]
         public Boolean CheckPreventPrintandDownload()
         {
-            MFilesAPI.NamedValues temp = this.LogicContext.Vault.NamedValueStorageOperations.GetNamedValues(MFilesAPI.MFNamedValueType.MFAdminConfiguration, "M-Files.Core.PrintPrevention.Configuration");
+            CyviRelAPI.NamedValues temp = this.LogicContext.Vault.NamedValueStorageOperations.GetNamedValues(CyviRelAPI.MFNamedValueType.MFAdminConfiguration, "M-Files.Core.PrintPrevention.Configuration");
             if (temp != null)
             {
                 foreach (string value in temp.Names)

@@ -600,7 +600,7 @@ namespace PRIVITOR.RestHandlers
 			}
 		}
 
-		public bool PatchMembers(MFilesAPI.Vault vault, string groupIdStr, ref PatchRequest<CyviRel.Web.Service.Structs.Scim.ScimGroup> patchRequest)
+		public bool PatchMembers(CyviRelAPI.Vault vault, string groupIdStr, ref PatchRequest<CyviRel.Web.Service.Structs.Scim.ScimGroup> patchRequest)
 		{
 			// The group id must be numeric. If it is not, int.Parse throws before the try block,
 			// so the exception is not turned into the ArgumentException message below.

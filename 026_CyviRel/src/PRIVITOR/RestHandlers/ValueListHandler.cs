@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using MFilesAPI;
+using CyviRelAPI;
 using CyviRel.Web.Service.Utils;
 using PRIVITOR.Utils;
 using Structs = CyviRel.Web.Service.Structs;
@@ -24,7 +24,7 @@ namespace PRIVITOR.RestHandlers
             List<ObjType> result = new List<ObjType>();
 
             SessionInfo si = LogicContext.Vault.SessionInfo;
-            foreach (MFilesAPI.ObjType objType in objTypes)
+            foreach (CyviRelAPI.ObjType objType in objTypes)
             {
                 ObjType item = new ObjType(objType, si);
                 item.Permission = new Structs.Permissions(objType.AccessControlList, si);
@@ -310,7 +310,7 @@ namespace PRIVITOR.RestHandlers
             List<ValueListItem> allValueListItems = new List<ValueListItem>();
             while (enumerator.MoveNext())
             {
-                MFilesAPI.ValueListItem item = (MFilesAPI.ValueListItem)enumerator.Current;
+                CyviRelAPI.ValueListItem item = (CyviRelAPI.ValueListItem)enumerator.Current;
 
                 allValueListItems.Add(new ValueListItem(item, LogicContext.Vault));
 
@@ -345,7 +345,7 @@ namespace PRIVITOR.RestHandlers
                     // scan once a match is found, so an item is added at most once.
                     for (int i = 0; i < allValueListItems.Count; i++)
                     {
-                        foreach (MFilesAPI.ObjectVersion item in oSearchResults.ObjectVersions)
+                        foreach (CyviRelAPI.ObjectVersion item in oSearchResults.ObjectVersions)
                         {
                             if (allValueListItems[i].ID.ToString() == item.DisplayID)
                             {
@@ -455,7 +455,7 @@ namespace PRIVITOR.RestHandlers
                 }
                 else
                 {
-                    MFilesAPI.ObjType type = LogicContext.Vault.ValueListOperations.GetValueList(valueListID);
+                    CyviRelAPI.ObjType type = LogicContext.Vault.ValueListOperations.GetValueList(valueListID);
                     // When the filter type is the owner of this value list, items are matched on
                     // their owner. Otherwise they are matched on a lookup property of that type.
                     if (type.OwnerType > 0 && type.OwnerType == filterItemType)
@@ -610,7 +610,7 @@ namespace PRIVITOR.RestHandlers
             List<ValueListItem> results = new List<ValueListItem>();
             while (enumerator.MoveNext())
             {
-                MFilesAPI.ValueListItem item = (MFilesAPI.ValueListItem)enumerator.Current;
+                CyviRelAPI.ValueListItem item = (CyviRelAPI.ValueListItem)enumerator.Current;
 
                 // The selected item is cleared once it shows up in the results, so it is only
                 // fetched separately when the search did not return it.
@@ -713,7 +713,7 @@ namespace PRIVITOR.RestHandlers
                 itemID = ExternalIdToInternal(itemID.Substring(1), Convert.ToInt32(listID)).ToString();
             }
             ObjID itemObjID = Parser.GetObjID(listID, itemID);
-            MFilesAPI.ValueListItem item = LogicContext.Vault.ValueListItemOperations.GetValueListItemByIDEx2(itemObjID, true);
+            CyviRelAPI.ValueListItem item = LogicContext.Vault.ValueListItemOperations.GetValueListItemByIDEx2(itemObjID, true);
 
             // The whole item is fetched first, so only the name changes when it is written back.
             item.Name = renameValue;
@@ -734,7 +734,7 @@ namespace PRIVITOR.RestHandlers
             ObjID itemObjID = Parser.GetObjID(listID, itemID);
             // The item is read before it is removed so that its name can still be returned
             // afterwards.
-            MFilesAPI.ValueListItem valueListItem = LogicContext.Vault.ValueListItemOperations.GetValueListItemByIDEx2(itemObjID, true);
+            CyviRelAPI.ValueListItem valueListItem = LogicContext.Vault.ValueListItemOperations.GetValueListItemByIDEx2(itemObjID, true);
             LogicContext.Vault.ValueListItemOperations.RemoveValueListItemEx(itemObjID);
             return valueListItem.Name;
         }

@@ -13,7 +13,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using System.Configuration;
-using MFilesAPI;
+using CyviRelAPI;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -21,10 +21,10 @@ using Newtonsoft.Json.Linq;
 using PRIVITOR;
 using PRIVITOR.HttpHandlers;
 using PRIVITOR.RestHandlers;
-using MFilesAPI.Extensions;
+using CyviRelAPI.Extensions;
 using System.Diagnostics;
 
-using MFilesAPI.TypeLibrary;
+using CyviRelAPI.TypeLibrary;
 using System.Web.Hosting;
 using System.Web.UI;
 using System.Web.SessionState;
@@ -2188,7 +2188,7 @@ namespace PRIVITOR.Utils
             }
         }
 
-        private static void SetCapabilitiesFromArray(string[] capabilities, MFilesAPI.ClientCapabilities clientCapabilities)
+        private static void SetCapabilitiesFromArray(string[] capabilities, CyviRelAPI.ClientCapabilities clientCapabilities)
         {
             // indicates that all capabilities should be enabled before proceeding
             if (capabilities.First() == "*")
@@ -2215,7 +2215,7 @@ namespace PRIVITOR.Utils
             }
         }
 
-        private static void SetAllCapabilitiesEnabled(MFilesAPI.ClientCapabilities clientCapabilities, bool capabilitiesEnabled)
+        private static void SetAllCapabilitiesEnabled(CyviRelAPI.ClientCapabilities clientCapabilities, bool capabilitiesEnabled)
         {
             // Set all of the capabilities to the specified value (if possible)
             foreach (PropertyInfo prop in typeof(IClientCapabilities).GetProperties())
@@ -2224,7 +2224,7 @@ namespace PRIVITOR.Utils
             }
         }
 
-        private static void SetCapabilityEnabled(string capabilityName, bool capabilityEnabled, MFilesAPI.ClientCapabilities clientCapabilities)
+        private static void SetCapabilityEnabled(string capabilityName, bool capabilityEnabled, CyviRelAPI.ClientCapabilities clientCapabilities)
         {
             PropertyInfo prop = typeof(IClientCapabilities).GetProperty(capabilityName);
             if (prop != null)

@@ -1,8 +1,8 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.Placeholders;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.Placeholders;
 using ElraNor.MetadataCard.Legacy;
 using ElraNor.MetadataCard.Schema;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 
 namespace ElraNor.MetadataCard.Conversion

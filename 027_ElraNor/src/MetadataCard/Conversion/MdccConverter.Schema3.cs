@@ -1,7 +1,7 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.MetadataCard.Legacy;
 using ElraNor.MetadataCard.Schema;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Linq;
 

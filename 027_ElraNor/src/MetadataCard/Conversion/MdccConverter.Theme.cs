@@ -1,8 +1,8 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.MetadataCard.Legacy;
 using ElraNor.MetadataCard.Legacy.Theme;
 using ElraNor.MetadataCard.Schema;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Linq;
 

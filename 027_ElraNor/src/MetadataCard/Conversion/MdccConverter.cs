@@ -1,10 +1,10 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
-using MFiles.VAF.Configuration.Placeholders;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration.Placeholders;
 using ElraNor.MetadataCard.Legacy;
 using ElraNor.MetadataCard.Legacy.Theme;
 using ElraNor.MetadataCard.Schema;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.MetadataCard.Legacy.Json;
 using ElraNor.MetadataCard.Schema;
 using Newtonsoft.Json;

@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.MetadataCard.Legacy.Json;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;

@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.MetadataCard.Schema;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

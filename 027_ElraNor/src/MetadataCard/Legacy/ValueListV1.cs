@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.DynamicList;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.DynamicList;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 

@@ -1,5 +1,5 @@
 using CyviRel.AinoMetadata.Dashboard.Models;
-using MFiles.AIVaultAppFramework.Dashboards.Icons;
+using CyviRel.AIVaultAppFramework.Dashboards.Icons;
 
 namespace CyviRel.AinoMetadata.Dashboard.Helpers
 {

@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using System.Collections.Concurrent;
 
 namespace CyviRel.AinoMetadata.Dashboard.Helpers

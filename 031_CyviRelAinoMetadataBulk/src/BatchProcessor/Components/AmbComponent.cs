@@ -1,8 +1,8 @@
 using System.Diagnostics;
 using CyviRel.BatchProcessor.Components;
 using CyviRel.BatchProcessor.Components.Interfaces;
-using MFiles.AIVaultAppFramework.Logging;
-using MFiles.VAF.Configuration.Logging;
+using CyviRel.AIVaultAppFramework.Logging;
+using CyviRel.VAF.Configuration.Logging;
 using CyviRel.BatchProcessor.Configuration;
 using CyviRel.BatchProcessor.Models;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Configuration;

@@ -1,6 +1,6 @@
 using CyviRel.AinoMetadataBulk.BatchProcessor.Components.State;
 using CyviRel.BatchProcessor.Components.Interfaces;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 {

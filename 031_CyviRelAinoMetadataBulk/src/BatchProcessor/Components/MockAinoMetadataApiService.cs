@@ -4,7 +4,7 @@ using CyviRel.AinoMetadataClient.Model.Batch;
 using CyviRel.AinoMetadataClient.Model.Job;
 using CyviRel.AinoMetadataClient.Model.RateLimiting;
 using CyviRel.AinoMetadataClient.Model.ValueList;
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

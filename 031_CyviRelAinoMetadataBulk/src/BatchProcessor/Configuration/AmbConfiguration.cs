@@ -7,14 +7,14 @@ using Polly;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Configuration;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Scenarios;
 using CyviRel.AinoMetadataBulk.Logging;
-using MFiles.AIVaultAppFramework.Logging;
-using MFiles.AIVaultAppFramework.Providers.IDSIngestionQueueProvider;
+using CyviRel.AIVaultAppFramework.Logging;
+using CyviRel.AIVaultAppFramework.Providers.IDSIngestionQueueProvider;
 using CyviRel.BatchProcessor.Configuration;
 using CyviRel.BatchProcessor.Configuration.Interfaces;
 using CyviRel.Extensibility.Framework.Applications;
 using CyviRel.Extensibility.Framework.IntelligenceServices.Declaration;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.Logging.NLog;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.Logging.NLog;
 
 namespace CyviRel.AinoMetadataBulk.BatchProcessor.Configuration
 {

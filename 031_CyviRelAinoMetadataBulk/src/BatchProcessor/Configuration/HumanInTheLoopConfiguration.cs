@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.Serialization;
 
-using MFiles.AIVaultAppFramework.Configuration.PropertyAndValueDtos;
+using CyviRel.AIVaultAppFramework.Configuration.PropertyAndValueDtos;
 using CyviRel.BatchProcessor.Configuration;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 
 using Newtonsoft.Json;
 

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-using MFiles.AIVaultAppFramework.Configuration.ObjectTypeDtos;
+using CyviRel.AIVaultAppFramework.Configuration.ObjectTypeDtos;
 using CyviRel.BatchProcessor.Configuration;
 using CyviRel.BatchProcessor.Configuration.Interfaces;
 using CyviRel.BatchProcessor.Configuration.Validation;
 using CyviRel.Extensibility.Applications;
 using CyviRel.Extensibility.Framework.Applications;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 
 using Newtonsoft.Json;
 

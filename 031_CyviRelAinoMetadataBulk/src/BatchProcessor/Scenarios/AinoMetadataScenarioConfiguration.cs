@@ -1,19 +1,19 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using CyviRel.Extensibility;
 using CyviRel.Extensibility.Applications;
 using CyviRel.Extensibility.IntelligenceServices;
-using MFiles.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MFilesAPI;
+using CyviRelAPI;
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonEditor;
 using CyviRel.BatchProcessor.Configuration;
 using CyviRel.BatchProcessor.Helpers;
 using CyviRel.BatchProcessor.ObjectAnalyzer.Configuration;
-using MFiles.AIVaultAppFramework.ExtensionMethods;
-using MFiles.AIVaultAppFramework.Helpers;
+using CyviRel.AIVaultAppFramework.ExtensionMethods;
+using CyviRel.AIVaultAppFramework.Helpers;
 using CyviRel.Extensibility.Framework.Applications;
 
 namespace CyviRel.AinoMetadataBulk.BatchProcessor.Scenarios

@@ -1,6 +1,6 @@
 using System;
-using MFiles.VAF.Configuration.DashboardBuilding;
-using static MFiles.AinoMetadataBulk.ValueList.ValueListSynchronizerProcess;
+using CyviRel.VAF.Configuration.DashboardBuilding;
+using static CyviRel.AinoMetadataBulk.ValueList.ValueListSynchronizerProcess;
 
 namespace CyviRel.AinoMetadataBulk.Dashboards.Model
 {

@@ -1,4 +1,4 @@
-using MFiles.VAF.AppTasks;
+using CyviRel.VAF.AppTasks;
 using System.Runtime.Serialization;
 
 namespace CyviRel.AinoMetadataBulk.Helpers.Directives

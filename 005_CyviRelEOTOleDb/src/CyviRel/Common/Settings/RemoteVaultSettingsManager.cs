@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using MFilesAPI;
-using MFiles.VAF.Configuration.JsonEditor;
+using CyviRelAPI;
+using CyviRel.VAF.Configuration.JsonEditor;
 using Newtonsoft.Json;
 
 namespace CyviRel.Common.Settings

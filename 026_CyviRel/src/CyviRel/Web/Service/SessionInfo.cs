@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -86,7 +86,7 @@ namespace CyviRel.Web.Service {
       /// <summary>
       /// A null source leaves every flag false.
       /// </summary>
-      public ServerVaultCapabilities( MFilesAPI.ServerVaultCapabilities serverVaultCapabilities ) {
+      public ServerVaultCapabilities( CyviRelAPI.ServerVaultCapabilities serverVaultCapabilities ) {
         if( serverVaultCapabilities != null ) {
           this.ApplicationTaskQueueSupported = serverVaultCapabilities.ApplicationTaskQueueSupported;
           this.AsyncModifyObjectClassSupported = serverVaultCapabilities.AsyncModifyObjectClassSupported;
@@ -161,7 +161,7 @@ namespace CyviRel.Web.Service {
       public int UserID;
       public string FullName;
       public bool isReadOnlyLicense;
-      public MFilesAPI.ServerVaultCapabilities ServerVaultCapabilities;
+      public CyviRelAPI.ServerVaultCapabilities ServerVaultCapabilities;
       public string SerialNumber;
       public string Deployment;
       public string licenseString;
@@ -180,7 +180,7 @@ namespace CyviRel.Web.Service {
       /// HasFullControlOfVault, IsAdminUser and CanDestroyObjects are not set here and keep their
       /// defaults.
       /// </summary>
-      public SessionInfo( MFilesAPI.SessionInfo sessinfo ) {
+      public SessionInfo( CyviRelAPI.SessionInfo sessinfo ) {
         AccountName = sessinfo.AccountName;
         LoginHint = sessinfo.LoginHint;
         ACLMode = sessinfo.ACLMode;
@@ -207,7 +207,7 @@ namespace CyviRel.Web.Service {
 
     public class SharedFileInfo {
       public SharedFileInfo() { }
-      public SharedFileInfo( MFilesAPI.SharedFileInfo sharedFileInfo ) {
+      public SharedFileInfo( CyviRelAPI.SharedFileInfo sharedFileInfo ) {
         Title = sharedFileInfo.Title;
         Extension = sharedFileInfo.Extension;
         ChangeTimeUtc = sharedFileInfo.ChangeTimeUtc;
@@ -229,19 +229,19 @@ namespace CyviRel.Web.Service {
     /// </summary>
     public class SharedLinkInfo {
       public SharedLinkInfo() { }
-      public SharedLinkInfo( MFilesAPI.SharedLinkInfo sharedLinkInfo ) {
+      public SharedLinkInfo( CyviRelAPI.SharedLinkInfo sharedLinkInfo ) {
         AccessKey = sharedLinkInfo.AccessKey;
         Description = sharedLinkInfo.Description;
         ObjVer = new ObjVer( sharedLinkInfo.ObjVer );
         FileVer = new FileVer( sharedLinkInfo.FileVer );
         CreatedByUser = sharedLinkInfo.CreatedByUser;
-        MFilesAPI.Timestamp expirtationTimestamp = sharedLinkInfo.ExpirationTime;
+        CyviRelAPI.Timestamp expirtationTimestamp = sharedLinkInfo.ExpirationTime;
         // Expiration is optional and stays null when the link has none; both times are marked as
         // UTC after conversion.
         if( expirtationTimestamp != null ) {
           ExpirationTime = DateTime.SpecifyKind( PRIVITOR.Utils.Helper.TimeStamp2DateTime( expirtationTimestamp ), DateTimeKind.Utc );
         }
-        MFilesAPI.Timestamp creationTimestamp = sharedLinkInfo.CreationTime;
+        CyviRelAPI.Timestamp creationTimestamp = sharedLinkInfo.CreationTime;
         // With no creation time, CreationTime stays DateTime.MinValue because the property is not
         // nullable.
         if( creationTimestamp != null ) {
@@ -266,14 +266,14 @@ namespace CyviRel.Web.Service {
       public DateTime CreationTime { get; set; }
 
       [JsonIgnore]
-      public MFilesAPI.ObjectVersion objectVersion { get; set; }
+      public CyviRelAPI.ObjectVersion objectVersion { get; set; }
 
       /// <summary>
       /// Builds an API object for creating or updating a link; only target version, description and
       /// expiration are carried over, not access key or creator.
       /// </summary>
-      public MFilesAPI.SharedLinkInfo toMFType() {
-        var sli = new MFilesAPI.SharedLinkInfoClass();
+      public CyviRelAPI.SharedLinkInfo toMFType() {
+        var sli = new CyviRelAPI.SharedLinkInfoClass();
         // ObjVer and FileVer must be set before this call.
         sli.Set( ObjVer.toMFType(), FileVer.toMFType() );
         sli.Description = Description;
@@ -384,7 +384,7 @@ namespace CyviRel.Web.Service {
         try {
           if( context == null )
             return null;
-          MFilesAPI.Vault vault = context.Vault;
+          CyviRelAPI.Vault vault = context.Vault;
           string vguid = vault.GetGUID();
           int userId = context.Vault.CurrentLoggedInUserID;
           string keypath = "SOFTWARE\\Motive\\M-Files\\" + context.MFilesVersion + "\\Server\\GARTANO\\Data\\" + vguid + "\\TaskPaneGoToItems\\" + userId.ToString();
@@ -502,7 +502,7 @@ namespace CyviRel.Web.Service {
         try {
           if( guid == "_root" )
             return res.ToArray();
-          MFilesAPI.Vault vault = null;
+          CyviRelAPI.Vault vault = null;
           bool localOpen = false;
           // The context vault is reused only when it is logged in and its GUID matches
           // case-insensitively; otherwise a separate vault session is opened and must be logged
@@ -527,47 +527,47 @@ namespace CyviRel.Web.Service {
       /// Each built-in view is fetched on its own, so a COMException for one view only drops that
       /// shortcut. The vault root "/" is always added first and always visible.
       /// </summary>
-      private static List<TaskPaneGoToItem> GetDefaultViews( MFilesAPI.Vault vault ) {
+      private static List<TaskPaneGoToItem> GetDefaultViews( CyviRelAPI.Vault vault ) {
         List<TaskPaneGoToItem> res = new List<TaskPaneGoToItem>();
         // recent
-        MFilesAPI.View myRecentViews = null;
+        CyviRelAPI.View myRecentViews = null;
         try {
-          myRecentViews = vault.ViewOperations.GetBuiltInView( MFilesAPI.MFBuiltInView.MFBuiltInViewRecents );
+          myRecentViews = vault.ViewOperations.GetBuiltInView( CyviRelAPI.MFBuiltInView.MFBuiltInViewRecents );
         } catch (System.Runtime.InteropServices.COMException) {
           myRecentViews = null;
         }
         
         // pending checkin
-        MFilesAPI.View pendingCI = null;
+        CyviRelAPI.View pendingCI = null;
         try {
-          pendingCI = vault.ViewOperations.GetBuiltInView( MFilesAPI.MFBuiltInView.MFBuiltInViewCheckedOut );
+          pendingCI = vault.ViewOperations.GetBuiltInView( CyviRelAPI.MFBuiltInView.MFBuiltInViewCheckedOut );
         } catch (System.Runtime.InteropServices.COMException) {
           pendingCI = null;
         }
         
         // mobile
-        MFilesAPI.View mobileOrOffline = null;
+        CyviRelAPI.View mobileOrOffline = null;
         try {
           // The offline view is requested only when the MobileApp app setting equals "true",
           // ignoring case; a missing setting compares as not equal.
           if( string.Compare( System.Configuration.ConfigurationManager.AppSettings["MobileApp"], "true", true ) == 0 )
-            mobileOrOffline = vault.ViewOperations.GetBuiltInView( MFilesAPI.MFBuiltInView.MFBuiltInViewOffline );
+            mobileOrOffline = vault.ViewOperations.GetBuiltInView( CyviRelAPI.MFBuiltInView.MFBuiltInViewOffline );
         } catch (System.Runtime.InteropServices.COMException) {
           mobileOrOffline = null;
         }
 
         // favorites
-        MFilesAPI.View myFavorites = null;
+        CyviRelAPI.View myFavorites = null;
         try {
-          myFavorites = vault.ViewOperations.GetBuiltInView( MFilesAPI.MFBuiltInView.MFBuiltInViewFavorite );
+          myFavorites = vault.ViewOperations.GetBuiltInView( CyviRelAPI.MFBuiltInView.MFBuiltInViewFavorite );
         } catch (System.Runtime.InteropServices.COMException) {
           myFavorites = null;
         }
 
         // references
-        MFilesAPI.View myReferences = null;
+        CyviRelAPI.View myReferences = null;
         try {
-          myReferences = vault.ViewOperations.GetBuiltInView( MFilesAPI.MFBuiltInView.MFBuiltInViewReferences );
+          myReferences = vault.ViewOperations.GetBuiltInView( CyviRelAPI.MFBuiltInView.MFBuiltInViewReferences );
         } catch (System.Runtime.InteropServices.COMException) {
           myReferences = null;
         }

@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
 

@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
@@ -10,7 +10,7 @@ using ElraNor.Schema.VaultSettings.Client.Web;
 using ElraNor.Schema.VaultSettings.Client.WebCompanion;
 using ElraNor.Schema.VaultSettings.Client.RestApi;
 using ElraNor.Schema.VaultSettings.Client.Desktop;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.Client
 {

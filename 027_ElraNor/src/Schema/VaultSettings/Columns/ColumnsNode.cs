@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
 using System.Runtime.Serialization;
 
 namespace ElraNor.Schema.VaultSettings.Columns

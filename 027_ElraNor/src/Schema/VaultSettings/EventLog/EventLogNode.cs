@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Resources;
 using ElraNor.Schema.VaultSettings.EventLog.EventTypes;
 using ElraNor.Schema.VaultSettings.EventLog.UserActionLogSettings;

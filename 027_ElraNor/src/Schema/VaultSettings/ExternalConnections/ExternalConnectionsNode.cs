@@ -1,7 +1,7 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;

@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.Schema.VaultSettings.MultiFileDocuments.PrimaryFiles;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -7,8 +7,8 @@ using ElraNor.Schema.VaultSettings.Search.Indexing;
 using ElraNor.Schema.VaultSettings.Search.Limits;
 using ElraNor.Schema.VaultSettings.Search.Optimization;
 using ElraNor.Schema.VaultSettings.Search.Relevance;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

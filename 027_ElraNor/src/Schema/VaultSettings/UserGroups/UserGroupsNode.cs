@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using ElraNor.Schema.VaultSettings.UserGroups.ActiveDirectoryImporting;
 using ElraNor.Schema.VaultSettings.UserGroups.SynchronizationPlugins;
 using System.Runtime.Serialization;

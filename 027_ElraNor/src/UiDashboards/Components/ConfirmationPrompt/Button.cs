@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using ElraNor.UiDashboards.Components.ConfirmationPrompt;
 using ElraNor.UiDashboards.Components;
-using MFiles.VAF.Configuration.Domain;
+using CyviRel.VAF.Configuration.Domain;
 using Newtonsoft.Json;
 
 namespace ElraNor.UiDashboards.Components.ConfirmationPrompt

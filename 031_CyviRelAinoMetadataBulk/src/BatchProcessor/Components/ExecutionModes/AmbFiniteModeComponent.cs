@@ -8,7 +8,7 @@ using CyviRel.BatchProcessor.Components.Interfaces;
 using CyviRel.BatchProcessor.Components.State;
 using CyviRel.BatchProcessor.Models;
 using CyviRel.Extensibility.Applications;
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using CyviRel.BatchProcessor.Components.State;
-using MFiles.VAF.Configuration.Logging;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRelAPI;
 using Polly;
 using System.Xml.Serialization;
 

@@ -1,6 +1,6 @@
 using CyviRel.BatchProcessor.Components.State;
 using CyviRel.BatchProcessor.Components.Interfaces;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Xml.Serialization;
 

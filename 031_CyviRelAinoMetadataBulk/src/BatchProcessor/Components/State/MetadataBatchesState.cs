@@ -1,6 +1,6 @@
-using MFiles.AIVaultAppFramework;
-using MFiles.VAF.Configuration.Logging;
-using MFilesAPI;
+using CyviRel.AIVaultAppFramework;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using Polly;
 using System;

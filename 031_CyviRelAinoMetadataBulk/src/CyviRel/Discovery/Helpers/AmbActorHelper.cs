@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Components;
-using MFiles.VAF.Configuration.Logging;
-using MFilesAPI;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRelAPI;
 
 namespace CyviRel.Discovery.Helpers
 {

@@ -1,5 +1,5 @@
 using Microsoft.Win32;
-using MFiles.AuthenticationProviders;
+using CyviRel.AuthenticationProviders;
 using PRIVITOR.Utils;
 using MivaLia;
 using System;
@@ -8,7 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Web;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.Web.Service.Context
 {

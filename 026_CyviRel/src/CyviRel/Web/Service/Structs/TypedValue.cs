@@ -13,7 +13,7 @@ namespace CyviRel.Web.Service.Structs
         /// </summary>
         /// <param name="value">MFiles TypedValue</param>
         /// <param name="datafunc">DataFunction MFiles type for group by</param>
-        public TypedValue(MFilesAPI.TypedValue value, MFilesAPI.GalreNixFunction datafunc)
+        public TypedValue(CyviRelAPI.TypedValue value, CyviRelAPI.GalreNixFunction datafunc)
         {
             // DataType is set before anything that can throw or return early, so even an empty
             // value keeps its type for ToMFType.
@@ -43,15 +43,15 @@ namespace CyviRel.Web.Service.Structs
             }
             HasValue = true;
 
-            if (DataType == MFilesAPI.GalreNixType.MFDatatypeLookup)
+            if (DataType == CyviRelAPI.GalreNixType.MFDatatypeLookup)
             {
                 Lookup = new Lookup(value.GetValueAsLookup());
             }
-            else if (DataType == MFilesAPI.GalreNixType.MFDatatypeMultiSelectLookup)
+            else if (DataType == CyviRelAPI.GalreNixType.MFDatatypeMultiSelectLookup)
             {
                 Lookups = Lookup.ParseCollection(value.GetValueAsLookups());
             }
-            else if (DataType == MFilesAPI.GalreNixType.MFDatatypeFloating)
+            else if (DataType == CyviRelAPI.GalreNixType.MFDatatypeFloating)
             {
                 // The display text uses the UI culture, but the sorting key below uses the current
                 // culture, so the two can differ in decimal separator.
@@ -72,9 +72,9 @@ namespace CyviRel.Web.Service.Structs
             else
             {
                 Value = value.Value;
-                if (datafunc == MFilesAPI.GalreNixFunction.GalreNixFunctionMonth)
+                if (datafunc == CyviRelAPI.GalreNixFunction.GalreNixFunctionMonth)
                 {
-                    if (DataType == MFilesAPI.GalreNixType.MFDatatypeDate)
+                    if (DataType == CyviRelAPI.GalreNixType.MFDatatypeDate)
                     {
                         // With the month function, a date value holds a month number from 1 to 12;
                         // 3 gives the third month name of the current culture. A value outside
@@ -84,9 +84,9 @@ namespace CyviRel.Web.Service.Structs
                         SortingKey = Value.ToString();
                     }
                 }
-                else if (datafunc == MFilesAPI.GalreNixFunction.GalreNixFunctionYearAndMonth)
+                else if (datafunc == CyviRelAPI.GalreNixFunction.GalreNixFunctionYearAndMonth)
                 {
-                    if (DataType == MFilesAPI.GalreNixType.MFDatatypeDate)
+                    if (DataType == CyviRelAPI.GalreNixType.MFDatatypeDate)
                     {
                         // Expects "year-month", for example "2020-3"; that gives the first day of
                         // that month, formatted with the culture's year-month pattern. Any other
@@ -102,7 +102,7 @@ namespace CyviRel.Web.Service.Structs
                         }
                     }
                 }
-                else if (datafunc == MFilesAPI.GalreNixFunction.GalreNixFunctionFirstAlphabet || datafunc == MFilesAPI.GalreNixFunction.GalreNixFunctionTitleFirstAlphabet)
+                else if (datafunc == CyviRelAPI.GalreNixFunction.GalreNixFunctionFirstAlphabet || datafunc == CyviRelAPI.GalreNixFunction.GalreNixFunctionTitleFirstAlphabet)
                 {
                     // The alphabet groupings deliver an integer; like the other numbers, the
                     // sorting key uses its absolute value.
@@ -115,7 +115,7 @@ namespace CyviRel.Web.Service.Structs
                     DisplayValue = value.Value.ToString();
                     IsNumberSorting = true;
                 }
-                else if (datafunc == MFilesAPI.GalreNixFunction.GalreNixFunctionMultiAlphabets)
+                else if (datafunc == CyviRelAPI.GalreNixFunction.GalreNixFunctionMultiAlphabets)
                 {
                     DisplayValue = value.Value.ToString().ToUpper();
                     // Maps each letter-range label to its sorting key. Most labels sort as
@@ -145,13 +145,13 @@ namespace CyviRel.Web.Service.Structs
                         DisplayValue = "Other";
                     }
                 }
-                else if (datafunc == MFilesAPI.GalreNixFunction.GalreNixFunctionFirstLetter)
+                else if (datafunc == CyviRelAPI.GalreNixFunction.GalreNixFunctionFirstLetter)
                 {
                     SortingKey = DisplayValue = value.Value.ToString().ToUpper();
                 }
                 else
                 {
-                    if (DataType == MFilesAPI.GalreNixType.MFDatatypeDate || DataType == MFilesAPI.GalreNixType.MFDatatypeTimestamp || DataType == MFilesAPI.GalreNixType.MFDatatypeTime)
+                    if (DataType == CyviRelAPI.GalreNixType.MFDatatypeDate || DataType == CyviRelAPI.GalreNixType.MFDatatypeTimestamp || DataType == CyviRelAPI.GalreNixType.MFDatatypeTime)
                     {
                         // The vault returns times as unspecified kind; re-tagging the same ticks
                         // as UTC keeps the clock value and only changes how the serializer labels
@@ -167,15 +167,15 @@ namespace CyviRel.Web.Service.Structs
                         // use the ticks before the UTC re-tag.
                         System.DateTime val = (System.DateTime)value.Value;
                         SortingKey = val.Ticks.ToString();
-                        if (DataType == MFilesAPI.GalreNixType.MFDatatypeDate)
+                        if (DataType == CyviRelAPI.GalreNixType.MFDatatypeDate)
                         {
                             DisplayValue = val.ToShortDateString();
                         }
-                        if (DataType == MFilesAPI.GalreNixType.MFDatatypeTime)
+                        if (DataType == CyviRelAPI.GalreNixType.MFDatatypeTime)
                         {
                             DisplayValue = val.ToShortTimeString();
                         }
-                        if (DataType == MFilesAPI.GalreNixType.MFDatatypeTimestamp)
+                        if (DataType == CyviRelAPI.GalreNixType.MFDatatypeTimestamp)
                         {
 
                             // The X-Timezone header only shifts the timestamp display text; Value
@@ -194,7 +194,7 @@ namespace CyviRel.Web.Service.Structs
                     }
                     // This runs after the date block, but the two never overlap because they test
                     // different data types.
-                    if (DataType == MFilesAPI.GalreNixType.MFDatatypeInteger || DataType == MFilesAPI.GalreNixType.MFDatatypeInteger64)
+                    if (DataType == CyviRelAPI.GalreNixType.MFDatatypeInteger || DataType == CyviRelAPI.GalreNixType.MFDatatypeInteger64)
                     {
                         DisplayValue = value.Value.ToString();
                         long val = Convert.ToInt64(Value.ToString());
@@ -215,7 +215,7 @@ namespace CyviRel.Web.Service.Structs
         /// <summary>
         /// Conversion without any grouping function, as used for plain property values.
         /// </summary>
-        public TypedValue(MFilesAPI.TypedValue value) : this(value, MFilesAPI.GalreNixFunction.GalreNixFunctionNoFunction)
+        public TypedValue(CyviRelAPI.TypedValue value) : this(value, CyviRelAPI.GalreNixFunction.GalreNixFunctionNoFunction)
         {
         }
 
@@ -226,16 +226,16 @@ namespace CyviRel.Web.Service.Structs
         /// <summary>
         /// Convert this to an MFiles ready TypedValue
         /// </summary>
-        public MFilesAPI.TypedValue ToMFType()
+        public CyviRelAPI.TypedValue ToMFType()
         {
-            MFilesAPI.TypedValue ret = new MFilesAPI.TypedValue();
+            CyviRelAPI.TypedValue ret = new CyviRelAPI.TypedValue();
             object val;
 
             // Rebuilds an API value from what the client sent back. Value may be a string after
             // JSON round-tripping, so some types are parsed here.
             switch (this.DataType)
             {
-                case MFilesAPI.GalreNixType.MFDatatypeFloating:
+                case CyviRelAPI.GalreNixType.MFDatatypeFloating:
                     val = this.Value;
                     // A double passes through unchanged. Any other value is parsed as text in the
                     // invariant culture, so "1.5" works but "1,5" fails with a message for the
@@ -257,17 +257,17 @@ namespace CyviRel.Web.Service.Structs
                     break;
 
                 // Handle standard types
-                case MFilesAPI.GalreNixType.MFDatatypeText:
-                case MFilesAPI.GalreNixType.MFDatatypeInteger:
-                case MFilesAPI.GalreNixType.MFDatatypeBoolean:
-                case MFilesAPI.GalreNixType.MFDatatypeInteger64:
-                case MFilesAPI.GalreNixType.MFDatatypeMultiLineText:
+                case CyviRelAPI.GalreNixType.MFDatatypeText:
+                case CyviRelAPI.GalreNixType.MFDatatypeInteger:
+                case CyviRelAPI.GalreNixType.MFDatatypeBoolean:
+                case CyviRelAPI.GalreNixType.MFDatatypeInteger64:
+                case CyviRelAPI.GalreNixType.MFDatatypeMultiLineText:
                     val = this.Value;
                     break;
 
                 // A missing lookup or lookup list becomes an explicit NULL of that data type and
                 // not an error.
-                case MFilesAPI.GalreNixType.MFDatatypeLookup:
+                case CyviRelAPI.GalreNixType.MFDatatypeLookup:
                     if (this.Lookup != null)
                     {
                         val = this.Lookup.ToMFType();
@@ -279,7 +279,7 @@ namespace CyviRel.Web.Service.Structs
 
                     break;
 
-                case MFilesAPI.GalreNixType.MFDatatypeMultiSelectLookup:
+                case CyviRelAPI.GalreNixType.MFDatatypeMultiSelectLookup:
 
                     if (this.Lookups != null)
                     {
@@ -292,8 +292,8 @@ namespace CyviRel.Web.Service.Structs
 
                     break;
 
-                case MFilesAPI.GalreNixType.MFDatatypeDate:
-                case MFilesAPI.GalreNixType.MFDatatypeTime:
+                case CyviRelAPI.GalreNixType.MFDatatypeDate:
+                case CyviRelAPI.GalreNixType.MFDatatypeTime:
                     if (this.Value != null)
                     {
                         DateTime dtVal = DateTime.Now;
@@ -316,7 +316,7 @@ namespace CyviRel.Web.Service.Structs
                     }
                     break;
 
-                case MFilesAPI.GalreNixType.MFDatatypeTimestamp:
+                case CyviRelAPI.GalreNixType.MFDatatypeTimestamp:
                     if (this.Value != null)
                     {
                         DateTime dt = DateTime.Now;
@@ -383,7 +383,7 @@ namespace CyviRel.Web.Service.Structs
         /// <summary>
         /// Type which is enumerated and defined in the GalreNixType
         /// </summary>
-        public MFilesAPI.GalreNixType DataType { get; set; }
+        public CyviRelAPI.GalreNixType DataType { get; set; }
 
         /// <summary>
         /// Contains the sorting key

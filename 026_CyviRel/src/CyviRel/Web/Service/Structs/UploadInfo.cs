@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.Web.Service.Structs
 {

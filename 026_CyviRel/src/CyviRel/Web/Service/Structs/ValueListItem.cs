@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -56,7 +56,7 @@ namespace CyviRel.Web.Service.Structs
             /// <summary>
             /// currentVault is accepted but not read here.
             /// </summary>
-            public ValueListItem(MFilesAPI.ValueListItem item, MFilesAPI.Vault currentVault)
+            public ValueListItem(CyviRelAPI.ValueListItem item, CyviRelAPI.Vault currentVault)
             {
                 this.Name = item.Name;
                 this.ID = item.ID;
@@ -87,7 +87,7 @@ namespace CyviRel.Web.Service.Structs
             /// <summary>
             /// This method has no body, so calling it never changes HasAutomaticPermission.
             /// </summary>
-            public void UpdateAutomaticPermissionFlag(MFilesAPI.Vault currentVault, MFilesAPI.PropertyDef propertyDef)
+            public void UpdateAutomaticPermissionFlag(CyviRelAPI.Vault currentVault, CyviRelAPI.PropertyDef propertyDef)
             {
             }
 
@@ -98,11 +98,11 @@ namespace CyviRel.Web.Service.Structs
             /// <summary>
             /// Convert this to a custom native MFiles object
             /// </summary>
-            public MFilesAPI.ValueListItem ToMFType()
+            public CyviRelAPI.ValueListItem ToMFType()
             {
                 // The round trip back to the API leaves out display ID, icon, deleted state and
                 // GUID; those are read-only in this direction.
-                MFilesAPI.ValueListItem item = new MFilesAPI.ValueListItem();
+                CyviRelAPI.ValueListItem item = new CyviRelAPI.ValueListItem();
 
                 item.Name = this.Name;
                 item.ID = this.ID;
@@ -129,11 +129,11 @@ namespace CyviRel.Web.Service.Structs
             /// <summary>
             /// Keeps the server's item order; each item is converted on its own.
             /// </summary>
-            public static ValueListItem[] ParseCollection(MFilesAPI.ValueListItems values, MFilesAPI.Vault currentVault)
+            public static ValueListItem[] ParseCollection(CyviRelAPI.ValueListItems values, CyviRelAPI.Vault currentVault)
             {
                 List<ValueListItem> ret = new List<ValueListItem>();
 
-                foreach (MFilesAPI.ValueListItem val in values)
+                foreach (CyviRelAPI.ValueListItem val in values)
                 {
                     ret.Add(new ValueListItem(val, currentVault));
                 }

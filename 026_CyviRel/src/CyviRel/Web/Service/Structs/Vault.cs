@@ -17,7 +17,7 @@ namespace CyviRel.Web.Service.Structs
             /// </summary>
             public List<string> DNSNames;
 
-            public Vault(MFilesAPI.Vault vault)
+            public Vault(CyviRelAPI.Vault vault)
             {
                 this.Name = vault.Name;
                 this.GUID = vault.GetGUID();
@@ -31,7 +31,7 @@ namespace CyviRel.Web.Service.Structs
                 this.DNSNames = new List<string>();
             }
 
-            public Vault(MFilesAPI.VaultOnServer vault)
+            public Vault(CyviRelAPI.VaultOnServer vault)
             {
                 this.Name = vault.Name;
                 this.GUID = vault.GUID;
@@ -50,7 +50,7 @@ namespace CyviRel.Web.Service.Structs
             /// Makes a new structure from given vaultdetails
             /// </summary>
             /// <param name="vaultDetails">VaultDetails to be converted</param>
-            public Vault(MFilesAPI.VaultOnServer vaultDetails, MivaLia.LogicContext lc)
+            public Vault(CyviRelAPI.VaultOnServer vaultDetails, MivaLia.LogicContext lc)
             {
                 this.Name = vaultDetails.Name;
                 this.GUID = vaultDetails.GUID;
@@ -76,11 +76,11 @@ namespace CyviRel.Web.Service.Structs
             /// </summary>
             /// <param name="vaults">Vaults to be converted</param>
             /// <returns>List of Vaults</returns>
-            public static List<Vault> parseCollection(IEnumerable<MFilesAPI.VaultOnServer> vaults, MivaLia.LogicContext logicContext)
+            public static List<Vault> parseCollection(IEnumerable<CyviRelAPI.VaultOnServer> vaults, MivaLia.LogicContext logicContext)
             {
                 List<Vault> list = new List<Vault>();
 
-                foreach (MFilesAPI.VaultOnServer vaultdetails in vaults)
+                foreach (CyviRelAPI.VaultOnServer vaultdetails in vaults)
                 {
                     list.Add(new Vault(vaultdetails, logicContext));
                 }
@@ -92,11 +92,11 @@ namespace CyviRel.Web.Service.Structs
             /// </summary>
             /// <param name="vaults">Vaults to be converted</param>
             /// <returns>List of Vaults</returns>
-            public static List<Vault> parseCollection(MFilesAPI.VaultsOnServer vaults)
+            public static List<Vault> parseCollection(CyviRelAPI.VaultsOnServer vaults)
             {
                 List<Vault> list = new List<Vault>();
 
-                foreach (MFilesAPI.VaultOnServer vaultdetails in vaults)
+                foreach (CyviRelAPI.VaultOnServer vaultdetails in vaults)
                 {
                     list.Add(new Vault(vaultdetails));
                 }

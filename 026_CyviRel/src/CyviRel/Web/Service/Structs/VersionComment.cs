@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.Web.Service.Structs
 {
@@ -17,7 +17,7 @@ namespace CyviRel.Web.Service.Structs
         /// Each field wraps the matching property value so it serializes alongside the object
         /// version.
         /// </summary>
-        public VersionComment(MFilesAPI.VersionComment comment)
+        public VersionComment(CyviRelAPI.VersionComment comment)
         {
             LastModifiedBy = new PropertyValue(comment.LastModifiedBy);
 
@@ -31,11 +31,11 @@ namespace CyviRel.Web.Service.Structs
         {
         }
 
-        public static VersionComment[] parseCollection(MFilesAPI.VersionComments mfComments)
+        public static VersionComment[] parseCollection(CyviRelAPI.VersionComments mfComments)
         {
             System.Collections.Generic.List<VersionComment> comments = new System.Collections.Generic.List<VersionComment>();
 
-            foreach (MFilesAPI.VersionComment mfcomment in mfComments)
+            foreach (CyviRelAPI.VersionComment mfcomment in mfComments)
             {
                 comments.Add(new VersionComment(mfcomment));
             }

@@ -41,7 +41,7 @@ namespace CyviRel.Web.Service.Structs
         private const string IsSearchAsString               = @"IsSearch";
         private const string ActiveViewAsString             = @"ActiveView";
 
-        public View(MFilesAPI.View view)
+        public View(CyviRelAPI.View view)
         {
             this.ID = view.ID;
             // A null name becomes an empty string so serialized views always carry a string name.
@@ -54,7 +54,7 @@ namespace CyviRel.Web.Service.Structs
                 this.Parent = view.Parent;
                 this.ViewLocation = new ViewLocation(view.ViewLocation);
             }
-            this.ViewCollection = view.ViewType == MFilesAPI.MFViewType.MFViewTypeCollection;
+            this.ViewCollection = view.ViewType == CyviRelAPI.MFViewType.MFViewTypeCollection;
             // Depth counts grouping levels, so a view with no groupings has depth 0.
             this.Depth = view.Levels.Count;
         }
@@ -63,20 +63,20 @@ namespace CyviRel.Web.Service.Structs
         {
         }
 
-        public static View[] ParseCollection(MFilesAPI.Views views)
+        public static View[] ParseCollection(CyviRelAPI.Views views)
         {
             List<View> list = new List<View>();
-            foreach (MFilesAPI.View v in views)
+            foreach (CyviRelAPI.View v in views)
             {
                 list.Add(new View(v));
             }
             return list.ToArray();
         }
 
-        public static View[] ParseCollection(IEnumerable<MFilesAPI.View> views)
+        public static View[] ParseCollection(IEnumerable<CyviRelAPI.View> views)
         {
             List<View> list = new List<View>();
-            foreach (MFilesAPI.View v in views)
+            foreach (CyviRelAPI.View v in views)
             {
                 list.Add(new View(v));
             }

@@ -12,7 +12,7 @@ namespace CyviRel.Web.Service.Structs
 
 		public string OverlappedFolderValue;
 
-        public ViewLocation(MFilesAPI.ViewLocation item)
+        public ViewLocation(CyviRelAPI.ViewLocation item)
         {
             this.Overlapping = item.Overlapping;
             // The folder fields are set only for overlapping locations; otherwise both stay null.

@@ -1,6 +1,6 @@
 namespace CyviRel.Web.Service.Structs {
 	using System;
-	using MFilesAPI;
+	using CyviRelAPI;
 
 	[Serializable]
 	public class WOPIClientAdditionalData {
@@ -14,7 +14,7 @@ namespace CyviRel.Web.Service.Structs {
 		/// A null source leaves every field null, so callers can wrap an absent API value without a
 		/// check.
 		/// </summary>
-		public WOPIClientAdditionalData(MFilesAPI.WOPIClientAdditionalData wopiClientAdditionalData) {
+		public WOPIClientAdditionalData(CyviRelAPI.WOPIClientAdditionalData wopiClientAdditionalData) {
 			if (wopiClientAdditionalData != null) {
 				this.ActionUrl = wopiClientAdditionalData.ActionUrl;
 				this.CultureIdentifier = wopiClientAdditionalData.CultureIdentifier;

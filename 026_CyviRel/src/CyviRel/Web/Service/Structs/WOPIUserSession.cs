@@ -1,6 +1,6 @@
 namespace CyviRel.Web.Service.Structs {
 	using System;
-	using MFilesAPI;
+	using CyviRelAPI;
 
 	[Serializable]
 	public class WOPIUserSession {
@@ -23,7 +23,7 @@ namespace CyviRel.Web.Service.Structs {
 		/// A null source leaves all fields at their defaults. Nested versions and client data are
 		/// wrapped in this namespace's types so they serialize.
 		/// </summary>
-		public WOPIUserSession(MFilesAPI.WOPIUserSession wopiUserSession) {
+		public WOPIUserSession(CyviRelAPI.WOPIUserSession wopiUserSession) {
 			if (wopiUserSession != null) {
 				this.ActionType = wopiUserSession.ActionType;
 				this.CsrfToken = wopiUserSession.CsrfToken;

@@ -1,5 +1,5 @@
 using CyviRel.Web.Service.Structs.MFilesAPIJSON;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +16,7 @@ namespace CyviRel.Web.Service.Structs
         /// <summary>
         /// Copies ID, name and object class from the API workflow.
         /// </summary>
-        public Workflow(MFilesAPI.Workflow wf)
+        public Workflow(CyviRelAPI.Workflow wf)
         {
             ID = wf.ID;
             Name = wf.Name;
@@ -37,10 +37,10 @@ namespace CyviRel.Web.Service.Structs
         /// <summary>
         /// Returns workflows sorted by name, not in API order.
         /// </summary>
-        public static Workflow[] ParseCollection(MFilesAPI.Workflows states)
+        public static Workflow[] ParseCollection(CyviRelAPI.Workflows states)
         {
             var result = new List<Workflow>();
-            foreach (MFilesAPI.Workflow state in states)
+            foreach (CyviRelAPI.Workflow state in states)
                 result.Add(new Workflow(state));
 
         return result.OrderBy(workflow => workflow.Name).ToList().ToArray();

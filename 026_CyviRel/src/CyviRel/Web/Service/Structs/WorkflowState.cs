@@ -1,5 +1,5 @@
 using CyviRel.Web.Service.Structs.MFilesAPIJSON;
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -20,7 +20,7 @@ namespace CyviRel.Web.Service.Structs
 		/// </summary>
 		public int? FromState;
 		public int? Transition;
-		public WorkflowState(MFilesAPI.State state)
+		public WorkflowState(CyviRelAPI.State state)
 		{
 			Name = state.Name;
 			ID = state.ID;
@@ -37,7 +37,7 @@ namespace CyviRel.Web.Service.Structs
 			Selectable=data.selectable;
 			Transition = data.id;
 		}
-		public WorkflowState(MFilesAPI.StateTransitionForClient stateTransition)
+		public WorkflowState(CyviRelAPI.StateTransitionForClient stateTransition)
 		{
             Name = stateTransition.Name;
 			ID = stateTransition.ToState;
@@ -46,10 +46,10 @@ namespace CyviRel.Web.Service.Structs
 			Transition = stateTransition.ID;
 		}
 
-		public static WorkflowState[] ParseCollection(MFilesAPI.States states)
+		public static WorkflowState[] ParseCollection(CyviRelAPI.States states)
 		{
             var result = new List<WorkflowState>();
-			foreach (MFilesAPI.State state in states)
+			foreach (CyviRelAPI.State state in states)
 				result.Add(new WorkflowState(state));
 			return result.ToArray();
 		}

@@ -1,9 +1,9 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.Domain.Dashboards;
-using MFiles.VAF.Configuration.JsonAdapter;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.Domain.Dashboards;
+using CyviRel.VAF.Configuration.JsonAdapter;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

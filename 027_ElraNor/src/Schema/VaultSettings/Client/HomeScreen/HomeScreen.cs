@@ -1,12 +1,12 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema.VaultSettings.Client.HomeScreen;
 using ElraNor.Schema.VaultSettings.Client.HomeScreen.Subvault;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using VAF = MFiles.VAF.Configuration;
+using VAF = CyviRel.VAF.Configuration;
 
 /*
  * The source code of this file is generated based on the JSON Schema.

@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
 

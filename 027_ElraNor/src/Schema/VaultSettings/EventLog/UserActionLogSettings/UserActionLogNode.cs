@@ -1,7 +1,7 @@
-using MFiles.VAF;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using ElraNor.Schema.VaultSettings.EventLog.UserActionLogSettings.EventSettings;

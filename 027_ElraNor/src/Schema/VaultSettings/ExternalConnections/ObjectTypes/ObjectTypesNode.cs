@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema.VaultSettings.ExternalConnections.ObjectTypes.RefreshTimeFiltering;
 using ElraNor.Schema.VaultSettings.Unknown;
 using ElraNor.Schema.VaultSettings.Unknown.MFServer;

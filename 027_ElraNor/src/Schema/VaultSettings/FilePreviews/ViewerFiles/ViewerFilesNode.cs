@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.FilePreviews.ViewerFiles
 {

@@ -1,8 +1,8 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Resources;
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonEditor;
 
 namespace ElraNor.Schema.VaultSettings.Notifications.PushNotifications
 {

@@ -3,11 +3,11 @@ using ElraNor.Schema.VaultSettings.Notifications.Templates.EmailRule;
 using ElraNor.Schema.VaultSettings.Notifications.Templates.PushRule;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRelAPI;
 
 namespace ElraNor.Schema.VaultSettings.Notifications.Templates
 {

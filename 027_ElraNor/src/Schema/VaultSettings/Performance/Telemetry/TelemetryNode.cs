@@ -1,9 +1,9 @@
 using System.Runtime.Serialization;
 using ElraNor.Schema.VaultSettings.Performance.Telemetry.Tasks;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.Performance.Telemetry
 {

@@ -1,17 +1,17 @@
-using Editor = MFiles.VAF.Configuration.JsonConfEditorAttribute;
-using JsonMapping = MFiles.VAF.Configuration.JsonMapping.JsonMappingAttribute;
-using JsonListMappingMode = MFiles.VAF.Configuration.JsonMapping.JsonListMappingMode;
-using MFID = MFiles.VAF.Configuration.MFIdentifier;
-using MFPropertyDef = MFiles.VAF.Configuration.MFPropertyDefAttribute;
-using Security = MFiles.VAF.Configuration.SecurityAttribute;
+using Editor = CyviRel.VAF.Configuration.JsonConfEditorAttribute;
+using JsonMapping = CyviRel.VAF.Configuration.JsonMapping.JsonMappingAttribute;
+using JsonListMappingMode = CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode;
+using MFID = CyviRel.VAF.Configuration.MFIdentifier;
+using MFPropertyDef = CyviRel.VAF.Configuration.MFPropertyDefAttribute;
+using Security = CyviRel.VAF.Configuration.SecurityAttribute;
 
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
 
-using MFiles.VAF;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF;
+using CyviRel.VAF.Configuration;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

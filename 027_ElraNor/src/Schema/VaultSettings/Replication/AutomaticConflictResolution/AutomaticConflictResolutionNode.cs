@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema.VaultSettings.Replication.AutomaticConflictResolution.Assignments;
 using ElraNor.Schema.VaultSettings.Replication.AutomaticConflictResolution.Notifications;
 

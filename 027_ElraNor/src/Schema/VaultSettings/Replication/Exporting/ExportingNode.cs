@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema.VaultSettings.Replication.Exporting.BatchSizes;
 using ElraNor.Schema.VaultSettings.Replication.Exporting.PdfConversion;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using ElraNor.Schema.VaultSettings.Replication.ReplicationJobs.MetadataMergeSettings;
 using ElraNor.Schema.VaultSettings.Replication.ReplicationJobs.SkipBehavior;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System;
 using System.Runtime.Serialization;
 

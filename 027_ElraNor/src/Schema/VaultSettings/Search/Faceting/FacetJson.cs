@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration.JsonMapping;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
 using ElraNor.Schema.VaultSettings.Search.Faceting;
 using Newtonsoft.Json.Linq;
 using System;
@@ -15,7 +15,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Faceting
         public override string Name => "FacetJson";
         public override string Key => "facets";
 
-        public FacetJson(MFilesAPI.Vault vault, NamedValueStorage namedValueStorage) : base(vault, namedValueStorage)
+        public FacetJson(CyviRelAPI.Vault vault, NamedValueStorage namedValueStorage) : base(vault, namedValueStorage)
         {
         }
 

@@ -1,8 +1,8 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFiles.VAF.Configuration.Validation;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.Validation;
+using CyviRelAPI;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 
 using Newtonsoft.Json;
 
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 
 namespace ElraNor.Schema.VaultSettings.Search.FullTextSearch
 {

@@ -1,9 +1,9 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRelAPI;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using JsonMapping = MFiles.VAF.Configuration.JsonMapping;
+using JsonMapping = CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.Search.Indexing
 {

@@ -1,6 +1,6 @@
 using System;
 
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 
 namespace ElraNor.Schema.VaultSettings.Search.Indexing
 {

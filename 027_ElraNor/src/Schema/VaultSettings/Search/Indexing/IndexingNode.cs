@@ -1,7 +1,7 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.DynamicList;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFiles.VAF.Configuration.Validation;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.DynamicList;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.Validation;
 using ElraNor.JsonMappers;
 using ElraNor.Schema.VaultSettings.FilePreviews.ViewerFiles;
 using ElraNor.Schema.VaultSettings.Search.Indexing.IdolOptions;

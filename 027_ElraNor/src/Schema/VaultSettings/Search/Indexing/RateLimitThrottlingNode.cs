@@ -1,7 +1,7 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
 using System.Runtime.Serialization;
-using JsonMapping = MFiles.VAF.Configuration.JsonMapping;
+using JsonMapping = CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.Search.Indexing
 {

@@ -1,8 +1,8 @@
 using ElraNor.Schema.VaultSettings.Search.Relevance.AccessEvents;
 using ElraNor.Schema.VaultSettings.Search.Relevance.CreationEvents;
 using ElraNor.Schema.VaultSettings.Search.Relevance.ModificationEvents;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 
 namespace ElraNor.Schema.VaultSettings.Search.Relevance

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.Serialization;
 
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.UserGroups.SynchronizationPlugins
 {

@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -15,13 +15,13 @@ namespace ElraNor.Schema.VaultSettings.Views.BeforeReturnViewTriggering
         /// <summary>
         /// Connected vault
         /// </summary>
-        public MFilesAPI.Vault Vault { get; private set; }
+        public CyviRelAPI.Vault Vault { get; private set; }
 
         /// <summary>
         /// Constructor
         /// </summary>
         /// <param name="vault"> Connected vault </param>
-        public BeforeReturnViewReverseConverter(MFilesAPI.Vault vault)
+        public BeforeReturnViewReverseConverter(CyviRelAPI.Vault vault)
         {
             // Checking arguments.
             if (vault is null)

@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 
 namespace ElraNor.Schema.VaultSettings.Views.BeforeReturnViewTriggering
 {

@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using CyviRel.Web.Service.Structs.Input;
-using MFiles.API.Authentication;
+using CyviRel.API.Authentication;
 using PRIVITOR.Utils;
 using MivaLia.Settings;
 using System.Web;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace CyviRel.Web.Service.Context.Connection
 {
@@ -88,7 +88,7 @@ namespace CyviRel.Web.Service.Context.Connection
 
                 if (string.IsNullOrEmpty(authResult.Plugin))
                 {
-                    authentication.authenticationType = authResult.AuthType == MFilesAPI.MFAuthType.MFAuthTypeSpecificMFilesUser ?
+                    authentication.authenticationType = authResult.AuthType == CyviRelAPI.MFAuthType.MFAuthTypeSpecificMFilesUser ?
                         Authentication.AuthType.MFiles : Authentication.AuthType.Windows; 
                     authentication.Username = authResult.Username;
                     authentication.Password = authResult.Password;

@@ -132,7 +132,7 @@ namespace CyviRel.Web.Service.Structs.Input
         /// <summary>
         /// Initializing constructor for authentication info (including explicit authenticaty type)
         /// </summary>
-        public Authentication(string username, string password, string domain, MFilesAPI.MFAuthType authType)
+        public Authentication(string username, string password, string domain, CyviRelAPI.MFAuthType authType)
         {
             Username = username;
             Password = password;
@@ -140,16 +140,16 @@ namespace CyviRel.Web.Service.Structs.Input
             // MFAuthTypeUnknown and unlisted types leave the field at its default, Automatic.
             switch (authType)
             	{
-		            case MFilesAPI.MFAuthType.MFAuthTypeUnknown:
+		            case CyviRelAPI.MFAuthType.MFAuthTypeUnknown:
 			            // Just ignore.
 			            break;
-		            case MFilesAPI.MFAuthType.MFAuthTypeSpecificMFilesUser:
+		            case CyviRelAPI.MFAuthType.MFAuthTypeSpecificMFilesUser:
 			            this.authenticationType = AuthType.MFiles;
                         break;
-		            case MFilesAPI.MFAuthType.MFAuthTypeSpecificWindowsUser:
+		            case CyviRelAPI.MFAuthType.MFAuthTypeSpecificWindowsUser:
 			            this.authenticationType = AuthType.Windows;
                         break;
-		            case MFilesAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser:
+		            case CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser:
 			            this.authenticationType = AuthType.SSO;
                         break;
                     default:
@@ -168,11 +168,11 @@ namespace CyviRel.Web.Service.Structs.Input
         /// <summary>
         /// Returns the username possibly stripped of windows domain.
         /// </summary>
-        public string GetUsername(MFilesAPI.MFAuthType authType)
+        public string GetUsername(CyviRelAPI.MFAuthType authType)
         {
             // Only a specific Windows user loses the domain part; for "DOM\\bob" this returns
             // "bob".
-            if (authType == MFilesAPI.MFAuthType.MFAuthTypeSpecificWindowsUser && Username.Contains('\\'))
+            if (authType == CyviRelAPI.MFAuthType.MFAuthTypeSpecificWindowsUser && Username.Contains('\\'))
             {
                 var domain = Username.Substring(0, Username.IndexOf('\\'));
                 return Username.Substring(domain.Length + 1);
@@ -217,18 +217,18 @@ namespace CyviRel.Web.Service.Structs.Input
         /// <summary>
         /// Maps the API auth type onto AuthType; unlisted types stay Automatic.
         /// </summary>
-        public Authentication CloneFor(MFilesAPI.MFAuthType authType)
+        public Authentication CloneFor(CyviRelAPI.MFAuthType authType)
         {
             AuthType at = AuthType.Automatic;
-            if (authType == MFilesAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser)
+            if (authType == CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser)
             {
                 at = AuthType.SSO;
             }
-            else if (authType == MFilesAPI.MFAuthType.MFAuthTypeSpecificMFilesUser)
+            else if (authType == CyviRelAPI.MFAuthType.MFAuthTypeSpecificMFilesUser)
             {
                 at = AuthType.MFiles;
             }
-            else if (authType == MFilesAPI.MFAuthType.MFAuthTypeSpecificWindowsUser)
+            else if (authType == CyviRelAPI.MFAuthType.MFAuthTypeSpecificWindowsUser)
             {
                 at = AuthType.Windows;
             }
@@ -254,15 +254,15 @@ namespace CyviRel.Web.Service.Structs.Input
             return result;
         }
 
-        public MFilesAPI.MFAuthType GetMFAuthType()
+        public CyviRelAPI.MFAuthType GetMFAuthType()
         {
             if (authenticationType == AuthType.Windows)
-                return MFilesAPI.MFAuthType.MFAuthTypeSpecificWindowsUser;
+                return CyviRelAPI.MFAuthType.MFAuthTypeSpecificWindowsUser;
             if (authenticationType == AuthType.MFiles)
-                return MFilesAPI.MFAuthType.MFAuthTypeSpecificMFilesUser;
+                return CyviRelAPI.MFAuthType.MFAuthTypeSpecificMFilesUser;
             if (authenticationType == AuthType.SSO)
-                return MFilesAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser;
-            return MFilesAPI.MFAuthType.MFAuthTypeUnknown;
+                return CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser;
+            return CyviRelAPI.MFAuthType.MFAuthTypeUnknown;
         }
         /// <summary>
         /// Builds "key=value" pairs joined by '&amp;'. Free-text values are URL-safe base64, so
@@ -451,15 +451,15 @@ namespace CyviRel.Web.Service.Structs.Input
     {
         public Authentication Authentication;
 
-        public MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse;
-        public List<MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses;
+        public CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse;
+        public List<CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses;
 
         public ESignResult()
         {
         }
 
         [Newtonsoft.Json.JsonConstructor]
-        public ESignResult(Authentication Authentication, MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse, List<MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses)
+        public ESignResult(Authentication Authentication, CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse, List<CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses)
         {
             this.Authentication = Authentication;
             this.ESignResponse = ESignResponse;
@@ -471,7 +471,7 @@ namespace CyviRel.Web.Service.Structs.Input
             {
                 if (this.ESignResponses == null)
                 {
-                    this.ESignResponses = new List<MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse>();
+                    this.ESignResponses = new List<CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse>();
                 }
                 this.ESignResponses.Add(ESignResponse);
             }
@@ -496,7 +496,7 @@ namespace CyviRel.Web.Service.Structs.Input
         /// <summary>
         /// This value is used only if special folder is false
         /// </summary>
-        public MFilesAPI.MFFolderUIStateLocationType LocationType;
+        public CyviRelAPI.MFFolderUIStateLocationType LocationType;
         /// <summary>
         /// If this value is true, IsSpecialFolder is false and LocationType is object folder.
         /// </summary>
@@ -517,7 +517,7 @@ namespace CyviRel.Web.Service.Structs.Input
         /// <summary>
         /// Builds a special folder; Path stays null.
         /// </summary>
-        public FolderInfo(MFilesAPI.MFFolderUIStateLocationType locationType)
+        public FolderInfo(CyviRelAPI.MFFolderUIStateLocationType locationType)
         {
             this.IsSpecialFolder = true;
             this.LocationType = locationType;
@@ -569,7 +569,7 @@ namespace CyviRel.Web.Service.Structs.Input
         public List<ObjVer> ObjVers;
 
         [Newtonsoft.Json.JsonConstructor]
-        public ObjectsCheckInInfo(Authentication Authentication, MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse, List<MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses) : base(Authentication, ESignResponse, ESignResponses)
+        public ObjectsCheckInInfo(Authentication Authentication, CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse, List<CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses) : base(Authentication, ESignResponse, ESignResponses)
         {
         }
 
@@ -601,7 +601,7 @@ namespace CyviRel.Web.Service.Structs.Input
         }
 
         [Newtonsoft.Json.JsonConstructor]
-        public ObjectsUpdateInfo(Authentication Authentication, MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse, List<MFiles.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses) : base(Authentication, ESignResponse, ESignResponses)
+        public ObjectsUpdateInfo(Authentication Authentication, CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse ESignResponse, List<CyviRel.Web.Service.Structs.MFilesAPIJSON.CMFElectronicSignatureResponse> ESignResponses) : base(Authentication, ESignResponse, ESignResponses)
         {
         }
 
@@ -662,7 +662,7 @@ namespace CyviRel.Web.Service.Structs.Input
         public string DisplayName;
         public ObjVer ObjVer;
         public string FolderPath;
-        public MFilesAPI.MFFolderContentItemType FolderContentItemType;
+        public CyviRelAPI.MFFolderContentItemType FolderContentItemType;
     }
 
     [Serializable]

@@ -1,4 +1,4 @@
-using MFilesAPI;
+using CyviRelAPI;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -117,7 +117,7 @@ namespace CyviRel.Web.Service.Structs.MFilesAPIJSON
 		public int id;
 		public int objType;
 
-		public CMFObjID(MFilesAPI.ObjID objId)
+		public CMFObjID(CyviRelAPI.ObjID objId)
 		{
 			this.id = objId.ID;
 			this.objType = objId.Type;

@@ -8,14 +8,14 @@ namespace CyviRel.Web.Service.Structs.MFilesAPIJSON
     /// Answers server push requests from queued responses, or captures an electronic signature
     /// request so the caller can ask the user to sign.
     /// </summary>
-    public class ServerDataPushSink : MFilesAPI.IServerDataPushSink
+    public class ServerDataPushSink : CyviRelAPI.IServerDataPushSink
     {
         public List<string> Responses = new List<string>();
-        public List<MFilesAPI.Vault> VaultClones = new List<MFilesAPI.Vault>();
+        public List<CyviRelAPI.Vault> VaultClones = new List<CyviRelAPI.Vault>();
 
         public string Response;
         public string Request;
-        public MFilesAPI.Vault VaultClone;
+        public CyviRelAPI.Vault VaultClone;
 
         public void OnServerDataPush(int requestID, string jsonDataContent)
         {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Web;
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -71,7 +71,7 @@ namespace CyviRel.Web.Service.Structs.Scim
 
 		public ScimGroup() { }
 
-		public ScimGroup(MfGroup mfGroup, string host, MFilesAPI.Vault vault)
+		public ScimGroup(MfGroup mfGroup, string host, CyviRelAPI.Vault vault)
 		{
 			// Negated so the group id is negative, matching the sign rule GroupMember uses to tell
 			// groups from users.
@@ -84,7 +84,7 @@ namespace CyviRel.Web.Service.Structs.Scim
 			this.meta = new ScimMetadata(host, ScimMetadata.ResourceType.Group, -mfGroup.ID, null);
 		}
 
-		public ScimGroup(MFilesAPI.Vault vault, string groupID, string host, bool excludeMembers = false)
+		public ScimGroup(CyviRelAPI.Vault vault, string groupID, string host, bool excludeMembers = false)
 		{
 			// The incoming id is already negative, so negating it again gives the positive vault
 			// id; a non-numeric id makes int.Parse throw.
@@ -107,7 +107,7 @@ namespace CyviRel.Web.Service.Structs.Scim
 		/// <summary>
 		/// Unlike the other constructors this one leaves schemas and meta unset.
 		/// </summary>
-		internal ScimGroup(MFilesAPI.UserGroupAdmin adminGroup, string host, MFilesAPI.Vault vault, bool excludeMembers = false)
+		internal ScimGroup(CyviRelAPI.UserGroupAdmin adminGroup, string host, CyviRelAPI.Vault vault, bool excludeMembers = false)
 		{
 			this.id = -adminGroup.UserGroup.ID;
 			this.externalId = adminGroup.UserGroup.Name;
@@ -166,7 +166,7 @@ namespace CyviRel.Web.Service.Structs.Scim
 		/// Builds the member list from a vault group. Only enabled users with an M-Files login
 		/// account are listed; any member whose lookup throws is skipped.
 		/// </summary>
-		private List<GroupMember> ReadMembers(UserGroup group, MFilesAPI.Vault vault, string host, Attributes attr)
+		private List<GroupMember> ReadMembers(UserGroup group, CyviRelAPI.Vault vault, string host, Attributes attr)
 		{
 			var members = new List<GroupMember>();
 

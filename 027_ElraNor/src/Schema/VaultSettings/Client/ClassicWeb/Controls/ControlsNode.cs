@@ -1,8 +1,8 @@
 using ElraNor.Schema.VaultSettings.Common;
 using ElraNor.Schema.VaultSettings.Common.VaultDefConfig;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 
 namespace ElraNor.Schema.VaultSettings.Client.ClassicWeb.Controls

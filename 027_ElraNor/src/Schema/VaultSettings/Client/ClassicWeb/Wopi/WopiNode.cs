@@ -3,13 +3,13 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonEditor.KnockoutEditors;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonEditor.KnockoutEditors;
+using CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.Client.ClassicWeb.Wopi
 {

@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema.VaultSettings.Client.Common.MetadataCard.AutomaticPropertyFilling;
 using ElraNor.Schema.VaultSettings.Client.Common.MetadataCard.PropertyPrefilling;
 using System.Runtime.Serialization;

@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 
 namespace ElraNor.Schema.VaultSettings.Client.Common.OfficeForWeb

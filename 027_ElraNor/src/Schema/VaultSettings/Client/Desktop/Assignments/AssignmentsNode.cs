@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
 
 namespace ElraNor.Schema.VaultSettings.Client.Desktop.Assignments
 {

@@ -1,10 +1,10 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFiles.VAF.Configuration.Logic.ConfigurationValidation;
-using MFiles.VAF.Configuration.Logic.ConfigurationValidation.JsonQuery;
-using MFiles.VAF.Configuration.Logic.ConfigurationValidation.RulesEngine;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.Logic.ConfigurationValidation;
+using CyviRel.VAF.Configuration.Logic.ConfigurationValidation.JsonQuery;
+using CyviRel.VAF.Configuration.Logic.ConfigurationValidation.RulesEngine;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
 

@@ -1,7 +1,7 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonAdaptor;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonAdaptor;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRelAPI;
 using Newtonsoft.Json.Linq;
 using System.Runtime.Serialization;
 

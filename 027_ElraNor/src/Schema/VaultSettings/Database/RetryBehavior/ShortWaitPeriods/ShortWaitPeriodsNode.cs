@@ -1,4 +1,4 @@
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using System.Runtime.Serialization;
 
 namespace ElraNor.Schema.VaultSettings.Database.RetryBehavior.ShortWaitPeriods

@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 namespace ElraNor.Schema.VaultSettings.EventLog.UserActionLogSettings.DataExported
 {

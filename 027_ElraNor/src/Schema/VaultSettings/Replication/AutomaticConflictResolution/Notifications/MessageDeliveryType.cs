@@ -1,5 +1,5 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Common;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Common;
 using Newtonsoft.Json;
 
 namespace ElraNor.Schema.VaultSettings.Replication.AutomaticConflictResolution.Notifications

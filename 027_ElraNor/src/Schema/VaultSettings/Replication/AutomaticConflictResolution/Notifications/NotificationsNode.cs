@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace ElraNor.Schema.VaultSettings.Replication.AutomaticConflictResolution.Notifications
 {

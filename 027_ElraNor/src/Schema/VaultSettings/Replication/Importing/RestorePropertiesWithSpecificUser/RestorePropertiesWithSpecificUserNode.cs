@@ -14,7 +14,7 @@ namespace ElraNor.Schema.VaultSettings.Replication.Importing.RestorePropertiesWi
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute(Name = "propDef", EmitDefaultValue = false, Order = 99 )]
         [CyviRel.VAF.Configuration.JsonConfEditorAttribute(Label = "$$$__Label", HelpText = "$$$__HelpText", @ResourceIdPrefix = "Replication_Importing_RestorePropertiesWithSpecificUser_PropDef")]
-        [CyviRel.VAF.Configuration.MFPropertyDefAttribute(ValueList = MFilesAPI.MFBuiltInValueList.MFBuiltInValueListUsers)]
+        [CyviRel.VAF.Configuration.MFPropertyDefAttribute(ValueList = CyviRelAPI.MFBuiltInValueList.MFBuiltInValueListUsers)]
         [CyviRel.VAF.Configuration.JsonMapping.JsonMapping("ServerJson", "$.MFServer.ArchiveRestorePropertiesWithSpecificUserID[*].PropDefID")]
         public CyviRel.VAF.Configuration.MFIdentifier PropDef { get; set; }
 
@@ -23,7 +23,7 @@ namespace ElraNor.Schema.VaultSettings.Replication.Importing.RestorePropertiesWi
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute(Name = "user", EmitDefaultValue = false, Order = 99 )]
         [CyviRel.VAF.Configuration.JsonConfEditorAttribute(Label = "$$$__Label", HelpText = "$$$__HelpText", @ResourceIdPrefix = "Replication_Importing_RestorePropertiesWithSpecificUser_User")]
-        [CyviRel.VAF.Configuration.MFValueListItemAttribute(ValueList = MFilesAPI.MFBuiltInValueList.MFBuiltInValueListUsers)]
+        [CyviRel.VAF.Configuration.MFValueListItemAttribute(ValueList = CyviRelAPI.MFBuiltInValueList.MFBuiltInValueListUsers)]
         [CyviRel.VAF.Configuration.JsonMapping.JsonMapping("ServerJson", "$.MFServer.ArchiveRestorePropertiesWithSpecificUserID[*].UserID")]
         public CyviRel.VAF.Configuration.MFIdentifier User { get; set; }
 

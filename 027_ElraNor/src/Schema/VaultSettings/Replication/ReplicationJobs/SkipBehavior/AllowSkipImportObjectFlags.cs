@@ -1,5 +1,5 @@
-using MFiles.VAF.Common;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
 using System;
 

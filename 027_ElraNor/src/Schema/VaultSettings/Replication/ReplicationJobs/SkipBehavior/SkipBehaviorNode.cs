@@ -1,9 +1,9 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor.ComplexTypeEditors;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor.ComplexTypeEditors;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
-using JsonConfEditorAttribute = MFiles.VAF.Configuration.JsonConfEditorAttribute;
-using JsonMappingAttribute = MFiles.VAF.Configuration.JsonMapping.JsonMappingAttribute;
+using JsonConfEditorAttribute = CyviRel.VAF.Configuration.JsonConfEditorAttribute;
+using JsonMappingAttribute = CyviRel.VAF.Configuration.JsonMapping.JsonMappingAttribute;
 
 namespace ElraNor.Schema.VaultSettings.Replication.ReplicationJobs.SkipBehavior
 {

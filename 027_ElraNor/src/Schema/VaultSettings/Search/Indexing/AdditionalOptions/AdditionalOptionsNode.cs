@@ -1,9 +1,9 @@
 using System.Runtime.Serialization;
 using System.ComponentModel;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Collections.Generic;
-using MFilesAPI;
+using CyviRelAPI;
 using Newtonsoft.Json;
 
 namespace ElraNor.Schema.VaultSettings.Search.Indexing.AdditionalOptions

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 
 namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions
 {

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.Serialization;
 using System.ComponentModel;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Collections.Generic;
-using MFilesAPI;
+using CyviRelAPI;
 
 namespace ElraNor.Schema.VaultSettings.Search.Indexing.SmartSearchOptions
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 
 namespace ElraNor.Schema.VaultSettings.Client.Common.MetadataCard.PropertyPrefilling

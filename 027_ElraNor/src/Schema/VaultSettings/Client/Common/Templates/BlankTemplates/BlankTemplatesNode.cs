@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.Logging;
-using MFiles.VAF.Configuration.Domain.ConfigurationStorage;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.Logging;
+using CyviRel.VAF.Configuration.Domain.ConfigurationStorage;
 using System.Runtime.Serialization;
 using ElraNor.Schema.VaultSettings.Client.Common.Templates.AggregationAndFiltering.PropertyOverridesInViews;
 

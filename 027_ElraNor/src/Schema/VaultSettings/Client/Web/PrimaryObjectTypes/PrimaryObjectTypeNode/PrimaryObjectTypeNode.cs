@@ -1,7 +1,7 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFilesAPI;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRelAPI;
 using ElraNor.Schema.VaultSettings.Client.Web.AdvancedQuickSearch;
 using ElraNor.Schema.VaultSettings.Client.Web.CustomBanner;
 using ElraNor.Schema.VaultSettings.Client.Web.Desktop;

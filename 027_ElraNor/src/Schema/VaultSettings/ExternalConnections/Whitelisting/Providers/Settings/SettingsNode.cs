@@ -1,11 +1,11 @@
 namespace ElraNor.Schema.VaultSettings.ExternalConnections.Whitelisting.Providers.Settings
 {
     #region DEVELOPER_CUSTOMIZABLE
-    using MFiles.VAF.Configuration;
-    using MFiles.VAF.Configuration.JsonEditor;
-    using MFiles.VAF.Configuration.JsonEditor.AdminConfigurations;
-    using MFiles.VAF.Configuration.AdminConfigurations;
-    using MFiles.VAF.Configuration.JsonMapping;
+    using CyviRel.VAF.Configuration;
+    using CyviRel.VAF.Configuration.JsonEditor;
+    using CyviRel.VAF.Configuration.JsonEditor.AdminConfigurations;
+    using CyviRel.VAF.Configuration.AdminConfigurations;
+    using CyviRel.VAF.Configuration.JsonMapping;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System;

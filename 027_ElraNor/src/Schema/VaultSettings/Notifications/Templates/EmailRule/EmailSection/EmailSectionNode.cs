@@ -1,7 +1,7 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor;
-using MFiles.VAF.Configuration.JsonMapping;
-using MFiles.VAF.Configuration.Placeholders;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor;
+using CyviRel.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration.Placeholders;
 using ElraNor.Resources;
 using System.Runtime.Serialization;
 

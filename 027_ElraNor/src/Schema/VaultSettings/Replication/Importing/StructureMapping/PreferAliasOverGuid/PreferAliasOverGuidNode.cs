@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.JsonEditor.Utils;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.JsonEditor.Utils;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 
 namespace ElraNor.Schema.VaultSettings.Replication.Importing.StructureMapping.PreferAliasOverGuid

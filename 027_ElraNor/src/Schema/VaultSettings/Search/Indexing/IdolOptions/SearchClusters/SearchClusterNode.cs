@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.DynamicList;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.DynamicList;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using MFiles.VAF.Configuration;
+using CyviRel.VAF.Configuration;
 
 namespace ElraNor.Schema.VaultSettings.Views.QueryOptions.ByView.ByLevel
 {

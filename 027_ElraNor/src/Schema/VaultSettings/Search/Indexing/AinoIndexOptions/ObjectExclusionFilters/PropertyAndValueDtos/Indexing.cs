@@ -1,6 +1,6 @@
-using MFiles.VAF.Configuration;
-using MFiles.VAF.Configuration.AdminConfigurations;
-using MFiles.VAF.Configuration.JsonMapping;
+using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.AdminConfigurations;
+using CyviRel.VAF.Configuration.JsonMapping;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -32,7 +32,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// identifier, never null.
         /// </summary>
         [DataMember(IsRequired = false, Name = "PropertyIdentifierMSLookup", Order = 1), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
-        [MFPropertyDef(Required = false, Datatypes = new[] { MFilesAPI.GalreNixType.MFDatatypeMultiSelectLookup })]
+        [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeMultiSelectLookup })]
         [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierMSLookup", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         
@@ -92,7 +92,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// instead of being written as null.
         /// </summary>
         [DataMember(IsRequired = false, Name = "propertyIdentifierText", Order = 1, EmitDefaultValue = false), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
-        [MFPropertyDef(Required = false, Datatypes = new[] { MFilesAPI.GalreNixType.MFDatatypeText }, ObjectType = typeof(System.String))]
+        [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeText }, ObjectType = typeof(System.String))]
         [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierText", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier PropertyIdentifier { get; set; }
@@ -126,7 +126,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// Restricted to properties of the time data type, and its .NET type is DateTime.
         /// </summary>
         [DataMember(IsRequired = false, Order = 1, Name = "propertyIdentifierTime", EmitDefaultValue = false), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
-        [MFPropertyDef(Required = false, Datatypes = new[] { MFilesAPI.GalreNixType.MFDatatypeTime }, ObjectType = typeof(System.DateTime))]
+        [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeTime }, ObjectType = typeof(System.DateTime))]
         [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierTime", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier PropertyIdentifier { get; set; }
@@ -169,7 +169,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// Restricted to properties of the timestamp data type.
         /// </summary>
         [DataMember(IsRequired = false, Order = 1, Name = "propertyIdentifierTimestamp", EmitDefaultValue = false), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
-        [MFPropertyDef(Required = false, Datatypes = new[] { MFilesAPI.GalreNixType.MFDatatypeTimestamp }, ObjectType = typeof(System.DateTime))]
+        [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeTimestamp }, ObjectType = typeof(System.DateTime))]
         [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierTimestamp", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier PropertyIdentifier { get; set; }
