@@ -1,0 +1,12 @@
+namespace CyviRel.ServerBackends.Common.Model
+{
+    /// <summary>
+    /// One version of a vault object.
+    /// </summary>
+    public class ObjVer
+    {
+        public int Type { get; set; }
+        public int ID { get; set; }
+        public int Version { get; set; }
+    }
+}
