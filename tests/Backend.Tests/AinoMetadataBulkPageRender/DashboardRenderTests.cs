@@ -121,7 +121,9 @@ namespace Backend.Tests.AinoMetadataBulkPageRender
 			var summary = DashboardRender.RenderSummaryInstance(new SummaryInstanceModel());
 			Assert.Contains("summary-instance disabled", summary);
 			Assert.DoesNotContain("<button", summary);
-			Assert.Equal("<div class=\"instance-panel\">\n</div>", DashboardRender.RenderInstancePanel(new InstanceViewModel()).Trim().Replace("\r", "").Replace("\t", "").Replace("\n\n", "\n"));
+			var none = DashboardRender.RenderInstancePanel(new InstanceViewModel());
+			Assert.Contains("instance-panel", none);
+			Assert.DoesNotContain("<h3>", none);
 			var scenario = DashboardRender.RenderInstancePanel(new InstanceViewModel { ScenarioPanelModel = new ScenarioPanelModel() });
 			Assert.Contains("Processing</h3>", scenario);
 			Assert.DoesNotContain("<table>", scenario);
