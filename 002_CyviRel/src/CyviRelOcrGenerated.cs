@@ -34,7 +34,7 @@ namespace CyviRel
         pbr::MessageDescriptor pb::IMessage.Descriptor => Descriptor;
 
         public const int TypeFieldNumber = 1;
-        private OCROperationType type_ = OCROperationType.OCROperationBasic;
+        private OCROperationType type_ = OCROperationType.None;
 
         public const int OptionsFieldNumber = 2;
         private OCROptions options_;
@@ -146,7 +146,7 @@ namespace CyviRel
             // Only non-default fields are mixed into the hash, matching the write logic. Equal
             // messages still hash alike because Equals compares the same values.
             var hash = 1;
-            if (Type != OCROperationType.OCROperationBasic) hash ^= Type.GetHashCode();
+            if (Type != OCROperationType.None) hash ^= Type.GetHashCode();
             if (options_ != null) hash ^= Options.GetHashCode();
             if (UploadSession != 0) hash ^= UploadSession.GetHashCode();
             if (UploadFileSize != 0L) hash ^= UploadFileSize.GetHashCode();
@@ -175,7 +175,7 @@ namespace CyviRel
             // Fields equal to their default (OCROperationBasic, 0, empty string, null message) are
             // skipped entirely. A reader cannot tell an explicit default from an absent field, so
             // OCROperationBasic can never be sent as a distinct choice.
-            if (Type != OCROperationType.OCROperationBasic)
+            if (Type != OCROperationType.None)
             {
                 // Tag 8 is field 1 shifted left three bits with wire type 0 (varint): (1 << 3) | 0
                 // = 8. Changing TypeFieldNumber without changing this literal, the matching case
@@ -240,7 +240,7 @@ namespace CyviRel
         public int CalculateSize()
         {
             var size = 0;
-            if (Type != OCROperationType.OCROperationBasic)
+            if (Type != OCROperationType.None)
             {
                 size += 1 + pb::CodedOutputStream.ComputeEnumSize((int)Type);
             }
@@ -287,7 +287,7 @@ namespace CyviRel
 
             // Merging only copies scalar fields that are non-default in other, so MergeFrom can
             // never reset a field back to 0 or an empty string.
-            if (other.Type != OCROperationType.OCROperationBasic)
+            if (other.Type != OCROperationType.None)
             {
                 Type = other.Type;
             }
@@ -596,7 +596,7 @@ namespace CyviRel
         pbr::MessageDescriptor pb::IMessage.Descriptor => Descriptor;
 
         public const int TypeFieldNumber = 1;
-        private OCROperationType type_ = OCROperationType.OCROperationBasic;
+        private OCROperationType type_ = OCROperationType.None;
 
         public const int OptionsFieldNumber = 2;
         private OCROptions options_;
@@ -687,7 +687,7 @@ namespace CyviRel
         public override int GetHashCode()
         {
             var hash = 1;
-            if (Type != OCROperationType.OCROperationBasic) hash ^= Type.GetHashCode();
+            if (Type != OCROperationType.None) hash ^= Type.GetHashCode();
             if (options_ != null) hash ^= Options.GetHashCode();
             if (objOrFileVer_ != null) hash ^= ObjOrFileVer.GetHashCode();
             if (SourceFileExtension.Length != 0) hash ^= SourceFileExtension.GetHashCode();
@@ -712,7 +712,7 @@ namespace CyviRel
 
         void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output)
         {
-            if (Type != OCROperationType.OCROperationBasic)
+            if (Type != OCROperationType.None)
             {
                 output.WriteRawTag(8);
                 output.WriteEnum((int)Type);
@@ -756,7 +756,7 @@ namespace CyviRel
         public int CalculateSize()
         {
             var size = 0;
-            if (Type != OCROperationType.OCROperationBasic)
+            if (Type != OCROperationType.None)
             {
                 size += 1 + pb::CodedOutputStream.ComputeEnumSize((int)Type);
             }
@@ -796,7 +796,7 @@ namespace CyviRel
                 return;
             }
 
-            if (other.Type != OCROperationType.OCROperationBasic)
+            if (other.Type != OCROperationType.None)
             {
                 Type = other.Type;
             }

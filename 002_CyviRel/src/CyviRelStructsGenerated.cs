@@ -19,15 +19,15 @@ public sealed class ServerHealthResult : pb::IMessage<ServerHealthResult>, pb::I
   /// All three checks default to TrisNotDefined, which is also the value treated as "absent" for
   /// serialization, hashing and merging.
   /// </summary>
-  private global::CyviRel.TriStateBoolean vaultRefreshFromOneDbSucceeded_ = global::CyviRel.TriStateBoolean.TrisNotDefined;
+  private global::CyviRel.TriStateBoolean vaultRefreshFromOneDbSucceeded_ = global::CyviRel.TriStateBoolean.Undefined;
 
   /// <summary>Field number for the "OnlineStateTransitionFinishedForAllVaultsSucceeded" field.</summary>
   public const int OnlineStateTransitionFinishedForAllVaultsSucceededFieldNumber = 2;
-  private global::CyviRel.TriStateBoolean onlineStateTransitionFinishedForAllVaultsSucceeded_ = global::CyviRel.TriStateBoolean.TrisNotDefined;
+  private global::CyviRel.TriStateBoolean onlineStateTransitionFinishedForAllVaultsSucceeded_ = global::CyviRel.TriStateBoolean.Undefined;
 
   /// <summary>Field number for the "AllVaultsInCorrectEndStateSucceeded" field.</summary>
   public const int AllVaultsInCorrectEndStateSucceededFieldNumber = 3;
-  private global::CyviRel.TriStateBoolean allVaultsInCorrectEndStateSucceeded_ = global::CyviRel.TriStateBoolean.TrisNotDefined;
+  private global::CyviRel.TriStateBoolean allVaultsInCorrectEndStateSucceeded_ = global::CyviRel.TriStateBoolean.Undefined;
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
   public static pb::MessageParser<ServerHealthResult> Parser { get { return _parser; } }
@@ -115,9 +115,9 @@ public sealed class ServerHealthResult : pb::IMessage<ServerHealthResult>, pb::I
     int hash = 1;
     // Fields at TrisNotDefined are skipped so that the hash depends only on what would be
     // serialized. Two messages that are equal field by field still hash alike.
-    if (VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) hash ^= VaultRefreshFromOneDbSucceeded.GetHashCode();
-    if (OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) hash ^= OnlineStateTransitionFinishedForAllVaultsSucceeded.GetHashCode();
-    if (AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) hash ^= AllVaultsInCorrectEndStateSucceeded.GetHashCode();
+    if (VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.Undefined) hash ^= VaultRefreshFromOneDbSucceeded.GetHashCode();
+    if (OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.Undefined) hash ^= OnlineStateTransitionFinishedForAllVaultsSucceeded.GetHashCode();
+    if (AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.Undefined) hash ^= AllVaultsInCorrectEndStateSucceeded.GetHashCode();
     if (_unknownFields != null) {
       hash ^= _unknownFields.GetHashCode();
     }
@@ -139,17 +139,17 @@ public sealed class ServerHealthResult : pb::IMessage<ServerHealthResult>, pb::I
     // A field is left off the wire when it equals TrisNotDefined, so a reader cannot tell an
     // explicit TrisNotDefined from an absent field. Both parse back to the field initializer
     // value.
-    if (VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       // Tag 8 is field 1 with wire type 0 (varint): (1 << 3) | 0. Fields 2 and 3 follow as 16 and
       // 24. These must stay in step with the case labels in InternalMergeFrom.
       output.WriteRawTag(8);
       output.WriteEnum((int) VaultRefreshFromOneDbSucceeded);
     }
-    if (OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       output.WriteRawTag(16);
       output.WriteEnum((int) OnlineStateTransitionFinishedForAllVaultsSucceeded);
     }
-    if (AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       output.WriteRawTag(24);
       output.WriteEnum((int) AllVaultsInCorrectEndStateSucceeded);
     }
@@ -161,15 +161,15 @@ public sealed class ServerHealthResult : pb::IMessage<ServerHealthResult>, pb::I
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
   public int CalculateSize() {
     int size = 0;
-    if (VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       // One byte for the tag, since field numbers below 16 fit a single-byte key, plus the varint
       // size of the enum value.
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) VaultRefreshFromOneDbSucceeded);
     }
-    if (OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) OnlineStateTransitionFinishedForAllVaultsSucceeded);
     }
-    if (AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) AllVaultsInCorrectEndStateSucceeded);
     }
     if (_unknownFields != null) {
@@ -185,13 +185,13 @@ public sealed class ServerHealthResult : pb::IMessage<ServerHealthResult>, pb::I
     }
     // Merge copies only fields that are not TrisNotDefined in the source. A TrisNotDefined value
     // in other never clears a value already set here.
-    if (other.VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (other.VaultRefreshFromOneDbSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       VaultRefreshFromOneDbSucceeded = other.VaultRefreshFromOneDbSucceeded;
     }
-    if (other.OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (other.OnlineStateTransitionFinishedForAllVaultsSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       OnlineStateTransitionFinishedForAllVaultsSucceeded = other.OnlineStateTransitionFinishedForAllVaultsSucceeded;
     }
-    if (other.AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.TrisNotDefined) {
+    if (other.AllVaultsInCorrectEndStateSucceeded != global::CyviRel.TriStateBoolean.Undefined) {
       AllVaultsInCorrectEndStateSucceeded = other.AllVaultsInCorrectEndStateSucceeded;
     }
     _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);

@@ -163,7 +163,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
   /// The default is File, and this must agree with the checks in WriteTo, CalculateSize, MergeFrom
   /// and GetHashCode.
   /// </summary>
-  private global::CyviRel.SharedLinkType sharedLinkType_ = global::CyviRel.SharedLinkType.File;
+  private global::CyviRel.SharedLinkType sharedLinkType_ = global::CyviRel.SharedLinkType.ReadOnly;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.CodeDom.Compiler.GeneratedCode("protoc", "")]
   public global::CyviRel.SharedLinkType SharedLinkType {
@@ -202,7 +202,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
   /// <summary>
   /// The default is Account, and the serialization and hash checks compare against this value.
   /// </summary>
-  private global::CyviRel.ExternalSharedLinkAccessType externalSharedLinkAccessType_ = global::CyviRel.ExternalSharedLinkAccessType.Account;
+  private global::CyviRel.ExternalSharedLinkAccessType externalSharedLinkAccessType_ = global::CyviRel.ExternalSharedLinkAccessType.Uninitialized;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.CodeDom.Compiler.GeneratedCode("protoc", "")]
   public global::CyviRel.ExternalSharedLinkAccessType ExternalSharedLinkAccessType {
@@ -285,10 +285,10 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
     if (objVer_ != null) hash ^= ObjVer.GetHashCode();
     if (CreatedByUser != 0) hash ^= CreatedByUser.GetHashCode();
     if (fileVer_ != null) hash ^= FileVer.GetHashCode();
-    if (SharedLinkType != global::CyviRel.SharedLinkType.File) hash ^= SharedLinkType.GetHashCode();
+    if (SharedLinkType != global::CyviRel.SharedLinkType.ReadOnly) hash ^= SharedLinkType.GetHashCode();
     if (IsAnyoneAccessGranted != false) hash ^= IsAnyoneAccessGranted.GetHashCode();
     if (AnyoneAccessGrantedByUser != 0) hash ^= AnyoneAccessGrantedByUser.GetHashCode();
-    if (ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Account) hash ^= ExternalSharedLinkAccessType.GetHashCode();
+    if (ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Uninitialized) hash ^= ExternalSharedLinkAccessType.GetHashCode();
     if (CreatedByUserName.Length != 0) hash ^= CreatedByUserName.GetHashCode();
     if (AnyoneAccessGrantedByUserName.Length != 0) hash ^= AnyoneAccessGrantedByUserName.GetHashCode();
     if (_unknownFields != null) {
@@ -346,7 +346,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
     }
     // File is the default for SharedLinkType, so it is never written. A reader with no field 8
     // gets File back.
-    if (SharedLinkType != global::CyviRel.SharedLinkType.File) {
+    if (SharedLinkType != global::CyviRel.SharedLinkType.ReadOnly) {
       output.WriteRawTag(64);
       output.WriteEnum((int) SharedLinkType);
     }
@@ -360,7 +360,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
     }
     // Account is the default for ExternalSharedLinkAccessType and is omitted from the output in
     // the same way as File for field 8.
-    if (ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Account) {
+    if (ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Uninitialized) {
       output.WriteRawTag(88);
       output.WriteEnum((int) ExternalSharedLinkAccessType);
     }
@@ -405,7 +405,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
     if (fileVer_ != null) {
       size += 1 + pb::CodedOutputStream.ComputeMessageSize(FileVer);
     }
-    if (SharedLinkType != global::CyviRel.SharedLinkType.File) {
+    if (SharedLinkType != global::CyviRel.SharedLinkType.ReadOnly) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) SharedLinkType);
     }
     if (IsAnyoneAccessGranted != false) {
@@ -415,7 +415,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
     if (AnyoneAccessGrantedByUser != 0) {
       size += 1 + pb::CodedOutputStream.ComputeInt32Size(AnyoneAccessGrantedByUser);
     }
-    if (ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Account) {
+    if (ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Uninitialized) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ExternalSharedLinkAccessType);
     }
     if (CreatedByUserName.Length != 0) {
@@ -474,7 +474,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
       }
       FileVer.MergeFrom(other.FileVer);
     }
-    if (other.SharedLinkType != global::CyviRel.SharedLinkType.File) {
+    if (other.SharedLinkType != global::CyviRel.SharedLinkType.ReadOnly) {
       SharedLinkType = other.SharedLinkType;
     }
     if (other.IsAnyoneAccessGranted != false) {
@@ -483,7 +483,7 @@ public sealed partial class SharedLinkInfo : pb::IMessage<SharedLinkInfo>
     if (other.AnyoneAccessGrantedByUser != 0) {
       AnyoneAccessGrantedByUser = other.AnyoneAccessGrantedByUser;
     }
-    if (other.ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Account) {
+    if (other.ExternalSharedLinkAccessType != global::CyviRel.ExternalSharedLinkAccessType.Uninitialized) {
       ExternalSharedLinkAccessType = other.ExternalSharedLinkAccessType;
     }
     if (other.CreatedByUserName.Length != 0) {

@@ -65,7 +65,7 @@ namespace CyviRel {
 
     /// <summary>Field number for the "callimp" field.</summary>
     public const int CallimpFieldNumber = 1;
-    private global::CyviRel.CallImportance callimp_ = global::CyviRel.CallImportance.CIFastest;
+    private global::CyviRel.CallImportance callimp_ = global::CyviRel.CallImportance.Default;
     [DebuggerNonUserCode]
     [GeneratedCode("protoc", null)]
     public global::CyviRel.CallImportance Callimp {
@@ -213,7 +213,7 @@ namespace CyviRel {
     [GeneratedCode("protoc", null)]
     public override int GetHashCode() {
       int hash = 1;
-      if (Callimp != global::CyviRel.CallImportance.CIFastest) hash ^= Callimp.GetHashCode();
+      if (Callimp != global::CyviRel.CallImportance.Default) hash ^= Callimp.GetHashCode();
       if (searchOptions_ != null) hash ^= SearchOptions.GetHashCode();
       hash ^= parent_.GetHashCode();
       hash ^= resultsPageRequests_.GetHashCode();
@@ -244,7 +244,7 @@ namespace CyviRel {
     [DebuggerNonUserCode]
     [GeneratedCode("protoc", null)]
     void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
-      if (Callimp != global::CyviRel.CallImportance.CIFastest) {
+      if (Callimp != global::CyviRel.CallImportance.Default) {
         output.WriteRawTag(8);
         output.WriteEnum((int) Callimp);
       }
@@ -287,7 +287,7 @@ namespace CyviRel {
     [GeneratedCode("protoc", null)]
     public int CalculateSize() {
       int size = 0;
-      if (Callimp != global::CyviRel.CallImportance.CIFastest) {
+      if (Callimp != global::CyviRel.CallImportance.Default) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Callimp);
       }
       if (searchOptions_ != null) {
@@ -325,7 +325,7 @@ namespace CyviRel {
       if (other == null) {
         return;
       }
-      if (other.Callimp != global::CyviRel.CallImportance.CIFastest) {
+      if (other.Callimp != global::CyviRel.CallImportance.Default) {
         Callimp = other.Callimp;
       }
       if (other.searchOptions_ != null) {

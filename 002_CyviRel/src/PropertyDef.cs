@@ -117,7 +117,7 @@ namespace CyviRel {
         /// The default member here must match the one used by the write, size, merge and hash
         /// checks; changing it alters which values are left out of the encoding.
         /// </summary>
-        private global::CyviRel.Datatype dataType_ = global::CyviRel.Datatype.MfDatatypeUndefined;
+        private global::CyviRel.Datatype dataType_ = global::CyviRel.Datatype.Uninitialized;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public global::CyviRel.Datatype DataType {
           get { return dataType_; }
@@ -128,7 +128,7 @@ namespace CyviRel {
 
         /// <summary>Field number for the "content_type" field.</summary>
   public const int ContentTypeFieldNumber = 5;
-        private global::CyviRel.ContentType contentType_ = global::CyviRel.ContentType.MfContentTypeDefault;
+        private global::CyviRel.ContentType contentType_ = global::CyviRel.ContentType.Generic;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public global::CyviRel.ContentType ContentType {
           get { return contentType_; }
@@ -207,7 +207,7 @@ namespace CyviRel {
 
         /// <summary>Field number for the "update_type" field.</summary>
   public const int UpdateTypeFieldNumber = 13;
-        private global::CyviRel.UpdateType updateType_ = global::CyviRel.UpdateType.MfUpdateTypeNever;
+        private global::CyviRel.UpdateType updateType_ = global::CyviRel.UpdateType.Normal;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public global::CyviRel.UpdateType UpdateType {
           get { return updateType_; }
@@ -218,7 +218,7 @@ namespace CyviRel {
 
         /// <summary>Field number for the "automatic_value_type" field.</summary>
   public const int AutomaticValueTypeFieldNumber = 14;
-        private global::CyviRel.AutomaticValueType automaticValueType_ = global::CyviRel.AutomaticValueType.MfAutomaticValueTypeNone;
+        private global::CyviRel.AutomaticValueType automaticValueType_ = global::CyviRel.AutomaticValueType.None;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public global::CyviRel.AutomaticValueType AutomaticValueType {
           get { return automaticValueType_; }
@@ -343,7 +343,7 @@ namespace CyviRel {
         /// The default is the legacy sorting type rather than the first enum member; only other
         /// values are encoded.
         /// </summary>
-        private global::CyviRel.VLSortingType valueListSortingType_ = global::CyviRel.VLSortingType.MfVlSortingTypeLegacy;
+        private global::CyviRel.VLSortingType valueListSortingType_ = global::CyviRel.VLSortingType.ByDisplayName;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public global::CyviRel.VLSortingType ValueListSortingType {
           get { return valueListSortingType_; }
@@ -365,7 +365,7 @@ namespace CyviRel {
 
         /// <summary>Field number for the "validation_type" field.</summary>
   public const int ValidationTypeFieldNumber = 26;
-        private global::CyviRel.ValidationType validationType_ = global::CyviRel.ValidationType.MfValidationTypeNone;
+        private global::CyviRel.ValidationType validationType_ = global::CyviRel.ValidationType.None;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public global::CyviRel.ValidationType ValidationType {
           get { return validationType_; }
@@ -391,7 +391,7 @@ namespace CyviRel {
 
         /// <summary>Field number for the "formatting_type" field.</summary>
   public const int FormattingTypeFieldNumber = 28;
-        private global::CyviRel.FormattingType formattingType_ = global::CyviRel.FormattingType.MfFormattingTypeNone;
+        private global::CyviRel.FormattingType formattingType_ = global::CyviRel.FormattingType.None;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public global::CyviRel.FormattingType FormattingType {
           get { return formattingType_; }
@@ -494,8 +494,8 @@ namespace CyviRel {
           if (Id != 0) hash ^= Id.GetHashCode();
           if (Name.Length != 0) hash ^= Name.GetHashCode();
           if (Tooltip.Length != 0) hash ^= Tooltip.GetHashCode();
-          if (DataType != global::CyviRel.Datatype.MfDatatypeUndefined) hash ^= DataType.GetHashCode();
-          if (ContentType != global::CyviRel.ContentType.MfContentTypeDefault) hash ^= ContentType.GetHashCode();
+          if (DataType != global::CyviRel.Datatype.Uninitialized) hash ^= DataType.GetHashCode();
+          if (ContentType != global::CyviRel.ContentType.Generic) hash ^= ContentType.GetHashCode();
           if (IsBasedOnValueList != false) hash ^= IsBasedOnValueList.GetHashCode();
           if (EnableAutomaticPermissions != false) hash ^= EnableAutomaticPermissions.GetHashCode();
           if (IsConflictReference != false) hash ^= IsConflictReference.GetHashCode();
@@ -503,8 +503,8 @@ namespace CyviRel {
           if (ValueList != 0) hash ^= ValueList.GetHashCode();
           // The filter list is always hashed, even when empty.
           hash ^= valueListItemFilter_.GetHashCode();
-          if (UpdateType != global::CyviRel.UpdateType.MfUpdateTypeNever) hash ^= UpdateType.GetHashCode();
-          if (AutomaticValueType != global::CyviRel.AutomaticValueType.MfAutomaticValueTypeNone) hash ^= AutomaticValueType.GetHashCode();
+          if (UpdateType != global::CyviRel.UpdateType.Normal) hash ^= UpdateType.GetHashCode();
+          if (AutomaticValueType != global::CyviRel.AutomaticValueType.None) hash ^= AutomaticValueType.GetHashCode();
           if (defaultValue_ != null) hash ^= DefaultValue.GetHashCode();
           if (icon_ != null) hash ^= Icon.GetHashCode();
           if (IsPredefined != false) hash ^= IsPredefined.GetHashCode();
@@ -515,11 +515,11 @@ namespace CyviRel {
           if (ObjectType != 0) hash ^= ObjectType.GetHashCode();
           if (acl_ != null) hash ^= Acl.GetHashCode();
           if (propertyDefPermissions_ != null) hash ^= PropertyDefPermissions.GetHashCode();
-          if (ValueListSortingType != global::CyviRel.VLSortingType.MfVlSortingTypeLegacy) hash ^= ValueListSortingType.GetHashCode();
+          if (ValueListSortingType != global::CyviRel.VLSortingType.ByDisplayName) hash ^= ValueListSortingType.GetHashCode();
           if (ValueListSortAscending != false) hash ^= ValueListSortAscending.GetHashCode();
-          if (ValidationType != global::CyviRel.ValidationType.MfValidationTypeNone) hash ^= ValidationType.GetHashCode();
+          if (ValidationType != global::CyviRel.ValidationType.None) hash ^= ValidationType.GetHashCode();
           if (ValidationString.Length != 0) hash ^= ValidationString.GetHashCode();
-          if (FormattingType != global::CyviRel.FormattingType.MfFormattingTypeNone) hash ^= FormattingType.GetHashCode();
+          if (FormattingType != global::CyviRel.FormattingType.None) hash ^= FormattingType.GetHashCode();
           if (FormattingString.Length != 0) hash ^= FormattingString.GetHashCode();
           if (Guid.Length != 0) hash ^= Guid.GetHashCode();
           if (options_ != null) hash ^= Options.GetHashCode();
@@ -558,11 +558,11 @@ namespace CyviRel {
           }
           // An enum is written only when it differs from the member chosen as its default, not
           // necessarily from zero.
-          if (DataType != global::CyviRel.Datatype.MfDatatypeUndefined) {
+          if (DataType != global::CyviRel.Datatype.Uninitialized) {
             output.WriteRawTag(32);
             output.WriteEnum((int) DataType);
           }
-          if (ContentType != global::CyviRel.ContentType.MfContentTypeDefault) {
+          if (ContentType != global::CyviRel.ContentType.Generic) {
             output.WriteRawTag(40);
             output.WriteEnum((int) ContentType);
           }
@@ -587,11 +587,11 @@ namespace CyviRel {
             output.WriteInt32(ValueList);
           }
           valueListItemFilter_.WriteTo(ref output, _repeated_valueListItemFilter_codec);
-          if (UpdateType != global::CyviRel.UpdateType.MfUpdateTypeNever) {
+          if (UpdateType != global::CyviRel.UpdateType.Normal) {
             output.WriteRawTag(104);
             output.WriteEnum((int) UpdateType);
           }
-          if (AutomaticValueType != global::CyviRel.AutomaticValueType.MfAutomaticValueTypeNone) {
+          if (AutomaticValueType != global::CyviRel.AutomaticValueType.None) {
             output.WriteRawTag(112);
             output.WriteEnum((int) AutomaticValueType);
           }
@@ -635,7 +635,7 @@ namespace CyviRel {
             output.WriteRawTag(186, 1);
             output.WriteMessage(Acl);
           }
-          if (ValueListSortingType != global::CyviRel.VLSortingType.MfVlSortingTypeLegacy) {
+          if (ValueListSortingType != global::CyviRel.VLSortingType.ByDisplayName) {
             output.WriteRawTag(192, 1);
             output.WriteEnum((int) ValueListSortingType);
           }
@@ -643,7 +643,7 @@ namespace CyviRel {
             output.WriteRawTag(200, 1);
             output.WriteBool(ValueListSortAscending);
           }
-          if (ValidationType != global::CyviRel.ValidationType.MfValidationTypeNone) {
+          if (ValidationType != global::CyviRel.ValidationType.None) {
             output.WriteRawTag(208, 1);
             output.WriteEnum((int) ValidationType);
           }
@@ -651,7 +651,7 @@ namespace CyviRel {
             output.WriteRawTag(218, 1);
             output.WriteString(ValidationString);
           }
-          if (FormattingType != global::CyviRel.FormattingType.MfFormattingTypeNone) {
+          if (FormattingType != global::CyviRel.FormattingType.None) {
             output.WriteRawTag(224, 1);
             output.WriteEnum((int) FormattingType);
           }
@@ -693,10 +693,10 @@ namespace CyviRel {
           if (Tooltip.Length != 0) {
             size += 1 + pb::CodedOutputStream.ComputeStringSize(Tooltip);
           }
-          if (DataType != global::CyviRel.Datatype.MfDatatypeUndefined) {
+          if (DataType != global::CyviRel.Datatype.Uninitialized) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) DataType);
           }
-          if (ContentType != global::CyviRel.ContentType.MfContentTypeDefault) {
+          if (ContentType != global::CyviRel.ContentType.Generic) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ContentType);
           }
           if (IsBasedOnValueList != false) {
@@ -718,10 +718,10 @@ namespace CyviRel {
           // The repeated field's size already includes a tag per element, so no extra tag byte is
           // added here.
           size += valueListItemFilter_.CalculateSize(_repeated_valueListItemFilter_codec);
-          if (UpdateType != global::CyviRel.UpdateType.MfUpdateTypeNever) {
+          if (UpdateType != global::CyviRel.UpdateType.Normal) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) UpdateType);
           }
-          if (AutomaticValueType != global::CyviRel.AutomaticValueType.MfAutomaticValueTypeNone) {
+          if (AutomaticValueType != global::CyviRel.AutomaticValueType.None) {
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) AutomaticValueType);
           }
           if (defaultValue_ != null) {
@@ -757,19 +757,19 @@ namespace CyviRel {
           if (propertyDefPermissions_ != null) {
             size += 2 + pb::CodedOutputStream.ComputeMessageSize(PropertyDefPermissions);
           }
-          if (ValueListSortingType != global::CyviRel.VLSortingType.MfVlSortingTypeLegacy) {
+          if (ValueListSortingType != global::CyviRel.VLSortingType.ByDisplayName) {
             size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) ValueListSortingType);
           }
           if (ValueListSortAscending != false) {
             size += 2 + 1;
           }
-          if (ValidationType != global::CyviRel.ValidationType.MfValidationTypeNone) {
+          if (ValidationType != global::CyviRel.ValidationType.None) {
             size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) ValidationType);
           }
           if (ValidationString.Length != 0) {
             size += 2 + pb::CodedOutputStream.ComputeStringSize(ValidationString);
           }
-          if (FormattingType != global::CyviRel.FormattingType.MfFormattingTypeNone) {
+          if (FormattingType != global::CyviRel.FormattingType.None) {
             size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) FormattingType);
           }
           if (FormattingString.Length != 0) {
@@ -806,10 +806,10 @@ namespace CyviRel {
           if (other.Tooltip.Length != 0) {
             Tooltip = other.Tooltip;
           }
-          if (other.DataType != global::CyviRel.Datatype.MfDatatypeUndefined) {
+          if (other.DataType != global::CyviRel.Datatype.Uninitialized) {
             DataType = other.DataType;
           }
-          if (other.ContentType != global::CyviRel.ContentType.MfContentTypeDefault) {
+          if (other.ContentType != global::CyviRel.ContentType.Generic) {
             ContentType = other.ContentType;
           }
           if (other.IsBasedOnValueList != false) {
@@ -830,10 +830,10 @@ namespace CyviRel {
           // Repeated filters are appended, never replaced, so merging the same message twice
           // duplicates its conditions.
           valueListItemFilter_.Add(other.valueListItemFilter_);
-          if (other.UpdateType != global::CyviRel.UpdateType.MfUpdateTypeNever) {
+          if (other.UpdateType != global::CyviRel.UpdateType.Normal) {
             UpdateType = other.UpdateType;
           }
-          if (other.AutomaticValueType != global::CyviRel.AutomaticValueType.MfAutomaticValueTypeNone) {
+          if (other.AutomaticValueType != global::CyviRel.AutomaticValueType.None) {
             AutomaticValueType = other.AutomaticValueType;
           }
           // Sub-messages merge field by field into an existing instance instead of replacing it; a
@@ -883,19 +883,19 @@ namespace CyviRel {
             }
             PropertyDefPermissions.MergeFrom(other.PropertyDefPermissions);
           }
-          if (other.ValueListSortingType != global::CyviRel.VLSortingType.MfVlSortingTypeLegacy) {
+          if (other.ValueListSortingType != global::CyviRel.VLSortingType.ByDisplayName) {
             ValueListSortingType = other.ValueListSortingType;
           }
           if (other.ValueListSortAscending != false) {
             ValueListSortAscending = other.ValueListSortAscending;
           }
-          if (other.ValidationType != global::CyviRel.ValidationType.MfValidationTypeNone) {
+          if (other.ValidationType != global::CyviRel.ValidationType.None) {
             ValidationType = other.ValidationType;
           }
           if (other.ValidationString.Length != 0) {
             ValidationString = other.ValidationString;
           }
-          if (other.FormattingType != global::CyviRel.FormattingType.MfFormattingTypeNone) {
+          if (other.FormattingType != global::CyviRel.FormattingType.None) {
             FormattingType = other.FormattingType;
           }
           if (other.FormattingString.Length != 0) {
