@@ -66,7 +66,8 @@ namespace PriteMex
                     #region Create Source in event viewer for Logging
 
                     //create source in event viewer , to avoid security exception if not done explicitly
-                    if (!EventLog.SourceExists("CyviRel Webhook Service"))
+                    // (the Windows event log only: elsewhere the console log alone is kept)
+                    if (OperatingSystem.IsWindows() && !EventLog.SourceExists("CyviRel Webhook Service"))
                     {
                         EventLog.CreateEventSource("CyviRel Webhook Service", "Application");
                     }
@@ -75,10 +76,11 @@ namespace PriteMex
                     logging.ClearProviders();
 
                     logging.AddConsole();
-                    logging.AddEventLog(new EventLogSettings
-                    {
-                        SourceName = "CyviRel Webhook Service",
-                    });
+                    if (OperatingSystem.IsWindows())
+                        logging.AddEventLog(new EventLogSettings
+                        {
+                            SourceName = "CyviRel Webhook Service",
+                        });
                 })
                 .ConfigureWebHostDefaults(webBuilder =>
                 {
