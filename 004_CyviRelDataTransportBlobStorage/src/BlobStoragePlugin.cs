@@ -1604,15 +1604,15 @@ namespace CyviRel.DataTransport.BlobStorage
 			{
 				if (errorFilesExistingInSubDirs.Contains(directory))
 				{
-					resultList.Add(new ExternalDirectoryInfo { DirectoryName = directory, Status = DirectoryStatus.Error });
+					resultList.Add(new ExternalDirectoryInfo { DirectoryName = directory, Status = DirectoryStatus.Failed });
 				}
 				else if (first)
 				{
-					resultList.Add(new ExternalDirectoryInfo { DirectoryName = directory, Status = DirectoryStatus.Import });
+					resultList.Add(new ExternalDirectoryInfo { DirectoryName = directory, Status = DirectoryStatus.ImportedNext });
 				}
 				else
 				{
-					resultList.Add(new ExternalDirectoryInfo { DirectoryName = directory, Status = DirectoryStatus.Pending });
+					resultList.Add(new ExternalDirectoryInfo { DirectoryName = directory, Status = DirectoryStatus.InQueue });
 				}
 
 				first = false;

@@ -14,11 +14,14 @@ namespace CyviRel.DataTransport.Interface
 
         private FileStream stream;
 
+        private readonly SafeFileHandle handle;
+
         public uint RetryAttempts { get; }
 
         public FileStreamWithRetry(SafeFileHandle handle, FileAccess fileAccess, uint retryAttempts)
         {
             this.fileAccess = fileAccess;
+            this.handle = handle;
             this.stream = new FileStream(handle, fileAccess);
             this.RetryAttempts = retryAttempts;
         }
@@ -26,6 +29,7 @@ namespace CyviRel.DataTransport.Interface
         public FileStreamWithRetry(SafeFileHandle handle, FileAccess fileAccess, int bufferSize, uint retryAttempts)
         {
             this.fileAccess = fileAccess;
+            this.handle = handle;
             this.stream = new FileStream(handle, fileAccess, bufferSize);
             this.RetryAttempts = retryAttempts;
         }
@@ -49,7 +53,14 @@ namespace CyviRel.DataTransport.Interface
         public override long Seek(long offset, SeekOrigin origin) => stream.Seek(offset, origin);
         public override void SetLength(long value) => WithRetry(() => stream.SetLength(value));
         public override void Write(byte[] buffer, int offset, int count) => WithRetry(() => stream.Write(buffer, offset, count));
-        public override void Close() => stream.Close();
+        /// <summary>
+        /// The handle is closed too: Mono's FileStream leaves a handle it was given open.
+        /// </summary>
+        public override void Close()
+        {
+            stream.Close();
+            handle.Dispose();
+        }
 
         private void WithRetry(Action funcOperate)
         {

@@ -1,0 +1,25 @@
+namespace CyviRel.Common
+{
+    /// <summary>
+    /// Feature flags. Each flag is off until the host program turns it on.
+    /// </summary>
+    public static class FlaggedFeatures
+    {
+        /// <summary>
+        /// Flags of the server.
+        /// </summary>
+        public static class Server
+        {
+            /// <summary>
+            /// Replication packages are encrypted with separately derived package and log keys, described by an
+            /// Encryption.conf file in the package.
+            /// </summary>
+            public static bool T164964_BlobReplicationNewEncrypting { get; set; }
+
+            /// <summary>
+            /// The "BlobStorage" transport is served by the "BlobStorage2" plug-in.
+            /// </summary>
+            public static bool us19720_AzureBlobStorageV12 { get; set; }
+        }
+    }
+}
