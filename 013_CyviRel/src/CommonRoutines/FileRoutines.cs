@@ -4,7 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
+using CyviRel.Win32Api.IO;
 
 namespace CommonRoutines
 {
@@ -17,6 +19,11 @@ namespace CommonRoutines
     /// Код ошибки, возвращаемый, когда файл не найден.
     /// </summary>
     private const int ERROR_FILE_NOT_FOUND = 0x2;
+
+    /// <summary>
+    /// kernel32 exists on Windows alone; elsewhere the same calls go through System.IO (FileApiWrapper).
+    /// </summary>
+    private static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
 
     /// <summary>
     /// Ошибка, возвращаемая функцией <see cref="CreateFileW"/>, если не удалось выполнить открыть файл.
@@ -164,6 +171,11 @@ namespace CommonRoutines
       // The first pass walks up from dir until FindFirstFileW finds an existing entry. Each miss
       // cuts the last segment but leaves its separator, which TrimEnd removes at the top of the
       // next round. Any existing entry ends the walk, whether it is a file or a folder.
+      if (!IsWindows)
+      {
+        FileApiWrapper.CreateDirectory(dir);
+        return true;
+      }
       var test = dir;
       var dirCheck = false;
       var lpFindFileData = new WIN32_FIND_DATA();
@@ -224,6 +236,11 @@ namespace CommonRoutines
     {
       // As in CreateDirectory, a failure throws instead of returning false. The folder must
       // already be empty.
+      if (!IsWindows)
+      {
+        Directory.Delete(directoryName);
+        return true;
+      }
       if (!RemoveDirectoryW(directoryName))
         throw new Win32Exception(Marshal.GetLastWin32Error());
 
@@ -239,6 +256,8 @@ namespace CommonRoutines
     {
       // Returns bare names, not full paths. A missing folder or any other search failure yields an
       // empty list rather than an error.
+      if (!IsWindows)
+        return FileApiWrapper.GetDirectories(parentDir).Select(path => new NativeDirectoryInfo(path).Name).ToList();
       var directoriesList = new List<string>();
       var lpFindFileData = new WIN32_FIND_DATA();
 
@@ -276,6 +295,8 @@ namespace CommonRoutines
       // This is the same enumeration as GetDirectories with the directory test inverted. The mask
       // is matched by FindFirstFileW and only bare names are returned. A missing folder also gives
       // an empty list.
+      if (!IsWindows)
+        return FileApiWrapper.GetFiles(parentDir, fileMask).Select(path => new NativeFileInfo(path).Name).ToList();
       var directoriesList = new List<string>();
       var lpFindFileData = new WIN32_FIND_DATA();
 
@@ -329,6 +350,11 @@ namespace CommonRoutines
       // These are the native constants: 0x80 FILE_ATTRIBUTE_NORMAL, 0x40000000 GENERIC_WRITE with
       // 2 CREATE_ALWAYS, and 0x80000000 GENERIC_READ with 3 OPEN_EXISTING. Writing therefore
       // always creates the file or truncates an existing one to zero length.
+      if (!IsWindows)
+      {
+        handle = write || NativeFile.Exists(fileName) ? FileApiWrapper.GetFileHandle(fileName, write) : null;
+        return handle != null;
+      }
       uint dwDesiredAccess = 0x0;
       uint dwCreationDisposition = 0x0;
       uint dwFlagsAndAttributes = 0x80;
@@ -401,6 +427,8 @@ namespace CommonRoutines
     /// <exception cref="Win32Exception">Может быть выброшено в случае, если при вызове нативного метода <see cref="DeleteFileW"/> произошла какая-либо ошибка.</exception>
     public static bool DeleteFile(string fileName)
     {
+      if (!IsWindows)
+        return TryDeleteFile(fileName) ? true : throw new Win32Exception(ERROR_FILE_NOT_FOUND);
       if (!DeleteFileW(fileName))
         throw new Win32Exception(Marshal.GetLastWin32Error());
 
@@ -417,6 +445,13 @@ namespace CommonRoutines
     {
       // Only a missing file counts as a soft failure. A missing folder, denied access or a sharing
       // conflict is thrown.
+      if (!IsWindows)
+      {
+        if (!NativeFile.Exists(fileName))
+          return false;
+        FileApiWrapper.DeleteFile(fileName);
+        return true;
+      }
       bool succeeded = DeleteFileW(fileName);
       if (succeeded)
       {

@@ -36,6 +36,7 @@ namespace StreamSplitter
     private string fileTemplate;
     private long totalBytesRead;
     private Logger logger;
+    private bool corruptionChecked;
 
     /// <summary>
     /// Structure containing data about single stream fragment.
@@ -349,8 +350,9 @@ namespace StreamSplitter
     public override void Close()
     {
       fragment.Close();
-      // Verify hash for the last fragment only when exiting the method without exceptions.
-      if (Marshal.GetExceptionCode() == 0)
+      // Verify hash for the last fragment only when exiting without exceptions: a failed read is
+      // followed by CloseAndDetectCorruption, which sets corruptionChecked.
+      if (!corruptionChecked)
       {
         VerifyHash(fragment);
       }
@@ -442,6 +444,7 @@ namespace StreamSplitter
     /// <returns>An instance of <see cref="CorruptionDetectedException" /> containing the details of the corruption.</returns>
     public CorruptionDetectedException CloseAndDetectCorruption(Exception innerException)
     {
+      corruptionChecked = true;
       logger.Warn("Verifying the integrity of the fragment {}...", fragment.File.FullName);
       StreamFragment fragmentToCheck;
       // FileSize is the size of the current fragment alone, while totalBytesRead spans every

@@ -35,7 +35,7 @@ namespace CyviRel.IntermediateReplication
 		private const int MaxUploadRecoveryAttempts = 5;
 		private const uint MaxFileOperationRetryAttempts = 5;
 
-		private TransportPlugin transportPlugin = null;
+		private TransportPlugin transportPlugin = default;
 
 		struct MissingFiles
 		{
@@ -318,7 +318,7 @@ namespace CyviRel.IntermediateReplication
 
 				string dirPath = FileApiWrapper.GetParentDirectoryName(downloadedDirectory);
 				// This keeps only the last path segment relative to the parent. For example,
-				// "\\?\C:\in\pkg" with parent "\\?\C:\in" gives "\pkg".
+				// "\\?\C:\in\pkg" with parent "\\?\C:\in\" gives "pkg".
 				dirPath = downloadedDirectory.Replace(dirPath, string.Empty);
 
 				// Check this directory to see if we have to process it.
@@ -969,7 +969,7 @@ namespace CyviRel.IntermediateReplication
 
 				// Fragments are checked in blocks of eight. For example, starting at 3 checks
 				// fragments 3 through 10. Only those absent locally are asked about.
-				var sortedFragments = Enumerable.Range(detectFromFragment, 8).Select((index) => StreamSplitter.StreamHelper.GetFragmentFileName(fileTemplate, index)).ToList();
+				var sortedFragments = Enumerable.Range(detectFromFragment, 8).Select((index) => CyviRel.ReplicationTransport.StreamSplitter.StreamHelper.GetFragmentFileName(fileTemplate, index)).ToList();
 				var filesToCheck = sortedFragments.Where((fragment) => !new NativeFileInfo(FileHelper.CombineTrustedPath(workingFolder, fragment)).Exists).ToList();
 
 				if (filesToCheck.Count == 0)
