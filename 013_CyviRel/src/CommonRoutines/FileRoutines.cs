@@ -168,14 +168,14 @@ namespace CommonRoutines
     /// <exception cref="Win32Exception">Если какая-либо ошиюка, отличная от 183 произошлоа при вхозове <see cref="CreateDirectoryW"/>-</exception>
     public static bool CreateDirectory(string dir)
     {
-      // The first pass walks up from dir until FindFirstFileW finds an existing entry. Each miss
-      // cuts the last segment but leaves its separator, which TrimEnd removes at the top of the
-      // next round. Any existing entry ends the walk, whether it is a file or a folder.
       if (!IsWindows)
       {
         FileApiWrapper.CreateDirectory(dir);
         return true;
       }
+      // The first pass walks up from dir until FindFirstFileW finds an existing entry. Each miss
+      // cuts the last segment but leaves its separator, which TrimEnd removes at the top of the
+      // next round. Any existing entry ends the walk, whether it is a file or a folder.
       var test = dir;
       var dirCheck = false;
       var lpFindFileData = new WIN32_FIND_DATA();
@@ -347,14 +347,14 @@ namespace CommonRoutines
     /// <exception cref="Win32Exception">Может быть выброшено в случае, если какая-либо ошибка отличная от типа, что файл не найден.</exception>
     public static bool TryGetFileHandle(string fileName, bool write, out SafeFileHandle handle)
     {
-      // These are the native constants: 0x80 FILE_ATTRIBUTE_NORMAL, 0x40000000 GENERIC_WRITE with
-      // 2 CREATE_ALWAYS, and 0x80000000 GENERIC_READ with 3 OPEN_EXISTING. Writing therefore
-      // always creates the file or truncates an existing one to zero length.
       if (!IsWindows)
       {
         handle = write || NativeFile.Exists(fileName) ? FileApiWrapper.GetFileHandle(fileName, write) : null;
         return handle != null;
       }
+      // These are the native constants: 0x80 FILE_ATTRIBUTE_NORMAL, 0x40000000 GENERIC_WRITE with
+      // 2 CREATE_ALWAYS, and 0x80000000 GENERIC_READ with 3 OPEN_EXISTING. Writing therefore
+      // always creates the file or truncates an existing one to zero length.
       uint dwDesiredAccess = 0x0;
       uint dwCreationDisposition = 0x0;
       uint dwFlagsAndAttributes = 0x80;

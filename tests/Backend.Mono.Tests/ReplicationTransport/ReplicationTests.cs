@@ -99,10 +99,16 @@ namespace Backend.Mono.Tests.ReplicationTransport
         {
             var connection = ExportPackage("repl-c", out _, out var importRoot);
             var replication = new ReplicationClass();
-            replication.Events.InflatingPackage += (sender, e) => File.WriteAllBytes(Path.Combine(e.PackagePath, "MFREPacket0.ebin"), new byte[16]);
+            var inflations = 0;
+            replication.Events.InflatingPackage += (sender, e) =>
+            {
+                if (inflations++ == 0)
+                    File.WriteAllBytes(Path.Combine(e.PackagePath, "MFREPacket0.ebin"), new byte[16]);
+            };
             replication.Events.FileCorruptionDetected += (sender, e) => replication.Cancel();
 
             Assert.ThrowsAny<Exception>(() => replication.ProcessPackages(importRoot, Passkey, connection, VaultGuid, "Vault", CancellationToken.None));
+            Assert.Equal(1, inflations);
             Assert.True(File.Exists(Path.Combine(importRoot, "pkg", "Failed_" + VaultGuid)));
         }
 
