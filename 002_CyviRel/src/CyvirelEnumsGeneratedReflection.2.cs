@@ -1377,7 +1377,7 @@ namespace CyviRel {
             new pbr::GeneratedClrTypeInfo(typeof(global::CyviRel.OBJECTVERSIONPROPERTYACTIVITYFLAGS), global::CyviRel.OBJECTVERSIONPROPERTYACTIVITYFLAGS.Parser, new[]{ "All", "Added", "Removed", "Changed", "Retained" }, null, null, null, null),
             null,
             new pbr::GeneratedClrTypeInfo(typeof(global::CyviRel.OBJRESTORINGFLAGS), global::CyviRel.OBJRESTORINGFLAGS.Parser, new[]{ "All", "TargetPathIsDirectory", "OverwriteExistingVersions", "DeleteRestoredArchive", "OverridePermissions", "RestoreCheckOutState", "DoNotDestroyObjects", "UseNamesAsAlises", "DisableExternalObjectTypes", "DisableExternalUserGroups", "DisableEventHandlers", "UseObjectTypeDefaultPermissions", "ActivateAutomaticPermissions", "IgnoreAutomaticPermissions", "DoNotUpdateStructureItemIds", "OmitDoneFile", "DisableCodeInPropertyDefinitions", "DisableCodeInWorkflows", "AllowSignedCode", "ImportOlderViews" }, null, null, null, null),
-            null,
+            new pbr::GeneratedClrTypeInfo(typeof(global::CyviRel.OBJTYPEFLAGS), global::CyviRel.OBJTYPEFLAGS.Parser, new[]{ "All", "CanHaveFiles", "CanAddItems", "IsExternal", "ShowNewObjectCommandInTaskPane", "IsExternalConnectionDisabled", "IsTranslatable", "IsSeparatePropertyStorage", "DisallowAsGroupingLevel", "Basic" }, null, null, null, null),
             null,
             null,
             null,

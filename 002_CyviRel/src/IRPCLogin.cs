@@ -40,6 +40,12 @@ namespace CyviRel {
 
     static readonly grpc::Marshaller<global::CyviRel.LogOutRequest> __Marshaller_CyviRel_LogOutRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.LogOutRequest.Parser));
     static readonly grpc::Marshaller<global::CyviRel.LogOutResponse> __Marshaller_CyviRel_LogOutResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.LogOutResponse.Parser));
+    static readonly grpc::Marshaller<global::CyviRel.GetServerCapabilitiesRequest> __Marshaller_CyviRel_GetServerCapabilitiesRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.GetServerCapabilitiesRequest.Parser));
+    static readonly grpc::Marshaller<global::CyviRel.GetServerCapabilitiesResponse> __Marshaller_CyviRel_GetServerCapabilitiesResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.GetServerCapabilitiesResponse.Parser));
+    static readonly grpc::Marshaller<global::CyviRel.LogInWithSessionRequest> __Marshaller_CyviRel_LogInWithSessionRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.LogInWithSessionRequest.Parser));
+    static readonly grpc::Marshaller<global::CyviRel.LogInWithSessionResponse> __Marshaller_CyviRel_LogInWithSessionResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.LogInWithSessionResponse.Parser));
+    static readonly grpc::Marshaller<global::CyviRel.GetAuthenticationConfigurationRequest> __Marshaller_CyviRel_GetAuthenticationConfigurationRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.GetAuthenticationConfigurationRequest.Parser));
+    static readonly grpc::Marshaller<global::CyviRel.GetAuthenticationConfigurationResponse> __Marshaller_CyviRel_GetAuthenticationConfigurationResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.GetAuthenticationConfigurationResponse.Parser));
     static readonly grpc::Marshaller<global::CyviRel.LogInRequest> __Marshaller_CyviRel_LogInRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.LogInRequest.Parser));
     static readonly grpc::Marshaller<global::CyviRel.LogInResponse> __Marshaller_CyviRel_LogInResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::CyviRel.LogInResponse.Parser));
 
@@ -49,6 +55,27 @@ namespace CyviRel {
         "LogOut",
         __Marshaller_CyviRel_LogOutRequest,
         __Marshaller_CyviRel_LogOutResponse);
+
+    static readonly grpc::Method<global::CyviRel.GetServerCapabilitiesRequest, global::CyviRel.GetServerCapabilitiesResponse> __Method_GetServerCapabilities = new grpc::Method<global::CyviRel.GetServerCapabilitiesRequest, global::CyviRel.GetServerCapabilitiesResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "GetServerCapabilities",
+        __Marshaller_CyviRel_GetServerCapabilitiesRequest,
+        __Marshaller_CyviRel_GetServerCapabilitiesResponse);
+
+    static readonly grpc::Method<global::CyviRel.LogInWithSessionRequest, global::CyviRel.LogInWithSessionResponse> __Method_LogInWithSession = new grpc::Method<global::CyviRel.LogInWithSessionRequest, global::CyviRel.LogInWithSessionResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "LogInWithSession",
+        __Marshaller_CyviRel_LogInWithSessionRequest,
+        __Marshaller_CyviRel_LogInWithSessionResponse);
+
+    static readonly grpc::Method<global::CyviRel.GetAuthenticationConfigurationRequest, global::CyviRel.GetAuthenticationConfigurationResponse> __Method_GetAuthenticationConfiguration = new grpc::Method<global::CyviRel.GetAuthenticationConfigurationRequest, global::CyviRel.GetAuthenticationConfigurationResponse>(
+        grpc::MethodType.Unary,
+        __ServiceName,
+        "GetAuthenticationConfiguration",
+        __Marshaller_CyviRel_GetAuthenticationConfigurationRequest,
+        __Marshaller_CyviRel_GetAuthenticationConfigurationResponse);
 
     static readonly grpc::Method<global::CyviRel.LogInRequest, global::CyviRel.LogInResponse> __Method_LogIn = new grpc::Method<global::CyviRel.LogInRequest, global::CyviRel.LogInResponse>(
         grpc::MethodType.Unary,
@@ -69,6 +96,24 @@ namespace CyviRel {
     {
       [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
       public virtual global::System.Threading.Tasks.Task<global::CyviRel.LogOutResponse> LogOut(global::CyviRel.LogOutRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::CyviRel.GetServerCapabilitiesResponse> GetServerCapabilities(global::CyviRel.GetServerCapabilitiesRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::CyviRel.LogInWithSessionResponse> LogInWithSession(global::CyviRel.LogInWithSessionRequest request, grpc::ServerCallContext context)
+      {
+        throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
+      }
+
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::System.Threading.Tasks.Task<global::CyviRel.GetAuthenticationConfigurationResponse> GetAuthenticationConfiguration(global::CyviRel.GetAuthenticationConfigurationRequest request, grpc::ServerCallContext context)
       {
         throw new grpc::RpcException(new grpc::Status(grpc::StatusCode.Unimplemented, ""));
       }
@@ -128,6 +173,66 @@ namespace CyviRel {
         return CallInvoker.AsyncUnaryCall(__Method_LogOut, null, options, request);
       }
       [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::CyviRel.GetServerCapabilitiesResponse GetServerCapabilities(global::CyviRel.GetServerCapabilitiesRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetServerCapabilities(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::CyviRel.GetServerCapabilitiesResponse GetServerCapabilities(global::CyviRel.GetServerCapabilitiesRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_GetServerCapabilities, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::CyviRel.GetServerCapabilitiesResponse> GetServerCapabilitiesAsync(global::CyviRel.GetServerCapabilitiesRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetServerCapabilitiesAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::CyviRel.GetServerCapabilitiesResponse> GetServerCapabilitiesAsync(global::CyviRel.GetServerCapabilitiesRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_GetServerCapabilities, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::CyviRel.LogInWithSessionResponse LogInWithSession(global::CyviRel.LogInWithSessionRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return LogInWithSession(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::CyviRel.LogInWithSessionResponse LogInWithSession(global::CyviRel.LogInWithSessionRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_LogInWithSession, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::CyviRel.LogInWithSessionResponse> LogInWithSessionAsync(global::CyviRel.LogInWithSessionRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return LogInWithSessionAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::CyviRel.LogInWithSessionResponse> LogInWithSessionAsync(global::CyviRel.LogInWithSessionRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_LogInWithSession, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::CyviRel.GetAuthenticationConfigurationResponse GetAuthenticationConfiguration(global::CyviRel.GetAuthenticationConfigurationRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetAuthenticationConfiguration(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual global::CyviRel.GetAuthenticationConfigurationResponse GetAuthenticationConfiguration(global::CyviRel.GetAuthenticationConfigurationRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.BlockingUnaryCall(__Method_GetAuthenticationConfiguration, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::CyviRel.GetAuthenticationConfigurationResponse> GetAuthenticationConfigurationAsync(global::CyviRel.GetAuthenticationConfigurationRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      {
+        return GetAuthenticationConfigurationAsync(request, new grpc::CallOptions(headers, deadline, cancellationToken));
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+      public virtual grpc::AsyncUnaryCall<global::CyviRel.GetAuthenticationConfigurationResponse> GetAuthenticationConfigurationAsync(global::CyviRel.GetAuthenticationConfigurationRequest request, grpc::CallOptions options)
+      {
+        return CallInvoker.AsyncUnaryCall(__Method_GetAuthenticationConfiguration, null, options, request);
+      }
+      [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
       public virtual global::CyviRel.LogInResponse LogIn(global::CyviRel.LogInRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         return LogIn(request, new grpc::CallOptions(headers, deadline, cancellationToken));
@@ -162,6 +267,9 @@ namespace CyviRel {
     {
       return grpc::ServerServiceDefinition.CreateBuilder()
           .AddMethod(__Method_LogOut, serviceImpl.LogOut)
+          .AddMethod(__Method_GetServerCapabilities, serviceImpl.GetServerCapabilities)
+          .AddMethod(__Method_LogInWithSession, serviceImpl.LogInWithSession)
+          .AddMethod(__Method_GetAuthenticationConfiguration, serviceImpl.GetAuthenticationConfiguration)
           .AddMethod(__Method_LogIn, serviceImpl.LogIn).Build();
     }
 
@@ -173,6 +281,9 @@ namespace CyviRel {
     public static void BindService(grpc::ServiceBinderBase serviceBinder, IRPCLoginBase serviceImpl)
     {
       serviceBinder.AddMethod(__Method_LogOut, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CyviRel.LogOutRequest, global::CyviRel.LogOutResponse>(serviceImpl.LogOut));
+      serviceBinder.AddMethod(__Method_GetServerCapabilities, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CyviRel.GetServerCapabilitiesRequest, global::CyviRel.GetServerCapabilitiesResponse>(serviceImpl.GetServerCapabilities));
+      serviceBinder.AddMethod(__Method_LogInWithSession, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CyviRel.LogInWithSessionRequest, global::CyviRel.LogInWithSessionResponse>(serviceImpl.LogInWithSession));
+      serviceBinder.AddMethod(__Method_GetAuthenticationConfiguration, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CyviRel.GetAuthenticationConfigurationRequest, global::CyviRel.GetAuthenticationConfigurationResponse>(serviceImpl.GetAuthenticationConfiguration));
       serviceBinder.AddMethod(__Method_LogIn, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CyviRel.LogInRequest, global::CyviRel.LogInResponse>(serviceImpl.LogIn));
     }
   }

@@ -24,9 +24,6 @@ namespace CyviRel {
   public sealed class ExtObjectInfo : OpaqueMessage<ExtObjectInfo> { }
   public sealed class ExternalView : OpaqueMessage<ExternalView> { }
   public sealed class ExternalViewWithParentLocation : OpaqueMessage<ExternalViewWithParentLocation> { }
-  public sealed class File : OpaqueMessage<File> { }
-  public sealed class FileID : OpaqueMessage<FileID> { }
-  public sealed class FileVer : OpaqueMessage<FileVer> { }
   public sealed class Folder : OpaqueMessage<Folder> { }
   public sealed class FolderArray : OpaqueMessage<FolderArray> { }
   public sealed class IndexForSearch : OpaqueMessage<IndexForSearch> { }
@@ -40,11 +37,9 @@ namespace CyviRel {
   public sealed class NamedACL : OpaqueMessage<NamedACL> { }
   public sealed class NamedValueNamespace : OpaqueMessage<NamedValueNamespace> { }
   public sealed class OBJECTOPFLAGS : OpaqueMessage<OBJECTOPFLAGS> { }
-  public sealed class OBJTYPEFLAGS : OpaqueMessage<OBJTYPEFLAGS> { }
   public sealed class OBJVERFLAGS : OpaqueMessage<OBJVERFLAGS> { }
   public sealed class OCROptions : OpaqueMessage<OCROptions> { }
   public sealed class OCRPageArray : OpaqueMessage<OCRPageArray> { }
-  public sealed class ObjID : OpaqueMessage<ObjID> { }
   public sealed class ObjOrFileVer : OpaqueMessage<ObjOrFileVer> { }
   public sealed class ObjVer : OpaqueMessage<ObjVer> { }
   public sealed class ObjVerVersion : OpaqueMessage<ObjVerVersion> { }
@@ -56,7 +51,6 @@ namespace CyviRel {
   public sealed class ObjectTypeSearchCharacteristics : OpaqueMessage<ObjectTypeSearchCharacteristics> { }
   public sealed class ObjectTypeSpecificClassContentUnion : OpaqueMessage<ObjectTypeSpecificClassContentUnion> { }
   public sealed class ObjectTypeTargetForBrowsing : OpaqueMessage<ObjectTypeTargetForBrowsing> { }
-  public sealed class ObjectVersionEx : OpaqueMessage<ObjectVersionEx> { }
   public sealed class ObjectVersionExWP : OpaqueMessage<ObjectVersionExWP> { }
   public sealed class ObjectVersionFileActivity : OpaqueMessage<ObjectVersionFileActivity> { }
   public sealed class ObjectsOrDelta : OpaqueMessage<ObjectsOrDelta> { }
@@ -86,7 +80,6 @@ namespace CyviRel {
   public sealed class SessionInfoServer : OpaqueMessage<SessionInfoServer> { }
   public sealed class StringValue : OpaqueMessage<StringValue> { }
   public sealed class StructureAlias : OpaqueMessage<StructureAlias> { }
-  public sealed class SystemTime : OpaqueMessage<SystemTime> { }
   public sealed class TraditionalFolderWithParent : OpaqueMessage<TraditionalFolderWithParent> { }
   public sealed class UserAccount : OpaqueMessage<UserAccount> { }
   public sealed class ValueListItem : OpaqueMessage<ValueListItem> { }
@@ -255,8 +248,6 @@ namespace CyviRel {
   public sealed class GetObjectInfoAndPropertiesResponse : OpaqueMessage<GetObjectInfoAndPropertiesResponse> { }
   public sealed class GetObjectInfoAndPropertiesWithMetadataRequest : OpaqueMessage<GetObjectInfoAndPropertiesWithMetadataRequest> { }
   public sealed class GetObjectInfoAndPropertiesWithMetadataResponse : OpaqueMessage<GetObjectInfoAndPropertiesWithMetadataResponse> { }
-  public sealed class GetObjectInfoRequest : OpaqueMessage<GetObjectInfoRequest> { }
-  public sealed class GetObjectInfoResponse : OpaqueMessage<GetObjectInfoResponse> { }
   public sealed class GetObjectVersionAndPropertiesOfMultipleObjectsRequest : OpaqueMessage<GetObjectVersionAndPropertiesOfMultipleObjectsRequest> { }
   public sealed class GetObjectVersionAndPropertiesOfMultipleObjectsResponse : OpaqueMessage<GetObjectVersionAndPropertiesOfMultipleObjectsResponse> { }
   public sealed class GetPromotedObjectsRequest : OpaqueMessage<GetPromotedObjectsRequest> { }
@@ -277,6 +268,7 @@ namespace CyviRel {
   public sealed class GetSecurityOfMultipleObjectsResponse : OpaqueMessage<GetSecurityOfMultipleObjectsResponse> { }
   public sealed class GetSecurityRequest : OpaqueMessage<GetSecurityRequest> { }
   public sealed class GetSecurityResponse : OpaqueMessage<GetSecurityResponse> { }
+  public sealed class GetServerCapabilitiesRequest : OpaqueMessage<GetServerCapabilitiesRequest> { }
   public sealed class GetServerEventHandlersRequest : OpaqueMessage<GetServerEventHandlersRequest> { }
   public sealed class GetServerEventHandlersResponse : OpaqueMessage<GetServerEventHandlersResponse> { }
   public sealed class GetStateTransitionSignatureSettingsRequest : OpaqueMessage<GetStateTransitionSignatureSettingsRequest> { }
@@ -316,11 +308,13 @@ namespace CyviRel {
   public sealed class PrepareFileResponse : OpaqueMessage<PrepareFileResponse> { }
   public sealed class PromoteUnmanagedObjectRequest : OpaqueMessage<PromoteUnmanagedObjectRequest> { }
   public sealed class PromoteUnmanagedObjectResponse : OpaqueMessage<PromoteUnmanagedObjectResponse> { }
+  public sealed class QueryVersionRequest : OpaqueMessage<QueryVersionRequest> { }
   public sealed class QueueAndGetLatestAsyncTaskRequest : OpaqueMessage<QueueAndGetLatestAsyncTaskRequest> { }
   public sealed class QueueAndGetLatestAsyncTaskResponse : OpaqueMessage<QueueAndGetLatestAsyncTaskResponse> { }
   public sealed class RelayMasterStorageOperationsRequest : OpaqueMessage<RelayMasterStorageOperationsRequest> { }
   public sealed class RemoveFromRecentlyAccessedRequest : OpaqueMessage<RemoveFromRecentlyAccessedRequest> { }
   public sealed class RemoveFromRecentlyAccessedResponse : OpaqueMessage<RemoveFromRecentlyAccessedResponse> { }
+  public sealed class RemoveLockForWOPIResponse : OpaqueMessage<RemoveLockForWOPIResponse> { }
   public sealed class RemoveObjectFileRequest : OpaqueMessage<RemoveObjectFileRequest> { }
   public sealed class RemoveObjectsResponse : OpaqueMessage<RemoveObjectsResponse> { }
   public sealed class RemovePropertyRequest : OpaqueMessage<RemovePropertyRequest> { }
@@ -344,6 +338,7 @@ namespace CyviRel {
   public sealed class SetExternalObjectIDResponse : OpaqueMessage<SetExternalObjectIDResponse> { }
   public sealed class SetFavoritesMultipleRequest : OpaqueMessage<SetFavoritesMultipleRequest> { }
   public sealed class SetFavoritesMultipleResponse : OpaqueMessage<SetFavoritesMultipleResponse> { }
+  public sealed class SetLockForWOPIResponse : OpaqueMessage<SetLockForWOPIResponse> { }
   public sealed class SetObjectGUIDRequest : OpaqueMessage<SetObjectGUIDRequest> { }
   public sealed class SetObjectGUIDResponse : OpaqueMessage<SetObjectGUIDResponse> { }
   public sealed class SetObjectLevelPropertyRequest : OpaqueMessage<SetObjectLevelPropertyRequest> { }
@@ -400,6 +395,8 @@ namespace CyviRel {
   public sealed class UploadTempFileCommitResponse : OpaqueMessage<UploadTempFileCommitResponse> { }
   public sealed class UploadTempFileRequest : OpaqueMessage<UploadTempFileRequest> { }
   public sealed class UploadTempFileResponse : OpaqueMessage<UploadTempFileResponse> { }
+  public sealed class WOPIFileCheckInResponse : OpaqueMessage<WOPIFileCheckInResponse> { }
+  public sealed class WOPIUploadFileCommitResponse : OpaqueMessage<WOPIUploadFileCommitResponse> { }
   public sealed class WaitForAsyncTaskCompletionRequest : OpaqueMessage<WaitForAsyncTaskCompletionRequest> { }
   public sealed class WaitForAsyncTaskCompletionResponse : OpaqueMessage<WaitForAsyncTaskCompletionResponse> { }
   public sealed class WaitForBackgroundOperationCompletionRequest : OpaqueMessage<WaitForBackgroundOperationCompletionRequest> { }

@@ -9,23 +9,6 @@ namespace CyviRel {
   // stands in the descriptors (CyvirelInterfacesServicesGenerated1-5Reflection); its calls join its
   // client, as grpc_csharp_plugin writes them, when a job makes them.
 
-  public static partial class IRPCObjectTypes
-  {
-    public partial class IRPCObjectTypesClient : grpc::ClientBase<IRPCObjectTypesClient>
-    {
-      public IRPCObjectTypesClient(grpc::CallInvoker callInvoker) : base(callInvoker)
-      {
-      }
-      protected IRPCObjectTypesClient(ClientBaseConfiguration configuration) : base(configuration)
-      {
-      }
-      protected override IRPCObjectTypesClient NewInstance(ClientBaseConfiguration configuration)
-      {
-        return new IRPCObjectTypesClient(configuration);
-      }
-    }
-  }
-
   public static partial class IRPCVault
   {
     public partial class IRPCVaultClient : grpc::ClientBase<IRPCVaultClient>
@@ -39,23 +22,6 @@ namespace CyviRel {
       protected override IRPCVaultClient NewInstance(ClientBaseConfiguration configuration)
       {
         return new IRPCVaultClient(configuration);
-      }
-    }
-  }
-
-  public static partial class IRPCVaults
-  {
-    public partial class IRPCVaultsClient : grpc::ClientBase<IRPCVaultsClient>
-    {
-      public IRPCVaultsClient(grpc::CallInvoker callInvoker) : base(callInvoker)
-      {
-      }
-      protected IRPCVaultsClient(ClientBaseConfiguration configuration) : base(configuration)
-      {
-      }
-      protected override IRPCVaultsClient NewInstance(ClientBaseConfiguration configuration)
-      {
-        return new IRPCVaultsClient(configuration);
       }
     }
   }
@@ -247,23 +213,6 @@ namespace CyviRel {
     }
   }
 
-  public static partial class IRPCSharedLinksPublic
-  {
-    public partial class IRPCSharedLinksPublicClient : grpc::ClientBase<IRPCSharedLinksPublicClient>
-    {
-      public IRPCSharedLinksPublicClient(grpc::CallInvoker callInvoker) : base(callInvoker)
-      {
-      }
-      protected IRPCSharedLinksPublicClient(ClientBaseConfiguration configuration) : base(configuration)
-      {
-      }
-      protected override IRPCSharedLinksPublicClient NewInstance(ClientBaseConfiguration configuration)
-      {
-        return new IRPCSharedLinksPublicClient(configuration);
-      }
-    }
-  }
-
   public static partial class IRPCSharedLinks
   {
     public partial class IRPCSharedLinksClient : grpc::ClientBase<IRPCSharedLinksClient>
@@ -281,40 +230,6 @@ namespace CyviRel {
     }
   }
 
-  public static partial class IRPCWOPIOperationsPublic
-  {
-    public partial class IRPCWOPIOperationsPublicClient : grpc::ClientBase<IRPCWOPIOperationsPublicClient>
-    {
-      public IRPCWOPIOperationsPublicClient(grpc::CallInvoker callInvoker) : base(callInvoker)
-      {
-      }
-      protected IRPCWOPIOperationsPublicClient(ClientBaseConfiguration configuration) : base(configuration)
-      {
-      }
-      protected override IRPCWOPIOperationsPublicClient NewInstance(ClientBaseConfiguration configuration)
-      {
-        return new IRPCWOPIOperationsPublicClient(configuration);
-      }
-    }
-  }
-
-  public static partial class IRPCQueryVersion
-  {
-    public partial class IRPCQueryVersionClient : grpc::ClientBase<IRPCQueryVersionClient>
-    {
-      public IRPCQueryVersionClient(grpc::CallInvoker callInvoker) : base(callInvoker)
-      {
-      }
-      protected IRPCQueryVersionClient(ClientBaseConfiguration configuration) : base(configuration)
-      {
-      }
-      protected override IRPCQueryVersionClient NewInstance(ClientBaseConfiguration configuration)
-      {
-        return new IRPCQueryVersionClient(configuration);
-      }
-    }
-  }
-
   public static partial class IRPCViews
   {
     public partial class IRPCViewsClient : grpc::ClientBase<IRPCViewsClient>
@@ -328,23 +243,6 @@ namespace CyviRel {
       protected override IRPCViewsClient NewInstance(ClientBaseConfiguration configuration)
       {
         return new IRPCViewsClient(configuration);
-      }
-    }
-  }
-
-  public static partial class IRPCWOPIOperations
-  {
-    public partial class IRPCWOPIOperationsClient : grpc::ClientBase<IRPCWOPIOperationsClient>
-    {
-      public IRPCWOPIOperationsClient(grpc::CallInvoker callInvoker) : base(callInvoker)
-      {
-      }
-      protected IRPCWOPIOperationsClient(ClientBaseConfiguration configuration) : base(configuration)
-      {
-      }
-      protected override IRPCWOPIOperationsClient NewInstance(ClientBaseConfiguration configuration)
-      {
-        return new IRPCWOPIOperationsClient(configuration);
       }
     }
   }
