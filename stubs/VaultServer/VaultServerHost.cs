@@ -44,6 +44,13 @@ namespace VaultServer
 			app.MapGrpcService<LoginService>();
 			app.MapGrpcService<TestService>();
 			app.MapGrpcService<VaultExtensionMethodsService>();
+			app.MapGrpcService<WOPIOperationsPublicService>();
+			app.MapGrpcService<WOPIOperationsService>();
+			app.MapGrpcService<SharedLinksPublicService>();
+			app.MapGrpcService<VaultsService>();
+			app.MapGrpcService<QueryVersionService>();
+			app.MapGrpcService<ObjectTypesService>();
+			app.MapGrpcService<ObjectOperationsService>();
 			await app.StartAsync();
 			var address = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
 			Port = new Uri(address).Port;

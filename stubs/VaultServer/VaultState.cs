@@ -17,6 +17,87 @@ namespace VaultServer
 		public Guid Guid { get; }
 		public List<string> DnsNames { get; }
 		public ExtensionMethodRegistry ExtensionMethods { get; } = new ExtensionMethodRegistry();
+		public List<VaultObject> Objects { get; } = new List<VaultObject>();
+
+		/// <summary>Adds a document (object type 0) holding the given files, numbering the object and its files.</summary>
+		public VaultObject AddDocument(string title, params VaultFile[] files)
+		{
+			lock (Objects)
+			{
+				var document = new VaultObject { Type = DocumentType, Id = Objects.Count + 1, Title = title };
+				foreach (var file in files)
+				{
+					file.Id = Objects.Sum(o => o.Files.Count) + document.Files.Count + 1;
+					document.Files.Add(file);
+				}
+				Objects.Add(document);
+				return document;
+			}
+		}
+
+		/// <summary>The built-in object type of documents, the one type whose objects have files.</summary>
+		public const int DocumentType = 0;
+	}
+
+	/// <summary>An object of a vault (type and id) and its files.</summary>
+	public sealed class VaultObject
+	{
+		public int Type { get; set; }
+		public int Id { get; set; }
+		public string Title { get; set; }
+		public List<VaultFile> Files { get; } = new List<VaultFile>();
+	}
+
+	/// <summary>A file of a vault object: its name, content, change time and the WOPI lock held on it (null when unlocked).</summary>
+	public sealed class VaultFile
+	{
+		public VaultFile(string title, string extension, byte[] content)
+		{
+			Title = title;
+			Extension = extension;
+			Content = content;
+		}
+
+		public int Id { get; set; }
+		public string Title { get; set; }
+		public string Extension { get; set; }
+		public byte[] Content { get; set; }
+		public DateTime ChangedUtc { get; set; } = DateTime.UtcNow;
+		public string Lock { get; set; }
+	}
+
+	/// <summary>A WOPI user session: one account's access to one file, opened for viewing or editing.</summary>
+	public sealed class WopiSession
+	{
+		public string Key { get; set; }
+		public string AccessKey { get; set; }
+		public Vault Vault { get; set; }
+		public VaultObject Object { get; set; }
+		public VaultFile File { get; set; }
+		public string AccountName { get; set; }
+		public CyviRel.WOPIActionType Action { get; set; }
+		public bool EditAllowed { get; set; }
+	}
+
+	/// <summary>A container access token: an account's access to a container path of a vault until it expires.</summary>
+	public sealed class ContainerToken
+	{
+		public Vault Vault { get; set; }
+		public string Path { get; set; }
+		public string AccountName { get; set; }
+		public DateTime ExpiresUtc { get; set; }
+	}
+
+	/// <summary>
+	/// An authentication plugin: its configuration as the server lists it, and the tokens its identity
+	/// provider has issued, each to an account.
+	/// </summary>
+	public sealed class AuthPlugin
+	{
+		public string Name { get; set; }
+		public Dictionary<string, string> Configuration { get; } = new Dictionary<string, string>();
+		public Dictionary<string, string> SystemConfiguration { get; } = new Dictionary<string, string>();
+		public ConcurrentDictionary<string, string> Tokens { get; } = new ConcurrentDictionary<string, string>();
 	}
 
 	/// <summary>A login session: the account that logged in and the vault it logged in to (none for a server login).</summary>
@@ -35,6 +116,40 @@ namespace VaultServer
 		public List<Vault> Vaults { get; } = new List<Vault>();
 		public ConcurrentDictionary<string, string> Users { get; } = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		public ConcurrentDictionary<string, Session> Sessions { get; } = new ConcurrentDictionary<string, Session>();
+		public List<AuthPlugin> AuthPlugins { get; } = new List<AuthPlugin>();
+		public ConcurrentDictionary<string, WopiSession> WopiSessions { get; } = new ConcurrentDictionary<string, WopiSession>();
+		public ConcurrentDictionary<string, ContainerToken> ContainerTokens { get; } = new ConcurrentDictionary<string, ContainerToken>();
+		public ConcurrentDictionary<int, byte[]> Downloads { get; } = new ConcurrentDictionary<int, byte[]>();
+		public ConcurrentDictionary<int, System.IO.MemoryStream> Uploads { get; } = new ConcurrentDictionary<int, System.IO.MemoryStream>();
+		private int lastTransferId;
+
+		public int NextTransferId()
+		{
+			return System.Threading.Interlocked.Increment(ref lastTransferId);
+		}
+
+		/// <summary>
+		/// A key as the server makes its WOPI keys and tokens: the vault's GUID followed by random bytes, in base64.
+		/// </summary>
+		public static string NewKey(Vault vault)
+		{
+			return Convert.ToBase64String(vault.Guid.ToByteArray().Concat(System.Security.Cryptography.RandomNumberGenerator.GetBytes(32)).ToArray());
+		}
+
+		/// <summary>
+		/// Opens a WOPI user session on a file for an account, as the server does when a user opens the file in an
+		/// online editor; its key is the access token the editor then hands the WOPI host.
+		/// </summary>
+		public WopiSession OpenWopiSession(Vault vault, VaultObject vaultObject, VaultFile file, string accountName, CyviRel.WOPIActionType action)
+		{
+			var session = new WopiSession
+			{
+				Key = NewKey(vault), AccessKey = NewKey(vault), Vault = vault, Object = vaultObject, File = file,
+				AccountName = accountName, Action = action, EditAllowed = action != CyviRel.WOPIActionType.View
+			};
+			WopiSessions[session.Key] = session;
+			return session;
+		}
 
 		public Vault FindVault(Guid guid)
 		{
@@ -49,8 +164,9 @@ namespace VaultServer
 		}
 
 		/// <summary>
-		/// Reads the start arguments: --port=N (default 7769), --vault={GUID}[,dnsname...] (repeatable) and
-		/// --user=name:password (repeatable).
+		/// Reads the start arguments: --port=N (default 7769), --vault={GUID}[,dnsname...] (repeatable),
+		/// --user=name:password (repeatable), --file=path (repeatable: a document holding that file, in the vault
+		/// named last) and --oauth=token:name (repeatable: a token that the "OAuth 2.0" plugin accepts for that account).
 		/// </summary>
 		public static VaultState FromArguments(string[] args, out int port)
 		{
@@ -70,6 +186,16 @@ namespace VaultServer
 				{
 					var separator = value.IndexOf(':');
 					state.Users[value.Substring(0, separator)] = value.Substring(separator + 1);
+				}
+				else if (arg.StartsWith("--file="))
+					state.Vaults.Last().AddDocument(System.IO.Path.GetFileNameWithoutExtension(value), new VaultFile(
+						System.IO.Path.GetFileNameWithoutExtension(value), System.IO.Path.GetExtension(value).TrimStart('.'), System.IO.File.ReadAllBytes(value)));
+				else if (arg.StartsWith("--oauth="))
+				{
+					if (state.AuthPlugins.Count == 0)
+						state.AuthPlugins.Add(new AuthPlugin { Name = "OAuth", Configuration = { ["Protocol"] = "OAuth 2.0" } });
+					var separator = value.LastIndexOf(':');
+					state.AuthPlugins[0].Tokens[value.Substring(0, separator)] = value.Substring(separator + 1);
 				}
 				else
 					throw new ArgumentException($"Unknown argument: {arg}");
