@@ -55,7 +55,8 @@ namespace DaltaDex
             return Host.CreateDefaultBuilder(args).ConfigureLogging(logging =>
             {
                 // Create CyviRel WOPI Service -Event Source and -Event Log.
-                if (!EventLog.SourceExists("CyviRel WOPI Service"))
+                // (the Windows event log only: elsewhere the console log alone is kept)
+                if (OperatingSystem.IsWindows() && !EventLog.SourceExists("CyviRel WOPI Service"))
                 {
                     // Creating an event source requires administrative rights, and the source must
                     // exist before AddEventLog writes with it.
@@ -66,10 +67,11 @@ namespace DaltaDex
                 // EventLog and console.
                 logging.ClearProviders();
                 logging.AddConsole();
-                logging.AddEventLog(new EventLogSettings()
-                {
-                    SourceName = "CyviRel WOPI Service",
-                });
+                if (OperatingSystem.IsWindows())
+                    logging.AddEventLog(new EventLogSettings()
+                    {
+                        SourceName = "CyviRel WOPI Service",
+                    });
             }).ConfigureWebHostDefaults(webBuilder =>
             {
                 webBuilder.UseContentRoot(Utilities.ProcessLocation)

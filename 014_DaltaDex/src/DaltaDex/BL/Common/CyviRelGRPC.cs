@@ -1,10 +1,10 @@
 namespace DaltaDex.BL.Common
 {
-    public sealed class MFilesGRPC
+    public sealed class CyviRelGRPC
     {
-        private static CyviRel.ClientLib.MFilesClient _client;
+        private static CyviRel.ClientLib.CyviRelClient _client;
 
-        public static CyviRel.ClientLib.MFilesClient Client
+        public static CyviRel.ClientLib.CyviRelClient Client
         {
             get
             {
@@ -13,11 +13,9 @@ namespace DaltaDex.BL.Common
                 // access.
                 if (_client == null)
                 {
-                    // The connection is created with isSecure set to false and no application
-                    // name.
-                    _client = new CyviRel.ClientLib.MFilesClient(host: Settings.GRPCHostUrl,
-                                                                  isSecure: false,
-                                                                  applicationName: null);
+                    // The connection is created with secure set to false.
+                    _client = new CyviRel.ClientLib.CyviRelClient(url: Settings.GRPCHostUrl,
+                                                                  secure: false);
                 }
 
                 return _client;

@@ -84,8 +84,8 @@ namespace DaltaDex.BL.Models
                     // The operation header is matched after upper-casing and trimming, so "
                     // get_root_container" still matches; unknown values give None.
                     var command = ecosystemCommand.ToString().ToUpper().Trim();
-                    RequestType = command.Equals("GET_NEW_ACCESS_TOKEN") ? BootstrapRequestType.RequestNewAccessToken
-                        : command.Equals("GET_ROOT_CONTAINER") ? BootstrapRequestType.GetRootContainer
+                    RequestType = command.Equals("GET_NEW_ACCESS_TOKEN") ? BootstrapRequestType.NewAccessToken
+                        : command.Equals("GET_ROOT_CONTAINER") ? BootstrapRequestType.RootContainer
                         : BootstrapRequestType.None;
                 }
             }

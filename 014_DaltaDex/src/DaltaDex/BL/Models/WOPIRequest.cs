@@ -294,7 +294,7 @@ namespace DaltaDex.BL.Models
 
             // Blocking gRPC call through the shared client; its exceptions reach the caller's
             // catch and become an unauthorized response.
-            return MFilesGRPC.Client.WOPIOperationsPublicClient.GetWOPIUserSession(request: getWOPIUserSessionRequest);
+            return CyviRelGRPC.Client.WOPIOperationsPublicClient.GetWOPIUserSession(request: getWOPIUserSessionRequest);
         }
     }
 }

@@ -1,8 +1,6 @@
 using CyviRel;
-using DaltaDex.BL.Common.CyviRelGRPC.Client;
-using DaltaDex.BL.Common.CyviRelGRPC.Client.Interface;
+using DaltaDex.BL.Common;
 using DaltaDex.BL.Models;
-using DaltaDex.BL.Models.Policies;
 using DaltaDex.Helpers;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Primitives;
@@ -26,7 +24,7 @@ namespace DaltaDex.BL.Services
         /// </summary>
         public static string GetLock(WOPIRequest request)
         {
-            GetLockForWOPIResponse getLockResponse = WOPIOperationsPublicClient.GetLockForWOPI(new GetLockForWOPIRequest
+            GetLockForWOPIResponse getLockResponse = CyviRelGRPC.Client.WOPIOperationsPublicClient.GetLockForWOPI(new GetLockForWOPIRequest
             {
                 WopiUserSessionKey = request.AccessToken,
             });
@@ -39,7 +37,7 @@ namespace DaltaDex.BL.Services
 
         public static void SetLock(WOPIRequest request, string lockKey)
         {
-            WOPIOperationsPublicClient.SetLockForWOPI(new SetLockForWOPIRequest
+            CyviRelGRPC.Client.WOPIOperationsPublicClient.SetLockForWOPI(new SetLockForWOPIRequest
             {
                 WopiUserSessionKey = request.AccessToken,
                 Lock = lockKey,
@@ -50,7 +48,7 @@ namespace DaltaDex.BL.Services
 
         public static void RemoveLock(WOPIRequest request)
         {
-            WOPIOperationsPublicClient.RemoveLockForWOPI(new RemoveLockForWOPIRequest
+            CyviRelGRPC.Client.WOPIOperationsPublicClient.RemoveLockForWOPI(new RemoveLockForWOPIRequest
             {
                 WopiUserSessionKey = request.AccessToken
             });
@@ -72,7 +70,7 @@ namespace DaltaDex.BL.Services
 
         public static GetWOPIFileInfoResponse GetWOPIFileInformation(WOPIRequest request)
         {
-            var WOPIFileInfo = SharedLinksPublicClient.GetWOPIFileInfo(new GetWOPIFileInfoRequest
+            var WOPIFileInfo = CyviRelGRPC.Client.SharedLinksPublicClient.GetWOPIFileInfo(new GetWOPIFileInfoRequest
             {
                 AccessKey = request.SharedLinkKey,
                 Vault = request.VaultGUID
@@ -179,10 +177,10 @@ namespace DaltaDex.BL.Services
         public static VersionResponse GetServerVersion()
         {
             var versionResponse = new VersionResponse();
-            var serverCapabilities = LoginOperations.GetServerCapabilities(new GetServerCapabilitiesRequest { });
+            var serverCapabilities = CyviRelGRPC.Client.LoginOperations.GetServerCapabilities(new GetServerCapabilitiesRequest { });
             if (serverCapabilities != null && serverCapabilities.ServerCapabilities.NewWebWopicoAuthoringSupported)
             {
-                var queryVersionResult = QueryVersion.QueryVersion(new QueryVersionRequest { });
+                var queryVersionResult = CyviRelGRPC.Client.QueryVersion.QueryVersion(new QueryVersionRequest { });
                 if (queryVersionResult != null && queryVersionResult.ServerVersion > 0)
                 {
                     ulong maj = (queryVersionResult.ServerVersion >> 48) & 0xFFFF;
@@ -215,7 +213,7 @@ namespace DaltaDex.BL.Services
 
                 //  fetch the available authentication plugins
                 var loginRequest = new GetAuthenticationConfigurationRequest { Domain = string.Empty, HostName = serverAddress, Type = AccountType.Windows, TargetPluginName = string.Empty, UserName = string.Empty, VaultGuid = "{00000000-0000-0000-0000-000000000000}" };
-                var authenticationConfigurationResponse = LoginOperations.GetAuthenticationConfiguration(loginRequest);
+                var authenticationConfigurationResponse = CyviRelGRPC.Client.LoginOperations.GetAuthenticationConfiguration(loginRequest);
                 if (authenticationConfigurationResponse.PluginInfos.Count > 0)
                 {
                     for (int j = 0; j < authenticationConfigurationResponse.PluginInfos.Count; j++)

@@ -1,7 +1,7 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using CyviRel;
-using DaltaDex.BL.Common.CyviRelGRPC.Client;
+using DaltaDex.BL.Common;
 using DaltaDex.BL.Enums;
 using DaltaDex.BL.Models;
 using DaltaDex.Helpers;
@@ -110,7 +110,7 @@ namespace DaltaDex.BL.Services
                     if (fileInfo.Result.Extension != "wopitest" && ((request.AccessTokenType == CyviRel.WOPITokenType.WopicontainerToken) || (request.ClientType == ClientType.Web && request.Mode == WOPIMode.Edit)))
                     {
                         log.LogInformation($"<HandleLockRequest> <UNLOCK> <WOPIFileCheckin> <Access Token>: <{request.AccessToken.ToPartiallyMasked()}>");
-                        WOPIOperationsPublicClient.WOPIFileCheckIn(new WOPIFileCheckInRequest()
+                        CyviRelGRPC.Client.WOPIOperationsPublicClient.WOPIFileCheckIn(new WOPIFileCheckInRequest()
                         {
                             Key = request.AccessToken
                         });

@@ -1,7 +1,7 @@
 using Google.Protobuf;
 using Microsoft.Extensions.Logging;
 using CyviRel;
-using DaltaDex.BL.Common.MFilesGRPC;
+using DaltaDex.BL.Common;
 using DaltaDex.BL.Models;
 using Grpc.Core;
 using System;
@@ -50,7 +50,7 @@ namespace DaltaDex.BL.Services
             BootstrapResponse response = new BootstrapResponse(); ;
             QueryVersionRequest queryVersionRequest = new QueryVersionRequest();
             // The server version is reused as the client version in both login requests.
-            QueryVersionResponse queryVersionRes = MFilesGRPC.Client.QueryVersion.QueryVersion(queryVersionRequest);
+            QueryVersionResponse queryVersionRes = CyviRelGRPC.Client.QueryVersion.QueryVersion(queryVersionRequest);
 
             log.LogInformation($"<HanldeBootstrap> <Query Version Completed>");
 
@@ -64,7 +64,7 @@ namespace DaltaDex.BL.Services
                 VaultGuid = "{00000000-0000-0000-0000-000000000000}"
             };
 
-            GetAuthenticationConfigurationResponse authConfRes = MFilesGRPC.Client.LoginOperations.GetAuthenticationConfiguration(authConfReq);
+            GetAuthenticationConfigurationResponse authConfRes = CyviRelGRPC.Client.LoginOperations.GetAuthenticationConfiguration(authConfReq);
 
             log.LogInformation($"<HanldeBootstrap> <Authentication Configuration Completed>");
 
@@ -204,7 +204,7 @@ namespace DaltaDex.BL.Services
 
             string SignInUserName = string.Empty;
             // SignInUserName stays empty when no login response is returned.
-            CyviRel.LogInResponse loginRes = MFilesGRPC.Client.LoginOperations.LogIn(loginReq);
+            CyviRel.LogInResponse loginRes = CyviRelGRPC.Client.LoginOperations.LogIn(loginReq);
             if (loginRes != null)
             {
                 SignInUserName = loginRes.SessionData.AccountName;
@@ -220,7 +220,7 @@ namespace DaltaDex.BL.Services
                 IncludeOfflineVaults = true
             };
 
-            CyviRel.GetVaultsResponse _response = MFilesGRPC.Client.VaultsOperations.GetVaults(_request, grpcSessionMetadataHeader);
+            CyviRel.GetVaultsResponse _response = CyviRelGRPC.Client.VaultsOperations.GetVaults(_request, grpcSessionMetadataHeader);
 
             log.LogInformation($"<HanldeBootstrap> <GetVaultsCompleted>");
 
@@ -280,13 +280,13 @@ namespace DaltaDex.BL.Services
                 };
 
 
-                CyviRel.LogInWithSessionResponse loginWithSessionRes = MFilesGRPC.Client.LoginOperations.LogInWithSession(loginWithSessionReq, grpcSessionMetadataHeader);
+                CyviRel.LogInWithSessionResponse loginWithSessionRes = CyviRelGRPC.Client.LoginOperations.LogInWithSession(loginWithSessionReq, grpcSessionMetadataHeader);
 
                 log.LogInformation($"<HanldeBootstrap> <requestType> : <{containerRequest.RequestType}>, <ServerAddress> : <{containerRequest.ServerAddress}>, <VaultGUID> : <{vaultBasic.Guid}> - <LogInWithSessionCompleted>");
 
                 // The first, vault-less session is logged out only after LogInWithSession has
                 // returned. Everything from here on must use the vault session header set next.
-                _ = MFilesGRPC.Client.LoginOperations.LogOut(new CyviRel.LogOutRequest(), grpcSessionMetadataHeader);
+                _ = CyviRelGRPC.Client.LoginOperations.LogOut(new CyviRel.LogOutRequest(), grpcSessionMetadataHeader);
 
                 log.LogInformation($"<HanldeBootstrap> <requestType> : <{containerRequest.RequestType}>, <ServerAddress> : <{containerRequest.ServerAddress}>, <ServerLogOutCompleted>");
 
@@ -329,14 +329,14 @@ namespace DaltaDex.BL.Services
                         log.LogInformation($"<HanldeBootstrap> <requestType> : <{containerRequest.RequestType}>, <ServerAddress> : <{containerRequest.ServerAddress}>, <FileData> : <{EncodedContainerPath}>");
                         // The decoded file id has the form built in GetContainerContent:
                         // vault;type;id;fileId;tokenType. Only a five-part id whose last part
-                        // equals WopitokenPart is resolved to an object. Convert.ToInt32 throws
+                        // equals WopicontainerToken is resolved to an object. Convert.ToInt32 throws
                         // FormatException if a numeric part is not a number.
                         var fileData = EncodedContainerPath.Split(";");
-                        if (fileData.Length == 5 && Convert.ToInt32(fileData[4].ToString()) == (int)WOPITokenType.WopitokenPart)
+                        if (fileData.Length == 5 && Convert.ToInt32(fileData[4].ToString()) == (int)WOPITokenType.WopicontainerToken)
                         {
                             var ObjType = Convert.ToInt32(fileData[1]);
                             var ObjId = Convert.ToInt32(fileData[2]);
-                            var getObjectTypeResponse = MFilesGRPC.Client.ObjectTypesClient.GetObjectType(new GetObjectTypeRequest()
+                            var getObjectTypeResponse = CyviRelGRPC.Client.ObjectTypesClient.GetObjectType(new GetObjectTypeRequest()
                             {
                                 Callimp = CallImportance.Normal,
                                 ObjectType = ObjType
@@ -345,7 +345,7 @@ namespace DaltaDex.BL.Services
                             if (getObjectTypeResponse != null && getObjectTypeResponse.Putf8Szobjtypebasic.Options.CanHaveFiles)
                             {
 
-                                var getObjInfoResponse = MFilesGRPC.Client.ObjectOperations.GetObjectInfo(new GetObjectInfoRequest()
+                                var getObjInfoResponse = CyviRelGRPC.Client.ObjectOperations.GetObjectInfo(new GetObjectInfoRequest()
                                 {
                                     ObjId = new ObjID()
                                     {
@@ -374,7 +374,7 @@ namespace DaltaDex.BL.Services
                         }
                     }
                 }
-                CyviRel.CreateContainerAccessTokenResponse createContainerAccessTokenRes = MFilesGRPC.Client.WOPIOperationsClient.CreateContainerAccessToken(new CyviRel.CreateContainerAccessTokenRequest()
+                CyviRel.CreateContainerAccessTokenResponse createContainerAccessTokenRes = CyviRelGRPC.Client.WOPIOperationsClient.CreateContainerAccessToken(new CyviRel.CreateContainerAccessTokenRequest()
                 {
                     ContainerPath = containerRootPath.ToContainerPathServerFormat()
                 }, grpcSessionMetadataHeader);
@@ -453,7 +453,7 @@ namespace DaltaDex.BL.Services
             log.LogInformation($"<GetRootContainerInfo><ContainerToken>:<{request.ContainerAccessToken.ToPartiallyMasked()}>,<BeforeGetContainerInfoCall>");
 
 
-            var getContainerInfoRes = MFilesGRPC.Client.WOPIOperationsPublicClient.GetContainerInfo(new CyviRel.GetContainerInfoRequest()
+            var getContainerInfoRes = CyviRelGRPC.Client.WOPIOperationsPublicClient.GetContainerInfo(new CyviRel.GetContainerInfoRequest()
             {
                 ContainerAccessToken = request.ContainerAccessToken
             });
@@ -491,7 +491,7 @@ namespace DaltaDex.BL.Services
             log.LogInformation($"<GetContainerInfo><ContainerToken>:<{request.ContainerAccessToken.ToPartiallyMasked()}>,<BeforeGetContainerInfoCall>");
 
 
-            var getContainerInfoRes = MFilesGRPC.Client.WOPIOperationsPublicClient.GetContainerInfo(new CyviRel.GetContainerInfoRequest()
+            var getContainerInfoRes = CyviRelGRPC.Client.WOPIOperationsPublicClient.GetContainerInfo(new CyviRel.GetContainerInfoRequest()
             {
                 ContainerAccessToken = request.ContainerAccessToken
             });
@@ -524,7 +524,7 @@ namespace DaltaDex.BL.Services
             containerOperationResponse.ChildContainers = new List<DaltaDex.BL.Models.ContainerPointer>();
             containerOperationResponse.ChildFiles = new List<DaltaDex.BL.Models.ChildFile>();
 
-            CyviRel.GetContainerContentResponse getContainerContentRes = MFilesGRPC.Client.WOPIOperationsPublicClient.GetContainerContent(new CyviRel.GetContainerContentRequest()
+            CyviRel.GetContainerContentResponse getContainerContentRes = CyviRelGRPC.Client.WOPIOperationsPublicClient.GetContainerContent(new CyviRel.GetContainerContentRequest()
             {
                 ContainerAccessToken = request.ContainerAccessToken
             });

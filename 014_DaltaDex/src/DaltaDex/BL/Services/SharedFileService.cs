@@ -8,10 +8,8 @@ using System.Text.Json.Nodes;
 using static System.Net.Mime.MediaTypeNames;
 using System.Xml.Linq;
 using Newtonsoft.Json;
-using DaltaDex.BL.Common.Helpers;
 using DaltaDex.BL.Enums;
 using DaltaDex.BL.Models;
-using DaltaDex.BL.Services.Interfaces;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using static System.Collections.Specialized.BitVector32;
@@ -63,7 +61,7 @@ namespace DaltaDex.BL.Services
 
             // Write access needs both a non-view mode and the edit right; locks, updates and the
             // read-only flag all follow this one value so they never disagree.
-            var userCanWrite = request.Mode != WOPIMode.View && request.CanEdit;
+            var userCanWrite = request.Mode != WOPIMode.Read && request.CanEdit;
             fileInfo.SupportsLocks = userCanWrite;
             fileInfo.SupportsUpdate = userCanWrite;
             fileInfo.UserCanWrite = userCanWrite;
