@@ -14,6 +14,11 @@ namespace CyviRel {
   public sealed class ArchiveOldVersionsJob : OpaqueMessage<ArchiveOldVersionsJob> { }
   public sealed class AssociatedPropertyDef : OpaqueMessage<AssociatedPropertyDef> { }
   public sealed class BackupJob : OpaqueMessage<BackupJob> { }
+  public sealed class BasicDocInfo : OpaqueMessage<BasicDocInfo> { }
+  public sealed class BasicDocVerInfo : OpaqueMessage<BasicDocVerInfo> { }
+  public sealed class BasicUserAccountInfo : OpaqueMessage<BasicUserAccountInfo> { }
+  public sealed class BasicUserGroupInfo : OpaqueMessage<BasicUserGroupInfo> { }
+  public sealed class BasicVaultLoginAccountInfo : OpaqueMessage<BasicVaultLoginAccountInfo> { }
   public sealed class Bytes : OpaqueMessage<Bytes> { }
   public sealed class ClassGroup : OpaqueMessage<ClassGroup> { }
   public sealed class ClassPermissionsForClient : OpaqueMessage<ClassPermissionsForClient> { }
@@ -75,9 +80,11 @@ namespace CyviRel {
   public sealed class SearchResultsItem : OpaqueMessage<SearchResultsItem> { }
   public sealed class SearchResultsSorting : OpaqueMessage<SearchResultsSorting> { }
   public sealed class SearchTarget : OpaqueMessage<SearchTarget> { }
+  public sealed class ServerAccess : OpaqueMessage<ServerAccess> { }
   public sealed class ServerData : OpaqueMessage<ServerData> { }
   public sealed class ServerDataPushItem : OpaqueMessage<ServerDataPushItem> { }
   public sealed class SessionInfoServer : OpaqueMessage<SessionInfoServer> { }
+  public sealed class StateTransitionSignatureSettingsForEvents : OpaqueMessage<StateTransitionSignatureSettingsForEvents> { }
   public sealed class StringValue : OpaqueMessage<StringValue> { }
   public sealed class StructureAlias : OpaqueMessage<StructureAlias> { }
   public sealed class TraditionalFolderWithParent : OpaqueMessage<TraditionalFolderWithParent> { }
@@ -85,6 +92,7 @@ namespace CyviRel {
   public sealed class ValueListItem : OpaqueMessage<ValueListItem> { }
   public sealed class ValueListItemData : OpaqueMessage<ValueListItemData> { }
   public sealed class ValueListItemsDelta : OpaqueMessage<ValueListItemsDelta> { }
+  public sealed class VaultAccess : OpaqueMessage<VaultAccess> { }
   public sealed class VerifyVaultJob : OpaqueMessage<VerifyVaultJob> { }
   public sealed class View : OpaqueMessage<View> { }
   public sealed class ViewWithParentLocation : OpaqueMessage<ViewWithParentLocation> { }
