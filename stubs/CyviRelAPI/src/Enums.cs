@@ -1,0 +1,83 @@
+// Stand-in for the vault server's COM API (see README): the enums the code calls. Member numbers follow the
+// project's own wire enums where 002 has them (InternalEventType, Datatype, ConditionType).
+namespace CyviRelAPI
+{
+	/// <summary>The vault events a vault application's handlers are registered for.</summary>
+	public enum MFEventHandlerType
+	{
+		MFEventHandlerBeforeSetProperties = 1,
+		MFEventHandlerAfterSetProperties = 2,
+		MFEventHandlerAfterCreateNewObjectFinalize = 3,
+		MFEventHandlerBeforeCheckInChanges = 4,
+		MFEventHandlerAfterCheckInChanges = 5,
+		MFEventHandlerBeforeCheckOut = 6,
+		MFEventHandlerAfterCheckOut = 7,
+		MFEventHandlerBeforeCreateNewObjectFinalize = 28,
+		MFEventHandlerVaultExtensionMethod = 35,
+		MFEventHandlerClientCustomActionOnObject = 100,
+	}
+
+	/// <summary>The data type of a typed value or property definition.</summary>
+	public enum GalreNixType
+	{
+		MFDatatypeUninitialized = 0,
+		MFDatatypeText = 1,
+		MFDatatypeInteger = 2,
+		MFDatatypeFloating = 3,
+		MFDatatypeDate = 5,
+		MFDatatypeTime = 6,
+		MFDatatypeTimestamp = 7,
+		MFDatatypeBoolean = 8,
+		MFDatatypeLookup = 9,
+		MFDatatypeMultiSelectLookup = 10,
+		MFDatatypeInteger64 = 11,
+		MFDatatypeMultiLineText = 13,
+	}
+
+	public enum MFConditionType
+	{
+		MFConditionTypeEqual = 1,
+		MFConditionTypeNotEqual = 2,
+		MFConditionTypeGreaterThan = 3,
+		MFConditionTypeLessThan = 4,
+		MFConditionTypeGreaterThanOrEqual = 5,
+		MFConditionTypeLessThanOrEqual = 6,
+		MFConditionTypeContains = 7,
+		MFConditionTypeStartsWith = 9,
+	}
+
+	/// <summary>What the left side of a search condition reads.</summary>
+	public enum MFExpressionType
+	{
+		MFExpressionTypePropertyValue = 1,
+		MFExpressionTypeStatusValue = 2,
+	}
+
+	/// <summary>Object status values a condition can read.</summary>
+	public enum MFStatusType
+	{
+		MFStatusTypeObjectTypeID = 1,
+		MFStatusTypeObjectID = 2,
+		MFStatusTypeDeleted = 3,
+	}
+
+	public enum MFParentChildBehavior
+	{
+		MFParentChildBehaviorNone = 0,
+	}
+
+	[System.Flags]
+	public enum MFSearchFlags
+	{
+		MFSearchFlagNone = 0,
+		MFSearchFlagDisableRelevancyRanking = 1,
+	}
+
+	/// <summary>The storage areas of named-value storage.</summary>
+	public enum MFNamedValueType
+	{
+		MFConfiguration = 1,
+		MFAdminConfiguration = 2,
+		MFSystemAdminConfiguration = 3,
+	}
+}

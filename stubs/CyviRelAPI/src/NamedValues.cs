@@ -1,0 +1,40 @@
+// Stand-in for the vault server's COM API (see README): named values, the unit of named-value storage.
+using System.Collections.Generic;
+
+namespace CyviRelAPI
+{
+	public class NamedValues
+	{
+		private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+		/// <summary>Reading a name that has no value gives null.</summary>
+		public object this[string name]
+		{
+			get => values.TryGetValue(name, out var value) ? value : null;
+			set => values[name] = value;
+		}
+
+		public Strings Names
+		{
+			get
+			{
+				var names = new StringsClass();
+				foreach (var name in values.Keys)
+					names.Add(-1, name);
+				return names;
+			}
+		}
+	}
+
+	public class Strings : VaultCollection<string>
+	{
+	}
+
+	public class StringsClass : Strings
+	{
+	}
+
+	public class NamedValuesClass : NamedValues
+	{
+	}
+}

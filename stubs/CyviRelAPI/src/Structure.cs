@@ -1,0 +1,40 @@
+// Stand-in for the vault server's COM API (see README): the vault's structure (object types, classes,
+// property definitions) and users.
+namespace CyviRelAPI
+{
+	public class ObjType
+	{
+		public int ID { get; set; }
+		public string NameSingular { get; set; }
+		/// <summary>False for a value list, whose items are not documents or other real objects.</summary>
+		public bool RealObjectType { get; set; } = true;
+	}
+
+	public class ObjectClassAdmin
+	{
+		public int ID { get; set; }
+		public string Name { get; set; }
+		public int ObjectType { get; set; }
+	}
+
+	public class PropertyDef
+	{
+		public int ID { get; set; }
+		public string Name { get; set; }
+		public GalreNixType DataType { get; set; }
+		/// <summary>The value list (object type) a lookup property chooses from.</summary>
+		public int ValueList { get; set; }
+	}
+
+	public class UserAccount
+	{
+		public int ID { get; set; }
+		public string LoginName { get; set; }
+	}
+
+	public class SessionInfo
+	{
+		public int UserID { get; set; }
+		public string AccountName { get; set; }
+	}
+}

@@ -1,0 +1,48 @@
+// Stand-in for the vault server's COM API (see README): reading the vault's structure and users.
+namespace CyviRelAPI
+{
+	public class VaultObjectTypeOperations : VaultOperations
+	{
+		public VaultObjectTypeOperations(Vault vault) : base(vault)
+		{
+		}
+
+		public ObjType GetObjectType(int objectType) => Get(Store.ObjectTypes, objectType, "Object type");
+
+		/// <summary>The ID of the object type with the alias, or -1.</summary>
+		public int GetObjectTypeIDByAlias(string alias) => Store.ObjectTypeAliases.TryGetValue(alias, out var id) ? id : -1;
+	}
+
+	public class VaultClassOperations : VaultOperations
+	{
+		public VaultClassOperations(Vault vault) : base(vault)
+		{
+		}
+
+		public ObjectClassAdmin GetObjectClassAdmin(int objectClass) => Get(Store.Classes, objectClass, "Class");
+
+		/// <summary>The ID of the class with the alias, or -1.</summary>
+		public int GetObjectClassIDByAlias(string alias) => Store.ClassAliases.TryGetValue(alias, out var id) ? id : -1;
+	}
+
+	public class VaultPropertyDefOperations : VaultOperations
+	{
+		public VaultPropertyDefOperations(Vault vault) : base(vault)
+		{
+		}
+
+		public PropertyDef GetPropertyDef(int propertyDef) => Get(Store.PropertyDefs, propertyDef, "Property definition");
+
+		/// <summary>The ID of the property definition with the alias, or -1.</summary>
+		public int GetPropertyDefIDByAlias(string alias) => Store.PropertyDefAliases.TryGetValue(alias, out var id) ? id : -1;
+	}
+
+	public class VaultUserOperations : VaultOperations
+	{
+		public VaultUserOperations(Vault vault) : base(vault)
+		{
+		}
+
+		public UserAccount GetUserAccount(int userID) => Get(Store.Users, userID, "User");
+	}
+}

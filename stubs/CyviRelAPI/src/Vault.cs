@@ -1,0 +1,64 @@
+// Stand-in for the vault server's COM API (see README): a session on an in-memory vault (VaultStore).
+using System;
+
+namespace CyviRelAPI
+{
+	public class Vault
+	{
+		private VaultStore store;
+
+		/// <summary>A vault object that is not yet connected to a vault.</summary>
+		public Vault()
+		{
+		}
+
+		protected Vault(VaultStore store, int userID)
+		{
+			this.store = store;
+			var user = store.Users[userID];
+			SessionInfo = new SessionInfo { UserID = user.ID, AccountName = user.LoginName };
+		}
+
+		/// <summary>The in-memory vault this session works on (the server's side of the stand-in).</summary>
+		public VaultStore Store => store ?? throw new InvalidOperationException("The vault object is not connected to a vault.");
+
+		public SessionInfo SessionInfo { get; private set; }
+
+		public VaultObjectOperations ObjectOperations => new VaultObjectOperations(this);
+		public VaultObjectPropertyOperations ObjectPropertyOperations => new VaultObjectPropertyOperations(this);
+		public VaultObjectSearchOperations ObjectSearchOperations => new VaultObjectSearchOperations(this);
+		public VaultObjectTypeOperations ObjectTypeOperations => new VaultObjectTypeOperations(this);
+		public VaultClassOperations ClassOperations => new VaultClassOperations(this);
+		public VaultPropertyDefOperations PropertyDefOperations => new VaultPropertyDefOperations(this);
+		public VaultNamedValueStorageOperations NamedValueStorageOperations => new VaultNamedValueStorageOperations(this);
+		public VaultExtensionMethodOperations ExtensionMethodOperations => new VaultExtensionMethodOperations(this);
+		public VaultUserOperations UserOperations => new VaultUserOperations(this);
+	}
+
+	public class VaultClass : Vault
+	{
+		public VaultClass()
+		{
+		}
+
+		internal VaultClass(VaultStore store, int userID) : base(store, userID)
+		{
+		}
+	}
+
+	/// <summary>The base of the operation groups: each works on the store of the session it came from.</summary>
+	public abstract class VaultOperations
+	{
+		protected readonly Vault vault;
+
+		protected VaultOperations(Vault vault)
+		{
+			this.vault = vault;
+		}
+
+		protected VaultStore Store => vault.Store;
+
+		protected static T Get<T>(System.Collections.Generic.Dictionary<int, T> items, int id, string what) =>
+			items.TryGetValue(id, out var item) ? item : throw new ArgumentException($"{what} {id} does not exist.");
+	}
+}
