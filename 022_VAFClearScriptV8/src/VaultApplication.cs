@@ -52,7 +52,7 @@ namespace VAF.ClearScriptV8
 			// changes only affect scripts run afterwards.
 			var enginePool = new EnginePool(
 				ModularEngine.GetBuilder( EngineInitializationOptions.ModularDefaults( Configuration.Modules ) ),
-				poolSizeLimit: 5
+				maxCapacity: 5
 			);
 			scriptRunner = new ModularScriptRunner( enginePool );
 		}

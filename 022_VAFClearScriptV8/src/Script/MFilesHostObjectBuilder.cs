@@ -20,8 +20,8 @@ namespace VAF.ClearScriptV8.Script
 		/// </summary>
 		public static readonly HashSet<Type> RestrictedConstructors = new HashSet<Type>()
 		{
-			typeof(MFilesServerApplicationClass),
-			typeof(MFilesClientApplicationClass),
+			typeof(CyviRelServerApplicationClass),
+			typeof(CyviRelClientApplicationClass),
 		};
 
 
