@@ -5,7 +5,10 @@ using System.Linq;
 
 namespace VaultServer
 {
-	/// <summary>A vault the stand-in serves: its identity, the DNS names it answers to, and its extension methods.</summary>
+	/// <summary>
+	/// A vault the stand-in serves: its identity, the DNS names it answers to, and its in-memory vault (the vault API
+	/// stand-in's store), where vault applications and users register extension methods.
+	/// </summary>
 	public sealed class Vault
 	{
 		public Vault(Guid guid, params string[] dnsNames)
@@ -16,7 +19,8 @@ namespace VaultServer
 
 		public Guid Guid { get; }
 		public List<string> DnsNames { get; }
-		public ExtensionMethodRegistry ExtensionMethods { get; } = new ExtensionMethodRegistry();
+		public CyviRelAPI.VaultStore Store { get; } = new CyviRelAPI.VaultStore();
+		public CyviRelAPI.VaultExtensionMethodOperations ExtensionMethods => Store.LogIn(1).ExtensionMethodOperations;
 		public List<VaultObject> Objects { get; } = new List<VaultObject>();
 
 		/// <summary>Adds a document (object type 0) holding the given files, numbering the object and its files.</summary>
@@ -190,6 +194,8 @@ namespace VaultServer
 				else if (arg.StartsWith("--file="))
 					state.Vaults.Last().AddDocument(System.IO.Path.GetFileNameWithoutExtension(value), new VaultFile(
 						System.IO.Path.GetFileNameWithoutExtension(value), System.IO.Path.GetExtension(value).TrimStart('.'), System.IO.File.ReadAllBytes(value)));
+				else if (arg.StartsWith("--app=") || arg.StartsWith("--config="))
+					continue; // the application console's (Program)
 				else if (arg.StartsWith("--oauth="))
 				{
 					if (state.AuthPlugins.Count == 0)

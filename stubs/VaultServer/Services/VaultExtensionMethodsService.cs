@@ -24,12 +24,12 @@ namespace VaultServer.Services
 		{
 			var vault = state.FindVaultByDns(request.VaultDns)
 				?? throw VaultErrors.Create(StatusCode.NotFound, $"No vault answers to {request.VaultDns}.");
-			if (!vault.ExtensionMethods.TryGet(request.MethodIdentifier, out var method))
+			if (!vault.ExtensionMethods.DoesActiveVaultExtensionMethodExist(request.MethodIdentifier))
 				throw VaultErrors.Create(StatusCode.NotFound, $"The extension method {request.MethodIdentifier} does not exist.");
 			string output;
 			try
 			{
-				output = method(request.RequestBody.ToStringUtf8());
+				output = vault.ExtensionMethods.ExecuteVaultExtensionMethod(request.MethodIdentifier, request.RequestBody.ToStringUtf8());
 			}
 			catch (Exception ex)
 			{

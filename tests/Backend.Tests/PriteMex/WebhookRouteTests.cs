@@ -27,9 +27,9 @@ namespace Backend.Tests.PriteMex
 			var state = new VaultState();
 			var a = new Vault(vaultA, "a.example");
 			var b = new Vault(vaultB, "b.example");
-			a.ExtensionMethods.Register("Echo", input => "A got " + input);
-			b.ExtensionMethods.Register("Echo", input => "B got " + input);
-			a.ExtensionMethods.Register("Fail", input => throw new InvalidOperationException("No such order: " + input));
+			a.ExtensionMethods.RegisterVaultExtensionMethod("Echo", (v, input) => "A got " + input);
+			b.ExtensionMethods.RegisterVaultExtensionMethod("Echo", (v, input) => "B got " + input);
+			a.ExtensionMethods.RegisterVaultExtensionMethod("Fail", (v, input) => throw new InvalidOperationException("No such order: " + input));
 			state.Vaults.Add(a);
 			state.Vaults.Add(b);
 			server = new VaultServerHost(state);
