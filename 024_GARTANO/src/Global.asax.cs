@@ -828,7 +828,7 @@ namespace GARTANO
 
         private bool IsTokenClientForDesktop()
         {
-            CyviRelAPI.MFilesServerApplication serverApplication = null;
+            CyviRelAPI.CyviRelServerApplication serverApplication = null;
             string actualtoken = string.Empty;
             bool isdesktopwopiclient = false;
 
@@ -838,7 +838,7 @@ namespace GARTANO
 
             LogicContext logicCtx = LogicContext.Acquire(HttpContext.Current);
 
-            serverApplication = new CyviRelAPI.MFilesServerApplicationClass();
+            serverApplication = new CyviRelAPI.CyviRelServerApplicationClass();
             CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, logicCtx.Options.ProtocolSequence, logicCtx.Options.Server, logicCtx.Options.Endpoint, false, "", true, false, "", "");
             serverApplication.ConnectWithoutLoginEx3(connData);
 

@@ -50,7 +50,7 @@ namespace GARTANO
 
             try
             {
-                MFilesServerApplicationClass app = new MFilesServerApplicationClass();
+                CyviRelServerApplicationClass app = new CyviRelServerApplicationClass();
                 app.Connect(MFAuthType.MFAuthTypeLoggedOnWindowsUser, System.Type.Missing, System.Type.Missing, System.Type.Missing, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server, LogicContext.Options.Endpoint, "", true);
 
                 string vaultGuid = Helper.GetVaultByURI(LogicContext, Request);

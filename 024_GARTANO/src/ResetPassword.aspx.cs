@@ -169,7 +169,7 @@ namespace GARTANO
 
             try
             {
-                CyviRelAPI.MFilesServerApplicationClass mfilesAppServer = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplicationClass mfilesAppServer = new CyviRelAPI.CyviRelServerApplicationClass();
                 mfilesAppServer.Connect(CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser, Type.Missing, Type.Missing, Type.Missing, this.LogicContext.Options.ProtocolSequence, this.LogicContext.Options.Server, this.LogicContext.Options.Endpoint, "", true);
 
                 string targetvault = Helper.GetVaultByURI(this.LogicContext, this.Request);

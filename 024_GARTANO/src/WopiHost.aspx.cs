@@ -35,7 +35,7 @@ namespace GARTANO
         /// <summary>
         /// Authenticated server handle for server API calls.
         /// </summary>
-        private MFilesServerApplication serverApplication;
+        private CyviRelServerApplication serverApplication;
 
         /// <summary>
         /// WOPI User session information retrieved using access token, containg user information and client additional information.
@@ -99,7 +99,7 @@ namespace GARTANO
                 {
                     logicContext = LogicContext.Acquire(Context);
                     Helper.log("WopiHost > Page_Load > Calling LogicContext.Acquire");
-                    serverApplication = new MFilesServerApplicationClass();
+                    serverApplication = new CyviRelServerApplicationClass();
                     // Connects without logging in; the access token alone resolves the WOPI user
                     // session.
                     ConnectionData connectionData = Helper.CreateConnectionData(null, logicContext.Options.ProtocolSequence,

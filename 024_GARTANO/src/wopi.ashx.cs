@@ -57,7 +57,7 @@ namespace GARTANO
         internal const string LocalStoragePath = @"d:\WopiStorage\";
 
         private static readonly object processLock = new object();
-        private static MFilesServerApplication serverApplication = null;
+        private static CyviRelServerApplication serverApplication = null;
 
         private MivaLia.LogicContext logicContext;
 
@@ -216,7 +216,7 @@ namespace GARTANO
                 accessToken = context.Request.QueryString["access_token"];
             }
 
-            serverApplication = new MFilesServerApplicationClass();
+            serverApplication = new CyviRelServerApplicationClass();
             ConnectionData cd = Helper.CreateConnectionData(null, this.logicContext.Options.ProtocolSequence, this.logicContext.Options.Server, this.logicContext.Options.Endpoint, false,"",true);
             serverApplication.ConnectWithoutLoginEx3(cd);
             WOPIUserSession wopiUserSession = new WOPIUserSessionClass();

@@ -1,10 +1,7 @@
 using CyviRel.Web.Service.Structs;
-using PRIVITOR.Applications;
-using PRIVITOR.Configuration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.ComponentModel;
-using System.Diagnostics.Eventing.Reader;
 using System.Web.Configuration;
 using System.Web.UI.WebControls;
 

@@ -670,7 +670,7 @@ namespace MivaLia
 
         public string GetSessionBasedToken(Authentication auth)
         {
-            var app = new MFilesServerApplication();
+            var app = new CyviRelServerApplication();
             // use Windows session token to create a new session for the vault
             var connectionData =
                     Helper.CreateConnectionData(
@@ -1105,7 +1105,7 @@ namespace MivaLia
 
                 var scimPlugin = new PluginInstance(pluginInfo, null, Options.Endpoint);
 
-                var scimApplication = new MFilesServerApplication();
+                var scimApplication = new CyviRelServerApplication();
                 NamedValues optionalParamCol = new NamedValues();
                 optionalParamCol.set_Value("Token", auth.AuthenticationData);
 
@@ -1194,7 +1194,7 @@ namespace MivaLia
 
         public PluginConnection LoginByPluginAuthentication(Authentication auth, bool authOnly = false)
         {
-            MFilesServerApplication application = new MFilesServerApplication();
+            CyviRelServerApplication application = new CyviRelServerApplication();
             StringDictionary stringData = new StringDictionary();
             NamedValues optionalParamCol = new NamedValues();
 
@@ -1517,7 +1517,7 @@ namespace MivaLia
         /// <summary>
         /// The M-Files server application object provided by the current connection (may be null if not connected yet).
         /// </summary>
-        public MFilesServerApplication MFilesApplication
+        public CyviRelServerApplication MFilesApplication
         {
             get
             {

@@ -355,7 +355,7 @@ namespace MivaLia
             builder.AppendLine("Server = " + this.Server);
             builder.AppendLine("ProtocolSequence = " + this.ProtocolSequence);
 
-            MFilesServerApplication mfServerApp = new MFilesServerApplication();
+            CyviRelServerApplication mfServerApp = new CyviRelServerApplication();
             mfServerApp.ConnectWithoutLoginEx3(connectionData);
 
             // Get the value.

@@ -846,7 +846,7 @@ namespace PRIVITOR.RestHandlers
 
         public void DownloadSharedFile(string accessKey)
         {
-            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplicationClass ms = new CyviRelAPI.CyviRelServerApplicationClass();
             CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server,
                 LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
@@ -882,7 +882,7 @@ namespace PRIVITOR.RestHandlers
 
         public void WOPIDownloadFile(string accessKey)
         {
-            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplicationClass ms = new CyviRelAPI.CyviRelServerApplicationClass();
             CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence,
                 LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
@@ -1886,7 +1886,7 @@ namespace PRIVITOR.RestHandlers
             int uploadID = 0;
             long newFileSize = 0;
 
-            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplicationClass ms = new CyviRelAPI.CyviRelServerApplicationClass();
             CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
 
@@ -1944,7 +1944,7 @@ namespace PRIVITOR.RestHandlers
             int uploadID = 0;
             long newFileSize = 0;
 
-            CyviRelAPI.MFilesServerApplicationClass ms = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplicationClass ms = new CyviRelAPI.CyviRelServerApplicationClass();
             CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, LogicContext.Options.ProtocolSequence, LogicContext.Options.Server, LogicContext.Options.Endpoint, false, "", true, false, "", "");
             ms.ConnectWithoutLoginEx3(connData);
 

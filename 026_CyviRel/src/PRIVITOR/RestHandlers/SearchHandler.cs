@@ -15,7 +15,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Script.Serialization;
-using static CyviRel.Web.Service.Structs.SFFederatedSearch;
+using CyviRel.Web.Service.Structs.SFFederatedSearch;
 using ParserTree;
 using System.Collections;
 using NUglify.Helpers;

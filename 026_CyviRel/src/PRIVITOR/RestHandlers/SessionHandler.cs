@@ -95,7 +95,7 @@ namespace PRIVITOR.RestHandlers
             = PRIVITOR.Utils.Helper.CreateConnectionData(null, this.LogicContext.Options.ProtocolSequence, this.LogicContext.Options.Server
             , this.LogicContext.Options.Endpoint, false, "", true, false, "", "");
 
-            CyviRelAPI.MFilesServerApplicationClass application = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplicationClass application = new CyviRelAPI.CyviRelServerApplicationClass();
             application.ConnectWithoutLoginEx3(connectionData);
             return new ServerVaultCapabilities(application.LoginAccountOperations.GetServerCapabilities());
         }
@@ -635,7 +635,7 @@ namespace PRIVITOR.RestHandlers
 
             if (LogicContext.Options.DisplayForgotPasswordLink(currentUrl) == true)
             {
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.Connect(
                     CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser,
                     Type.Missing,
@@ -775,7 +775,7 @@ namespace PRIVITOR.RestHandlers
         {
             try
             {
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.TestConnectionToServer(
                     this.LogicContext.Options.Server,
                     this.LogicContext.Options.Endpoint,
@@ -838,7 +838,7 @@ namespace PRIVITOR.RestHandlers
         {
             try
             {
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.TestConnectionToServer(
                     this.LogicContext.Options.Server,
                     this.LogicContext.Options.Endpoint,
@@ -1019,7 +1019,7 @@ namespace PRIVITOR.RestHandlers
             Guid vaultGUID = Guid.Parse(guid);
             string vaultGUIDString = vaultGUID.ToString("B");
             bool onlineCheck = Boolean.Parse(GetParameter("onlinecheck", "false"));
-            CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
             application.TestVaultAvailability(
                 vaultGUIDString,
                 onlineCheck,
@@ -1053,7 +1053,7 @@ namespace PRIVITOR.RestHandlers
 
                 string vaultGUIDString = vaultGUID.ToString("B");
 
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.CheckVaultHealthAnonymous(vaultGUIDString, LogicContext.Options.Server, LogicContext.Options.Endpoint, LogicContext.Options.ProtocolSequence, false);
             }
             catch (Exception e)
@@ -1086,7 +1086,7 @@ namespace PRIVITOR.RestHandlers
         [RestFilters.MethodSecurity(RestFilters.MethodSecurity.None)]
         public PrimitiveType<String> GetApiVersion()
         {
-            var app = new CyviRelAPI.MFilesServerApplication();
+            var app = new CyviRelAPI.CyviRelServerApplication();
             return app.GetAPIVersion().Display;
         }
 

@@ -34,15 +34,12 @@ using System.Net;
 using System.Security.Cryptography;
 
 using MivaLia;
-using RERGInterop;
 
-using PRIVITORHelperMethods.Extensions;
 using PRIVITOR.Extensions;
 using MFFile = System.IO.File;
 using CyviRel.Web.Service;
 using CyviRel.Web.Service.Registry;
 using CyviRel.Web.Service.Utils;
-using JSInterop;
 using CyviRel.Web.Service.Utils.ContentDisposition;
 
 #endregion Using directives
@@ -859,7 +856,7 @@ namespace PRIVITOR.Utils
             else
             {
                 VaultOnServer myVOS = null;
-                MFilesServerApplication app = null;
+                CyviRelServerApplication app = null;
 
                 if (lc.IsLoggedOnToApplication)
                 {
@@ -902,7 +899,7 @@ namespace PRIVITOR.Utils
                         authParam2 = lc.Settings.SystemLevel.Password;
                     }
 
-                    app = new MFilesServerApplication();
+                    app = new CyviRelServerApplication();
                     app.ConnectEx7(
                         connData,
                         lc.Options.AutoLoginWindowsUser ? MFAuthType.MFAuthTypeSpecificWindowsUser : MFAuthType.MFAuthTypeSpecificMFilesUser,
@@ -1615,7 +1612,7 @@ namespace PRIVITOR.Utils
         /// <returns>URI part with encoded characters.</returns>
         public static string EncodeURIPart(string inputvalue)
         {
-            string uriEscaped = Microsoft.JScript.GlobalObject.encodeURIComponent(inputvalue);
+            string uriEscaped = Uri.EscapeDataString(inputvalue);
             if (!Helper.GARTANOCompatibility)
             {
                 return uriEscaped;
@@ -1703,7 +1700,7 @@ namespace PRIVITOR.Utils
             {
                 uriEscaped = inputvalue;
             }
-            return Microsoft.JScript.GlobalObject.decodeURIComponent(uriEscaped);
+            return Uri.UnescapeDataString(uriEscaped);
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ namespace CyviRel.Web.Service.Context
         {
             // Queries the server for authentication plugins once per collection, so changes on the
             // server appear only after the cache entry expires.
-            var plugins = new MFilesServerApplicationClass().GetAuthenticationPluginInformation(username, domain, vaultGUID, hostname, accountType, targetPluginName, protocolSequence, networkAddress, endpoint);
+            var plugins = new CyviRelServerApplicationClass().GetAuthenticationPluginInformation(username, domain, vaultGUID, hostname, accountType, targetPluginName, protocolSequence, networkAddress, endpoint);
             var hasDefault = false;
             foreach (PluginInfo plugin in plugins)
             {
@@ -249,7 +249,7 @@ namespace CyviRel.Web.Service.Context
         {
             // Read some environmental information that should allow the
             // assembly to be loaded.
-            MFilesVersion version = (new MFilesServerApplicationClass()).GetAPIVersion();
+            MFilesVersion version = (new CyviRelServerApplicationClass()).GetAPIVersion();
             string textVersion = string.Format( @"Software\Motive\M-Files\{0}", version.Display );
 
             // Explicitly load the assembly.

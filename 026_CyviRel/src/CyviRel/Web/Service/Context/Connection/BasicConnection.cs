@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using CyviRel.Web.Service.Structs.Input;
 using CyviRel.API.Authentication;
 using PRIVITOR.Utils;
-using MivaLia.Settings;
+using static MivaLia.Settings;
 using System.Web;
 using CyviRelAPI;
 
@@ -40,7 +40,7 @@ namespace CyviRel.Web.Service.Context.Connection
         /// <summary>
         /// The connection the the M-Files Server, if any.
         /// </summary>
-        public MFilesServerApplication Application
+        public CyviRelServerApplication Application
         {
             get
             {

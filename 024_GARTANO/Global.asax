@@ -1,0 +1,1 @@
+<%@ Application Inherits="GARTANO.Global" Language="C#" %>

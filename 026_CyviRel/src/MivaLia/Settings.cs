@@ -1,0 +1,130 @@
+using System;
+using System.Reflection;
+using System.Web;
+using PRIVITOR.Utils;
+
+namespace MivaLia
+{
+    /// <summary>
+    /// The web app's settings: the system level from the site's registry key (then the global key), the vault
+    /// level from the vault's key under it ("Vaults\{guid}"). Each setting is the registry value of its name;
+    /// a setting with no value keeps its default.
+    /// </summary>
+    [Serializable]
+    public class Settings
+    {
+        public Settings()
+        {
+            SystemLevel.Load(null, null);
+        }
+
+        public Settings(LogicContext context, string vaultGuid, bool load) : this()
+        {
+            if (load)
+                VaultLevel.Load(context, vaultGuid);
+        }
+
+        public SystemLevelSettings SystemLevel { get; } = new SystemLevelSettings();
+        public VaultLevelSettings VaultLevel { get; } = new VaultLevelSettings();
+        public ControlSettings controls { get; } = new ControlSettings();
+        public PDFViewerSettings PDFViewer { get; } = new PDFViewerSettings();
+        /// <summary>The vault language the user chose, or -1.</summary>
+        public int UpdatedVaultLanguage { get; set; } = -1;
+
+        /// <summary>Whether the site's settings let users reach the vault (a vault key's "Accessible", true by default).</summary>
+        public static bool IsVaultAccessible(LogicContext context, string vaultGuid)
+        {
+            var settings = new VaultLevelSettings();
+            settings.Load(context, vaultGuid);
+            return settings.Accessible;
+        }
+
+        /// <summary>A group of settings read from one registry key (and the global key after it).</summary>
+        [Serializable]
+        public abstract class RegistrySettings
+        {
+            private string keyPath;
+
+            public void SetKeyPath(string keyPath) => this.keyPath = keyPath;
+
+            /// <summary>Reads each setting of the group that the key holds.</summary>
+            public void Load(LogicContext context, string vaultGuid)
+            {
+                var httpContext = HttpContext.Current;
+                string version = LogicContext.GetMFilesVersion(httpContext.Application);
+                string path = keyPath ?? Helper.GetSiteSpecificKey(version, httpContext.Request);
+                if (vaultGuid != null)
+                    path += "\\Vaults\\" + vaultGuid;
+                foreach (string key in new[] { path, vaultGuid == null ? Helper.GetGlobalKey(version) : null })
+                {
+                    using (var regKey = key == null ? null : RegistryHelper.OpenKey(RegistryHelper.HKEY_LOCAL_MACHINE, RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, key, RegistryHelper.RegSAM.Read))
+                    {
+                        if (regKey == null)
+                            continue;
+                        foreach (var property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                        {
+                            object value = regKey.GetValue(property.Name);
+                            if (value != null && property.CanWrite)
+                                property.SetValue(this, property.PropertyType == typeof(bool) ? value.ToString() != "0" && !value.ToString().Equals("false", StringComparison.OrdinalIgnoreCase)
+                                    : Convert.ChangeType(value, property.PropertyType), null);
+                        }
+                    }
+                }
+            }
+        }
+
+        [Serializable]
+        public class SystemLevelSettings : RegistrySettings
+        {
+            public string Language { get; set; } = "auto";
+            public string UserName { get; set; } = "";
+            public string Password { get; set; } = "";
+            public string EncryptedPassword { get; set; } = "";
+            public bool ForceMFilesUserLogin { get; set; }
+            public bool LoginMode { get; set; }
+            public string TempPath { get; set; } = System.IO.Path.GetTempPath();
+            public bool UseStickySessions { get; set; }
+            public string WindowsSSO { get; set; } = "";
+            public string WOPISrcDomain { get; set; } = "";
+            public string VaultDNSConfig { get; set; } = "";
+            public string IpRange { get; set; } = "";
+            public bool PreventPrint { get; set; }
+            public bool MultiServerModeEnabled { get; set; }
+            public bool CanShowCookiePolicy { get; set; }
+        }
+
+        [Serializable]
+        public class VaultLevelSettings : RegistrySettings
+        {
+            public bool Accessible { get; set; } = true;
+            public int SessionTimeout { get; set; }
+            public int ExportViewMaxLimit { get; set; }
+            public bool ShowFileInBrowser { get; set; }
+            public bool PreventPrint { get; set; }
+            public bool WOPIEnabled { get; set; }
+            public string WOPIDiscoveryURI { get; set; } = "";
+            public bool UseUTCDateTime { get; set; }
+            public bool ShowTopMenu { get; set; } = true;
+            public bool ShowNewWebNotification { get; set; }
+            public bool ShowBreadCrumb { get; set; } = true;
+            public string LayOut { get; set; } = "";
+            public bool HasNewWebMarkedAsDefaultClient { get; set; }
+            public bool EnableShare { get; set; }
+            public int DefaultShareExpireIn { get; set; }
+            public bool CookieConsentEnabled { get; set; }
+            public bool AllowSharingLatest { get; set; }
+        }
+
+        [Serializable]
+        public class ControlSettings
+        {
+            public bool SaveSearchTerms { get; set; } = true;
+        }
+
+        [Serializable]
+        public class PDFViewerSettings
+        {
+            public string Type { get; set; } = "";
+        }
+    }
+}

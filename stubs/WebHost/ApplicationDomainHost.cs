@@ -1,0 +1,181 @@
+// Stand-in for the web server of the web app (see README): the part of the host that lives in the application's
+// domain, where it sets up the in-memory vault server and runs each request through HttpRuntime.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+using System.Xml.Linq;
+using CyviRelAPI;
+
+namespace WebHost
+{
+	[Serializable]
+	public class RequestData
+	{
+		public string Method;
+		public string RawUrl;
+		public KeyValuePair<string, string>[] Headers;
+		public byte[] Body;
+		public int LocalPort;
+		public int RemotePort;
+	}
+
+	[Serializable]
+	public class ResponseData
+	{
+		public int Status = 200;
+		public string StatusDescription;
+		public List<KeyValuePair<string, string>> Headers = new List<KeyValuePair<string, string>>();
+		public byte[] Body;
+	}
+
+	public class ApplicationDomainHost : MarshalByRefObject
+	{
+		/// <summary>The URL Rewrite rules of web.config (system.webServer/rewrite/rules): pattern, target, query kept.</summary>
+		private List<(Regex pattern, string target, bool appendQuery)> rules;
+
+		public override object InitializeLifetimeService() => null;
+
+		/// <summary>
+		/// Reads the rewrite rules and fills the vault server: each --vault={GUID},name adds a vault, each
+		/// --user=name:password a login account with a user in every vault.
+		/// </summary>
+		public void Start(string[] args)
+		{
+			var config = XDocument.Load(Path.Combine(HttpRuntime.AppDomainAppPath, "web.config"));
+			rules = config.Descendants("rewrite").Elements("rules").Elements("rule")
+				.Where(r => (string)r.Attribute("enabled") != "false" && (string)r.Element("action")?.Attribute("type") == "Rewrite")
+				.Select(r => (new Regex((string)r.Element("match").Attribute("url"), (string)r.Element("match").Attribute("ignoreCase") == "false" ? RegexOptions.None : RegexOptions.IgnoreCase),
+					(string)r.Element("action").Attribute("url"), (string)r.Element("action").Attribute("appendQueryString") != "false"))
+				.ToList();
+			foreach (var arg in args)
+			{
+				if (arg.StartsWith("--vault="))
+				{
+					var parts = arg.Substring(8).Split(new[] { ',' }, 2);
+					InMemoryServer.AddVault(parts[0], parts.Length > 1 ? parts[1] : parts[0]);
+				}
+			}
+			foreach (var arg in args.Where(a => a.StartsWith("--user=")))
+			{
+				var parts = arg.Substring(7).Split(new[] { ':' }, 2);
+				InMemoryServer.AddLoginAccount(parts[0], parts.Length > 1 ? parts[1] : "");
+			}
+		}
+
+		public ResponseData Process(RequestData request)
+		{
+			string url = request.RawUrl;
+			int q = url.IndexOf('?');
+			string path = q < 0 ? url : url.Substring(0, q);
+			string query = q < 0 ? "" : url.Substring(q + 1);
+			foreach (var rule in rules)
+			{
+				var match = rule.pattern.Match(path.TrimStart('/'));
+				if (!match.Success)
+					continue;
+				string target = Regex.Replace(rule.target, @"\{R:(\d+)\}", m => match.Groups[int.Parse(m.Groups[1].Value)].Value);
+				int tq = target.IndexOf('?');
+				string targetQuery = tq < 0 ? "" : target.Substring(tq + 1);
+				path = "/" + (tq < 0 ? target : target.Substring(0, tq)).TrimStart('/');
+				query = rule.appendQuery && query.Length > 0 ? (targetQuery.Length > 0 ? targetQuery + "&" + query : query) : targetQuery;
+				break;
+			}
+			var worker = new WorkerRequest(request, path, query);
+			HttpRuntime.ProcessRequest(worker);
+			worker.Done.WaitOne();
+			return worker.Response;
+		}
+	}
+
+	/// <summary>One request handed to the framework, and the response it writes.</summary>
+	internal class WorkerRequest : SimpleWorkerRequest
+	{
+		private readonly RequestData request;
+		private readonly string filePath;
+		private readonly string pathInfo;
+		private readonly string query;
+		private readonly MemoryStream body = new MemoryStream();
+
+		public WorkerRequest(RequestData request, string path, string query) : base(path.TrimStart('/'), query, TextWriter.Null)
+		{
+			this.request = request;
+			this.query = query;
+			// The file path ends at the first segment with an extension ("/REST.aspx/objects" has the path info "/objects").
+			var segments = path.Split('/');
+			int file = Array.FindIndex(segments, s => s.Contains("."));
+			filePath = file < 0 ? path : string.Join("/", segments.Take(file + 1));
+			pathInfo = file < 0 ? "" : path.Substring(filePath.Length);
+		}
+
+		public ManualResetEvent Done { get; } = new ManualResetEvent(false);
+		public ResponseData Response { get; } = new ResponseData();
+
+		public override string GetHttpVerbName() => request.Method;
+		public override string GetUriPath() => filePath + pathInfo;
+		public override string GetFilePath() => filePath;
+		public override string GetPathInfo() => pathInfo;
+		public override string GetQueryString() => query;
+		public override string GetRawUrl() => request.RawUrl;
+		public override string GetRemoteAddress() => "127.0.0.1";
+		public override int GetRemotePort() => request.RemotePort;
+		public override string GetLocalAddress() => "127.0.0.1";
+		public override int GetLocalPort() => request.LocalPort;
+		public override string GetServerName() => "127.0.0.1";
+
+		public override string GetKnownRequestHeader(int index) => Header(GetKnownRequestHeaderName(index));
+
+		public override string[][] GetUnknownRequestHeaders() =>
+			request.Headers.Where(h => GetKnownRequestHeaderIndex(h.Key) < 0).Select(h => new[] { h.Key, h.Value }).ToArray();
+
+		public override string GetUnknownRequestHeader(string name) => Header(name);
+
+		private string Header(string name) =>
+			request.Headers.Where(h => string.Equals(h.Key, name, StringComparison.OrdinalIgnoreCase)).Select(h => h.Value).FirstOrDefault();
+
+		public override byte[] GetPreloadedEntityBody() => request.Body;
+		public override bool IsEntireEntityBodyIsPreloaded() => true;
+		public override int ReadEntityBody(byte[] buffer, int size) => 0;
+
+		public override void SendStatus(int statusCode, string statusDescription)
+		{
+			Response.Status = statusCode;
+			Response.StatusDescription = statusDescription;
+		}
+
+		public override void SendKnownResponseHeader(int index, string value) =>
+			Response.Headers.Add(new KeyValuePair<string, string>(GetKnownResponseHeaderName(index), value));
+
+		public override void SendUnknownResponseHeader(string name, string value) =>
+			Response.Headers.Add(new KeyValuePair<string, string>(name, value));
+
+		public override void SendResponseFromMemory(byte[] data, int length) => body.Write(data, 0, length);
+
+		public override void SendResponseFromFile(string filename, long offset, long length)
+		{
+			using (var file = File.OpenRead(filename))
+			{
+				file.Seek(offset, SeekOrigin.Begin);
+				var buffer = new byte[length < 0 ? file.Length - offset : length];
+				int read = file.Read(buffer, 0, buffer.Length);
+				body.Write(buffer, 0, read);
+			}
+		}
+
+		public override void SendResponseFromFile(IntPtr handle, long offset, long length) => throw new NotSupportedException();
+
+		public override void FlushResponse(bool finalFlush)
+		{
+		}
+
+		public override void EndOfRequest()
+		{
+			Response.Body = body.ToArray();
+			Done.Set();
+		}
+	}
+}
