@@ -6,7 +6,7 @@ namespace GARTANO
     using PRIVITOR;
     using PRIVITOR.RestHandlerSettings;
     using PRIVITOR.Utils;
-    using PRIVITOR.Utils.Extensions;
+    using static PRIVITOR.Utils.Extensions;
     using CyviRelAPI;
     using Newtonsoft.Json;
     using SUtils = PRIVITOR.Utils;

@@ -5,7 +5,7 @@ namespace GARTANO
     using CyviRel.Web.Service.Structs;
     using PRIVITOR;
     using PRIVITOR.Utils;
-    using PRIVITOR.Utils.Extensions;
+    using static PRIVITOR.Utils.Extensions;
     using CyviRelAPI;
     using Newtonsoft.Json;
     using SUtils = PRIVITOR.Utils;

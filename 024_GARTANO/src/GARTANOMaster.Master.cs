@@ -17,7 +17,7 @@ namespace GARTANO
     using System.Configuration;
     using System.Security;
     using System.Web.Configuration;
-    using PRIVITOR.Utils.Extensions;
+    using static PRIVITOR.Utils.Extensions;
     using System.Net;
     using CyviRel.Web.Service.Structs;
     using CyviRel.Web.Service.Structs.Input;

@@ -1,6 +1,7 @@
 using PRIVITOR;
 using PRIVITOR.Utils;
 using System;
+using System.Collections.Specialized;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;

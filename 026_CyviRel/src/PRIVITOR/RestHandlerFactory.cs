@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using MivaLia;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using PRIVITOR.HttpHandlers;
 using PRIVITOR.RestFilters;
 
 namespace PRIVITOR

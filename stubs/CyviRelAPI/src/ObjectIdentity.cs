@@ -7,6 +7,10 @@ namespace CyviRelAPI
 		public int ID { get; set; }
 
 		public override string ToString() => $"{Type}-{ID}";
+
+		public string ExternalRepositoryName { get; set; }
+		public string ExternalRepositoryObjectID { get; set; }
+		public void SetIDs(int objType, int id) { Type = objType; ID = id; }
 	}
 
 	public class ObjVer
@@ -18,5 +22,9 @@ namespace CyviRelAPI
 		public ObjID ObjID => new ObjID { Type = Type, ID = ID };
 
 		public override string ToString() => $"{Type}-{ID}-{Version}";
+
+		public string ExternalRepositoryName { get; set; }
+		public string ExternalRepositoryObjectID { get; set; }
+		public void SetIDs(int objType, int id, int version) { Type = objType; ID = id; Version = version; }
 	}
 }

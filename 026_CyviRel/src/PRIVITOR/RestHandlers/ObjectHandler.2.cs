@@ -13,6 +13,11 @@ using CyviRel.Web.Service.Utils;
 using CyviRel.Web.Service.Structs.Input;
 using CyviRel.Web.Service.Structs.Output;
 using CyviRel.Web.Service.Structs.MFilesAPIJSON;
+using FileVer = CyviRel.Web.Service.Structs.FileVer;
+using ObjectVersion = CyviRel.Web.Service.Structs.ObjectVersion;
+using ObjectVersionAndProperties = CyviRel.Web.Service.Structs.ObjectVersionAndProperties;
+using ObjID = CyviRel.Web.Service.Structs.ObjID;
+using ObjVer = CyviRel.Web.Service.Structs.ObjVer;
 
 namespace PRIVITOR.RestHandlers
 {

@@ -3,6 +3,7 @@ using CyviRel.AuthenticationProviders;
 using PRIVITOR.Utils;
 using MivaLia;
 using System;
+using System.Collections.Specialized;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -1,0 +1,37 @@
+// Stand-in for the vault server's COM API (see README): the COM classes of the identities, and files of object
+// versions.
+namespace CyviRelAPI
+{
+	public class ObjIDClass : ObjID
+	{
+	}
+
+	public class ObjVerClass : ObjVer
+	{
+	}
+
+	public class FileVer
+	{
+		public int ID { get; set; }
+		/// <summary>The file's version; -1 is the latest.</summary>
+		public int Version { get; set; }
+	}
+
+	public class FileVerClass : FileVer
+	{
+	}
+
+	public class ObjectFile
+	{
+		public int ID { get; set; }
+		public int Version { get; set; }
+		public string FileGUID { get; set; }
+		public string Title { get; set; }
+		public string Extension { get; set; }
+		public FileVer FileVer => new FileVerClass { ID = ID, Version = Version };
+	}
+
+	public class ObjectFiles : VaultCollection<ObjectFile>
+	{
+	}
+}
