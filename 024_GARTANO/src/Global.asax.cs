@@ -178,6 +178,7 @@ namespace GARTANO
         {
             try
             {   
+                RequestHeaders.AllowWrites(Request);
                 // GARTANO-1758: Bypass BeginRequest when called to handle reverse proxy request.
                 if (IsReverseProxyRequest(HttpContext.Current))
                 {
