@@ -5,7 +5,6 @@ namespace CyviRelAPI
 	/// <summary>
 	/// Indicates if a vault connection is (or should be) established and whether it is anonymous.
 	/// </summary>
-	[TypeIdentifier("6504d100-c022-5ccb-9ef0-e2bf2bebe1ba", "CyviRelAPI.MFServerConnection")]
 	public enum MFServerConnection
 	{
 		/// <summary>

@@ -1,16 +1,16 @@
 // Stand-in for the vault server's COM API (see README): the server and client application classes. As in
 // COM interop, the interface is created with `new` through its coclass, so only the *Class type has a
-// constructor (022 keeps those out of what scripts may construct). No member is called yet.
+// constructor (022 keeps those out of what scripts may construct). The members the web app calls are in ServerApplication.cs.
 using System.Runtime.InteropServices;
 
 namespace CyviRelAPI
 {
 	[ComImport, Guid("0b3c6a52-7d1e-4f0a-9c61-2f7e4e1d5a01"), CoClass(typeof(CyviRelServerApplicationClass))]
-	public interface CyviRelServerApplication
+	public partial interface CyviRelServerApplication
 	{
 	}
 
-	public class CyviRelServerApplicationClass : CyviRelServerApplication
+	public partial class CyviRelServerApplicationClass : CyviRelServerApplication
 	{
 	}
 

@@ -32,6 +32,7 @@ namespace CyviRelAPI
 		MFDatatypeMultiSelectLookup = 10,
 		MFDatatypeInteger64 = 11,
 		MFDatatypeMultiLineText = 13,
+		MFDatatypeFILETIME = 12,
 	}
 
 	public enum MFConditionType
@@ -44,6 +45,10 @@ namespace CyviRelAPI
 		MFConditionTypeLessThanOrEqual = 6,
 		MFConditionTypeContains = 7,
 		MFConditionTypeStartsWith = 9,
+		MFConditionTypeNotContains = 8,
+		MFConditionTypeNotStartsWith = 10,
+		MFConditionTypeMatchesWildcardPattern = 11,
+		MFConditionTypeNotMatchesWildcardPattern = 12,
 	}
 
 	/// <summary>What the left side of a search condition reads.</summary>
@@ -51,6 +56,10 @@ namespace CyviRelAPI
 	{
 		MFExpressionTypePropertyValue = 1,
 		MFExpressionTypeStatusValue = 2,
+		MFExpressionTypeStatus = MFExpressionTypeStatusValue,
+		MFExpressionTypeTypedValue = 5,
+		MFExpressionTypeAnyField = 6,
+		MFExpressionTypeValueListItem = 8,
 	}
 
 	/// <summary>Object status values a condition can read.</summary>
@@ -71,6 +80,10 @@ namespace CyviRelAPI
 	{
 		MFSearchFlagNone = 0,
 		MFSearchFlagDisableRelevancyRanking = 1,
+		MFSearchFlagReturnOnlyObjectVersionsThatMatchCriteria = 2,
+		MFSearchFlagGroupByObjectType = 4,
+		MFSearchFlagIncludeObjectsNotInManagedViews = 8,
+		MFSearchFlagReturnResultsFromEachRepository = 16,
 	}
 
 	/// <summary>The storage areas of named-value storage.</summary>

@@ -10,7 +10,7 @@ namespace CyviRelAPI
 	{
 	}
 
-	public class FileVer
+	public partial class FileVer
 	{
 		public int ID { get; set; }
 		/// <summary>The file's version; -1 is the latest.</summary>
@@ -21,7 +21,7 @@ namespace CyviRelAPI
 	{
 	}
 
-	public class ObjectFile
+	public partial class ObjectFile
 	{
 		public int ID { get; set; }
 		public int Version { get; set; }

@@ -1,5 +1,6 @@
 // Stand-in for the vault server (see README): the server that connecting an application class reaches in this
-// process. Its vaults and login accounts are filled by the host that starts (the web host from its arguments).
+// process. Its vaults, login accounts and plugin tokens are filled by the host that starts (the web host from its
+// arguments).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,18 +9,30 @@ namespace CyviRelAPI
 {
 	public static class InMemoryServer
 	{
-		/// <summary>A vault on the server: its GUID (with braces), name and in-memory state.</summary>
+		/// <summary>A vault on the server: its GUID (with braces), name, DNS names and in-memory state.</summary>
 		public class ServerVault
 		{
 			public string GUID { get; set; }
 			public string Name { get; set; }
+			public List<string> DNSNames { get; } = new List<string>();
 			public VaultStore Store { get; } = new VaultStore();
+
+			/// <summary>The vault's user of the login account, or null.</summary>
+			public UserAccount FindUser(string account) =>
+				Store.Users.Values.FirstOrDefault(u => string.Equals(u.LoginName, account, StringComparison.OrdinalIgnoreCase));
 		}
 
 		public static readonly object SyncRoot = new object();
 		public static List<ServerVault> Vaults { get; } = new List<ServerVault>();
-		/// <summary>Login accounts by name, with their passwords.</summary>
-		public static Dictionary<string, string> LoginAccounts { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>Login accounts by name.</summary>
+		public static Dictionary<string, LoginAccount> Accounts { get; } = new Dictionary<string, LoginAccount>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>The passwords of the login accounts by name.</summary>
+		public static Dictionary<string, string> Passwords { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>Tokens that an authentication plugin accepts: token to (plugin name, login account).</summary>
+		public static Dictionary<string, (string plugin, string account)> PluginTokens { get; } = new Dictionary<string, (string, string)>();
+		public static List<WOPIUserSession> WOPISessions { get; } = new List<WOPIUserSession>();
+		/// <summary>Open vault sessions by their login session ID.</summary>
+		public static Dictionary<string, Vault> Sessions { get; } = new Dictionary<string, Vault>();
 
 		public static ServerVault AddVault(string guid, string name)
 		{
@@ -29,20 +42,30 @@ namespace CyviRelAPI
 			return vault;
 		}
 
-		/// <summary>Adds a login account with a user account of the same name in each vault.</summary>
+		/// <summary>
+		/// Adds a login account with a user account of the same name in each vault; the first account is each vault's
+		/// administrator (full control), as is an account that the vault's "admin" user stands for.
+		/// </summary>
 		public static void AddLoginAccount(string name, string password)
 		{
 			lock (SyncRoot)
 			{
-				LoginAccounts[name] = password;
+				bool first = Accounts.Count == 0;
+				Accounts[name] = new LoginAccountClass
+				{
+					AccountName = name, UserName = name, FullName = name,
+					ServerRoles = first ? MFLoginServerRole.MFLoginServerRoleSystemAdministrator : MFLoginServerRole.MFLoginServerRoleLogIn,
+				};
+				Passwords[name] = password;
 				foreach (var vault in Vaults)
 				{
-					var users = vault.Store.Users;
-					if (!users.Values.Any(u => string.Equals(u.LoginName, name, StringComparison.OrdinalIgnoreCase)))
+					if (vault.FindUser(name) == null)
 					{
-						int id = vault.Store.NextID(users);
-						users[id] = new UserAccount { ID = id, LoginName = name };
+						int id = vault.Store.NextID(vault.Store.Users);
+						vault.Store.Users[id] = new UserAccount { ID = id, LoginName = name };
 					}
+					if (first)
+						vault.FindUser(name).VaultRoles = MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl;
 				}
 			}
 		}
@@ -51,6 +74,33 @@ namespace CyviRelAPI
 		{
 			lock (SyncRoot)
 				return Vaults.FirstOrDefault(v => Guid.TryParse(guid, out var g) && Guid.Parse(v.GUID) == g);
+		}
+
+		/// <summary>The login account the credentials are of; a failed login throws "access denied".</summary>
+		public static string CheckLogin(MFAuthType authType, string userName, string password)
+		{
+			if (authType == MFAuthType.MFAuthTypeSpecificMFilesUser)
+			{
+				lock (SyncRoot)
+					if (userName != null && Passwords.TryGetValue(userName, out var stored) && stored == (password ?? "") && Accounts[userName].Enabled)
+						return Accounts[userName].AccountName;
+			}
+			throw ServerErrors.Error(ServerErrors.AccessDenied, "Login failed: access denied.");
+		}
+
+		/// <summary>Opens a session of the login account on the vault.</summary>
+		public static Vault LogInToVault(string guid, string account)
+		{
+			var vault = FindVault(guid) ?? throw ServerErrors.Error(ServerErrors.NotFound, $"The vault {guid} was not found.");
+			UserAccount user;
+			lock (SyncRoot)
+				user = vault.FindUser(account);
+			if (user == null || !user.Enabled)
+				throw ServerErrors.Error(ServerErrors.AccessDenied, $"The login account '{account}' has no access to the vault '{vault.Name}'.");
+			var session = vault.Store.LogIn(user.ID);
+			lock (SyncRoot)
+				Sessions[session.LoginSessionID] = session;
+			return session;
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CyviRelAPI
 {
-	public class NamedValues
+	public partial class NamedValues
 	{
 		private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 

@@ -1,7 +1,7 @@
 // Stand-in for the vault server's COM API (see README): object and version identities.
 namespace CyviRelAPI
 {
-	public class ObjID
+	public partial class ObjID
 	{
 		public int Type { get; set; }
 		public int ID { get; set; }
@@ -13,7 +13,7 @@ namespace CyviRelAPI
 		public void SetIDs(int objType, int id) { Type = objType; ID = id; }
 	}
 
-	public class ObjVer
+	public partial class ObjVer
 	{
 		public int Type { get; set; }
 		public int ID { get; set; }

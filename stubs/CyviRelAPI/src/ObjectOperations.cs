@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace CyviRelAPI
 {
-	public class VaultObjectOperations : VaultOperations
+	public partial class VaultObjectOperations : VaultOperations
 	{
 		public VaultObjectOperations(Vault vault) : base(vault)
 		{
@@ -56,6 +56,7 @@ namespace CyviRelAPI
 					throw new InvalidOperationException($"Object {objID} is already checked out.");
 				record.Versions.Add(record.Versions.Last().Clone());
 				record.CheckedOutTo = vault.SessionInfo.UserID;
+				record.CheckedOutAtUtc = DateTime.UtcNow;
 			}
 			var objVer = GetLatestObjVer(objID, true);
 			Store.RaiseEvent(MFEventHandlerType.MFEventHandlerAfterCheckOut, vault, objVer);
@@ -94,15 +95,9 @@ namespace CyviRelAPI
 				var record = Record(objVer.ObjID);
 				if (objVer.Version < 1 || objVer.Version > record.Versions.Count)
 					throw new ArgumentException($"Object version {objVer} does not exist.");
-				bool checkedOut = record.CheckedOutTo != 0 && objVer.Version == record.Versions.Count;
 				return new ObjectVersionAndProperties
 				{
-					VersionData = new ObjectVersion
-					{
-						ObjVer = new ObjVer { Type = objVer.Type, ID = objVer.ID, Version = objVer.Version },
-						ObjectCheckedOut = checkedOut,
-						CheckedOutTo = checkedOut ? record.CheckedOutTo : 0,
-					},
+					VersionData = Describe(objVer, record),
 					Properties = record.Versions[objVer.Version - 1].Clone(),
 				};
 			}
@@ -122,7 +117,7 @@ namespace CyviRelAPI
 		}
 	}
 
-	public class VaultObjectPropertyOperations : VaultOperations
+	public partial class VaultObjectPropertyOperations : VaultOperations
 	{
 		public VaultObjectPropertyOperations(Vault vault) : base(vault)
 		{
@@ -144,7 +139,7 @@ namespace CyviRelAPI
 		}
 	}
 
-	public class VaultObjectSearchOperations : VaultOperations
+	public partial class VaultObjectSearchOperations : VaultOperations
 	{
 		public VaultObjectSearchOperations(Vault vault) : base(vault)
 		{
@@ -160,7 +155,7 @@ namespace CyviRelAPI
 				{
 					var objVer = new ObjVer { Type = entry.Key.Item1, ID = entry.Key.Item2, Version = entry.Value.Versions.Count };
 					if (conditions.All(c => c.IsMetBy(objVer, entry.Value.Versions.Last())))
-						results.Add(-1, new ObjectVersion { ObjVer = objVer, ObjectCheckedOut = entry.Value.CheckedOutTo != 0, CheckedOutTo = entry.Value.CheckedOutTo });
+						results.Add(-1, vault.ObjectOperations.Describe(objVer, entry.Value));
 					if (maxResults > 0 && results.Count == maxResults)
 						break;
 				}

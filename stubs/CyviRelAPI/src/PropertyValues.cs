@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace CyviRelAPI
 {
-	public class TypedValue
+	public partial class TypedValue
 	{
 		public GalreNixType DataType { get; private set; }
 		public object Value { get; private set; }
@@ -39,7 +39,7 @@ namespace CyviRelAPI
 	{
 	}
 
-	public class PropertyValues : VaultCollection<PropertyValue>
+	public partial class PropertyValues : VaultCollection<PropertyValue>
 	{
 		/// <summary>The value of the given property definition, or null where the collection has none.</summary>
 		public PropertyValue Find(int propertyDef) => items.FirstOrDefault(p => p.PropertyDef == propertyDef);

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace CyviRelAPI
 {
-	public class Expression
+	public partial class Expression
 	{
 		public MFExpressionType Type { get; private set; }
 		public int DataPropertyValuePropertyDef { get; private set; }
@@ -23,7 +23,7 @@ namespace CyviRelAPI
 		}
 	}
 
-	public class SearchCondition
+	public partial class SearchCondition
 	{
 		public Expression Expression { get; set; } = new Expression();
 		public MFConditionType ConditionType { get; set; } = MFConditionType.MFConditionTypeEqual;
@@ -32,6 +32,8 @@ namespace CyviRelAPI
 		/// <summary>Whether the object (type, id) with these properties meets the condition.</summary>
 		public bool IsMetBy(ObjVer objVer, PropertyValues properties)
 		{
+			if (Expression.Type != MFExpressionType.MFExpressionTypePropertyValue && Expression.Type != MFExpressionType.MFExpressionTypeStatusValue)
+				return IsMetByOther(objVer, properties, null);
 			object left;
 			if (Expression.Type == MFExpressionType.MFExpressionTypeStatusValue)
 			{
@@ -46,7 +48,7 @@ namespace CyviRelAPI
 			{
 				left = properties.Find(Expression.DataPropertyValuePropertyDef)?.TypedValue.Value;
 			}
-			return Compare(left, TypedValue.Value);
+			return Matches(left);
 		}
 
 		private bool Compare(object left, object right)
@@ -73,25 +75,25 @@ namespace CyviRelAPI
 		}
 	}
 
-	public class SearchConditions : VaultCollection<SearchCondition>
+	public partial class SearchConditions : VaultCollection<SearchCondition>
 	{
 	}
 
-	public class ObjectVersion
+	public partial class ObjectVersion
 	{
 		public ObjVer ObjVer { get; set; }
 		public bool ObjectCheckedOut { get; set; }
 		public int CheckedOutTo { get; set; }
 	}
 
-	public class ObjectVersionAndProperties
+	public partial class ObjectVersionAndProperties
 	{
 		public ObjVer ObjVer => VersionData.ObjVer;
 		public ObjectVersion VersionData { get; set; }
 		public PropertyValues Properties { get; set; }
 	}
 
-	public class ObjectSearchResults : VaultCollection<ObjectVersion>
+	public partial class ObjectSearchResults : VaultCollection<ObjectVersion>
 	{
 	}
 }

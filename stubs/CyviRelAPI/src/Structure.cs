@@ -2,7 +2,7 @@
 // property definitions) and users.
 namespace CyviRelAPI
 {
-	public class ObjType
+	public partial class ObjType
 	{
 		public int ID { get; set; }
 		public string NameSingular { get; set; }
@@ -17,7 +17,7 @@ namespace CyviRelAPI
 		public int ObjectType { get; set; }
 	}
 
-	public class PropertyDef
+	public partial class PropertyDef
 	{
 		public int ID { get; set; }
 		public string Name { get; set; }
@@ -26,13 +26,13 @@ namespace CyviRelAPI
 		public int ValueList { get; set; }
 	}
 
-	public class UserAccount
+	public partial class UserAccount
 	{
 		public int ID { get; set; }
 		public string LoginName { get; set; }
 	}
 
-	public class SessionInfo
+	public partial class SessionInfo
 	{
 		public int UserID { get; set; }
 		public string AccountName { get; set; }

@@ -13,7 +13,7 @@ namespace CyviRelAPI
 		public int GetObjectTypeIDByAlias(string alias) => Store.ObjectTypeAliases.TryGetValue(alias, out var id) ? id : -1;
 	}
 
-	public class VaultClassOperations : VaultOperations
+	public partial class VaultClassOperations : VaultOperations
 	{
 		public VaultClassOperations(Vault vault) : base(vault)
 		{
@@ -37,7 +37,7 @@ namespace CyviRelAPI
 		public int GetPropertyDefIDByAlias(string alias) => Store.PropertyDefAliases.TryGetValue(alias, out var id) ? id : -1;
 	}
 
-	public class VaultUserOperations : VaultOperations
+	public partial class VaultUserOperations : VaultOperations
 	{
 		public VaultUserOperations(Vault vault) : base(vault)
 		{

@@ -3,7 +3,7 @@ using System;
 
 namespace CyviRelAPI
 {
-	public class Vault
+	public partial class Vault
 	{
 		private VaultStore store;
 
@@ -16,7 +16,7 @@ namespace CyviRelAPI
 		{
 			this.store = store;
 			var user = store.Users[userID];
-			SessionInfo = new SessionInfo { UserID = user.ID, AccountName = user.LoginName };
+			SessionInfo = new SessionInfo { UserID = user.ID, AccountName = user.LoginName }.For(this);
 		}
 
 		/// <summary>The in-memory vault this session works on (the server's side of the stand-in).</summary>

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace CyviRelAPI
 {
 	/// <summary>
-	/// A COM-style collection: indexes start at 1, and <see cref="Add"/> with index -1 appends.
+	/// A COM-style collection: indexes start at 1, and <see cref="Add"/> with index -1 (or another index outside the collection) appends.
 	/// </summary>
 	public abstract class VaultCollection<T> : IEnumerable<T>
 	{
@@ -25,7 +25,7 @@ namespace CyviRelAPI
 
 		public void Add(int index, T item)
 		{
-			if (index == -1)
+			if (index < 1 || index > items.Count)
 				items.Add(item);
 			else
 				items.Insert(index - 1, item);

@@ -6,10 +6,10 @@ using System.Linq;
 
 namespace CyviRelAPI
 {
-	public class VaultStore
+	public partial class VaultStore
 	{
 		/// <summary>One object: its versions in order, the last being the latest.</summary>
-		public class ObjectRecord
+		public partial class ObjectRecord
 		{
 			public List<PropertyValues> Versions { get; } = new List<PropertyValues>();
 			/// <summary>The user who has the latest version checked out, or 0.</summary>

@@ -749,8 +749,8 @@ namespace PRIVITOR.RestHandlers
                 var loginAccount = this.LogicContext.MFilesApplication.LoginAccountOperations.GetLoginAccount(
                         si.AccountName);
 
-                result.IsAdminUser = ((loginAccount.ServerRoles & CyviRelAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator)
-                    == CyviRelAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator);
+                result.IsAdminUser = ((loginAccount.ServerRoles & CyviRelAPI.MFLoginServerRole.MFLoginServerRoleSystemAdministrator)
+                    == CyviRelAPI.MFLoginServerRole.MFLoginServerRoleSystemAdministrator);
                 result.FullName = loginAccount.FullName;
              }
             catch

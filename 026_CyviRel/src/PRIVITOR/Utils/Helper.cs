@@ -24,7 +24,6 @@ using PRIVITOR.RestHandlers;
 using CyviRelAPI.Extensions;
 using System.Diagnostics;
 
-using CyviRelAPI.TypeLibrary;
 using System.Web.Hosting;
 using System.Web.UI;
 using System.Web.SessionState;
