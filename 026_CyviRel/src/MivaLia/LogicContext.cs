@@ -1,7 +1,6 @@
 using PRIVITOR;
 using PRIVITOR.Utils;
 using System;
-using System.Collections.Specialized;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,7 +14,6 @@ using CyviRel.AuthenticationProviders;
 using CyviRel.Web.Service;
 using CyviRel.Web.Service.Context;
 using CyviRel.Web.Service.Context.Connection;
-using CyviRel.Web.Service.Extension;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
 using CyviRel.Web.Service.Utils;
@@ -223,7 +221,7 @@ namespace MivaLia
             string protocol = this.Options.ProtocolSequence;
             string serverName = this.Options.Server;
             string version = this.Options.Version;
-            string autoWindowsUser = this.Options.AutoLoginWindowsUser;
+            bool autoWindowsUser = this.Options.AutoLoginWindowsUser;
             bool windowsUserAllowed = this.Options.IsWindowsLoginAllowed;
 
             // Settings which used to be in session - need to be recomputed here for every new session.

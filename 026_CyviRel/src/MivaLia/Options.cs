@@ -349,8 +349,8 @@ namespace MivaLia
             StringBuilder builder = new StringBuilder();
             // The connection uses Windows authentication without a user login; no vault session is
             // needed to read these settings.
-            var connectionData = PRIVITOR.Utils.Helper.CreateConnectionData(host: null, protoSeq: ProtocolSequence, server: this.Server, endpoint: this.Endpoint,
-            secure: false, sUsername:"", useWindowsAuthentication: true, requiresEncryption: false,userId:"", password:"");
+            var connectionData = PRIVITOR.Utils.Helper.CreateConnectionData(null, ProtocolSequence, this.Server, this.Endpoint,
+            false, "", true, false, "", "");
 
             builder.AppendLine("Server = " + this.Server);
             builder.AppendLine("ProtocolSequence = " + this.ProtocolSequence);

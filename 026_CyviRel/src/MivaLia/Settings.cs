@@ -91,6 +91,8 @@ namespace MivaLia
             public bool PreventPrint { get; set; }
             public bool MultiServerModeEnabled { get; set; }
             public bool CanShowCookiePolicy { get; set; }
+            /// <summary>Whether the vault list offers only the vaults the user can log in to.</summary>
+            public bool CheckVaultAccess { get; set; }
         }
 
         [Serializable]

@@ -59,7 +59,7 @@ namespace PRIVITOR
         public static void ThrowFromCOMException(COMException ex)
         {
             int status = ex.Message.IndexOf("access denied", StringComparison.OrdinalIgnoreCase) >= 0 ? 403 : 500;
-            throw new WebAccessException(status, ErrorHelper.GetShortMessage(ex.Message), ex);
+            throw new WebAccessException(status, Utils.ErrorHelper.GetShortMessage(ex.Message), ex);
         }
     }
 

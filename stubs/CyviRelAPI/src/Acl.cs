@@ -265,3 +265,84 @@ namespace CyviRelAPI
 		public VaultNamedACLOperations NamedACLOperations => new VaultNamedACLOperations(this);
 	}
 }
+
+namespace CyviRelAPI
+{
+	public enum MFObjectAccess
+	{
+		MFObjectAccessRead = 1,
+		MFObjectAccessEdit = 2,
+		MFObjectAccessDelete = 4,
+		MFObjectAccessChangePermissions = 8,
+	}
+
+	public partial class SessionInfo
+	{
+		/// <summary>Whether the ACL lets the user do what the access names; the vault's full-control users may do everything.</summary>
+		public bool CheckObjectAccess(AccessControlList acl, MFObjectAccess access)
+		{
+			if (FullControl || acl == null)
+				return true;
+			lock (vault.Store.SyncRoot)
+				return ((int)acl.PermissionsOf(vault.Store, UserID) & (int)access) != 0;
+		}
+	}
+}
+
+namespace CyviRelAPI
+{
+	/// <summary>The server's login accounts as a vault's administrators manage them (vault login accounts).</summary>
+	public class VaultLoginAccountOperations : VaultOperations
+	{
+		public VaultLoginAccountOperations(Vault vault) : base(vault)
+		{
+		}
+
+		public LoginAccount GetLoginAccount(string accountName)
+		{
+			lock (InMemoryServer.SyncRoot)
+				return InMemoryServer.Accounts.TryGetValue(accountName ?? "", out var account) ? account
+					: throw ServerErrors.Error(ServerErrors.NotFound, $"The login account '{accountName}' was not found.");
+		}
+
+		/// <summary>Adds a login account (with no password: it logs in through a plugin); a name in use is refused.</summary>
+		public void AddLoginAccount(LoginAccount account)
+		{
+			vault.UserGroupOperations.RequireAdministrator();
+			lock (InMemoryServer.SyncRoot)
+			{
+				if (InMemoryServer.Accounts.ContainsKey(account.AccountName ?? ""))
+					throw ServerErrors.Error(ServerErrors.AlreadyExists, $"Already exists: the login account '{account.AccountName}'.");
+				InMemoryServer.Accounts[account.AccountName] = account;
+			}
+		}
+
+		/// <summary>Changes the login account of the name to the given one.</summary>
+		public void ModifyLoginAccount(LoginAccount account)
+		{
+			vault.UserGroupOperations.RequireAdministrator();
+			lock (InMemoryServer.SyncRoot)
+			{
+				if (!InMemoryServer.Accounts.ContainsKey(account.AccountName ?? ""))
+					throw ServerErrors.Error(ServerErrors.NotFound, $"The login account '{account.AccountName}' was not found.");
+				InMemoryServer.Accounts[account.AccountName] = account;
+			}
+		}
+
+		public void RemoveLoginAccount(string accountName)
+		{
+			vault.UserGroupOperations.RequireAdministrator();
+			lock (InMemoryServer.SyncRoot)
+			{
+				if (!InMemoryServer.Accounts.Remove(accountName ?? ""))
+					throw ServerErrors.Error(ServerErrors.NotFound, $"The login account '{accountName}' was not found.");
+				InMemoryServer.Passwords.Remove(accountName);
+			}
+		}
+	}
+
+	public partial class Vault
+	{
+		public VaultLoginAccountOperations LoginAccountOperations => new VaultLoginAccountOperations(this);
+	}
+}

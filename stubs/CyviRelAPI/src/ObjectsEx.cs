@@ -237,6 +237,20 @@ namespace CyviRelAPI
 			}
 		}
 
+		/// <summary>Gives the object the permissions of the access control list.</summary>
+		public ObjectVersion ChangePermissionsToACL(ObjVer objVer, AccessControlList acl, bool allVersions)
+		{
+			lock (Store.SyncRoot)
+			{
+				var record = Record(objVer.ObjID);
+				if (!vault.SessionInfo.CheckObjectAccess(record.ACL, MFObjectAccess.MFObjectAccessChangePermissions))
+					throw ServerErrors.Error(ServerErrors.AccessDenied, $"Changing the permissions of object {objVer.ObjID}: access denied.");
+				record.ACL = acl;
+				record.ModifiedUtc = DateTime.UtcNow;
+			}
+			return GetObjectInfo(objVer, true);
+		}
+
 		/// <summary>Gives the object the named ACL's permissions.</summary>
 		public ObjectVersion ChangePermissionsToNamedACL(ObjVer objVer, int namedACL, bool allVersions)
 		{

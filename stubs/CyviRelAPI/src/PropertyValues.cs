@@ -27,7 +27,7 @@ namespace CyviRelAPI
 		}
 	}
 
-	public class PropertyValue
+	public partial class PropertyValue
 	{
 		public int PropertyDef { get; set; }
 		public TypedValue TypedValue { get; set; } = new TypedValue();
@@ -64,5 +64,14 @@ namespace CyviRelAPI
 
 	public class PropertyValuesClass : PropertyValues
 	{
+	}
+}
+
+namespace CyviRelAPI
+{
+	public partial class PropertyValue
+	{
+		/// <summary>The typed value (its other name).</summary>
+		public TypedValue Value => TypedValue;
 	}
 }

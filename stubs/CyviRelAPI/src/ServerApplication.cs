@@ -169,10 +169,10 @@ namespace CyviRelAPI
 
 	public class MFilesVersion
 	{
-		public int Major { get; protected set; }
-		public int Minor { get; protected set; }
-		public int Build { get; protected set; }
-		public int Patch { get; protected set; }
+		public int Major { get; set; }
+		public int Minor { get; set; }
+		public int Build { get; set; }
+		public int Patch { get; set; }
 		public string Display => $"{Major}.{Minor}.{Build}.{Patch}";
 	}
 
@@ -369,7 +369,7 @@ namespace CyviRelAPI
 		public MFWOPIActionType ActionType { get; set; }
 		public string ExternalUsername { get; set; }
 		public string UserAccountName { get; set; }
-		public int UserID { get; set; }
+		public uint UserID { get; set; }
 		public FileVer FileVer { get; set; }
 		public ObjVer ObjVer { get; set; }
 		public bool IsCoauthor { get; set; }
@@ -397,12 +397,41 @@ namespace CyviRelAPI
 					?? throw ServerErrors.Error(ServerErrors.NotFound, "The WOPI user session was not found.");
 		}
 
+		/// <summary>Opens a WOPI user session; its key (and one-time token) are made here.</summary>
+		public string CreateWOPIUserSession(WOPIUserSession session)
+		{
+			session.WOPIUserSessionKey = Guid.NewGuid().ToString("N");
+			session.Onetimetoken = Guid.NewGuid().ToString("N");
+			lock (InMemoryServer.SyncRoot)
+				InMemoryServer.WOPISessions.Add(session);
+			return session.WOPIUserSessionKey;
+		}
+
 		/// <summary>The key of the session a one-time access token was issued for.</summary>
 		public string GetWOPIUserSessionKey(string oneTimeToken)
 		{
 			lock (InMemoryServer.SyncRoot)
 				return InMemoryServer.WOPISessions.FirstOrDefault(s => s.Onetimetoken == oneTimeToken)?.WOPIUserSessionKey
 					?? throw ServerErrors.Error(ServerErrors.NotFound, "The one-time access token is not valid.");
+		}
+	}
+}
+
+namespace CyviRelAPI
+{
+	public partial interface CyviRelServerApplication
+	{
+		Vault LogInWithExistingSession(string sessionID);
+	}
+
+	public partial class CyviRelServerApplicationClass
+	{
+		/// <summary>The open vault session of the ID (a session that was kept alive for a token).</summary>
+		public Vault LogInWithExistingSession(string sessionID)
+		{
+			lock (InMemoryServer.SyncRoot)
+				return InMemoryServer.Sessions.TryGetValue(sessionID ?? "", out var vault) && vault.LoggedIn ? vault
+					: throw ServerErrors.Error(ServerErrors.LoggedOut, "The vault session has ended.");
 		}
 	}
 }

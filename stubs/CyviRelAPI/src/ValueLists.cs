@@ -18,6 +18,18 @@ namespace CyviRelAPI
 		public AccessControlList AccessControlList { get; set; } = new AccessControlList();
 	}
 
+	public partial class PropertyDef
+	{
+		public bool BasedOnValueList => DataType == GalreNixType.MFDatatypeLookup || DataType == GalreNixType.MFDatatypeMultiSelectLookup;
+		public bool SortAscending { get; set; } = true;
+		public MFValueListSortingType ValueListSortingType { get; set; }
+		/// <summary>The property whose value filters this one's items, or 0.</summary>
+		public int DependencyPD { get; set; }
+		public bool ShowOnlyFilteredValues { get; set; }
+		/// <summary>Conditions the items this property offers must meet.</summary>
+		public SearchConditions StaticFilter { get; set; } = new SearchConditions();
+	}
+
 	public class ObjTypes : VaultCollection<ObjType>
 	{
 	}
@@ -39,6 +51,8 @@ namespace CyviRelAPI
 		public Array Icon { get; set; }
 		public AccessControlList ACLForObjects { get; set; }
 		public AccessControlList AutomaticPermissionsForObjects { get; set; }
+
+		public ObjID ObjID => new ObjIDClass { Type = ValueListID, ID = ID, ExternalRepositoryName = ExternalRepositoryName, ExternalRepositoryObjectID = ExternalRepositoryObjectID };
 
 		internal ValueListItem Clone() => (ValueListItem)MemberwiseClone();
 	}

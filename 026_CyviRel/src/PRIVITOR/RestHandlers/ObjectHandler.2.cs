@@ -11,13 +11,15 @@ using CyviRelAPI;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Utils;
 using CyviRel.Web.Service.Structs.Input;
-using CyviRel.Web.Service.Structs.Output;
 using CyviRel.Web.Service.Structs.MFilesAPIJSON;
-using FileVer = CyviRel.Web.Service.Structs.FileVer;
+using FileVer = CyviRelAPI.FileVer;
 using ObjectVersion = CyviRel.Web.Service.Structs.ObjectVersion;
-using ObjectVersionAndProperties = CyviRel.Web.Service.Structs.ObjectVersionAndProperties;
+using ObjectVersionAndProperties = CyviRelAPI.ObjectVersionAndProperties;
 using ObjID = CyviRel.Web.Service.Structs.ObjID;
 using ObjVer = CyviRel.Web.Service.Structs.ObjVer;
+using PropertyValue = CyviRel.Web.Service.Structs.PropertyValue;
+using Vault = CyviRelAPI.Vault;
+using PropertyValueSuggestion = CyviRel.Web.Service.Structs.PropertyValueSuggestion;
 
 namespace PRIVITOR.RestHandlers
 {

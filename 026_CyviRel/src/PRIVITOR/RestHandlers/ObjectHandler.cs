@@ -1,7 +1,6 @@
 using CyviRelAPI;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
-using CyviRel.Web.Service.Structs.Response;
 using PRIVITOR.Utils;
 using NUglify.Helpers;
 using System;

@@ -40,7 +40,7 @@ namespace PRIVITOR.RestHandlers
     /// Searches objects by conditions.
     /// </summary>
     
-    public class SearchHandler : RestHandler
+    public partial class SearchHandler : RestHandler
     {
         private enum ParamType
         {
@@ -851,7 +851,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/views/searchstate")]
         public Object GetSearchState()
         {
-            SearchInfo[] info = SearchInfo.UnserializeSearchInfos(LogicContext);
+            SearchInfo info = SearchInfo.UnserializeSearchInfos(LogicContext);
             return info;
         }
 

@@ -5,11 +5,9 @@ using System.Web;
 
 using CyviRel.Web.Service.Context;
 using CyviRel.Web.Service.WebElements;
-using PRIVITOR.RestSecurity;
 using CyviRel.Web.Service.Structs;
 using Newtonsoft.Json.Linq;
 using PRIVITOR.RestFilters;
-using CyviRel.Web.Service.Errors;
 using PRIVITOR.Utils;
 using CyviRel.Web.Service.Registry;
 using CyviRel.Web.Service.Structs.Input;

@@ -11,10 +11,13 @@ using Structs = CyviRel.Web.Service.Structs;
 using ObjType = CyviRel.Web.Service.Structs.ObjType;
 using ValueListItem = CyviRel.Web.Service.Structs.ValueListItem;
 using ValueList = CyviRel.Web.Service.Structs.ValueList;
+using ObjID = CyviRelAPI.ObjID;
+using SearchCondition = CyviRelAPI.SearchCondition;
+using SessionInfo = CyviRelAPI.SessionInfo;
 
 namespace PRIVITOR.RestHandlers
 {
-    public class ValueListHandler : RestHandler
+    public partial class ValueListHandler : RestHandler
     {
 
         [RestHandler.RestMethod("/valuelists")]

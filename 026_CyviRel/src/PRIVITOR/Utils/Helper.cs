@@ -34,12 +34,10 @@ using System.Security.Cryptography;
 
 using MivaLia;
 
-using PRIVITOR.Extensions;
 using MFFile = System.IO.File;
 using CyviRel.Web.Service;
 using CyviRel.Web.Service.Registry;
 using CyviRel.Web.Service.Utils;
-using CyviRel.Web.Service.Utils.ContentDisposition;
 
 #endregion Using directives
 
@@ -1730,7 +1728,7 @@ namespace PRIVITOR.Utils
         /// <param name="type"></param>
         /// <param name="fullLogging"></param>
         /// <param name="guid"></param>
-        public static void WriteToApplicationLog(string msg, EventLogEntryType type, bool fullLogging, string guid = "")
+        public static void WriteToApplicationLog(string msg, EventLogEntryType type, bool fullLogging = false, string guid = "")
         {
             if ((type == EventLogEntryType.Error || type == EventLogEntryType.Warning) || fullLogging)
             {

@@ -28,6 +28,9 @@ namespace PRIVITOR.Utils
 
         public void Remove(string key) => TryRemove(key, out _);
 
+        /// <summary>Whether the request only reads the session (a token without a session ID).</summary>
+        public bool IsReadOnly { get; set; }
+
         /// <summary>Keeps a value that stays for the session's life.</summary>
         public void StoreConstant(string key, object value) => this[key] = value;
 

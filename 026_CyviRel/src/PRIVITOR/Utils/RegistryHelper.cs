@@ -58,13 +58,15 @@ namespace PRIVITOR.Utils
         /// <summary>The value, or null where the key has none of the name.</summary>
         public object GetValue(string name) => key.GetValue(name);
 
+        public object GetValue(string name, object defaultValue) => key.GetValue(name, defaultValue);
+
         public void SetValue(string name, object value) => key.SetValue(name, value);
 
         public string[] GetSubKeyNames() => key.GetSubKeyNames();
 
-        public RegKey OpenSubKey(string name)
+        public RegKey OpenSubKey(string name, RegistryHelper.RegSAM access = RegistryHelper.RegSAM.Read)
         {
-            var sub = key.OpenSubKey(name);
+            var sub = key.OpenSubKey(name, access == RegistryHelper.RegSAM.AllAccess);
             return sub == null ? null : new RegKey(sub);
         }
 

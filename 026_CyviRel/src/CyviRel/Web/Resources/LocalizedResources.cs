@@ -17,6 +17,9 @@ namespace CyviRel.Web.Resources
 
         public Dictionary<string, string> TranslatedResources { get; private set; } = new Dictionary<string, string>();
 
+        /// <summary>The text of the key; a key with no text is its own text.</summary>
+        public string GetString(string key) => TranslatedResources.TryGetValue(key, out var text) ? text : key;
+
         public static LocalizedResources For(CultureInfo culture) => cultures.GetOrAdd(culture.Name, _ => Load(culture));
 
         private static LocalizedResources Load(CultureInfo culture)

@@ -11,8 +11,7 @@ namespace CyviRel.Web.Service
         /// <summary>The product version the app runs as (web.config's MFVersion).</summary>
         public static string MFVersion { get; set; }
 
-        public static string GetString(string key) =>
-            GetTranslations().TranslatedResources.TryGetValue(key, out var text) ? text : key;
+        public static string GetString(string key) => GetTranslations().GetString(key);
 
         public static LocalizedResources GetTranslations() => LocalizedResources.For(Thread.CurrentThread.CurrentUICulture);
 

@@ -342,7 +342,7 @@ namespace CyviRel.Web.Service {
       /// <summary>
       /// Simple success flag with an optional message for status replies.
       /// </summary>
-      public StatusResponse(bool success, string message ) {
+      public StatusResponse(bool success, string message = null ) {
         Successful = success;
         Message = message;
       }

@@ -3,7 +3,6 @@ using CyviRel.AuthenticationProviders;
 using PRIVITOR.Utils;
 using MivaLia;
 using System;
-using System.Collections.Specialized;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -1,5 +1,4 @@
 using MivaLia;
-using MivaLia.Logic.Admin;
 using PRIVITOR.Utils;
 using Microsoft.Win32;
 using System;
@@ -37,7 +36,7 @@ namespace CyviRel.Web.Service.Registry
                 using (var vaultKey = OpenVaultKey("PDFViewer\\AnnotationState"))
                 {
                     //create key with Vault GUID for individual vaults, so that every user on that vault can have their node
-                    RegistryKey annotUserId = Registry.LocalMachine.CreateSubKey(vaultKey.KeyName.ToString() + "\\" + LogicContext.Connection.Vault.CurrentLoggedInUserID.ToString());
+                    RegistryKey annotUserId = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(vaultKey.KeyName.ToString() + "\\" + LogicContext.Connection.Vault.CurrentLoggedInUserID.ToString());
                     // Values are written as REG_SZ, so callers must pass text.
                     annotUserId.SetValue(key, value, RegistryValueKind.String);
                     

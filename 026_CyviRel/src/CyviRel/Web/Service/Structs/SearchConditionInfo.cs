@@ -89,7 +89,7 @@ namespace CyviRel.Web.Service.Structs
         {
             // Create the registry path.
             String szKey =				
-                    Helper.GetSiteSpecificKey(context.CyviRelVersion, context.HttpContext.Request) +
+                    Helper.GetSiteSpecificKey(context.MFilesVersion, context.HttpContext.Request) +
                     @"\Vaults\" + guid +
                     @"\Configurations";
 

@@ -65,7 +65,7 @@ namespace CyviRel.Web.Service.Structs
             string guid = context.Vault.GetGUID();
             int vaultUserId = context.Vault.CurrentLoggedInUserID;
             // Prepare the registry key path.
-            string key = "SOFTWARE\\Motive\\CyviRel\\" + context.CyviRelVersion + "\\Server\\GARTANO\\Data\\" + guid
+            string key = "SOFTWARE\\Motive\\CyviRel\\" + context.MFilesVersion + "\\Server\\GARTANO\\Data\\" + guid
                             + "\\ViewSettings\\" + vaultUserId + "\\" + SEARCHSETTING;
 
             // Attempt to open the key.

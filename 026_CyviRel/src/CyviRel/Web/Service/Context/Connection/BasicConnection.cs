@@ -38,6 +38,16 @@ namespace CyviRel.Web.Service.Context.Connection
         }
 
         /// <summary>
+        /// A connection made by other means (an authentication plugin, an existing vault session).
+        /// </summary>
+        protected BasicConnection(string hostname, CombinedAuthenticationResult authenticationResult, Authentication authentication)
+        {
+            this.hostname = hostname;
+            this.authenticationResult = authenticationResult;
+            this.originalAuthentication = authentication;
+        }
+
+        /// <summary>
         /// The connection the the M-Files Server, if any.
         /// </summary>
         public CyviRelServerApplication Application
