@@ -9,7 +9,6 @@ namespace GARTANO
     using PRIVITOR;
     using PRIVITOR.RestFilters;
     using PRIVITOR.RestHandlers;
-    using PRIVITOR.RestHandlerSettings;
     using PRIVITOR.Utils;
     using Newtonsoft.Json;
     using CyviRel.Web.Service;
@@ -21,6 +20,7 @@ namespace GARTANO
     using System.Net;
     using CyviRel.Web.Service.Structs;
     using CyviRel.Web.Service.Structs.Input;
+    using ValueListItem = CyviRelAPI.ValueListItem;
 
     public partial class GARTANOMaster : System.Web.UI.MasterPage
     {
@@ -150,11 +150,11 @@ namespace GARTANO
                 {
                     if (string.IsNullOrEmpty(LogicContext.Options.AutoLoginVault))
                     {
-                        AutoLoginFilter.TryPerformAutoLogin(MethodSecurity.ByServerRole, LogicContext);
+                        AutoLoginFilter.TryPerformAutoLogin(MethodSecurity.Application, LogicContext);
                     }
                     else
                     {
-                        autoLoginSuccess = AutoLoginFilter.TryPerformAutoLogin(MethodSecurity.ByVaultRole, LogicContext);
+                        autoLoginSuccess = AutoLoginFilter.TryPerformAutoLogin(MethodSecurity.Vault, LogicContext);
                         // After trying to login, reload the context. Without this (if we did login), the context will show us as "not logged on".
                         LogicContext = LogicContext.Acquire(Context);
                     }

@@ -162,7 +162,7 @@ namespace GARTANO
             }
 
             var currentCulture = CultureInfo.CurrentCulture;
-            if (!currentCulture.DateTimeFormat.Calendar.IsReadOnly)
+            if (!currentCulture.DateTimeFormat.IsReadOnly && !currentCulture.DateTimeFormat.Calendar.IsReadOnly)
             {
                 var usGregorianCalendar = currentCulture.OptionalCalendars.FirstOrDefault(c => c is GregorianCalendar);
                 currentCulture.DateTimeFormat.Calendar = (usGregorianCalendar ?? currentCulture.Calendar);

@@ -58,7 +58,7 @@ namespace WebHost
 					Headers = request.Headers.AllKeys.Select(k => new KeyValuePair<string, string>(k, request.Headers[k])).ToArray(),
 					Body = body.ToArray(),
 					LocalPort = request.LocalEndPoint.Port,
-					RemotePort = request.RemoteEndPoint.Port,
+					RemotePort = request.RemoteEndPoint?.Port ?? 0,
 				};
 				var answer = host.Process(call);
 				response.StatusCode = answer.Status;
@@ -67,20 +67,26 @@ namespace WebHost
 				{
 					if (string.Equals(header.Key, "Content-Length", StringComparison.OrdinalIgnoreCase) || string.Equals(header.Key, "Transfer-Encoding", StringComparison.OrdinalIgnoreCase))
 						continue;
-					response.AddHeader(header.Key, header.Value);
+					response.AppendHeader(header.Key, header.Value);
 				}
 				response.ContentLength64 = answer.Body.Length;
 				response.OutputStream.Write(answer.Body, 0, answer.Body.Length);
 			}
 			catch (Exception ex)
 			{
+				// A request HttpListener answered itself (411 for a PUT without a length) has no response left to write.
 				Console.Error.WriteLine(ex);
-				response.StatusCode = 500;
+				try
+				{
+					response.StatusCode = 500;
+					response.Close();
+				}
+				catch (ObjectDisposedException)
+				{
+				}
+				return;
 			}
-			finally
-			{
-				response.Close();
-			}
+			response.Close();
 		}
 	}
 }

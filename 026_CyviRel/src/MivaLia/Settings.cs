@@ -28,6 +28,7 @@ namespace MivaLia
         public VaultLevelSettings VaultLevel { get; } = new VaultLevelSettings();
         public ControlSettings controls { get; } = new ControlSettings();
         public PDFViewerSettings PDFViewer { get; } = new PDFViewerSettings();
+        public TaskPaneSettings TaskPane { get; } = new TaskPaneSettings();
         /// <summary>The vault language the user chose, or -1.</summary>
         public int UpdatedVaultLanguage { get; set; } = -1;
 
@@ -109,7 +110,7 @@ namespace MivaLia
             public bool ShowTopMenu { get; set; } = true;
             public bool ShowNewWebNotification { get; set; }
             public bool ShowBreadCrumb { get; set; } = true;
-            public string LayOut { get; set; } = "";
+            public int LayOut { get; set; }
             public bool HasNewWebMarkedAsDefaultClient { get; set; }
             public bool EnableShare { get; set; }
             public int DefaultShareExpireIn { get; set; }
@@ -121,6 +122,14 @@ namespace MivaLia
         public class ControlSettings
         {
             public bool SaveSearchTerms { get; set; } = true;
+            public bool CanSaveViewSettings { get; set; } = true;
+            public bool ShowContextMenu { get; set; } = true;
+        }
+
+        [Serializable]
+        public class TaskPaneSettings
+        {
+            public bool ShowLogout { get; set; } = true;
         }
 
         [Serializable]

@@ -76,17 +76,22 @@ namespace CyviRelAPI
 		{
 		}
 
+		/// <summary>The built-in list of the vault's users.</summary>
+		private static readonly ObjType users = new ObjType { ID = (int)MFBuiltInValueList.MFBuiltInValueListUsers, NameSingular = "User", NamePlural = "Users", RealObjectType = false };
+
 		public ObjTypes GetValueLists()
 		{
 			var lists = new ObjTypes();
 			lock (Store.SyncRoot)
-				foreach (var type in Store.ObjectTypes.Values.OrderBy(t => t.ID))
+				foreach (var type in Store.ObjectTypes.Values.Concat(new[] { users }).OrderBy(t => t.ID))
 					lists.Add(-1, type);
 			return lists;
 		}
 
 		public ObjType GetValueList(int valueList)
 		{
+			if (valueList == users.ID)
+				return users;
 			lock (Store.SyncRoot)
 				return Store.ObjectTypes.TryGetValue(valueList, out var type) ? type : throw ServerErrors.Error(ServerErrors.NotFound, $"The value list {valueList} was not found.");
 		}

@@ -13,7 +13,7 @@ namespace PRIVITOR.Utils
         private static readonly Regex hresult = new Regex(@"\(0x8004([0-9A-Fa-f]{4})\)");
 
         /// <summary>The vault's error code in the message, or 0 where it has none.</summary>
-        public static uint ExtractMFilesErrorCode(string message)
+        public static uint ExtractMFilesErrorCode(this string message)
         {
             var match = message == null ? Match.Empty : hresult.Match(message);
             return match.Success ? uint.Parse(match.Groups[1].Value, NumberStyles.HexNumber) : 0u;

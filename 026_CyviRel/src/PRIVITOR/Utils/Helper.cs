@@ -1748,7 +1748,15 @@ namespace PRIVITOR.Utils
                 {
                     errorCode = 0x80040005;
                 }
-                appLog.WriteEvent(new EventInstance(errorCode, 0, type), null, new string[] { msg });//log all events
+                try
+                {
+                    appLog.WriteEvent(new EventInstance(errorCode, 0, type), null, new string[] { msg });//log all events
+                }
+                catch (ArgumentException)
+                {
+                    // Outside Windows the event log takes only IDs up to 65535: the message goes to the trace.
+                    Trace.WriteLine(msg);
+                }
             }
         }
 
