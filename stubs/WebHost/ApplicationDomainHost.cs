@@ -42,7 +42,9 @@ namespace WebHost
 
 		/// <summary>
 		/// Reads the rewrite rules and fills the vault server: each --vault={GUID},name adds a vault, each
-		/// --user=name:password a login account with a user in every vault.
+		/// --user=name:password a login account with a user in every vault, each --token=token:plugin:account a token
+		/// the authentication plugin accepts for the account, each --valuelist=name a value list and each
+		/// --document=title a document in every vault.
 		/// </summary>
 		public void Start(string[] args)
 		{
@@ -64,6 +66,29 @@ namespace WebHost
 			{
 				var parts = arg.Substring(7).Split(new[] { ':' }, 2);
 				InMemoryServer.AddLoginAccount(parts[0], parts.Length > 1 ? parts[1] : "");
+			}
+			foreach (var arg in args.Where(a => a.StartsWith("--token=")))
+			{
+				var parts = arg.Substring(8).Split(new[] { ':' }, 3);
+				InMemoryServer.PluginTokens[parts[0]] = (parts[1], parts[2]);
+			}
+			// Each vault gets the value lists and documents given, made by its administrator (user 1).
+			foreach (var vault in InMemoryServer.Vaults)
+			{
+				var session = vault.Store.LogIn(1);
+				foreach (var arg in args.Where(a => a.StartsWith("--valuelist=")))
+				{
+					int id = vault.Store.NextID(vault.Store.ObjectTypes);
+					vault.Store.ObjectTypes[id] = new ObjType { ID = id, NameSingular = arg.Substring(12), RealObjectType = false };
+				}
+				foreach (var arg in args.Where(a => a.StartsWith("--document=")))
+				{
+					var title = new PropertyValueClass { PropertyDef = 0 };
+					title.TypedValue.SetValue(GalreNixType.MFDatatypeText, arg.Substring(11));
+					var properties = new PropertyValuesClass();
+					properties.Add(-1, title);
+					session.ObjectOperations.CreateNewObject(0, properties);
+				}
 			}
 		}
 

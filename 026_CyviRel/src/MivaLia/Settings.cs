@@ -7,8 +7,8 @@ namespace MivaLia
 {
     /// <summary>
     /// The web app's settings: the system level from the site's registry key (then the global key), the vault
-    /// level from the vault's key under it ("Vaults\{guid}"). Each setting is the registry value of its name;
-    /// a setting with no value keeps its default.
+    /// level from the vault's key under it ("Vaults\{guid}"). Each setting is the registry value of its name (the
+    /// lines of a multi-string value joined by NUL characters); a setting with no value keeps its default.
     /// </summary>
     [Serializable]
     public class Settings
@@ -65,6 +65,8 @@ namespace MivaLia
                         foreach (var property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
                         {
                             object value = regKey.GetValue(property.Name);
+                            if (value is string[] lines)
+                                value = string.Join("\0", lines);
                             if (value != null && property.CanWrite)
                                 property.SetValue(this, property.PropertyType == typeof(bool) ? value.ToString() != "0" && !value.ToString().Equals("false", StringComparison.OrdinalIgnoreCase)
                                     : Convert.ChangeType(value, property.PropertyType), null);

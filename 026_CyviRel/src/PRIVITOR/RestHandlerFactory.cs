@@ -64,6 +64,8 @@ namespace PRIVITOR
             {
                 case WebAccessException web: return web.StatusCode;
                 case HttpException http: return http.GetHttpCode();
+                case System.Runtime.InteropServices.COMException com when Utils.ErrorHelper.ExtractMFilesErrorCode(com.Message) == 0x20: return 404;
+                case System.Runtime.InteropServices.COMException com when Utils.ErrorHelper.ExtractMFilesErrorCode(com.Message) == 0x0B: return 403;
                 case AuthenticationFailedException _: return 401;
                 case ForbiddenException _: return 403;
                 case UnauthorizedAccessException _: return 403;

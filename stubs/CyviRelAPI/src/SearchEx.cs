@@ -38,6 +38,8 @@ namespace CyviRelAPI
 			Type = MFExpressionType.MFExpressionTypeValueListItem;
 			DataValueListItemPropertyDef = propertyDef;
 		}
+
+		internal Expression Clone() => (Expression)MemberwiseClone();
 	}
 
 	public partial class SearchCondition
@@ -124,6 +126,10 @@ namespace CyviRelAPI
 
 	public partial class SearchConditions
 	{
+		/// <summary>Adds a copy of the condition, as the COM collection does: the caller may change and add it again.</summary>
+		public new void Add(int index, SearchCondition condition) =>
+			base.Add(index, new SearchCondition { Expression = condition.Expression.Clone(), ConditionType = condition.ConditionType, TypedValue = condition.TypedValue.Clone() });
+
 		/// <summary>
 		/// Adds the conditions of an exported search: conditions separated by ';', each a property definition's ID,
 		/// an operator (=, !=, *=, ^=) and a text value, e.g. "0*=contract;1005=3".

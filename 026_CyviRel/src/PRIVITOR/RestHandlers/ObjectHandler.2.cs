@@ -75,7 +75,7 @@ namespace PRIVITOR.RestHandlers
       
       if (signVault != null)
       {
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(signVault);
+        if (System.Runtime.InteropServices.Marshal.IsComObject(signVault)) System.Runtime.InteropServices.Marshal.ReleaseComObject(signVault);
       }
       var resultList = new List<ObjectVersion>();
 

@@ -113,7 +113,7 @@ namespace PRIVITOR.RestHandlers
             clonedVault.ServerDataPushOperations.SetServerDataPushSink(null);
             if (vault2 != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(vault2);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(vault2)) System.Runtime.InteropServices.Marshal.ReleaseComObject(vault2);
             }
 
 

@@ -755,7 +755,7 @@ namespace PRIVITOR.RestHandlers
             {
             }
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(si);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(si)) System.Runtime.InteropServices.Marshal.ReleaseComObject(si);
             return result;
         }
 

@@ -35,7 +35,7 @@ namespace PRIVITOR.RestHandlers
             }
             // The session info is released only after the loop, because every permission object
             // above is built from it.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(si);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(si)) System.Runtime.InteropServices.Marshal.ReleaseComObject(si);
 
             return result;
         }
