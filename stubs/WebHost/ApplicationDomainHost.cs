@@ -96,7 +96,8 @@ namespace WebHost
 		{
 			string url = request.RawUrl;
 			int q = url.IndexOf('?');
-			string path = q < 0 ? url : url.Substring(0, q);
+			// The path decoded (as IIS hands it on); the query stays as it came.
+			string path = Uri.UnescapeDataString(q < 0 ? url : url.Substring(0, q));
 			string query = q < 0 ? "" : url.Substring(q + 1);
 			foreach (var rule in rules)
 			{

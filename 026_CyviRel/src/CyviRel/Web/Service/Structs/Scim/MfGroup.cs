@@ -99,7 +99,7 @@ namespace CyviRel.Web.Service.Structs.Scim
 					else
 						vault.UserGroupOperations.GetUserGroup(-member.value);
 				}
-				catch (System.Runtime.InteropServices.COMException)
+				catch (Exception)
 				{
 					errorMessage = "Member " + member.value + " not found.";
 					return false;
