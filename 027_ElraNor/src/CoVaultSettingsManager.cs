@@ -23,6 +23,9 @@ namespace ElraNor
         private Dictionary<ProductFeature, bool> licensedFeaturesIncomplete;
         private object swapLock = new object();
 
+        /// <summary>The vault extension method through which the server hands the admin tool's requests to this manager.</summary>
+        public const string BuiltInVaultExtensionMethod = "MFiles.VaultSettings.BuiltInVaultExtensionMethod";
+
         public CoVaultSettingsManager()
         {
             // resolve missing dependencies
@@ -136,7 +139,7 @@ namespace ElraNor
 
                 // The fixed method name and false flag select the built-in configuration request
                 // rather than a caller-supplied extension method.
-                using (var adminController = new VaultSettingsMFAdminController(vault, "MFiles.VaultSettings.BuiltInVaultExtensionMethod", false))
+                using (var adminController = new VaultSettingsMFAdminController(vault, BuiltInVaultExtensionMethod, false))
                 {
                     var requestContext = new VaultSettingRequestContext(vault, (int)userId, ConvertResolveLoginAccount(resolveLoginAccount), GetLicensedFeaturesClone());
                     return adminController.ProcessRequest(requestContext, domainPath, domainCommand, parameters);

@@ -22,6 +22,8 @@ using ElraNor.Schema.VaultSettings.Notifications.Templates.EmailRule;
 using ElraNor.Schema.VaultSettings.Notifications.Templates.PushRule;
 using ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectIndexingFilters;
 using ElraNor.UiDashboards.Components.ConfirmationPrompt;
+using VAF = CyviRel.VAF;
+using ClientDirective = CyviRel.VAF.Configuration.Domain.ClientDirective;
 
 namespace ElraNor
 {
@@ -36,6 +38,9 @@ namespace ElraNor
 		private List<JsonTarget<Schema.VaultSettings.VaultSettingsSchema>> targets;
 		private NamedValueStorage namedValueStorage;
 		private SecuritySettings<Schema.VaultSettings.VaultSettingsSchema> securitySettings;
+		/// <summary>Where named-value storage keeps the JSON targets' documents, each under its key.</summary>
+		internal const CyviRelAPI.MFNamedValueType SettingsType = CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration;
+		internal const string SettingsNamespace = "M-Files.Settings";
 		private const string ConfirmationJsonPropertyName = "userConfirmedChanges";
 		private const string ConfirmationJsonPropertyNameForPreventCsvInjections = "userConfirmedChangesForPreventCSVInjections";
 		private bool readOnly;
@@ -209,7 +214,7 @@ namespace ElraNor
 			// If there are any items to update, do that now.
 			if(namedValues.Names.Count > 0)
 			{
-				namedValueStorage.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
+				namedValueStorage.SetNamedValues(SettingsType, SettingsNamespace, namedValues);
 			}
 
 			// Strip passwords and return.
@@ -249,7 +254,7 @@ namespace ElraNor
 					// are stored in one SetNamedValues call.
 					namedValues[target.Key] = target.GetTargetJson(configurationObject);
 				}
-				namedValueStorage.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
+				namedValueStorage.SetNamedValues(SettingsType, SettingsNamespace, namedValues);
 			}
 		}
 

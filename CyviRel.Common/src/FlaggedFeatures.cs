@@ -20,6 +20,21 @@ namespace CyviRel.Common
             /// The "BlobStorage" transport is served by the "BlobStorage2" plug-in.
             /// </summary>
             public static bool us19720_AzureBlobStorageV12 { get; set; }
+
+            // The vault settings manager (027) shows the settings of these features only while they are on.
+            public static bool ADI526_AutomaticLogoutForWeb { get; set; }
+            public static bool AI173_ConversationHistoryRetention { get; set; }
+            public static bool CAT449_PrimaryObjectViews { get; set; }
+            public static bool CE453_CSVExport { get; set; }
+            public static bool CFO207_iPaaS { get; set; }
+            public static bool COLAB720_SharingCenter1 { get; set; }
+            public static bool F77997_ReplicationWithoutNonmodifiedFiles { get; set; }
+            public static bool MFServerTelemetryPOC { get; set; }
+            public static bool SPY149_ViewWizardPhase4 { get; set; }
+            public static bool SPY260_AinoObjectIndexingFilters { get; set; }
+            public static bool SPY589_AISearchPhase1 { get; set; }
+            public static bool TelemetryNewValues_2024_10 { get; set; }
+            public static bool us51661_ConfigureGlobalSortingForSmartSearch { get; set; }
         }
     }
 }

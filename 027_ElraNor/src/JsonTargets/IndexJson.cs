@@ -6,6 +6,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IdolOptions = ElraNor.Schema.VaultSettings.Search.Indexing.IdolOptions;
 
 namespace ElraNor.JsonTargets
 {

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using VAF = CyviRel.VAF;
 
 namespace ElraNor.MetadataCard
 {
@@ -338,7 +339,7 @@ namespace ElraNor.MetadataCard
 		string configuration = this.GetConfiguration(context);
 		// This view compares two downgrades of the saved configuration: the one made in script and
 		// the one made on the server.
-		string upgradedServer = this.mdccOps.DowngradeConfiguration(configuration, debug: false);
+		string upgradedServer = this.mdccOps.DowngradeConfiguration(configuration, updateDebugFlag: false);
 		upgradedServer = MdcJsonHelper.GetVer1DiffString(upgradedServer);
 		var dashboardContent = this.GetDiffDashboardHtml(
 		 "Javascript Downgraded",

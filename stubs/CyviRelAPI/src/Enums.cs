@@ -31,6 +31,7 @@ namespace CyviRelAPI
 		MFDatatypeLookup = 9,
 		MFDatatypeMultiSelectLookup = 10,
 		MFDatatypeInteger64 = 11,
+		MFDatatypeFILETIME = 12,
 		MFDatatypeMultiLineText = 13,
 	}
 
@@ -79,5 +80,38 @@ namespace CyviRelAPI
 		MFConfiguration = 1,
 		MFAdminConfiguration = 2,
 		MFSystemAdminConfiguration = 3,
+		MFSystemSessionConfiguration = 4,
+		MFNamedValueTypeUtf8Json = 5,
+	}
+
+	[System.Flags]
+	public enum MFUserAccountVaultRole
+	{
+		MFUserAccountVaultRoleNone = 0,
+		MFUserAccountVaultRoleFullControl = 1,
+	}
+
+	[System.Flags]
+	public enum MFLoginServerRole
+	{
+		MFLoginServerRoleNone = 0,
+		MFLoginServerRoleSystemAdministrator = 1,
+	}
+
+	public enum MFBuiltInValueList
+	{
+		MFBuiltInValueListUsers = 16,
+		MFBuiltInValueListClasses = 1,
+		MFBuiltInValueListWorkflows = 7,
+		MFBuiltInValueListStates = 8,
+		MFBuiltInValueListStateTransitions = 17,
+		MFBuiltInValueListUserGroups = 15,
+		MFBuiltInValueListClassGroups = 2,
+	}
+
+	public enum MFBuiltInObjectType
+	{
+		MFBuiltInObjectTypeDocument = 0,
+		MFBuiltInObjectTypeAssignment = 10,
 	}
 }

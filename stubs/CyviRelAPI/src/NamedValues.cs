@@ -14,6 +14,10 @@ namespace CyviRelAPI
 			set => values[name] = value;
 		}
 
+		public bool Contains(string name) => values.ContainsKey(name);
+
+		public void Remove(string name) => values.Remove(name);
+
 		public Strings Names
 		{
 			get

@@ -1,4 +1,6 @@
 // Stand-in for the vault server's COM API (see README): reading the vault's structure and users.
+using System;
+
 namespace CyviRelAPI
 {
 	public class VaultObjectTypeOperations : VaultOperations
@@ -44,5 +46,14 @@ namespace CyviRelAPI
 		}
 
 		public UserAccount GetUserAccount(int userID) => Get(Store.Users, userID, "User");
+
+		/// <summary>The login account the user is joined to; throws where there is none.</summary>
+		public LoginAccount GetLoginAccountOfUser(int userID)
+		{
+			var user = GetUserAccount(userID);
+			lock (Store.SyncRoot)
+				return Store.LoginAccounts.TryGetValue(user.LoginName ?? "", out var login) ? login
+					: throw new ArgumentException($"User {userID} has no login account.");
+		}
 	}
 }

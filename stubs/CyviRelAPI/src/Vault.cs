@@ -33,6 +33,27 @@ namespace CyviRelAPI
 		public VaultNamedValueStorageOperations NamedValueStorageOperations => new VaultNamedValueStorageOperations(this);
 		public VaultExtensionMethodOperations ExtensionMethodOperations => new VaultExtensionMethodOperations(this);
 		public VaultUserOperations UserOperations => new VaultUserOperations(this);
+
+		/// <summary>Makes this vault object a session on the same vault as the other, for the same user.</summary>
+		public void CloneFrom(Vault vault)
+		{
+			store = vault.Store;
+			SessionInfo = vault.SessionInfo;
+		}
+
+		public string GetGUID() => Store.GUID;
+
+		public VaultManagementOperationsAccess ManagementOperationsAccess => new VaultManagementOperationsAccess(this);
+		public VaultNotificationOperations NotificationOperations => new VaultNotificationOperations(this);
+
+		public VaultServerAttachments GetVaultServerAttachments()
+		{
+			var attachments = new VaultServerAttachments();
+			lock (Store.SyncRoot)
+				foreach (var server in Store.ServerAttachments)
+					attachments.Add(-1, new VaultServerAttachment { Server = server });
+			return attachments;
+		}
 	}
 
 	public class VaultClass : Vault

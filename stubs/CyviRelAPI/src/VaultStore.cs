@@ -35,12 +35,13 @@ namespace CyviRelAPI
 		private readonly Dictionary<object, (HashSet<MFEventHandlerType> types, Action<MFEventHandlerType, Vault, ObjVer> handler)> eventHandlers =
 			new Dictionary<object, (HashSet<MFEventHandlerType>, Action<MFEventHandlerType, Vault, ObjVer>)>();
 
-		/// <summary>A vault with one object type (0, Document), its name-or-title property (0) and one user.</summary>
+		/// <summary>A vault with one object type (0, Document), its name-or-title property (0) and one user, its administrator.</summary>
 		public VaultStore()
 		{
 			ObjectTypes[0] = new ObjType { ID = 0, NameSingular = "Document" };
 			PropertyDefs[0] = new PropertyDef { ID = 0, Name = "Name or title", DataType = GalreNixType.MFDatatypeText };
-			Users[1] = new UserAccount { ID = 1, LoginName = "admin" };
+			Users[1] = new UserAccount { ID = 1, LoginName = "admin", VaultRoles = MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl };
+			LoginAccounts["admin"] = new LoginAccount { AccountName = "admin", UserName = "admin" };
 		}
 
 		/// <summary>Opens a session of the given user on this vault.</summary>
@@ -66,5 +67,16 @@ namespace CyviRelAPI
 		}
 
 		public int NextID<T>(Dictionary<int, T> items) => items.Count == 0 ? 1 : Math.Max(1, items.Keys.Max() + 1);
+
+		/// <summary>The server's login accounts by account name.</summary>
+		public Dictionary<string, LoginAccount> LoginAccounts { get; } = new Dictionary<string, LoginAccount>();
+		/// <summary>The vault's GUID, with braces.</summary>
+		public string GUID { get; set; } = Guid.NewGuid().ToString("B").ToUpperInvariant();
+		/// <summary>The vault's properties (advanced event log, ...).</summary>
+		public VaultProperties Properties { get; } = new VaultProperties();
+		/// <summary>The servers the vault is attached to; this one alone unless more are added.</summary>
+		public List<string> ServerAttachments { get; } = new List<string> { "localhost" };
+		/// <summary>The notification rules' names by ID.</summary>
+		public Dictionary<int, string> NotificationRules { get; } = new Dictionary<int, string>();
 	}
 }

@@ -20,6 +20,8 @@ namespace VaultServer.Applications
 		/// <summary>The administrator's session, in which the application runs and the admin tool works.</summary>
 		public Vault Vault { get; }
 
+		public int CurrentUserID => Vault.SessionInfo.UserID;
+
 		public VaultApplicationBase Application { get; }
 
 		/// <summary>Loads the application from its assembly and starts it, first storing the configuration if one is given.</summary>

@@ -155,7 +155,7 @@ namespace ElraNor.MetadataCard.Conversion
 			if (eventFilter == null) throw new ArgumentNullException(nameof(eventFilter));
 
 			//  If the event filter is set to None, that is always disabled, so skip.
-			if (eventFilter.Event == MdcFilter.MdcEventFilter.EventType.None)
+			if (eventFilter.Event == MdcFilter.MdcEventFilter.EventType.Disabled)
 			{
 				// A disabled event is omitted entirely rather than written with a None value.
 				this.Info("Disabled");

@@ -41,29 +41,6 @@ namespace ElraNor.MetadataCard.Legacy
 
 	#region Rules
 
-	/// <summary>
-	/// This object is expected to only contain values that work explicitly for metadata card
-	/// </summary>
-	[DataContract]
-	public class RuleV1
-	{
-		[DataMember(EmitDefaultValue = false)] // V1.13
-		public string Name { get; set; }
-
-		/// <summary>
-		/// Filter and Behavior start out as empty objects, so a rule read without them still has
-		/// non-null members. SubRules has no initializer and may be null.
-		/// </summary>
-		[DataMember(EmitDefaultValue = false)]
-		public FilterV1 Filter { get; set; } = new FilterV1();
-
-		[DataMember(EmitDefaultValue = false)]
-		public BehaviorV1 Behavior { get; set; } = new BehaviorV1();
-
-		[DataMember(EmitDefaultValue = false)] // V1.13
-		public Dictionary<string, RuleV1> SubRules { get; set; }
-	}
-
 	[DataContract]
 	public class FilterV1
 	{

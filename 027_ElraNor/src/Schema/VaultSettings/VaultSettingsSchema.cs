@@ -53,7 +53,7 @@ namespace ElraNor.Schema.VaultSettings
 	/// Represents the schema for the vault settings.
 	/// </summary>
 	[DataContract]
-	public class VaultSettingsSchema
+	public partial class VaultSettingsSchema
 	{
 
 		/// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for the vault application framework (see README): the configuration editor's attributes. They
 // only describe the editor; MFObjType, MFClass and MFPropertyDef also tell what an MFIdentifier names.
+using CyviRelAPI;
 using System;
 
 namespace CyviRel.VAF.Configuration
@@ -13,6 +14,23 @@ namespace CyviRel.VAF.Configuration
 		public bool IsRequired { get; set; }
 		public object DefaultValue { get; set; }
 		public string TypeEditor { get; set; }
+		/// <summary>"$$$" in Label, HelpText and ChildName stands for this prefix: "$$$__Label" reads resource "prefix__Label".</summary>
+		public string ResourceIdPrefix { get; set; }
+		public string HelpTextResourceId { get; set; }
+		public string ShowWhen { get; set; }
+		public string HideWhen { get; set; }
+		public bool Hidden { get; set; }
+		public bool ClearOnCopy { get; set; }
+		public bool UseNonPublicMembers { get; set; }
+		public bool ForceLeafBehavior { get; set; }
+		public bool Commentable { get; set; }
+		public string ExtendsEditor { get; set; }
+		public string RegExMask { get; set; }
+		/// <summary>The editor's options, as JSON.</summary>
+		public string Options { get; set; }
+		public virtual bool HasOptions() => Options != null;
+		/// <summary>The options as a JSON object that a subclass may add to.</summary>
+		public virtual dynamic GetOptions() => Options == null ? new Newtonsoft.Json.Linq.JObject() : Newtonsoft.Json.Linq.JObject.Parse(Options);
 	}
 
 	public class MultilineTextEditorAttribute : JsonConfEditorAttribute
@@ -33,16 +51,27 @@ namespace CyviRel.VAF.Configuration
 	/// <summary>The MFIdentifier names an object type.</summary>
 	public class MFObjTypeAttribute : Attribute
 	{
+		public bool AllowEmpty { get; set; }
+		public bool Required { get; set; }
 	}
 
 	/// <summary>The MFIdentifier names a class.</summary>
 	public class MFClassAttribute : Attribute
 	{
+		public bool AllowEmpty { get; set; }
+		public bool Required { get; set; }
+		public MFBuiltInObjectType ObjectType { get; set; }
 	}
 
 	/// <summary>The MFIdentifier names a property definition.</summary>
 	public class MFPropertyDefAttribute : Attribute
 	{
+		public bool AllowEmpty { get; set; }
+		public bool Required { get; set; }
+		/// <summary>The data types the property definition may have; any where null.</summary>
+		public GalreNixType[] Datatypes { get; set; }
+		public Type ObjectType { get; set; }
+		public MFBuiltInValueList ValueList { get; set; }
 	}
 
 	public class MFSubstructureReferenceAttribute : Attribute
@@ -73,5 +102,12 @@ namespace CyviRel.VAF.Configuration
 		public UserLevel ChangeBy { get; set; }
 		public UserLevel ViewBy { get; set; }
 		public bool IsPassword { get; set; }
+
+		/// <summary>Throws unless the request's user is at least a vault administrator.</summary>
+		public static void AssertUserIsAdmin(AdminConfigurations.IConfigurationRequestContext context)
+		{
+			if (UserLevels.Of(context) < UserLevel.VaultAdmin)
+				throw new UnauthorizedAccessException("Only an administrator may change the configuration.");
+		}
 	}
 }

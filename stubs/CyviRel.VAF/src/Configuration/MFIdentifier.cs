@@ -12,7 +12,7 @@ namespace CyviRel.VAF.Configuration
 	public class MFIdentifier
 	{
 		/// <summary>The ID or alias as configured.</summary>
-		public object Value { get; }
+		public object Value { get; private set; }
 		public bool IsResolved { get; private set; }
 		public int ID { get; private set; } = -1;
 
@@ -47,6 +47,46 @@ namespace CyviRel.VAF.Configuration
 		}
 
 		public override string ToString() => Convert.ToString(Value, CultureInfo.InvariantCulture);
+
+		public MFIdentifier() : this(null)
+		{
+		}
+
+		public static implicit operator MFIdentifier(int id) => new MFIdentifier(id);
+
+		public static implicit operator MFIdentifier(string idOrAlias) => new MFIdentifier(idOrAlias);
+
+		public MFIdentifier Resolve(Vault vault, Type type) => Resolve(vault, type, false);
+
+		public bool IsEmpty => Value == null || Value is string s && s.Length == 0;
+		public bool Empty => IsEmpty;
+		public bool IsGuid => Value is string s && System.Guid.TryParse(s, out _);
+		public string Guid => IsGuid ? (string)Value : null;
+		/// <summary>An object's identity written "(type-id)".</summary>
+		public bool IsObjID => Value is string s && s.StartsWith("(") && s.EndsWith(")") && s.IndexOf('-', 2) > 0;
+		/// <summary>The configured value where it is no ID, GUID or object identity.</summary>
+		public string Alias => IsEmpty || IsGuid || IsObjID || UnsafeID.HasValue ? null : Value as string;
+
+		/// <summary>The ID as configured, without resolving; null where none is configured.</summary>
+		public int? UnsafeID
+		{
+			get
+			{
+				var text = Convert.ToString(Value, CultureInfo.InvariantCulture);
+				if (IsObjID)
+					text = text.Substring(text.IndexOf('-', 2) + 1).TrimEnd(')');
+				return Value is IConvertible && !(Value is bool) && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var id) ? id : (int?)null;
+			}
+		}
+
+		/// <summary>Sets the identifier to its configured ID, where it has one; answers whether it had.</summary>
+		public bool SetAsID()
+		{
+			var id = UnsafeID;
+			if (id.HasValue)
+				Value = id.Value;
+			return id.HasValue;
+		}
 	}
 
 	/// <summary>Reads and writes an identifier as its configured ID (number) or alias (string).</summary>

@@ -45,7 +45,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.Enabled", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public bool? Enabled { get; set; }
 		/// <summary>
 		/// Whether Latin alphanumeric symbols should be used in automatic aliases, including 'A' through 'Z', 'a' through 'z', and '0' through '9'. The default is 'true'.
@@ -64,7 +64,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.UseLatinAlphanumerics", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public bool? UseLatinAlphanumerics { get; set; }
 		/// <summary>
 		/// The string of any additional Unicode word characters that are combined with the Latin alphanumeric symbols in the automatic aliases, if the latter are enabled. The default is an empty string.
@@ -83,7 +83,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.AdditionalCharacters", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string AdditionalCharacters { get; set; }
 		/// <summary>
 		/// Whether the automatic aliases are divided into either pascal case ('true') or lower case where the parts are separated with dashes ('false'). The default is 'true'.
@@ -102,7 +102,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.UsePascalCase", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public bool? UsePascalCase { get; set; }
 		/// <summary>
 		/// Whether the automatic aliases use a prefix. The default is 'true'.
@@ -121,7 +121,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.UsePrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public bool? UsePrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of user groups. The default is 'UG.'.
@@ -140,7 +140,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.UserGroupPrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string UserGroupPrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of object types. The default is 'OT.'.
@@ -159,7 +159,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.ObjectTypePrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string ObjectTypePrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of value lists. The default is 'VL.'.
@@ -178,7 +178,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.ValueListPrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string ValueListPrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of properties. The default is 'PD.'.
@@ -197,7 +197,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.PropertyPrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string PropertyPrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of classes. The default is 'CL.'.
@@ -216,7 +216,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.ClassPrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string ClassPrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of workflows. The default is 'WF.'.
@@ -235,7 +235,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.WorkflowPrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string WorkflowPrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of workflow states. The default is 'WFS.'.
@@ -254,7 +254,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.WorkflowStatePrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string WorkflowStatePrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of named access control lists. The default is 'NACL.'.
@@ -273,7 +273,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.NamedAccessControlListPrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string NamedAccessControlListPrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of external file sources. The default is 'FS.'.
@@ -292,7 +292,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.ExternalFileSourcePrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string ExternalFileSourcePrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of external mail sources. The default is 'MS.'.
@@ -311,7 +311,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.ExternalMailSourcePrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string ExternalMailSourcePrefix { get; set; }
 		/// <summary>
 		/// The prefix to use for automatic aliases of data sets. The default is 'DS.'.
@@ -330,7 +330,7 @@ namespace ElraNor.Schema.VaultSettings.AutomaticSemanticAlias
 		)]
 		[JsonMapping("ServerJson", "$.MFAdmin.AutomaticSemanticAlias.DataSetPrefix", default(JsonListMappingMode))]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public string DataSetPrefix { get; set; }
 		#endregion
 	}

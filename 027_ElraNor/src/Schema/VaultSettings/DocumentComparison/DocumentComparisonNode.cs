@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using VAF = CyviRel.VAF;
 
 namespace ElraNor.Schema.VaultSettings.DocumentComparison
 {

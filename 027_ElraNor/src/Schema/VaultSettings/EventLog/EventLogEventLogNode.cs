@@ -2,8 +2,6 @@ using System.Runtime.Serialization;
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema.VaultSettings.EventLog.EventTypes;
-using ElraNor.Schema.VaultSettings.Unknown;
-using ElraNor.Schema.VaultSettings.Unknown.MFServer;
 
 namespace ElraNor.Schema.VaultSettings.EventLog
 {

@@ -6,8 +6,6 @@ using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Resources;
 using ElraNor.Schema.VaultSettings.EventLog.EventTypes;
 using ElraNor.Schema.VaultSettings.EventLog.UserActionLogSettings;
-using ElraNor.Schema.VaultSettings.Unknown;
-using ElraNor.Schema.VaultSettings.Unknown.MFServer;
 
 namespace ElraNor.Schema.VaultSettings.EventLog
 {

@@ -60,7 +60,7 @@ namespace ElraNor.Schema.VaultSettings.Performance
 			ShowWhen = ".parent._children{.key == 'telemetry' && ( .value || .value === '' || .value === false || .value === 0 || .value.length === 0 ) }"
 		)]
 		
-		[Security( ChangeBy = Security.UserLevel.SystemAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.SystemAdmin )]
 		[Feature("MFServerTelemetryPOC")]
 		public TelemetryNode Telemetry { get; set; }
 		#endregion

@@ -63,7 +63,7 @@ namespace ElraNor.Schema.VaultSettings.Properties
 			ResourceIdPrefix = "Properties_VisibleProperties"
 		)]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public VisiblePropertiesNode VisibleProperties { get; set; }
 		/// <summary>
 		/// Required properties settings.
@@ -80,7 +80,7 @@ namespace ElraNor.Schema.VaultSettings.Properties
 			ResourceIdPrefix = "Properties_RequiredProperties"
 		)]
 		
-		[Security( ChangeBy = Security.UserLevel.VaultAdmin )]
+		[Security( ChangeBy = SecurityAttribute.UserLevel.VaultAdmin )]
 		public RequiredPropertiesNode RequiredPropertiesSettings { get; set; }
 		/// <summary>
 		/// Calculated property format settings

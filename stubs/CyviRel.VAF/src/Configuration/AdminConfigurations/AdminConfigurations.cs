@@ -5,6 +5,7 @@ using CyviRel.VAF.Configuration.Interfaces.Domain;
 using CyviRelAPI;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CyviRel.VAF.Configuration.AdminConfigurations
 {
@@ -12,6 +13,8 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 	public interface IConfigurationRequestContext
 	{
 		Vault Vault { get; }
+		/// <summary>The user the request is made for.</summary>
+		int CurrentUserID { get; }
 	}
 
 	/// <summary>What a command asks the admin tool to do once it has run, in order.</summary>
@@ -20,6 +23,36 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 		public List<Directive> Directives { get; } = new List<Directive>();
 
 		public void ShowMessage(string message) => Directives.Add(new ShowMessage { Message = message });
+
+		public ClientOperations()
+		{
+		}
+
+		public ClientOperations(ExtensionMethodAdminConfigurationManager manager, IConfigurationRequestContext context, DomainNodeLocation nodeLocation)
+		{
+			Manager = manager;
+			Context = context;
+			DefaultNodeLocation = nodeLocation;
+		}
+
+		public ExtensionMethodAdminConfigurationManager Manager { get; }
+		public IConfigurationRequestContext Context { get; }
+		/// <summary>The node the request was made on.</summary>
+		public DomainNodeLocation DefaultNodeLocation { get; }
+
+		/// <summary>Has the admin tool list the node's commands again; the node's own where none are given.</summary>
+		public void UpdateCommands(IEnumerable<CustomDomainCommand> commands) => Directives.Add(new UpdateCommands
+		{
+			Commands = (commands ?? DefaultNodeLocation?.Node.GetCommands(Context) ?? new CustomDomainCommand[0])
+				.Select(c => new CyviRel.VAF.Configuration.Domain.CustomDomainCommandInfo { ID = c.ID, DisplayName = c.DisplayName }).ToList(),
+		});
+
+		public CyviRel.VAF.Configuration.Domain.ConfigurationDomainCommandResponse GetResponse()
+		{
+			var response = new CyviRel.VAF.Configuration.Domain.ConfigurationDomainCommandResponse();
+			response.Directives.AddRange(Directives);
+			return response;
+		}
 	}
 
 	public class CustomDomainCommand
@@ -28,5 +61,7 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 		public string DisplayName { get; set; }
 		public Action<IConfigurationRequestContext, ClientOperations> Execute { get; set; }
 		public List<ICommandLocation> Locations { get; set; }
+		/// <summary>Asked before the command runs where the editor has unsaved changes.</summary>
+		public string ChangesPendingConfirmMessage { get; set; }
 	}
 }

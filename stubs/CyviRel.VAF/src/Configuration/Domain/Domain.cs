@@ -33,6 +33,8 @@ namespace CyviRel.VAF.Configuration.Domain.ClientDirective
 {
 	public abstract class Directive
 	{
+		/// <summary>The directive's kind, as the admin tool reads it.</summary>
+		public string Type => GetType().Name;
 	}
 
 	/// <summary>Shows a message to the administrator.</summary>

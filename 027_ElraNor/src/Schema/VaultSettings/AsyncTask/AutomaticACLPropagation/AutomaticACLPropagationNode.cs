@@ -1,13 +1,11 @@
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.AdminConfigurations;
-using CyviRel.VAF.Configuration.Domain.Dashboards;
-using CyviRel.VAF.Configuration.JsonAdapter;
 using CyviRel.VAF.Configuration.JsonEditor;
-using CyviRel.VAF.Configuration.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Runtime.Serialization;
+using JsonMapping = CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.AsyncTask.AutomaticACLPropagation
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using VAF = CyviRel.VAF;
 
 namespace ElraNor.Schema.VaultSettings.BlobStorage.SasTokens
 {

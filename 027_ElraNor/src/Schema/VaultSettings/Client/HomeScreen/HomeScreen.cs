@@ -30,7 +30,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen
         /// serialized data because EmitDefaultValue is false.
         /// </summary>
         [DataMember(IsRequired = false, Name = "useVaultInHomeScreen", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", DefaultValue = false, ResourceIdPrefix = "Client_HomeScreen_UseVaultInHomeScreen")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.UseVaultInHomeScreen", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.UseVaultInHomeScreen")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public Boolean UseVaultInHomeScreen { get; set; }
@@ -41,7 +41,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen
         /// nothing is set, and since it is the default it is not emitted.
         /// </summary>
         [DataMember(IsRequired = false, Name = "vaultType", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ShowWhen = ".parent._children{ .key == 'useVaultInHomeScreen' && .value === true }", ResourceIdPrefix = "Client_HomeScreen_VaultType")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.VaultType", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.VaultType")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public VaultType VaultType { get; set; }
@@ -52,7 +52,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen
         /// with the string 'Subvault', so renaming that enum member would hide this field.
         /// </summary>
         [DataMember(IsRequired = false, Name = "mainVaultDNS", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ShowWhen = ".parent{._children{.key == 'useVaultInHomeScreen' && .value === true } && ._children{.key == 'vaultType' && .value === 'Subvault' } }", ResourceIdPrefix = "Client_HomeScreen_MainVaultDNS")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.MainVaultDNS", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.MainVaultDNS")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public String MainVaultDns { get; set; }
@@ -62,7 +62,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen
         /// Shown only for a main vault, because the test compares with the string 'MainVault'.
         /// </summary>
         [DataMember(IsRequired = false, Name = "disableBackgroundLogin", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", DefaultValue = false, ShowWhen = ".parent{._children{.key == 'useVaultInHomeScreen' && .value === true } && ._children{.key == 'vaultType' && .value === 'MainVault' } }", ResourceIdPrefix = "Client_HomeScreen_DisableBackgroundLogin")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.DisableBackgroundLogin", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.DisableBackgroundLogin")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public Boolean DisableBackgroundLogin { get; set; }
@@ -73,7 +73,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen
         /// sets it to null. Shown only for a main vault.
         /// </summary>
         [DataMember(IsRequired = false, Name = "subvaults", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ChildName = "$$$__ChildLabel", ShowWhen = ".parent{._children{.key == 'useVaultInHomeScreen' && .value === true } && ._children{.key == 'vaultType' && .value === 'MainVault' } }", ResourceIdPrefix = "Client_HomeScreen_Subvaults")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public System.Collections.Generic.List<SubvaultNode> Subvaults { get; set; } = new System.Collections.Generic.List<SubvaultNode>();
@@ -118,7 +118,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen.Subvault
         /// a missing value deserializes as null.
         /// </summary>
         [DataMember(IsRequired = false, Name = "subvaultDNS", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", IsRequired = true, ResourceIdPrefix = "Client_HomeScreen_Subvaults_DNS")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].SubvaultDNS", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].SubvaultDNS")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public String SubvaultDns { get; set; }
@@ -128,7 +128,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen.Subvault
         /// Kept as a string. Nothing here checks that it is a well-formed GUID.
         /// </summary>
         [DataMember(IsRequired = false, Name = "subvaultGUID", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", IsRequired = true, ResourceIdPrefix = "Client_HomeScreen_Subvaults_GUID")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].SubvaultGUID", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].SubvaultGUID")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public String SubvaultGuid { get; set; }
@@ -138,7 +138,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen.Subvault
         /// Also serves as the display name of each list entry, through the class-level NameMember.
         /// </summary>
         [DataMember(IsRequired = false, Name = "subvaultName", EmitDefaultValue = false, Order = 99), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", IsRequired = true, ResourceIdPrefix = "Client_HomeScreen_Subvaults_Name")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].SubvaultName", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].SubvaultName")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
 
         public String SubvaultName { get; set; }
@@ -150,7 +150,7 @@ namespace ElraNor.Schema.VaultSettings.Client.HomeScreen.Subvault
         /// </summary>
         [DataMember(Name = "arrayElementGuid", EmitDefaultValue = false, Order = 99), JsonConfEditor(IsRequired = true, Hidden = true, ClearOnCopy = true, TypeEditor = "guid")]
         [JsonValueMapper(typeof(ArrayElementGuidMapper), "ServerJson")]
-        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].ArrayElementGuid", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("RegistryJson", "$.HomeScreen.Subvaults[*].ArrayElementGuid")]
         public String ArrayElementGuid { get; set; } = Guid.NewGuid().ToString();
     }
 

@@ -70,7 +70,7 @@ namespace ElraNor.Schema.VaultSettings.Database.Optimization
 		/// Gets or sets use SQL Server online index rebuilding functionality (SQL Server Enterprise 2005 and newer).
 		/// </summary>
 		[DataMember( Name = "databaseRebuildIndexesOnline", EmitDefaultValue = false, Order = 7 )]
-		[JsonConfEditor( Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Database_Optimization_RebuildIndexesOnline", DefaultValue = (int)RebuildIndexesOnline.WhenAvailable,
+		[JsonConfEditor( Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Database_Optimization_RebuildIndexesOnline", DefaultValue = (int)RebuildIndexesOnline.Default,
 			ShowWhen = ".parent._children{.key == 'databaseRebuildIndexesOnline' && ( .value || .value === '' || .value === false || .value === 0 || .value.length === 0 ) }" )]
 		[JsonMapping( "ServerJson", "$.MFServer.MSSQLRebuildIndexesOnline", jsonListMappingMode: JsonListMappingMode.Expand )]
 		public RebuildIndexesOnline RebuildIndexesOnline { get; set; }

@@ -1,8 +1,6 @@
 using System.Runtime.Serialization;
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.JsonMapping;
-using ElraNor.Schema.VaultSettings.Unknown;
-using ElraNor.Schema.VaultSettings.Unknown.MFServer;
 
 namespace ElraNor.Schema.VaultSettings.ExternalConnections.BatchSizes
 {

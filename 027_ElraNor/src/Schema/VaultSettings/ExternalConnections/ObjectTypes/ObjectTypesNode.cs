@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.JsonMapping;
 using ElraNor.Schema.VaultSettings.ExternalConnections.ObjectTypes.RefreshTimeFiltering;
-using ElraNor.Schema.VaultSettings.Unknown;
-using ElraNor.Schema.VaultSettings.Unknown.MFServer;
 
 namespace ElraNor.Schema.VaultSettings.ExternalConnections.ObjectTypes
 {

@@ -3,7 +3,6 @@ namespace ElraNor.Schema.VaultSettings.ExternalConnections.QuickRefresh
     #region DEVELOPER_CUSTOMIZABLE
     using CyviRel.VAF.Configuration;
     using CyviRel.VAF.Configuration.JsonEditor;
-    using CyviRel.VAF.Configuration.JsonEditor.AdminConfigurations;
     using CyviRel.VAF.Configuration.AdminConfigurations;
     using CyviRel.VAF.Configuration.JsonMapping;
     using Newtonsoft.Json;

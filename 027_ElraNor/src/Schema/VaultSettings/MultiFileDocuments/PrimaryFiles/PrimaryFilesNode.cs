@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using VAF = CyviRel.VAF;
 
 namespace ElraNor.Schema.VaultSettings.MultiFileDocuments.PrimaryFiles
 {

@@ -2,7 +2,6 @@ using Editor = CyviRel.VAF.Configuration.JsonConfEditorAttribute;
 using JsonMapping = CyviRel.VAF.Configuration.JsonMapping.JsonMappingAttribute;
 using JsonListMappingMode = CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode;
 using MFID = CyviRel.VAF.Configuration.MFIdentifier;
-using MFPropertyDef = CyviRel.VAF.Configuration.MFPropertyDefAttribute;
 using Security = CyviRel.VAF.Configuration.SecurityAttribute;
 
 using System.CodeDom.Compiler;

@@ -1,7 +1,6 @@
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.VAF.Configuration.JsonMapping;
-using CyviRel.VAF.Configuration.Validation;
 using CyviRelAPI;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,8 +1,6 @@
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.DynamicList;
 using CyviRel.VAF.Configuration.JsonMapping;
-using CyviRel.VAF.Configuration.Validation;
-using ElraNor.JsonMappers;
 using ElraNor.Schema.VaultSettings.FilePreviews.ViewerFiles;
 using ElraNor.Schema.VaultSettings.Search.Indexing.IdolOptions;
 using ElraNor.Schema.VaultSettings.Search.Indexing.SmartSearchOptions;

@@ -1,5 +1,3 @@
-using ElraNor.Schema.VaultSettings.Common;
-using ElraNor.Schema.VaultSettings.Common.VaultDefConfig;
 using CyviRel.VAF.Configuration;
 using Newtonsoft.Json;
 using CyviRel.VAF.Configuration.JsonMapping;

@@ -21,7 +21,7 @@ namespace ElraNor.Schema.VaultSettings.Client.ClassicWeb.PdfViewer
 		[DataMember(Name = "type", EmitDefaultValue = false, Order = 99)]
 		[JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Client_ClassicWeb_PdfViewer_Type", DefaultValue = PdfViewerMode.PdfTron)]
 		[JsonMapping("RegistryJson", "$.Web.PdfViewer.Type", JsonListMappingMode.Standard)]
-		[JsonValueMapper(typeof(global::ElraNor.Mapper.EnumNameToNameMapper), "RegistryJson")]
+		[JsonValueMapper(typeof(global::ElraNor.EnumNameToNameMapper), "RegistryJson")]
 		public PdfViewerMode Type { get; set; }
 	}
 

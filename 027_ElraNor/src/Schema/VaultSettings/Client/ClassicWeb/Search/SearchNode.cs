@@ -31,7 +31,7 @@ namespace ElraNor.Schema.VaultSettings.Client.ClassicWeb.Search
 		[DataMember(Name = "defaultSearchSetting", EmitDefaultValue = false, Order = 99)]
 		[JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Client_ClassicWeb_Search_DefaultSearchSetting")]
 		[JsonMapping("RegistryJson", "$.Web.DefaultSearchSetting", JsonListMappingMode.Standard)]
-		[JsonValueMapper(typeof(global::ElraNor.Mapper.EnumNameToNameMapper), "RegistryJson")]
+		[JsonValueMapper(typeof(global::ElraNor.EnumNameToNameMapper), "RegistryJson")]
 		public DefaultSearchSettingMode DefaultSearchSetting { get; set; }
 
 		/// <summary>

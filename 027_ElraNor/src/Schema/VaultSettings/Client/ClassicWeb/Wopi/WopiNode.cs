@@ -8,7 +8,6 @@ using CyviRel.VAF.Configuration.JsonAdaptor;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using CyviRel.VAF.Configuration.JsonEditor;
-using CyviRel.VAF.Configuration.JsonEditor.KnockoutEditors;
 using CyviRel.VAF.Configuration.JsonMapping;
 
 namespace ElraNor.Schema.VaultSettings.Client.ClassicWeb.Wopi

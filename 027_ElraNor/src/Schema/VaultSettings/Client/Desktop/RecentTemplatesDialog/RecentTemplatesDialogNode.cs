@@ -46,7 +46,7 @@ namespace ElraNor.Schema.VaultSettings.Client.Desktop.RecentTemplatesDialog
 		[System.Runtime.Serialization.DataMember(Name = "arrayElementGuid", EmitDefaultValue = false, Order = 99)]
 		[JsonConfEditor(TypeEditor = "guid", Hidden = true, IsRequired = true, ClearOnCopy = true)]
 		[CyviRel.VAF.Configuration.JsonMapping.JsonMapping("RegistryJson", @"$.Common.RecentTemplates.OT<objectType>.ArrayElementGuid", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ConvertToJsonArray)]
-		[JsonValueMapper(typeof(VaultSettingsManager.ArrayElementGuidMapper), "RegistryJson")]
+		[JsonValueMapper(typeof(ArrayElementGuidMapper), "RegistryJson")]
 		public string					ArrayElementGuid		{get; set;} = System.Guid.NewGuid().ToString();
 	}
 }

@@ -1,6 +1,5 @@
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.JsonEditor;
-using CyviRel.VAF.Configuration.JsonEditor.AdminConfigurations;
 using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.VAF.Configuration.JsonMapping;
 using Newtonsoft.Json;

@@ -32,7 +32,7 @@ namespace ElraNor.Schema.VaultSettings.Replication.Importing.RestorePropertiesWi
         ///             </summary>
         [System.Runtime.Serialization.DataMemberAttribute(Name = "arrayElementGuid", EmitDefaultValue = false, Order = 99 )]
         [CyviRel.VAF.Configuration.JsonConfEditorAttribute(@TypeEditor = "guid", @Hidden = true, @IsRequired = true, @ClearOnCopy = true)]
-        [CyviRel.VAF.Configuration.JsonValueMapper(typeof(ArrayElementGuidMapper), "ServerJson")]
+        [JsonValueMapper(typeof(ArrayElementGuidMapper), "ServerJson")]
         [CyviRel.VAF.Configuration.JsonMapping.JsonMapping("ServerJson", "$.MFServer.ArchiveRestorePropertiesWithSpecificUserID[*].ArrayElementGuid")]
         public string ArrayElementGuid { get; set; } = System.Guid.NewGuid().ToString();
 

@@ -1,5 +1,4 @@
 using CyviRel.VAF.Configuration;
-using CyviRel.VAF.Configuration.JsonEditor.ComplexTypeEditors;
 using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 using JsonConfEditorAttribute = CyviRel.VAF.Configuration.JsonConfEditorAttribute;

@@ -20,7 +20,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions
         /// </summary>
         [DataMember(Name = "ObjectIndexingFilters", EmitDefaultValue = false, Order = 50)]
         [JsonConfEditor(Label = "$$$__Label", ChildName = "$$$__ChildLabel", HelpText = "$$$__HelpText", Options = "{ \"maxItems\": 20 }", ResourceIdPrefix = "Indexing_ObjectIndexingFilters")]
-        [Security(ChangeBy = Security.UserLevel.Admin)]
+        [Security(ChangeBy = SecurityAttribute.UserLevel.Admin)]
         [Feature("SPY260_AinoObjectIndexingFilters")]
         public HashSet<ObjectIndexingFilterNode> ObjectIndexingFilters { get; set; } = new HashSet<ObjectIndexingFilterNode>();
 
@@ -29,7 +29,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions
         /// </summary>
         [DataMember(Name = "objectIndexingFilterMessage", EmitDefaultValue = false, Order = 100)]
         [JsonConfEditor(Label = "Object Indexing Filter Message",HelpText = "When an index filter is active, users see a notification message when they open Aino. It is possible to add a custom message from the admin for more information.\n\nNote: If no custom message is added, a default message about active index filtering is still shown to the users.")]
-        [Security(ChangeBy = Security.UserLevel.Admin)]
+        [Security(ChangeBy = SecurityAttribute.UserLevel.Admin)]
         [Feature("SPY260_AinoObjectIndexingFilters")]
         [JsonMapping("IndexJson", "$.Indices[*].ObjectIndexingFilterMessage")]
         public string IndexFilterMessage { get; set; } = "";

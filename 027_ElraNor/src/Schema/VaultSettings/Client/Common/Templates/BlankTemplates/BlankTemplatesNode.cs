@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.VAF.Configuration.JsonEditor;
-using CyviRel.VAF.Configuration.Logging;
-using CyviRel.VAF.Configuration.Domain.ConfigurationStorage;
 using System.Runtime.Serialization;
-using ElraNor.Schema.VaultSettings.Client.Common.Templates.AggregationAndFiltering.PropertyOverridesInViews;
 
 namespace ElraNor.Schema.VaultSettings.Client.Common.Templates.BlankTemplates
 {

@@ -58,7 +58,7 @@ namespace ElraNor.Schema.VaultSettings.Client.Desktop.Applications.PersistentCon
 		[System.Runtime.Serialization.DataMember(Name = "arrayElementGuid", EmitDefaultValue = false, Order = 99)]
 		[JsonConfEditor(TypeEditor = "guid", Hidden = true, IsRequired = true, ClearOnCopy = true)]
 		[CyviRel.VAF.Configuration.JsonMapping.JsonMapping("RegistryJson", @"$.Common.PersistentContent.<appGuid>-<dashboard>.ArrayElementGuid", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ConvertToJsonArray)]
-		[JsonValueMapper(typeof(VaultSettingsManager.ArrayElementGuidMapper), "RegistryJson")]
+		[JsonValueMapper(typeof(ArrayElementGuidMapper), "RegistryJson")]
 		public string					ArrayElementGuid		{get; set;} = System.Guid.NewGuid().ToString();
 	}
 }

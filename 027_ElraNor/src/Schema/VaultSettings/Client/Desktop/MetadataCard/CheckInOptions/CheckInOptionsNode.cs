@@ -2,9 +2,6 @@ using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.JsonAdaptor;
 using CyviRel.VAF.Configuration.JsonEditor;
 using CyviRel.VAF.Configuration.JsonMapping;
-using CyviRel.VAF.Configuration.Logic.ConfigurationValidation;
-using CyviRel.VAF.Configuration.Logic.ConfigurationValidation.JsonQuery;
-using CyviRel.VAF.Configuration.Logic.ConfigurationValidation.RulesEngine;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
 

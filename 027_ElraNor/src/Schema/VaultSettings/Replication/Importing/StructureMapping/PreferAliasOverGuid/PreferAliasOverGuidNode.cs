@@ -1,5 +1,4 @@
 using CyviRel.VAF.Configuration;
-using CyviRel.VAF.Configuration.JsonEditor.Utils;
 using CyviRel.VAF.Configuration.JsonMapping;
 using System.Runtime.Serialization;
 

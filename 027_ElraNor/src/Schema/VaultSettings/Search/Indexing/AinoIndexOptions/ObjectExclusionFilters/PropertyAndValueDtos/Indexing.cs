@@ -33,7 +33,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// </summary>
         [DataMember(IsRequired = false, Name = "PropertyIdentifierMSLookup", Order = 1), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
         [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeMultiSelectLookup })]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierMSLookup", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierMSLookup")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         
 
@@ -47,7 +47,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// </summary>
         [DataMember(IsRequired = false, Order = 2)]
         [MFStructureReference(Label = "Value List(Multi-Select)", HelpText = "The value list to filter with. This must match the property specified in the Property setting.", RestrictReferenceTypes = new[] { MFStructureReferenceAttribute.MFStructureReferenceType.ValueList, MFStructureReferenceAttribute.MFStructureReferenceType.MultiSelectValueList })]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].MSLookupValueList", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].MSLookupValueList")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier TargetValueList { get; set; } = new MFIdentifier();
 
@@ -60,7 +60,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         [DataMember(IsRequired = false, Name = "valueMSLookup", Order = 4)]
         [JsonConfEditor(IsRequired = false, Label = "Property Value", HelpText = "The property value to filter with. Only objects that have this property value in their metadata are included in the analysis.\n\nIf no value is given, all objects that have the property specified in the Property setting are included.")]
         [MFValueListItem(AllowEmpty = true)]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].ValueMSLookup", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].ValueMSLookup")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier Value { get; set; } = new MFIdentifier();
     }
@@ -93,7 +93,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// </summary>
         [DataMember(IsRequired = false, Name = "propertyIdentifierText", Order = 1, EmitDefaultValue = false), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
         [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeText }, ObjectType = typeof(System.String))]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierText", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierText")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier PropertyIdentifier { get; set; }
 
@@ -104,7 +104,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// </summary>
         [DataMember(IsRequired = false, Order = 3, Name = "inputText"), JsonConfEditor(IsRequired = false, Label = "Property Value", HelpText = "The property value to filter with. Only objects that have this property value in their metadata are included in the analysis.\n\nIf no value is given, all objects that have the property specified in the Property setting are included.", TypeEditor = "string")]
 
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].InputText", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].InputText")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public System.String Value { get; set; }
     }
@@ -127,7 +127,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// </summary>
         [DataMember(IsRequired = false, Order = 1, Name = "propertyIdentifierTime", EmitDefaultValue = false), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
         [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeTime }, ObjectType = typeof(System.DateTime))]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierTime", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierTime")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier PropertyIdentifier { get; set; }
 
@@ -137,7 +137,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// false and no enum member is 0, an unset operator is still written out as 0.
         /// </summary>
         [DataMember(IsRequired = false, Order = 2, EmitDefaultValue = false, Name = "filterOperatorTime"), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Indexing_ObjectExclusionFilter_FilterOperator")]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].FilterOperatorTime", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].FilterOperatorTime")]
         public FilterOperator FilterOperator { get; set; }
 
 
@@ -146,7 +146,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// with the property matches.
         /// </summary>
         [DataMember(IsRequired = false, Order = 3, Name = "inputTime"), JsonConfEditor(IsRequired = false, Label = "Property Value", HelpText = "The property value to filter with. Only objects that have this property value in their metadata are included in the analysis.\n\nIf no value is given, all objects that have the property specified in the Property setting are included.", TypeEditor = "time")]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].InputTime", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].InputTime")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public System.DateTime? Value { get; set; }
     }
@@ -170,7 +170,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// </summary>
         [DataMember(IsRequired = false, Order = 1, Name = "propertyIdentifierTimestamp", EmitDefaultValue = false), JsonConfEditor(Label = "Property", HelpText = "The property to filter with. Only objects that have this property in their metadata are included in the analysis.", IsRequired = false)]
         [MFPropertyDef(Required = false, Datatypes = new[] { CyviRelAPI.GalreNixType.MFDatatypeTimestamp }, ObjectType = typeof(System.DateTime))]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierTimestamp", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].PropertyIdentifierTimestamp")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public MFIdentifier PropertyIdentifier { get; set; }
 
@@ -180,7 +180,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// text.
         /// </summary>
         [DataMember(IsRequired = false, Order = 2, EmitDefaultValue = false, Name = "filterOperatorTimestamp"), JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Indexing_ObjectExclusionFilter_FilterOperator")]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].FilterOperatorTimestamp", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].FilterOperatorTimestamp")]
         public FilterOperator FilterOperator { get; set; }
 
 
@@ -189,7 +189,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectEx
         /// the property matches.
         /// </summary>
         [DataMember(IsRequired = false, Order = 3, Name = "inputTimestamp"), JsonConfEditor(IsRequired = false, Label = "Property Value", HelpText = "The property value to filter with. Only objects that have this property value in their metadata are included in the analysis.\n\nIf no value is given, all objects that have the property specified in the Property setting are included.", TypeEditor = "timestamp")]
-        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].InputTimestamp", CyviRel.VAF.Configuration.JsonMapping.JsonListMappingMode.ToString)]
+        [JsonMapping("IndexJson", "$.Indices[*].ObjectExclusionFilters[*].InputTimestamp")]
         [Security(ChangeBy = SecurityAttribute.UserLevel.SystemAdmin)]
         public System.DateTime? Value { get; set; }
     }

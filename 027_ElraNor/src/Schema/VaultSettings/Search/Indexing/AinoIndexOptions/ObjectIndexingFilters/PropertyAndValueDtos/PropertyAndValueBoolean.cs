@@ -17,7 +17,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectIn
         /// <summary>
         /// Only boolean property definitions can be picked for this member.
         /// </summary>
-        [Security(ChangeBy = Security.UserLevel.Admin)]
+        [Security(ChangeBy = SecurityAttribute.UserLevel.Admin)]
         [MFPropertyDef(Required = false, ObjectType = typeof(bool), Datatypes = new[] { GalreNixType.MFDatatypeBoolean })]
         [MFStructureReference(RestrictReferenceTypes = new MFStructureReferenceAttribute.MFStructureReferenceType[] { MFStructureReferenceAttribute.MFStructureReferenceType.Objecttype, MFStructureReferenceAttribute.MFStructureReferenceType.ValueList }, Label = "Property", HelpText = "Select which property you want to use in filtering.")]
         [DataMember(Name = "propertyIdentifierBoolean", EmitDefaultValue = false, Order = 1)]
@@ -33,7 +33,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectIn
             HelpText =
                 "This value is used in filtering for the selected property. \n\nIf no value is specified, all objects with an empty value for that property are excluded.",
             IsRequired = true, TypeEditor = "bool")]
-        [Security(ChangeBy = Security.UserLevel.Admin)]
+        [Security(ChangeBy = SecurityAttribute.UserLevel.Admin)]
         [JsonMapping("IndexJson", "$.Indices[*].ObjectIndexingFilters[*].InputBoolean")]
         public bool? Value { get; set; }
     }

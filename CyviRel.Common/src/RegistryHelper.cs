@@ -1,0 +1,49 @@
+using Microsoft.Win32;
+using System;
+using System.Runtime.InteropServices;
+
+namespace CyviRel.Common
+{
+    /// <summary>
+    /// A value read from the registry.
+    /// </summary>
+    public class RegValue
+    {
+        private readonly object value;
+
+        public RegValue(object value)
+        {
+            this.value = value;
+        }
+
+        public object GetValue() => value;
+    }
+
+    /// <summary>
+    /// Reads the server's settings from the registry. Where there is no registry (off Windows) no value exists, as on
+    /// a machine without them.
+    /// </summary>
+    public static class RegistryHelper
+    {
+        public static readonly UIntPtr HKEY_LOCAL_MACHINE = new UIntPtr(0x80000002u);
+
+        /// <summary>Which view of the registry is read.</summary>
+        [Flags]
+        public enum enumRegistryAccessFlags
+        {
+            Default = 0,
+        }
+
+        /// <summary>The value under the key of the root, or null where the key or the value does not exist.</summary>
+        public static RegValue ReadRegValue(UIntPtr root, enumRegistryAccessFlags flags, string subKey, string valueName)
+        {
+            if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows) || root != HKEY_LOCAL_MACHINE)
+                return null;
+            using (var key = Registry.LocalMachine.OpenSubKey(subKey))
+            {
+                var value = key?.GetValue(valueName);
+                return value == null ? null : new RegValue(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+// Stand-in for the vault application framework (see README): the admin tool's client directives, command
+// responses and the extension-method sources a directive points the admin tool at.
+using CyviRel.VAF.Configuration.Domain.ClientDirective;
+using CyviRel.VAF.Configuration.Interfaces.Domain;
+using System.Collections.Generic;
+
+namespace CyviRel.VAF.Configuration.Domain.ClientDirective
+{
+	/// <summary>Shows a dashboard (HTML) in a modal dialog.</summary>
+	public class ShowModalDashboard : Directive
+	{
+		public string Content { get; set; }
+	}
+
+	/// <summary>Loads the configuration into the editor.</summary>
+	public class LoadConfiguration : Directive
+	{
+		public string Configuration { get; set; }
+		public bool IsDirty { get; set; }
+	}
+
+	/// <summary>Asks the administrator for a file and sends it to the target.</summary>
+	public class PromptUploadFile : Directive
+	{
+		public bool Base64Encode { get; set; }
+		public string Extension { get; set; }
+		public string Filters { get; set; }
+		public SourceDefinition Target { get; set; }
+	}
+
+	/// <summary>Has the admin tool fetch the node's commands again.</summary>
+	public class UpdateCommands : Directive
+	{
+		public List<CustomDomainCommandInfo> Commands { get; set; }
+	}
+}
+
+namespace CyviRel.VAF.Configuration.Domain
+{
+	/// <summary>The command is offered in the configuration editor's menu.</summary>
+	public class ConfigurationMenuCommandLocation : ICommandLocation
+	{
+	}
+
+	/// <summary>A command as the admin tool lists it.</summary>
+	public class CustomDomainCommandInfo
+	{
+		public string ID { get; set; }
+		public string DisplayName { get; set; }
+	}
+
+	/// <summary>What a command sends back to the admin tool.</summary>
+	public class ConfigurationDomainCommandResponse
+	{
+		public List<Directive> Directives { get; } = new List<Directive>();
+	}
+
+	/// <summary>A call of a vault extension method: its parameters, and where the client's named values go in them.</summary>
+	public class VaultExtensionMethodCall
+	{
+		public string Method { get; set; }
+		public object[] Params { get; set; }
+		public Dictionary<string, int> Map { get; set; }
+	}
+
+	public class VaultExtensionMethodSource
+	{
+		public VaultExtensionMethodCall Read { get; set; }
+		public VaultExtensionMethodCall Write { get; set; }
+	}
+
+	public class SourceDefinition
+	{
+		public VaultExtensionMethodSource Source { get; }
+
+		public SourceDefinition(VaultExtensionMethodSource source)
+		{
+			Source = source;
+		}
+	}
+
+	public class DomainStatusSummary
+	{
+		public string Label { get; set; }
+	}
+}
