@@ -105,11 +105,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -147,11 +147,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -186,11 +186,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -225,11 +225,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -332,17 +332,17 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
                 // The caller's NamedValues is also released here, so callers must not use it after
                 // this call.
-                if (namedValues != null)
+                if (namedValues != null && Marshal.IsComObject(namedValues))
                 {
                     Marshal.ReleaseComObject(namedValues);
                 }
@@ -368,28 +368,28 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
                 // All COM arguments are released after the call, whether it succeeded or threw.
-                if (guids != null)
+                if (guids != null && Marshal.IsComObject(guids))
                 {
                     Marshal.ReleaseComObject(guids);
                 }
-                if (names != null)
+                if (names != null && Marshal.IsComObject(names))
                 {
                     Marshal.ReleaseComObject(names);
                 }
-                if (rules != null)
+                if (rules != null && Marshal.IsComObject(rules))
                 {
                     Marshal.ReleaseComObject(rules);
                 }
-                if (rules2 != null)
+                if (rules2 != null && Marshal.IsComObject(rules2))
                 {
                     Marshal.ReleaseComObject(rules2);
                 }
@@ -415,23 +415,23 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
-                if (guids != null)
+                if (guids != null && Marshal.IsComObject(guids))
                 {
                     Marshal.ReleaseComObject(guids);
                 }
-                if (rules != null)
+                if (rules != null && Marshal.IsComObject(rules))
                 {
                     Marshal.ReleaseComObject(rules);
                 }
-                if (versions != null)
+                if (versions != null && Marshal.IsComObject(versions))
                 {
                     Marshal.ReleaseComObject(versions);
                 }

@@ -139,7 +139,8 @@ namespace ElraNor
                     {
                         foreach (var nvs in this.cacheNamedValues.Values)
                         {
-                            Marshal.ReleaseComObject(nvs);
+                            if (Marshal.IsComObject(nvs))
+                                Marshal.ReleaseComObject(nvs);
                         }
                         this.cacheNamedValues.Clear();
                     }

@@ -39,8 +39,8 @@ namespace ElraNor
 		private NamedValueStorage namedValueStorage;
 		private SecuritySettings<Schema.VaultSettings.VaultSettingsSchema> securitySettings;
 		/// <summary>Where named-value storage keeps the JSON targets' documents, each under its key.</summary>
-		internal const CyviRelAPI.MFNamedValueType SettingsType = CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration;
-		internal const string SettingsNamespace = "M-Files.Settings";
+		public const CyviRelAPI.MFNamedValueType SettingsType = CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration;
+		public const string SettingsNamespace = "M-Files.Settings";
 		private const string ConfirmationJsonPropertyName = "userConfirmedChanges";
 		private const string ConfirmationJsonPropertyNameForPreventCsvInjections = "userConfirmedChangesForPreventCSVInjections";
 		private bool readOnly;
@@ -667,7 +667,7 @@ namespace ElraNor
 
 				// PartitionCount must be at most 1 when the vault has more than one server
 				// attachment. An unset value passes.
-				foreach (Schema.VaultSettings.Search.Indexing.IndexingNode node in conf.Search.Indexes.Where(node => node.AdditionalOptions?.PartitionCount != null && node.AdditionalOptions.PartitionCount > 1))
+				foreach (Schema.VaultSettings.Search.Indexing.IndexingNode node in (conf.Search?.Indexes ?? Enumerable.Empty<Schema.VaultSettings.Search.Indexing.IndexingNode>()).Where(node => node.AdditionalOptions?.PartitionCount != null && node.AdditionalOptions.PartitionCount > 1))
 				{
 					string message = $"In \"Additional Options\", the number of parallel indexers cannot be greater than one (index {node.Name}).";
 					var finding = new ValidationFinding(
@@ -679,7 +679,7 @@ namespace ElraNor
 			}
 
 			// Aino index validation
-			var ainoIndices = conf.Search.Indexes.Where(node => node.ServiceType == Schema.VaultSettings.Search.Indexing.SearchEngine.AinoSearch && node.Enabled == true);
+			var ainoIndices = (conf.Search?.Indexes ?? Enumerable.Empty<Schema.VaultSettings.Search.Indexing.IndexingNode>()).Where(node => node.ServiceType == Schema.VaultSettings.Search.Indexing.SearchEngine.AinoSearch && node.Enabled == true);
 			if (ainoIndices.Any())
 			{
 				// Aino region and URI handling

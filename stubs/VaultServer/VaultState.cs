@@ -15,7 +15,12 @@ namespace VaultServer
 		{
 			Guid = guid;
 			DnsNames = dnsNames.ToList();
+			Store.GUID = guid.ToString("B").ToUpperInvariant();
+			SettingsManager = Applications.VaultSettings.Install(Store);
 		}
+
+		/// <summary>The vault's settings manager (027), reached through its built-in vault extension method.</summary>
+		public ElraNor.CoVaultSettingsManager SettingsManager { get; }
 
 		public Guid Guid { get; }
 		public List<string> DnsNames { get; }

@@ -4,8 +4,9 @@ using Newtonsoft.Json.Linq;
 namespace ElraNor.JsonTargets
 {
     /// <summary>
-    /// This target keeps the configuration as the admin tool last saved it, and tells whether the configuration
-    /// that the other targets give back from their documents matches it (the round trip of the dashboard).
+    /// This target keeps the configuration as the admin tool last saved it. On load it gives back the values that no
+    /// target before it gave (those that no other document keeps, such as whether the client settings are on), and
+    /// tells whether the configuration loaded in the end matches the saved one (the round trip of the dashboard).
     /// </summary>
     public class MFAdminJson : JsonTarget<VaultSettingsSchema>
     {
@@ -25,10 +26,18 @@ namespace ElraNor.JsonTargets
         {
         }
 
-        /// <summary>Keeps the source, which the later targets go on filling, to compare once the load is done.</summary>
+        /// <summary>
+        /// Adds the saved values that the source lacks (a list of the source stays as it is) and keeps the source,
+        /// which the later targets go on filling, to compare once the load is done.
+        /// </summary>
         public override JObject PopulateSourceValues(JObject source, JObject target = null)
         {
             OriginalSource = target ?? LoadTarget();
+            var merged = (JObject)OriginalSource.DeepClone();
+            merged.Merge(source, new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Replace });
+            source.RemoveAll();
+            foreach (var property in merged.Properties())
+                source.Add(property.Name, property.Value);
             mergedSource = source;
             return source;
         }

@@ -44,7 +44,7 @@ namespace CyviRel.VAF.Configuration.JsonEditor
 		{
 			NullValueHandling = NullValueHandling.Ignore,
 			DefaultValueHandling = DefaultValueHandling.Ignore,
-			ContractResolver = new CamelCasePropertyNamesContractResolver(),
+			ContractResolver = new DefaultContractResolver { NamingStrategy = new CamelCaseNamingStrategy() },
 		};
 
 		public ResourceManager ResourceManager { get; set; }
