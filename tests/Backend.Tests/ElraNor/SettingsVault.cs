@@ -15,7 +15,7 @@ namespace Backend.Tests.ElraNor
 
 		/// <summary>
 		/// Vault users: 1 administrator (vault), 2 a system administrator, 3 a member; a lookup property (100) of the
-		/// object type Customer (101).
+		/// object type Customer (101), a document class (1).
 		/// </summary>
 		public SettingsVault()
 		{
@@ -24,6 +24,7 @@ namespace Backend.Tests.ElraNor
 			Store.Users[3] = new UserAccount { ID = 3, LoginName = "member" };
 			Store.LoginAccounts["member"] = new LoginAccount { AccountName = "member" };
 			Store.ObjectTypes[101] = new ObjType { ID = 101, NameSingular = "Customer" };
+			Store.Classes[1] = new ObjectClassAdmin { ID = 1, Name = "Order", ObjectType = 0 };
 			Store.PropertyDefs[100] = new PropertyDef { ID = 100, Name = "Customer", DataType = GalreNixType.MFDatatypeLookup, ValueList = 101 };
 			Manager.TakeLicensedProductFeaturesInUse();
 		}
