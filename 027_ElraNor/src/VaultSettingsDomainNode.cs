@@ -22,6 +22,8 @@ using ElraNor.Schema.VaultSettings.Notifications.Templates.EmailRule;
 using ElraNor.Schema.VaultSettings.Notifications.Templates.PushRule;
 using ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectIndexingFilters;
 using ElraNor.UiDashboards.Components.ConfirmationPrompt;
+using VAF = CyviRel.VAF;
+using ClientDirective = CyviRel.VAF.Configuration.Domain.ClientDirective;
 
 namespace ElraNor
 {
@@ -36,6 +38,9 @@ namespace ElraNor
 		private List<JsonTarget<Schema.VaultSettings.VaultSettingsSchema>> targets;
 		private NamedValueStorage namedValueStorage;
 		private SecuritySettings<Schema.VaultSettings.VaultSettingsSchema> securitySettings;
+		/// <summary>Where named-value storage keeps the JSON targets' documents, each under its key.</summary>
+		public const CyviRelAPI.MFNamedValueType SettingsType = CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration;
+		public const string SettingsNamespace = "M-Files.Settings";
 		private const string ConfirmationJsonPropertyName = "userConfirmedChanges";
 		private const string ConfirmationJsonPropertyNameForPreventCsvInjections = "userConfirmedChangesForPreventCSVInjections";
 		private bool readOnly;
@@ -209,7 +214,7 @@ namespace ElraNor
 			// If there are any items to update, do that now.
 			if(namedValues.Names.Count > 0)
 			{
-				namedValueStorage.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
+				namedValueStorage.SetNamedValues(SettingsType, SettingsNamespace, namedValues);
 			}
 
 			// Strip passwords and return.
@@ -249,7 +254,7 @@ namespace ElraNor
 					// are stored in one SetNamedValues call.
 					namedValues[target.Key] = target.GetTargetJson(configurationObject);
 				}
-				namedValueStorage.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemSessionConfiguration, "M-Files.Settings", namedValues);
+				namedValueStorage.SetNamedValues(SettingsType, SettingsNamespace, namedValues);
 			}
 		}
 
@@ -662,7 +667,7 @@ namespace ElraNor
 
 				// PartitionCount must be at most 1 when the vault has more than one server
 				// attachment. An unset value passes.
-				foreach (Schema.VaultSettings.Search.Indexing.IndexingNode node in conf.Search.Indexes.Where(node => node.AdditionalOptions?.PartitionCount != null && node.AdditionalOptions.PartitionCount > 1))
+				foreach (Schema.VaultSettings.Search.Indexing.IndexingNode node in (conf.Search?.Indexes ?? Enumerable.Empty<Schema.VaultSettings.Search.Indexing.IndexingNode>()).Where(node => node.AdditionalOptions?.PartitionCount != null && node.AdditionalOptions.PartitionCount > 1))
 				{
 					string message = $"In \"Additional Options\", the number of parallel indexers cannot be greater than one (index {node.Name}).";
 					var finding = new ValidationFinding(
@@ -674,7 +679,7 @@ namespace ElraNor
 			}
 
 			// Aino index validation
-			var ainoIndices = conf.Search.Indexes.Where(node => node.ServiceType == Schema.VaultSettings.Search.Indexing.SearchEngine.AinoSearch && node.Enabled == true);
+			var ainoIndices = (conf.Search?.Indexes ?? Enumerable.Empty<Schema.VaultSettings.Search.Indexing.IndexingNode>()).Where(node => node.ServiceType == Schema.VaultSettings.Search.Indexing.SearchEngine.AinoSearch && node.Enabled == true);
 			if (ainoIndices.Any())
 			{
 				// Aino region and URI handling
