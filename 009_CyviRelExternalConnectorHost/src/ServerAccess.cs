@@ -9,7 +9,7 @@ using CyviRel.Extensibility.AtomicIntelligenceProvider;
 using CyviRel.Extensibility.Terminologies;
 using CyviRel.ExternalConnectorHost.ApplicationHosting;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
-using CyviRel.Common.FlaggedFeatures;
+using static CyviRel.Common.FlaggedFeatures;
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -17,7 +17,17 @@ namespace CyviRel.GroundLink
       /// <summary>
       /// Deployable Plugin (“rcpplaintext.dll”), located in INSTALLDIR\PlugIns, is only for internal M-Files testing. 
       /// </summary>
-      Extensibility = 0
+      Extensibility = 0,
+
+      /// <summary>
+      /// The cloud agent's own assembly.
+      /// </summary>
+      CloudAgent = 1,
+
+      /// <summary>
+      /// The GroundLink proxy assembly, looked up in the shared Common folder first.
+      /// </summary>
+      GroundLinkProxyAssembly = 2
    }
 
    /// <summary>

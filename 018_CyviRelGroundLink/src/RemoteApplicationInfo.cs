@@ -31,7 +31,7 @@ namespace CyviRel.GroundLink
       /// <summary>
       /// Get connection settings of the remote M-Files server.
       /// </summary>
-      public MFilesConnectionSettings ConnectionSettings { get; set; }
+      public CyviRelConnectionSettings ConnectionSettings { get; set; }
 
       /// <summary>
       /// RemoteApplication ID, will be automatically assigned by Cloud Agent.

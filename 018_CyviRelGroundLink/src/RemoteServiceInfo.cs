@@ -1,4 +1,3 @@
-using CyviRel.Extensibility.Dispatching;
 using CyviRel.Extensibility.ExternalObjectTypes;
 using CyviRel.Extensibility.ExternalRepositories;
 using Newtonsoft.Json;

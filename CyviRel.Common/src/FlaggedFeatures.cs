@@ -3,7 +3,7 @@ namespace CyviRel.Common
     /// <summary>
     /// Feature flags. Each flag is off until the host program turns it on.
     /// </summary>
-    public static class FlaggedFeatures
+    public static partial class FlaggedFeatures
     {
         /// <summary>
         /// Flags of the server.
@@ -20,6 +20,16 @@ namespace CyviRel.Common
             /// The "BlobStorage" transport is served by the "BlobStorage2" plug-in.
             /// </summary>
             public static bool us19720_AzureBlobStorageV12 { get; set; }
+
+            /// <summary>
+            /// Ground applications are asked for all their remote services (repositories and external object types) at once.
+            /// </summary>
+            public static bool F1942_EOT { get; set; }
+
+            /// <summary>
+            /// GroundLink for multi-server vaults: ground applications are wrapped for several servers.
+            /// </summary>
+            public static bool F25539_GroundLinkForServiceFabricAndMultiServer { get; set; }
         }
     }
 }

@@ -79,5 +79,6 @@ namespace CyviRelAPI
 		MFConfiguration = 1,
 		MFAdminConfiguration = 2,
 		MFSystemAdminConfiguration = 3,
+		MFMetadataStructureElement = 4,
 	}
 }

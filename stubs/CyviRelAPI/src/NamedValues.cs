@@ -24,6 +24,10 @@ namespace CyviRelAPI
 				return names;
 			}
 		}
+
+		public object get_Value(string name) => this[name];
+		public void set_Value(string name, object value) => this[name] = value;
+		public bool Contains(string name) => values.ContainsKey(name);
 	}
 
 	public class Strings : VaultCollection<string>

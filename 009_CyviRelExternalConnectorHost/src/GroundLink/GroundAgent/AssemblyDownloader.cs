@@ -70,7 +70,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
         {
             switch (fdi)
             {
-                case FileDownloadInfo.MFExtensibility:
+                case FileDownloadInfo.Extensibility:
                     return "MFiles.Extensibility.dll";
             }
             throw new NotImplementedException();
@@ -83,7 +83,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
         {
             switch (fdi)
             {
-                case FileDownloadInfo.MFExtensibility:
+                case FileDownloadInfo.Extensibility:
                     return "cloud.Extensibility.dll";
             }
             throw new NotImplementedException();
@@ -101,7 +101,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             if (cloudAgentVersion <= vaultVersion)
                 return false;
             bool result = false;
-            if (CloudVersionDownload(cloudAgent, cloudAgentVersion, FileDownloadInfo.MFExtensibility))
+            if (CloudVersionDownload(cloudAgent, cloudAgentVersion, FileDownloadInfo.Extensibility))
             {
                 result = true;
             }

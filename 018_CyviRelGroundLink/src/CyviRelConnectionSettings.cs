@@ -6,7 +6,7 @@ namespace CyviRel.GroundLink
    /// Provides information about the connection settings of the remote application.
    /// </summary>
    [Serializable]
-   public class MFilesConnectionSettings
+   public class CyviRelConnectionSettings
    {
       /// <summary>
       /// Get protocol sequence of the remote M-Files.
@@ -32,9 +32,9 @@ namespace CyviRel.GroundLink
       /// Shallow copy of all four settings; every member is a string or value type, so the copy
       /// shares nothing mutable.
       /// </summary>
-      public MFilesConnectionSettings Clone()
+      public CyviRelConnectionSettings Clone()
       {
-         return new MFilesConnectionSettings
+         return new CyviRelConnectionSettings
          {
             ProtocolSequence = this.ProtocolSequence,
             NetworkAddress = this.NetworkAddress,

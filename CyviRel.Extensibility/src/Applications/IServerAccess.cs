@@ -1,0 +1,9 @@
+namespace CyviRel.Extensibility.Applications
+{
+	/// <summary>
+	/// The server's services to an application.
+	/// </summary>
+	public interface IServerAccess
+	{
+	}
+}
