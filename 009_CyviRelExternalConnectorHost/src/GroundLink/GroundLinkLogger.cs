@@ -58,7 +58,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
 				{
 					System.Diagnostics.EventLog.CreateEventSource
 					(
-						new SourceCreationData
+						new EventSourceCreationData
 						(
 							EventSource,
 							"Application"

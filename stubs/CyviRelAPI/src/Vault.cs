@@ -33,6 +33,9 @@ namespace CyviRelAPI
 		public VaultNamedValueStorageOperations NamedValueStorageOperations => new VaultNamedValueStorageOperations(this);
 		public VaultExtensionMethodOperations ExtensionMethodOperations => new VaultExtensionMethodOperations(this);
 		public VaultUserOperations UserOperations => new VaultUserOperations(this);
+		public string Name => Store.Name;
+		/// <summary>The vault's GUID in braces.</summary>
+		public string GetGUID() => Store.Guid.ToString("B").ToUpperInvariant();
 	}
 
 	public class VaultClass : Vault

@@ -66,5 +66,8 @@ namespace CyviRelAPI
 		}
 
 		public int NextID<T>(Dictionary<int, T> items) => items.Count == 0 ? 1 : Math.Max(1, items.Keys.Max() + 1);
+
+		public Guid Guid { get; set; } = Guid.NewGuid();
+		public string Name { get; set; } = "Vault";
 	}
 }

@@ -168,7 +168,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
         /// </summary>
         /// <param name="headers">Incoming headers.</param>
         /// <returns>Returns the server id if defined, otherwise null.</returns>
-        public static string GetRemotingServerId(IReadOnlyDictionary<string, string> headers)
+        public static string GetRemotingServerId(this IReadOnlyDictionary<string, string> headers)
         {
             if (headers.TryGetValue(RemotingServerId, out string value))
             {
@@ -183,7 +183,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
         /// </summary>
         /// <param name="headers">Incoming headers.</param>
         /// <returns>Returns the max message size if defined, otherwise -1.</returns>
-        public static int GetMaxMessageSize(IReadOnlyDictionary<string, string> headers)
+        public static int GetMaxMessageSize(this IReadOnlyDictionary<string, string> headers)
         {
             if (headers.TryGetValue(MaxMessageSize, out string value))
             {

@@ -13,6 +13,11 @@ namespace CyviRel.VAF.Configuration
 		public bool IsRequired { get; set; }
 		public object DefaultValue { get; set; }
 		public string TypeEditor { get; set; }
+		public string ShowWhen { get; set; }
+		public bool Hidden { get; set; }
+		public bool ClearOnCopy { get; set; }
+		public string RegExMask { get; set; }
+		public string Options { get; set; }
 	}
 
 	public class MultilineTextEditorAttribute : JsonConfEditorAttribute
