@@ -3,7 +3,7 @@ namespace CyviRel.Common
     /// <summary>
     /// Feature flags. Each flag is off until the host program turns it on.
     /// </summary>
-    public static partial class FlaggedFeatures
+    public static class FlaggedFeatures
     {
         /// <summary>
         /// Flags of the server.

@@ -28,7 +28,7 @@ using System.IO;
 using Newtonsoft.Json;
 using System.Xml;
 using CyviRel.Extensibility.Common.Analytics;
-using Strings = CyviRel.ExternalConnectorHost.Properties.Resources;
+using Strings = CyviRel.ExternalConnectorHost.Strings;
 namespace CyviRel.ExternalConnectorHost.ApplicationHosting
 {
     public class ApplicationHost : MarshalByRefObject, IRemoteDomainMap
@@ -2011,7 +2011,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                                     Application = info.VaultApplicationInfo.ApplicationInfo,
                                     Name = service.Name,
                                     Guid = service.Guid,
-                                    ServiceType = ServiceType.ExternalRepository,
+                                    ServiceType = ServiceType.RepositoryProvider,
                                 };
 
                                 // Dictionary.Add throws if two applications expose services with

@@ -944,7 +944,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 				{
 					// Exceptions carrying this error code are always rethrown. They bypass the
 					// error handler and the failure event raised below.
-					if (ErrorHelper.TryGetCyviRelError(ex, out int errorCode))
+					if (ErrorHelper.TryGetMFilesError(ex, out int errorCode))
 					{
 						if (errorCode == 2353)
 						{

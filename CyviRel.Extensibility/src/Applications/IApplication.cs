@@ -34,16 +34,6 @@ namespace CyviRel.Extensibility.Applications
 		{
 		}
 
-		/// <summary>Called before the server stops.</summary>
-		public virtual void PrepareToStop(IOperationContext operationContext, IApplicationContext applicationContext)
-		{
-		}
-
-		/// <summary>A vault action (name and data) that the server passes to every application.</summary>
-		public virtual void NotifyVaultAction(IOperationContext operationContext, string action, string data)
-		{
-		}
-
 		public virtual IEnumerable<IService> Services => null;
 	}
 
@@ -79,8 +69,6 @@ namespace CyviRel.Extensibility.Applications
 	/// </summary>
 	public interface IService
 	{
-		System.Guid Guid { get; }
-		string Name { get; }
 	}
 
 	/// <summary>
@@ -88,8 +76,5 @@ namespace CyviRel.Extensibility.Applications
 	/// </summary>
 	public interface IExtensionMethodTarget
 	{
-		bool CheckExtensionMethodAccess(IOperationContext operationContext, string instance, string method);
-
-		string ExecuteExtensionMethod(IOperationContext operationContext, string instance, string method, string input);
 	}
 }

@@ -6,14 +6,6 @@ namespace CyviRel.Extensibility.ExternalRepositories
 	[Serializable]
 	public class ConnectionInfo
 	{
-		public ConnectionInfo(string iconId, string rootFolderId)
-		{
-			this.IconId = iconId;
-			this.RootFolderId = rootFolderId;
-		}
-
-		public string IconId { get; }
-		public string RootFolderId { get; }
 	}
 
 	/// <summary>A repository connector's declaration in a form that crosses remoting boundaries.</summary>
@@ -21,6 +13,5 @@ namespace CyviRel.Extensibility.ExternalRepositories
 	public class SerializableRepositoryConnectorDeclaration
 	{
 		public string DisplayName { get; set; }
-		public bool Enabled { get; set; }
 	}
 }

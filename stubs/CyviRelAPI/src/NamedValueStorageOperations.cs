@@ -31,5 +31,14 @@ namespace CyviRelAPI
 					stored[name] = namedValues[name];
 			}
 		}
+
+		/// <summary>Removes the named values from the namespace.</summary>
+		public void RemoveNamedValues(MFNamedValueType type, string @namespace, Strings names)
+		{
+			lock (Store.SyncRoot)
+				if (Store.NamedValues.TryGetValue((type, @namespace), out var stored))
+					foreach (var name in names)
+						stored.Remove(name);
+		}
 	}
 }

@@ -28,6 +28,7 @@ namespace CyviRelAPI
 		public object get_Value(string name) => this[name];
 		public void set_Value(string name, object value) => this[name] = value;
 		public bool Contains(string name) => values.ContainsKey(name);
+		public void Remove(string name) => values.Remove(name);
 	}
 
 	public class Strings : VaultCollection<string>

@@ -3,7 +3,7 @@ using System;
 
 namespace CyviRelAPI
 {
-	public class Vault
+	public class Vault : MarshalByRefObject
 	{
 		private VaultStore store;
 

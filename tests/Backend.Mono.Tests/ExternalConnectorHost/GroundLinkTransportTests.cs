@@ -38,7 +38,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
 
-            Server = new GrpcServerChannel(new MFServerRemotingService(new VaultServer.Mono.ServerVaultDataAccess(new CyviRelAPI.VaultStore())))
+            Server = new GrpcServerChannel(new MFServerRemotingService(new NoServerListener()))
             { Logger = new GroundLinkLogger(), MaxMessageSizeToSend = 20000 };
             Server.SetTimeouts(new TimeoutSettings());
             // As the cloud agent answers a connecting client: it can decompress what the client sends.
@@ -65,6 +65,16 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             Client.Disconnect();
             Server.StopListening(null);
         }
+    }
+
+    /// <summary>A vault server without a GroundLink listener of its own: the endpoints use a dedicated port.</summary>
+    public class NoServerListener : CyviRel.ExternalConnectorHost.IServerVaultDataAccess
+    {
+        public void ReportException(string source, Exception exception, bool suppressRepeating) => throw exception;
+        public void ActivateGroundLinkListener() => throw new NotSupportedException();
+        public void DeactivateGroundLinkListener() => throw new NotSupportedException();
+        public void SendGroundLinkMessage(uint connectionId, byte[] message) => throw new NotSupportedException();
+        public void CloseGroundLinkConnection(uint connectionId) => throw new NotSupportedException();
     }
 
     public class GroundLinkTransportTests : IClassFixture<GroundLinkEndpoints>

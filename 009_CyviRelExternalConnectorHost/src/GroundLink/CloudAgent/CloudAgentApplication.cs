@@ -557,10 +557,10 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
                     // Unknown is treated as a repository service; repository was the only service
                     // type before type information existed.
                     case ServiceType.Unknown:
-                    case ServiceType.Repository:
+                    case ServiceType.RepositoryProvider:
                         existingService = this.RepositoryServiceFactory.Create(serviceInfo);
                         break;
-                    case ServiceType.ObjectType:
+                    case ServiceType.ExternalObjectTypePlugin:
                         existingService = this.ObjectTypeServiceFactory.Create(serviceInfo);
                         break;
                     default:
@@ -733,10 +733,10 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
                     switch (cachedService.ServiceType)
                     {
                         case ServiceType.Unknown:
-                        case ServiceType.Repository:
+                        case ServiceType.RepositoryProvider:
                             newservice = this.RepositoryServiceFactory.Create(cachedService);
                             break;
-                        case ServiceType.ObjectType:
+                        case ServiceType.ExternalObjectTypePlugin:
                             newservice = this.ObjectTypeServiceFactory.Create(cachedService);
                             break;
                         default:
@@ -1523,9 +1523,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
                 DomainDefinition = service.RemoteDomainDefinition,
                 AppStatus = this.remoteApps.FindByAppInfo(service.AppInfo)?.GetStatus(),
                 ServiceType = repositoryService != null
-                    ? ServiceType.Repository
+                    ? ServiceType.RepositoryProvider
                     : (objectTypeService != null
-                        ? ServiceType.ObjectType
+                        ? ServiceType.ExternalObjectTypePlugin
                         : ServiceType.Unknown),
                 SupportsRelocation = this.ServiceSupportsRelocation(service),
             };
@@ -1727,7 +1727,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
         public bool ServiceAllowedByServerLicense(RemoteServiceStatusInfo service)
         {
             // Repositories are not restricted.
-            if (service.ServiceType == ServiceType.Repository
+            if (service.ServiceType == ServiceType.RepositoryProvider
                 || service.ServiceType == ServiceType.Unknown)
             {
                 return true;

@@ -243,7 +243,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
             {
                 // Only repository connector services can be relocated, so other remote service
                 // types are ignored.
-                if (remoteService.ServiceType != ServiceType.RepositoryConnector)
+                if (remoteService.ServiceType != ServiceType.RepositoryProvider)
                     return; // Skip non-repository services.
 
                 var serviceViewModel = GetOrCreateService(remoteService.Guid, remoteService.Name);

@@ -339,7 +339,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 
             if (service is IRepositoryConnectorService)
             {
-                info.ServiceType = ServiceType.RepositoryConnectorService;
+                info.ServiceType = ServiceType.RepositoryProvider;
                 IRepositoryConnectorService repoService = (IRepositoryConnectorService)service;
                 // A connection that fails to open is still listed, with an empty declaration and
                 // empty connection info and a null connection, so it appears in the status rather
@@ -367,7 +367,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             }
             else if (service is IExternalObjectTypeService)
             {
-                info.ServiceType = ServiceType.ExternalObjectTypeService;
+                info.ServiceType = ServiceType.ExternalObjectTypePlugin;
                 IExternalObjectTypeService objTypeService = (IExternalObjectTypeService)service;
                 foreach (string id in objTypeService.GetConnectionIds(operationContext, true))
                 {

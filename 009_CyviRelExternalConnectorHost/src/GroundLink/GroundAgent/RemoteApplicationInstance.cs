@@ -266,7 +266,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 
             if (service is IRepositoryConnectorService repoService)
             {
-                result.ServiceType = ServiceType.Repository;
+                result.ServiceType = ServiceType.RepositoryProvider;
                 // The try covers a single connection, so one failing connection does not stop the
                 // others.
                 foreach (var connId in repoService.GetRepositoryConnectionIds(operationContext, true))
@@ -289,7 +289,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             }
             else if (service is IExternalObjectTypeService eotService)
             {
-                result.ServiceType = ServiceType.ExternalObjectTypes;
+                result.ServiceType = ServiceType.ExternalObjectTypePlugin;
                 foreach (var connDomain in eotService.GetConnectionIds(operationContext, true))
                     try
                     {
