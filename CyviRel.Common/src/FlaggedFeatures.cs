@@ -35,6 +35,16 @@ namespace CyviRel.Common
             public static bool SPY589_AISearchPhase1 { get; set; }
             public static bool TelemetryNewValues_2024_10 { get; set; }
             public static bool us51661_ConfigureGlobalSortingForSmartSearch { get; set; }
+
+            /// <summary>
+            /// Ground applications are asked for all their remote services (repositories and external object types) at once.
+            /// </summary>
+            public static bool F1942_EOT { get; set; }
+
+            /// <summary>
+            /// GroundLink for multi-server vaults: ground applications are wrapped for several servers.
+            /// </summary>
+            public static bool F25539_GroundLinkForServiceFabricAndMultiServer { get; set; }
         }
     }
 }

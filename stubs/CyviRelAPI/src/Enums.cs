@@ -82,6 +82,7 @@ namespace CyviRelAPI
 		MFSystemAdminConfiguration = 3,
 		MFSystemSessionConfiguration = 4,
 		MFNamedValueTypeUtf8Json = 5,
+		MFMetadataStructureElement = 6,
 	}
 
 	[System.Flags]

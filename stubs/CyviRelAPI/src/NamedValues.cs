@@ -28,6 +28,9 @@ namespace CyviRelAPI
 				return names;
 			}
 		}
+
+		public object get_Value(string name) => this[name];
+		public void set_Value(string name, object value) => this[name] = value;
 	}
 
 	public class Strings : VaultCollection<string>

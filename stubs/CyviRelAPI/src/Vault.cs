@@ -3,7 +3,7 @@ using System;
 
 namespace CyviRelAPI
 {
-	public class Vault
+	public class Vault : MarshalByRefObject
 	{
 		private VaultStore store;
 
@@ -51,9 +51,11 @@ namespace CyviRelAPI
 			var attachments = new VaultServerAttachments();
 			lock (Store.SyncRoot)
 				foreach (var server in Store.ServerAttachments)
-					attachments.Add(-1, new VaultServerAttachment { Server = server });
+					attachments.Add(-1, new VaultServerAttachment { HostName = server, IsCurrent = attachments.Count == 0 });
 			return attachments;
 		}
+
+		public string Name => Store.Name;
 	}
 
 	public class VaultClass : Vault

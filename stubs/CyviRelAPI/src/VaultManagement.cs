@@ -1,4 +1,4 @@
-// Stand-in for the vault server's COM API (see README): the vault's properties, its server attachments and the
+// Stand-in for the vault server's COM API (see README): the vault's properties and the
 // names of its notification rules.
 namespace CyviRelAPI
 {
@@ -14,15 +14,6 @@ namespace CyviRelAPI
 		}
 
 		public VaultProperties GetVaultProperties() => Store.Properties;
-	}
-
-	public class VaultServerAttachment
-	{
-		public string Server { get; set; }
-	}
-
-	public class VaultServerAttachments : VaultCollection<VaultServerAttachment>
-	{
 	}
 
 	public class KeyNamePair

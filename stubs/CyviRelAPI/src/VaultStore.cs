@@ -78,5 +78,6 @@ namespace CyviRelAPI
 		public List<string> ServerAttachments { get; } = new List<string> { "localhost" };
 		/// <summary>The notification rules' names by ID.</summary>
 		public Dictionary<int, string> NotificationRules { get; } = new Dictionary<int, string>();
+		public string Name { get; set; } = "Vault";
 	}
 }

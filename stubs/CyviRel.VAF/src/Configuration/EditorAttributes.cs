@@ -15,24 +15,6 @@ namespace CyviRel.VAF.Configuration
 		bool CanGenerateMember(MemberInfo member, IConfigurationRequestContext configurationRequestContext);
 	}
 
-	/// <summary>Decides whether a member marked with <see cref="RequireWhenAttribute"/> is required, given its parent.</summary>
-	public interface IConditionalRequirement
-	{
-		bool IsRequired(object parent);
-	}
-
-	public class RequireWhenAttribute : Attribute
-	{
-		public bool Default { get; }
-		public Type[] Conditions { get; }
-
-		public RequireWhenAttribute(bool defaultRequired, params Type[] conditions)
-		{
-			Default = defaultRequired;
-			Conditions = conditions;
-		}
-	}
-
 	public class JsonConfFloatEditorAttribute : JsonConfEditorAttribute
 	{
 	}

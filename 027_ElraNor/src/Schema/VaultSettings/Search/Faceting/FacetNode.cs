@@ -1,4 +1,5 @@
 using CyviRel.VAF.Configuration;
+using CyviRel.VAF.Configuration.Validation;
 using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.VAF.Configuration.JsonMapping;
 using CyviRelAPI;
