@@ -23,6 +23,9 @@ namespace ElraNor
         private Dictionary<ProductFeature, bool> licensedFeaturesIncomplete;
         private object swapLock = new object();
 
+        /// <summary>The vault extension method through which the server hands the admin tool's requests to this manager.</summary>
+        public const string BuiltInVaultExtensionMethod = "MFiles.VaultSettings.BuiltInVaultExtensionMethod";
+
         public CoVaultSettingsManager()
         {
             // resolve missing dependencies
@@ -102,11 +105,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -136,7 +139,7 @@ namespace ElraNor
 
                 // The fixed method name and false flag select the built-in configuration request
                 // rather than a caller-supplied extension method.
-                using (var adminController = new VaultSettingsMFAdminController(vault, "MFiles.VaultSettings.BuiltInVaultExtensionMethod", false))
+                using (var adminController = new VaultSettingsMFAdminController(vault, BuiltInVaultExtensionMethod, false))
                 {
                     var requestContext = new VaultSettingRequestContext(vault, (int)userId, ConvertResolveLoginAccount(resolveLoginAccount), GetLicensedFeaturesClone());
                     return adminController.ProcessRequest(requestContext, domainPath, domainCommand, parameters);
@@ -144,11 +147,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -183,11 +186,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -222,11 +225,11 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
@@ -329,17 +332,17 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
                 // The caller's NamedValues is also released here, so callers must not use it after
                 // this call.
-                if (namedValues != null)
+                if (namedValues != null && Marshal.IsComObject(namedValues))
                 {
                     Marshal.ReleaseComObject(namedValues);
                 }
@@ -365,28 +368,28 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
                 // All COM arguments are released after the call, whether it succeeded or threw.
-                if (guids != null)
+                if (guids != null && Marshal.IsComObject(guids))
                 {
                     Marshal.ReleaseComObject(guids);
                 }
-                if (names != null)
+                if (names != null && Marshal.IsComObject(names))
                 {
                     Marshal.ReleaseComObject(names);
                 }
-                if (rules != null)
+                if (rules != null && Marshal.IsComObject(rules))
                 {
                     Marshal.ReleaseComObject(rules);
                 }
-                if (rules2 != null)
+                if (rules2 != null && Marshal.IsComObject(rules2))
                 {
                     Marshal.ReleaseComObject(rules2);
                 }
@@ -412,23 +415,23 @@ namespace ElraNor
             }
             finally
             {
-                if (vault != null)
+                if (vault != null && Marshal.IsComObject(vault))
                 {
                     Marshal.ReleaseComObject(vault);
                 }
-                if (vaultOriginal != null)
+                if (vaultOriginal != null && Marshal.IsComObject(vaultOriginal))
                 {
                     Marshal.ReleaseComObject(vaultOriginal);
                 }
-                if (guids != null)
+                if (guids != null && Marshal.IsComObject(guids))
                 {
                     Marshal.ReleaseComObject(guids);
                 }
-                if (rules != null)
+                if (rules != null && Marshal.IsComObject(rules))
                 {
                     Marshal.ReleaseComObject(rules);
                 }
-                if (versions != null)
+                if (versions != null && Marshal.IsComObject(versions))
                 {
                     Marshal.ReleaseComObject(versions);
                 }

@@ -313,7 +313,7 @@ namespace CyviRelAPI
 			{
 				if (InMemoryServer.Accounts.ContainsKey(account.AccountName ?? ""))
 					throw ServerErrors.Error(ServerErrors.AlreadyExists, $"Already exists: the login account '{account.AccountName}'.");
-				InMemoryServer.Accounts[account.AccountName] = account;
+				InMemoryServer.SetAccount(account);
 			}
 		}
 
@@ -325,7 +325,7 @@ namespace CyviRelAPI
 			{
 				if (!InMemoryServer.Accounts.ContainsKey(account.AccountName ?? ""))
 					throw ServerErrors.Error(ServerErrors.NotFound, $"The login account '{account.AccountName}' was not found.");
-				InMemoryServer.Accounts[account.AccountName] = account;
+				InMemoryServer.SetAccount(account);
 			}
 		}
 
@@ -334,9 +334,8 @@ namespace CyviRelAPI
 			vault.UserGroupOperations.RequireAdministrator();
 			lock (InMemoryServer.SyncRoot)
 			{
-				if (!InMemoryServer.Accounts.Remove(accountName ?? ""))
+				if (!InMemoryServer.RemoveAccount(accountName ?? ""))
 					throw ServerErrors.Error(ServerErrors.NotFound, $"The login account '{accountName}' was not found.");
-				InMemoryServer.Passwords.Remove(accountName);
 			}
 		}
 	}

@@ -30,21 +30,6 @@ namespace CyviRelAPI
 		MFLoginAccountTypeMFiles = 2,
 	}
 
-	[Flags]
-	public enum MFLoginServerRole
-	{
-		MFLoginServerRoleNone = 0,
-		MFLoginServerRoleLogIn = 1,
-		MFLoginServerRoleSystemAdministrator = 2,
-	}
-
-	[Flags]
-	public enum MFUserAccountVaultRole
-	{
-		MFUserAccountVaultRoleNone = 0,
-		MFUserAccountVaultRoleFullControl = 1,
-	}
-
 	public enum MFVaultAccess
 	{
 		MFVaultAccessNone = 0,
@@ -123,16 +108,6 @@ namespace CyviRelAPI
 		MFFullTextSearch_Relationships = 0x40,
 		MFFullTextSearch_MetadataMask = 0x100,
 		MFFullTextSearch_IncludeDeleted = 0x1000,
-	}
-
-	public enum MFBuiltInValueList
-	{
-		MFBuiltInValueListUsers = 16,
-	}
-
-	public enum MFBuiltInObjectType
-	{
-		MFBuiltInObjectTypeDocument = 0,
 	}
 
 	public enum MFBuiltInPropertyDef

@@ -37,6 +37,8 @@ namespace CyviRelAPI
 		public static ServerVault AddVault(string guid, string name)
 		{
 			var vault = new ServerVault { GUID = "{" + Guid.Parse(guid).ToString().ToUpperInvariant() + "}", Name = name };
+			vault.Store.GUID = vault.GUID;
+			vault.Store.Name = name;
 			lock (SyncRoot)
 				Vaults.Add(vault);
 			return vault;
@@ -59,6 +61,7 @@ namespace CyviRelAPI
 				Passwords[name] = password;
 				foreach (var vault in Vaults)
 				{
+					vault.Store.LoginAccounts[name] = Accounts[name];
 					if (vault.FindUser(name) == null)
 					{
 						int id = vault.Store.NextID(vault.Store.Users);
@@ -67,6 +70,28 @@ namespace CyviRelAPI
 					if (first)
 						vault.FindUser(name).VaultRoles = MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl;
 				}
+			}
+		}
+
+		/// <summary>Adds or replaces the login account, in the server and in every vault's view of its accounts.</summary>
+		public static void SetAccount(LoginAccount account)
+		{
+			lock (SyncRoot)
+			{
+				Accounts[account.AccountName] = account;
+				foreach (var vault in Vaults)
+					vault.Store.LoginAccounts[account.AccountName] = account;
+			}
+		}
+
+		public static bool RemoveAccount(string name)
+		{
+			lock (SyncRoot)
+			{
+				Passwords.Remove(name);
+				foreach (var vault in Vaults)
+					vault.Store.LoginAccounts.Remove(name);
+				return Accounts.Remove(name);
 			}
 		}
 

@@ -64,23 +64,6 @@ namespace CyviRelAPI
 	{
 	}
 
-	public class Timestamp
-	{
-		public uint Year { get; set; }
-		public uint Month { get; set; }
-		public uint Day { get; set; }
-		public uint Hour { get; set; }
-		public uint Minute { get; set; }
-		public uint Second { get; set; }
-		public uint Fraction { get; set; }
-
-		internal static Timestamp From(DateTime time) => new TimestampClass
-		{
-			Year = (uint)time.Year, Month = (uint)time.Month, Day = (uint)time.Day, Hour = (uint)time.Hour, Minute = (uint)time.Minute, Second = (uint)time.Second,
-			Fraction = (uint)(time.Ticks % TimeSpan.TicksPerSecond),
-		};
-	}
-
 	public class TimestampClass : Timestamp
 	{
 	}
@@ -105,7 +88,9 @@ namespace CyviRelAPI
 		/// <summary>The ID of the single lookup; -1 where the value is empty.</summary>
 		public int GetLookupID() => GetValueAsLookup()?.Item ?? -1;
 
-		public Timestamp GetValueAsTimestamp() => Value is DateTime time ? Timestamp.From(time) : throw new InvalidCastException($"The value of type {DataType} is not a timestamp.");
+		public Timestamp GetValueAsTimestamp() => Value is DateTime time
+			? new TimestampClass { Year = (uint)time.Year, Month = (uint)time.Month, Day = (uint)time.Day, Hour = (uint)time.Hour, Minute = (uint)time.Minute, Second = (uint)time.Second, Fraction = (uint)(time.Ticks % TimeSpan.TicksPerSecond * 100) }
+			: throw new InvalidCastException($"The value of type {DataType} is not a timestamp.");
 
 		public string GetValueAsUnlocalizedText() => Value is IFormattable f ? f.ToString(null, CultureInfo.InvariantCulture) : Value?.ToString() ?? "";
 
@@ -143,9 +128,4 @@ namespace CyviRelAPI
 		public int IndexOf(int propertyDef) => items.FindIndex(p => p.PropertyDef == propertyDef) + 1;
 	}
 
-	public partial class NamedValues
-	{
-		public object get_Value(string name) => this[name];
-		public void set_Value(string name, object value) => this[name] = value;
-	}
 }

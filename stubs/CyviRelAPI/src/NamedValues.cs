@@ -14,6 +14,10 @@ namespace CyviRelAPI
 			set => values[name] = value;
 		}
 
+		public bool Contains(string name) => values.ContainsKey(name);
+
+		public void Remove(string name) => values.Remove(name);
+
 		public Strings Names
 		{
 			get
@@ -24,6 +28,9 @@ namespace CyviRelAPI
 				return names;
 			}
 		}
+
+		public object get_Value(string name) => this[name];
+		public void set_Value(string name, object value) => this[name] = value;
 	}
 
 	public class Strings : VaultCollection<string>

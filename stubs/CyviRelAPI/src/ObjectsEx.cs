@@ -318,7 +318,7 @@ namespace CyviRelAPI
 		public AccessControlList GenerateAutomaticPermissionsFromPropertyValues(PropertyValues values) => null;
 	}
 
-	public class ObjectClass
+	public partial class ObjectClass
 	{
 		public int ID { get; set; }
 		public string Name { get; set; }

@@ -252,16 +252,14 @@ namespace CyviRelAPI
 	{
 	}
 
-	/// <summary>A login account of the server.</summary>
-	public class LoginAccount
+	public partial class LoginAccount
 	{
-		public string AccountName { get; set; }
-		public string UserName { get; set; }
 		public string FullName { get; set; }
 		public string EmailAddress { get; set; }
 		public bool Enabled { get; set; } = true;
 		public MFLoginAccountType AccountType { get; set; } = MFLoginAccountType.MFLoginAccountTypeMFiles;
-		public MFLoginServerRole ServerRoles { get; set; }
+		/// <summary>The server role (its other name).</summary>
+		public MFLoginServerRole ServerRoles { get => ServerRole; set => ServerRole = value; }
 		public MFLicenseType LicenseType { get; set; }
 	}
 

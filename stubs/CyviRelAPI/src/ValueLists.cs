@@ -20,7 +20,6 @@ namespace CyviRelAPI
 
 	public partial class PropertyDef
 	{
-		public bool BasedOnValueList => DataType == GalreNixType.MFDatatypeLookup || DataType == GalreNixType.MFDatatypeMultiSelectLookup;
 		public bool SortAscending { get; set; } = true;
 		public MFValueListSortingType ValueListSortingType { get; set; }
 		/// <summary>The property whose value filters this one's items, or 0.</summary>

@@ -16,18 +16,6 @@ namespace CyviRelAPI
 		private bool loggedOut;
 		private string loginSessionID;
 
-		/// <summary>The server's entry of the vault this session is on.</summary>
-		internal InMemoryServer.ServerVault ServerVault
-		{
-			get
-			{
-				lock (InMemoryServer.SyncRoot)
-					return InMemoryServer.Vaults.First(v => v.Store == Store);
-			}
-		}
-
-		public string Name => ServerVault.Name;
-		public string GetGUID() => ServerVault.GUID;
 		public int GetUserID() => SessionInfo.UserID;
 		public int CurrentLoggedInUserID => SessionInfo.UserID;
 		public bool LoggedIn => store != null && !loggedOut;
@@ -139,19 +127,6 @@ namespace CyviRelAPI
 	public partial class UserAccount
 	{
 		public bool Enabled { get; set; } = true;
-		public MFUserAccountVaultRole VaultRoles { get; set; }
 		public bool InternalUser { get; set; } = true;
-	}
-
-	public partial class VaultUserOperations
-	{
-		/// <summary>The server's login account the vault user stands for.</summary>
-		public LoginAccount GetLoginAccountOfUser(int userID)
-		{
-			var user = GetUserAccount(userID);
-			lock (InMemoryServer.SyncRoot)
-				return InMemoryServer.Accounts.TryGetValue(user.LoginName ?? "", out var account) ? account
-					: throw ServerErrors.Error(ServerErrors.NotFound, $"The user {userID} has no login account.");
-		}
 	}
 }

@@ -31,7 +31,7 @@ namespace PRIVITOR.RestFilters
                 Password = settings.EncryptedPassword.Length > 0 ? Security.Decrypt(settings.EncryptedPassword) : settings.Password,
                 Domain = options.AutoLoginDomain,
                 VaultGuid = options.AutoLoginVault,
-                AuthenticationType = options.AutoLoginWindowsUser ? "windows" : "mfiles",
+                authenticationType = options.AutoLoginWindowsUser ? Authentication.AuthType.Windows : Authentication.AuthType.MFiles,
             };
             try
             {
