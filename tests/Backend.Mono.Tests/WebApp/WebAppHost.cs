@@ -31,14 +31,13 @@ namespace Backend.Mono.Tests.WebApp
             while (!File.Exists(Path.Combine(repository, "Backend.sln")))
                 repository = Path.GetDirectoryName(repository);
 
-            // The site's global settings key, as the app names it (the product version of its web.config).
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
-            using (var key = Registry.LocalMachine.CreateSubKey(PRIVITOR.Utils.Helper.GetGlobalKey("1.0.0.0")))
-            {
-                key.SetValue("VaultDNSConfig", new[] { "127.0.0.1=" + VaultGuid }, RegistryValueKind.MultiString);
-                key.SetValue("PresharedKeyRequired", 1, RegistryValueKind.DWord);
-                key.SetValue("PresharedKey1", PresharedKey);
-            }
+            // The site's global settings key, as the app names it (the product version of its web.config), written in
+            // a domain of its own: Mono fixes a domain's registry folder at its first use of the registry.
+            var domain = AppDomain.CreateDomain("site settings", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("key", PRIVITOR.Utils.Helper.GetGlobalKey("1.0.0.0"));
+            domain.SetData("registry", registry);
+            domain.DoCallBack(WriteSettings);
+            AppDomain.Unload(domain);
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -66,6 +65,18 @@ namespace Backend.Mono.Tests.WebApp
             }
             if (line == null)
                 throw new InvalidOperationException("The web host did not start.");
+        }
+
+        private static void WriteSettings()
+        {
+            var domain = AppDomain.CurrentDomain;
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", (string)domain.GetData("registry"));
+            using (var key = Registry.LocalMachine.CreateSubKey((string)domain.GetData("key")))
+            {
+                key.SetValue("VaultDNSConfig", new[] { "127.0.0.1=" + VaultGuid }, RegistryValueKind.MultiString);
+                key.SetValue("PresharedKeyRequired", 1, RegistryValueKind.DWord);
+                key.SetValue("PresharedKey1", PresharedKey);
+            }
         }
 
         public string Address { get; }
