@@ -162,7 +162,7 @@ namespace GARTANO
             }
 
             var currentCulture = CultureInfo.CurrentCulture;
-            if (!currentCulture.DateTimeFormat.Calendar.IsReadOnly)
+            if (!currentCulture.DateTimeFormat.IsReadOnly && !currentCulture.DateTimeFormat.Calendar.IsReadOnly)
             {
                 var usGregorianCalendar = currentCulture.OptionalCalendars.FirstOrDefault(c => c is GregorianCalendar);
                 currentCulture.DateTimeFormat.Calendar = (usGregorianCalendar ?? currentCulture.Calendar);
@@ -178,6 +178,7 @@ namespace GARTANO
         {
             try
             {   
+                RequestHeaders.AllowWrites(Request);
                 // GARTANO-1758: Bypass BeginRequest when called to handle reverse proxy request.
                 if (IsReverseProxyRequest(HttpContext.Current))
                 {
@@ -828,7 +829,7 @@ namespace GARTANO
 
         private bool IsTokenClientForDesktop()
         {
-            CyviRelAPI.MFilesServerApplication serverApplication = null;
+            CyviRelAPI.CyviRelServerApplication serverApplication = null;
             string actualtoken = string.Empty;
             bool isdesktopwopiclient = false;
 
@@ -838,7 +839,7 @@ namespace GARTANO
 
             LogicContext logicCtx = LogicContext.Acquire(HttpContext.Current);
 
-            serverApplication = new CyviRelAPI.MFilesServerApplicationClass();
+            serverApplication = new CyviRelAPI.CyviRelServerApplicationClass();
             CyviRelAPI.ConnectionData connData = Helper.CreateConnectionData(null, logicCtx.Options.ProtocolSequence, logicCtx.Options.Server, logicCtx.Options.Endpoint, false, "", true, false, "", "");
             serverApplication.ConnectWithoutLoginEx3(connData);
 

@@ -14,7 +14,6 @@ using CyviRel.AuthenticationProviders;
 using CyviRel.Web.Service;
 using CyviRel.Web.Service.Context;
 using CyviRel.Web.Service.Context.Connection;
-using CyviRel.Web.Service.Extension;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
 using CyviRel.Web.Service.Utils;
@@ -222,7 +221,7 @@ namespace MivaLia
             string protocol = this.Options.ProtocolSequence;
             string serverName = this.Options.Server;
             string version = this.Options.Version;
-            string autoWindowsUser = this.Options.AutoLoginWindowsUser;
+            bool autoWindowsUser = this.Options.AutoLoginWindowsUser;
             bool windowsUserAllowed = this.Options.IsWindowsLoginAllowed;
 
             // Settings which used to be in session - need to be recomputed here for every new session.
@@ -670,7 +669,7 @@ namespace MivaLia
 
         public string GetSessionBasedToken(Authentication auth)
         {
-            var app = new MFilesServerApplication();
+            var app = new CyviRelServerApplication();
             // use Windows session token to create a new session for the vault
             var connectionData =
                     Helper.CreateConnectionData(
@@ -1105,7 +1104,7 @@ namespace MivaLia
 
                 var scimPlugin = new PluginInstance(pluginInfo, null, Options.Endpoint);
 
-                var scimApplication = new MFilesServerApplication();
+                var scimApplication = new CyviRelServerApplication();
                 NamedValues optionalParamCol = new NamedValues();
                 optionalParamCol.set_Value("Token", auth.AuthenticationData);
 
@@ -1194,7 +1193,7 @@ namespace MivaLia
 
         public PluginConnection LoginByPluginAuthentication(Authentication auth, bool authOnly = false)
         {
-            MFilesServerApplication application = new MFilesServerApplication();
+            CyviRelServerApplication application = new CyviRelServerApplication();
             StringDictionary stringData = new StringDictionary();
             NamedValues optionalParamCol = new NamedValues();
 
@@ -1517,7 +1516,7 @@ namespace MivaLia
         /// <summary>
         /// The M-Files server application object provided by the current connection (may be null if not connected yet).
         /// </summary>
-        public MFilesServerApplication MFilesApplication
+        public CyviRelServerApplication MFilesApplication
         {
             get
             {

@@ -1,15 +1,19 @@
 // Stand-in for the vault server's COM API (see README): object and version identities.
 namespace CyviRelAPI
 {
-	public class ObjID
+	public partial class ObjID
 	{
 		public int Type { get; set; }
 		public int ID { get; set; }
 
 		public override string ToString() => $"{Type}-{ID}";
+
+		public string ExternalRepositoryName { get; set; }
+		public string ExternalRepositoryObjectID { get; set; }
+		public void SetIDs(int objType, int id) { Type = objType; ID = id; }
 	}
 
-	public class ObjVer
+	public partial class ObjVer
 	{
 		public int Type { get; set; }
 		public int ID { get; set; }
@@ -18,5 +22,9 @@ namespace CyviRelAPI
 		public ObjID ObjID => new ObjID { Type = Type, ID = ID };
 
 		public override string ToString() => $"{Type}-{ID}-{Version}";
+
+		public string ExternalRepositoryName { get; set; }
+		public string ExternalRepositoryObjectID { get; set; }
+		public void SetIDs(int objType, int id, int version) { Type = objType; ID = id; Version = version; }
 	}
 }

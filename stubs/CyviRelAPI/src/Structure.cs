@@ -2,7 +2,7 @@
 // property definitions) and users.
 namespace CyviRelAPI
 {
-	public class ObjType
+	public partial class ObjType
 	{
 		public int ID { get; set; }
 		public string NameSingular { get; set; }
@@ -17,7 +17,7 @@ namespace CyviRelAPI
 		public int ObjectType { get; set; }
 	}
 
-	public class PropertyDef
+	public partial class PropertyDef
 	{
 		public int ID { get; set; }
 		public string Name { get; set; }
@@ -28,14 +28,14 @@ namespace CyviRelAPI
 		public bool BasedOnValueList => DataType == GalreNixType.MFDatatypeLookup || DataType == GalreNixType.MFDatatypeMultiSelectLookup;
 	}
 
-	public class UserAccount
+	public partial class UserAccount
 	{
 		public int ID { get; set; }
 		public string LoginName { get; set; }
 		public MFUserAccountVaultRole VaultRoles { get; set; }
 	}
 
-	public class SessionInfo
+	public partial class SessionInfo
 	{
 		public int UserID { get; set; }
 		public string AccountName { get; set; }
@@ -45,7 +45,7 @@ namespace CyviRelAPI
 namespace CyviRelAPI
 {
 	/// <summary>A login account of the server, which vault users are joined to by login name.</summary>
-	public class LoginAccount
+	public partial class LoginAccount
 	{
 		public string AccountName { get; set; }
 		public string UserName { get; set; }
@@ -56,12 +56,12 @@ namespace CyviRelAPI
 namespace CyviRelAPI
 {
 	/// <summary>An item of a value list; callers only name its type.</summary>
-	public class ValueListItem
+	public partial class ValueListItem
 	{
 	}
 
 	/// <summary>A class of objects; callers only name its type.</summary>
-	public class ObjectClass
+	public partial class ObjectClass
 	{
 	}
 }

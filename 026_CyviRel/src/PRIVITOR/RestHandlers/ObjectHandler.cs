@@ -1,7 +1,6 @@
 using CyviRelAPI;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
-using CyviRel.Web.Service.Structs.Response;
 using PRIVITOR.Utils;
 using NUglify.Helpers;
 using System;
@@ -114,7 +113,7 @@ namespace PRIVITOR.RestHandlers
             clonedVault.ServerDataPushOperations.SetServerDataPushSink(null);
             if (vault2 != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(vault2);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(vault2)) System.Runtime.InteropServices.Marshal.ReleaseComObject(vault2);
             }
 
 

@@ -15,7 +15,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Script.Serialization;
-using static CyviRel.Web.Service.Structs.SFFederatedSearch;
+using CyviRel.Web.Service.Structs.SFFederatedSearch;
 using ParserTree;
 using System.Collections;
 using NUglify.Helpers;
@@ -40,7 +40,7 @@ namespace PRIVITOR.RestHandlers
     /// Searches objects by conditions.
     /// </summary>
     
-    public class SearchHandler : RestHandler
+    public partial class SearchHandler : RestHandler
     {
         private enum ParamType
         {
@@ -851,7 +851,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/views/searchstate")]
         public Object GetSearchState()
         {
-            SearchInfo[] info = SearchInfo.UnserializeSearchInfos(LogicContext);
+            SearchInfo info = SearchInfo.UnserializeSearchInfos(LogicContext);
             return info;
         }
 

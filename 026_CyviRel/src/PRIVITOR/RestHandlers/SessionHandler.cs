@@ -5,11 +5,9 @@ using System.Web;
 
 using CyviRel.Web.Service.Context;
 using CyviRel.Web.Service.WebElements;
-using PRIVITOR.RestSecurity;
 using CyviRel.Web.Service.Structs;
 using Newtonsoft.Json.Linq;
 using PRIVITOR.RestFilters;
-using CyviRel.Web.Service.Errors;
 using PRIVITOR.Utils;
 using CyviRel.Web.Service.Registry;
 using CyviRel.Web.Service.Structs.Input;
@@ -95,7 +93,7 @@ namespace PRIVITOR.RestHandlers
             = PRIVITOR.Utils.Helper.CreateConnectionData(null, this.LogicContext.Options.ProtocolSequence, this.LogicContext.Options.Server
             , this.LogicContext.Options.Endpoint, false, "", true, false, "", "");
 
-            CyviRelAPI.MFilesServerApplicationClass application = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplicationClass application = new CyviRelAPI.CyviRelServerApplicationClass();
             application.ConnectWithoutLoginEx3(connectionData);
             return new ServerVaultCapabilities(application.LoginAccountOperations.GetServerCapabilities());
         }
@@ -635,7 +633,7 @@ namespace PRIVITOR.RestHandlers
 
             if (LogicContext.Options.DisplayForgotPasswordLink(currentUrl) == true)
             {
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.Connect(
                     CyviRelAPI.MFAuthType.MFAuthTypeLoggedOnWindowsUser,
                     Type.Missing,
@@ -749,15 +747,15 @@ namespace PRIVITOR.RestHandlers
                 var loginAccount = this.LogicContext.MFilesApplication.LoginAccountOperations.GetLoginAccount(
                         si.AccountName);
 
-                result.IsAdminUser = ((loginAccount.ServerRoles & CyviRelAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator)
-                    == CyviRelAPI.MFLoginAccountServerRole.MFLoginAccountServerRoleSystemAdministrator);
+                result.IsAdminUser = ((loginAccount.ServerRoles & CyviRelAPI.MFLoginServerRole.MFLoginServerRoleSystemAdministrator)
+                    == CyviRelAPI.MFLoginServerRole.MFLoginServerRoleSystemAdministrator);
                 result.FullName = loginAccount.FullName;
              }
             catch
             {
             }
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(si);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(si)) System.Runtime.InteropServices.Marshal.ReleaseComObject(si);
             return result;
         }
 
@@ -775,7 +773,7 @@ namespace PRIVITOR.RestHandlers
         {
             try
             {
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.TestConnectionToServer(
                     this.LogicContext.Options.Server,
                     this.LogicContext.Options.Endpoint,
@@ -838,7 +836,7 @@ namespace PRIVITOR.RestHandlers
         {
             try
             {
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.TestConnectionToServer(
                     this.LogicContext.Options.Server,
                     this.LogicContext.Options.Endpoint,
@@ -1019,7 +1017,7 @@ namespace PRIVITOR.RestHandlers
             Guid vaultGUID = Guid.Parse(guid);
             string vaultGUIDString = vaultGUID.ToString("B");
             bool onlineCheck = Boolean.Parse(GetParameter("onlinecheck", "false"));
-            CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+            CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
             application.TestVaultAvailability(
                 vaultGUIDString,
                 onlineCheck,
@@ -1053,7 +1051,7 @@ namespace PRIVITOR.RestHandlers
 
                 string vaultGUIDString = vaultGUID.ToString("B");
 
-                CyviRelAPI.MFilesServerApplication application = new CyviRelAPI.MFilesServerApplicationClass();
+                CyviRelAPI.CyviRelServerApplication application = new CyviRelAPI.CyviRelServerApplicationClass();
                 application.CheckVaultHealthAnonymous(vaultGUIDString, LogicContext.Options.Server, LogicContext.Options.Endpoint, LogicContext.Options.ProtocolSequence, false);
             }
             catch (Exception e)
@@ -1086,7 +1084,7 @@ namespace PRIVITOR.RestHandlers
         [RestFilters.MethodSecurity(RestFilters.MethodSecurity.None)]
         public PrimitiveType<String> GetApiVersion()
         {
-            var app = new CyviRelAPI.MFilesServerApplication();
+            var app = new CyviRelAPI.CyviRelServerApplication();
             return app.GetAPIVersion().Display;
         }
 

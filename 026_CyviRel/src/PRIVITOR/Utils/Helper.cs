@@ -24,7 +24,6 @@ using PRIVITOR.RestHandlers;
 using CyviRelAPI.Extensions;
 using System.Diagnostics;
 
-using CyviRelAPI.TypeLibrary;
 using System.Web.Hosting;
 using System.Web.UI;
 using System.Web.SessionState;
@@ -34,16 +33,11 @@ using System.Net;
 using System.Security.Cryptography;
 
 using MivaLia;
-using RERGInterop;
 
-using PRIVITORHelperMethods.Extensions;
-using PRIVITOR.Extensions;
 using MFFile = System.IO.File;
 using CyviRel.Web.Service;
 using CyviRel.Web.Service.Registry;
 using CyviRel.Web.Service.Utils;
-using JSInterop;
-using CyviRel.Web.Service.Utils.ContentDisposition;
 
 #endregion Using directives
 
@@ -859,7 +853,7 @@ namespace PRIVITOR.Utils
             else
             {
                 VaultOnServer myVOS = null;
-                MFilesServerApplication app = null;
+                CyviRelServerApplication app = null;
 
                 if (lc.IsLoggedOnToApplication)
                 {
@@ -902,7 +896,7 @@ namespace PRIVITOR.Utils
                         authParam2 = lc.Settings.SystemLevel.Password;
                     }
 
-                    app = new MFilesServerApplication();
+                    app = new CyviRelServerApplication();
                     app.ConnectEx7(
                         connData,
                         lc.Options.AutoLoginWindowsUser ? MFAuthType.MFAuthTypeSpecificWindowsUser : MFAuthType.MFAuthTypeSpecificMFilesUser,
@@ -1615,7 +1609,7 @@ namespace PRIVITOR.Utils
         /// <returns>URI part with encoded characters.</returns>
         public static string EncodeURIPart(string inputvalue)
         {
-            string uriEscaped = Microsoft.JScript.GlobalObject.encodeURIComponent(inputvalue);
+            string uriEscaped = Uri.EscapeDataString(inputvalue);
             if (!Helper.GARTANOCompatibility)
             {
                 return uriEscaped;
@@ -1703,7 +1697,7 @@ namespace PRIVITOR.Utils
             {
                 uriEscaped = inputvalue;
             }
-            return Microsoft.JScript.GlobalObject.decodeURIComponent(uriEscaped);
+            return Uri.UnescapeDataString(uriEscaped);
         }
 
         /// <summary>
@@ -1734,7 +1728,7 @@ namespace PRIVITOR.Utils
         /// <param name="type"></param>
         /// <param name="fullLogging"></param>
         /// <param name="guid"></param>
-        public static void WriteToApplicationLog(string msg, EventLogEntryType type, bool fullLogging, string guid = "")
+        public static void WriteToApplicationLog(string msg, EventLogEntryType type, bool fullLogging = false, string guid = "")
         {
             if ((type == EventLogEntryType.Error || type == EventLogEntryType.Warning) || fullLogging)
             {
@@ -1754,7 +1748,15 @@ namespace PRIVITOR.Utils
                 {
                     errorCode = 0x80040005;
                 }
-                appLog.WriteEvent(new EventInstance(errorCode, 0, type), null, new string[] { msg });//log all events
+                try
+                {
+                    appLog.WriteEvent(new EventInstance(errorCode, 0, type), null, new string[] { msg });//log all events
+                }
+                catch (ArgumentException)
+                {
+                    // Outside Windows the event log takes only IDs up to 65535: the message goes to the trace.
+                    Trace.WriteLine(msg);
+                }
             }
         }
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using CyviRel.Web.Service.Structs.Input;
 using CyviRel.API.Authentication;
 using PRIVITOR.Utils;
-using MivaLia.Settings;
+using static MivaLia.Settings;
 using System.Web;
 using CyviRelAPI;
 
@@ -38,9 +38,19 @@ namespace CyviRel.Web.Service.Context.Connection
         }
 
         /// <summary>
+        /// A connection made by other means (an authentication plugin, an existing vault session).
+        /// </summary>
+        protected BasicConnection(string hostname, CombinedAuthenticationResult authenticationResult, Authentication authentication)
+        {
+            this.hostname = hostname;
+            this.authenticationResult = authenticationResult;
+            this.originalAuthentication = authentication;
+        }
+
+        /// <summary>
         /// The connection the the M-Files Server, if any.
         /// </summary>
-        public MFilesServerApplication Application
+        public CyviRelServerApplication Application
         {
             get
             {
