@@ -46,5 +46,14 @@ namespace CyviRel.Common
             /// </summary>
             public static bool F25539_GroundLinkForServiceFabricAndMultiServer { get; set; }
         }
+
+        /// <summary>How the server was built, which some checks depend on.</summary>
+        public static class FlaggedFeatureModule
+        {
+            /// <summary>"DEV", "ALPHA", "BETA" or "RELEASE" (the default); the host program sets it.</summary>
+            public static string ServerBinaryExecutionMode { get; set; } = "RELEASE";
+
+            public static string GetServerBinaryExecutionMode() => ServerBinaryExecutionMode;
+        }
     }
 }

@@ -5,7 +5,6 @@ using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
-using CyviRel.GARTANOHttpHandler;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using CyviRel.Extensibility;
 using CyviRel.Extensibility.Authentication;
-using CyviRel.Extensibility.Diagnostics;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.Terminologies;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;

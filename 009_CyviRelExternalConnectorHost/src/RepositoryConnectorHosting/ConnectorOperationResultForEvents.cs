@@ -1,5 +1,4 @@
 using CyviRel.Extensibility.ExternalRepositories;
-using CyviRel.Extensibility.ExternalRepositories.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +30,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 				updatedObjects.AddRange(responses.Where(response => response.Successful));
 				potentiallyUpdatedObjects.AddRange(responses.Where(response => !response.Successful));
 			}
-			else if (operationContext.ObjectResultHandling == OperationContextForEvents.ResultingObjectHandling.SpecifyResults)
+			else if (operationContext.ObjectResultHandling == OperationContextForEvents.ResultingObjectHandling.ObjectsChangedBasedOnConnectorResult)
 			{
 				// Every response is treated as potentially changed, and UpdatedObjects stays
 				// empty.

@@ -709,18 +709,17 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			Justification =
 				@"RepositoryConnectorContext.CreateContext.Close() can throw exceptions.
 					The scenario where the resource is disposed multiple times does not cause any known problems in this case.")]
-		public IEnumerable<TMFilesResult> ForObjectIdentifiersBySystem<TMFilesId, TConnectorIdentity, TConnectorResult, TMFilesResult>(
+		public IEnumerable<TMFilesResult> ForObjectIdentifiersBySystem<TMFilesId, TConnectorResult, TMFilesResult>(
 			CallContext ctx,
 			IEnumerable<TMFilesId> objIDs,
 			OperationPreconditions requiredChecks,
 			LocationRequired locationRequired,
 			OperationContextForEvents operationContext,
-			Func<IReadOnlyCollection<TConnectorIdentity>, RepositoryConnectorContext, IEnumerable<TConnectorResult>> unorderedHandler,
+			Func<IReadOnlyCollection<ObjectVersionIdentity>, RepositoryConnectorContext, IEnumerable<TConnectorResult>> unorderedHandler,
 			Func<IEnumerable<TConnectorResult>, RepositoryConnectorContext, IEnumerable<TMFilesResult>> orderedHandler,
-			Func<IEnumerable<TMFilesId>, IEnumerable<TMFilesResult>> errorHandler,
+			Func<IEnumerable<TMFilesId>, IEnumerable<TMFilesResult>> errorHandler = null,
 			DenyUserInteraction denyUserInteraction = DenyUserInteraction.No)
 				where TMFilesId : ObjID
-				where TConnectorIdentity : ObjectIdentity
 				where TConnectorResult : class, IResponse
 		{
 			var systemSplitter = new SystemObjectSplitter<TMFilesId, TMFilesResult>(this.objectTracker);

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CyviRel.Common.Types;
+using CyviRel.Native.Core.Exceptions;
+using PropertyValueCollection = CyviRel.Common.Types.PropertyValueCollection;
 using CyviRel.Extensibility.Authentication;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
@@ -709,7 +711,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting {
         /// Returns the connector's last change time for indexing when there is one. Otherwise the
         /// behavior argument picks the fallback.
         /// </summary>
-        internal static System.DateTime GetLastChangeForIndexing(this CyviRel.Extensibility.ExternalRepositories.ObjectVersionData objectData, LastChangeUnavailable unavailableBehavior)
+        internal static System.DateTime GetLastChangeForIndexing(this CyviRel.Extensibility.ExternalRepositories.ObjectVersionData objectData, LastChangeUnavailable unavailableBehavior = LastChangeUnavailable.UseObjectVersionInfoIfAvailable)
         {
             if (objectData.IndexingInfo != null && objectData.IndexingInfo.LastChange.HasValue)
                 return objectData.IndexingInfo.LastChange.Value;
@@ -781,7 +783,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting {
         /// <param name="objId">The object identifier to convert.</param>
         /// <param name="includeVersion">Is the object version specifier included in the external object identifier?</param>
         /// <returns>The converted external object identifier.</returns>
-        internal static ObjectIdentity ToIdentity(this ObjID objId, bool includeVersion)
+        internal static ObjectIdentity ToIdentity(this ObjID objId, bool includeVersion = true)
         {
             var objVer = objId as ObjVer;
             // The version is kept only when requested and when the ID is actually an ObjVer.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Common.Types;
+using PropertyValueCollection = CyviRel.Common.Types.PropertyValueCollection;
 
 namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 {
@@ -79,7 +80,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
             var iconChecksum = context.Connection.GetConnectionInfo().IconId;
             // The placeholder starts with the incomplete-data property set and gains only the
             // repository information, so the object still shows which connection it belongs to.
-            var errorProperties = MappingHelper.MapErrorToCyviRelIncompleteProperties();
+            var errorProperties = MappingHelper.MapErrorToMFilesIncompleteProperties();
             errorProperties.Add(ObjectBaseProperties.GetRepositoryInformation(context.ConnectionId, context.Declaration.DisplayName, iconChecksum));
             
             // Object info with only object ID set.

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 
 using CyviRel.Common.Types;
-using CyviRel.Common.Types.PropertyExtensions;
-using CyviRel.ExternalConnector.Common.Logging;
 using CyviRel.ExternalConnectorHost.IntelligenceServiceHosting;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using CyviRel.Extensibility.ExternalRepositories;
@@ -1114,7 +1112,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 				{
 					// Files with a missing size are left out of the total, so the total can fall
 					// short of the real size.
-					if (file.SizePrecision != FileSizePrecision.Missing)
+					if (file.SizePrecision != CyviRel.Extensibility.ExternalRepositories.FileSizePrecision.Missing)
 					{
 						totalObjectSize += file.Size;
 					}

@@ -2,7 +2,6 @@ using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.Extensibility.Hosting.ExternalRepositories;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
-using CyviRel.ExternalConnectorHost.Properties;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,6 @@
-using BackgroundApartmentThread;
-using CyviRel.Extensibility.Common.ServerVaultData;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
-using CyviRel.ExternalConnectorHost.Properties;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.SessionCache;
 using System;
@@ -217,7 +214,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
             // A session that cannot change objects makes the connection read-only for this
             // operation.
             if (provider == null)
-                throw new ReadOnlyException();
+                throw new System.Data.ReadOnlyException();
             return provider;
         }
 

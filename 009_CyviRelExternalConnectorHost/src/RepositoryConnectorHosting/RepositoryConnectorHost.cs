@@ -2,14 +2,12 @@ using System;
 using CyviRel.ExternalConnectorHost.ApplicationHosting;
 using CyviRel.ExternalConnectorHost.ApplicationServiceHosts;
 using CyviRel.Common.Types;
-using CyviRel.Extensibility.ConnectorFramework;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using CyviRel.Extensibility.Authentication;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.SessionCache;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
-using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.GrpcRemoting;
 using System.IO;
 using System.Drawing;
 using System.Threading;
@@ -19,15 +17,11 @@ using CyviRel.Extensibility.Terminologies;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing;
 using CyviRel.ExternalConnectorHost.TerminologyProviderHosting;
 using System.Threading.Tasks;
-using CyviRel.Common.Definitions.Acl;
-using CyviRel.Common.Definitions.Identity;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
 using CyviRel.Extensibility.Applications;
-using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.GroundLink;
 using CyviRel.Common.Types.Acl;
-using CyviRel.ExternalConnectorHost.PushNotifications;
 
 namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 {
@@ -237,7 +231,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 						deleted = response.ObjectVersionInfo.GetIsDeleted();
 					if (!deleted)
 					{
-						var convertedObject = MappingHelper.ConvertExternalObjectToSearchResultItem(response.ObjectVersionInfo, publicOnly: true, context: context.ConnectionOpContext);
+						var convertedObject = MappingHelper.ConvertExternalObjectToSearchResultItem(response.ObjectVersionInfo, requestedObjectInfo: true, context: context.ConnectionOpContext);
 						// A null conversion drops the object from both the listing and the raised
 						// events.
 						if (convertedObject != null)
@@ -274,7 +268,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 						return props;
 					});
 				},
-				ids => allowIncompleteObjectProperties ? ids.Select(id => MappingHelper.MapErrorToCyviRelIncompleteProperties()) : null);
+				ids => allowIncompleteObjectProperties ? ids.Select(id => MappingHelper.MapErrorToMFilesIncompleteProperties()) : null);
 			}
 
 			OperationPreconditions opPreconditions = OperationPreconditions.None;
@@ -287,9 +281,9 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			},
 			(result, context) =>
 			{
-				return MappingHelper.MapExternalPropertiesToCyviRelProperties(ctx, context.ConnectionOpContext, result, allowIncompleteObjectProperties);
+				return MappingHelper.MapExternalPropertiesToMFilesProperties(ctx, context.ConnectionOpContext, result, allowIncompleteObjectProperties);
 			},
-			ids => allowIncompleteObjectProperties ? ids.Select(id => MappingHelper.MapErrorToCyviRelIncompleteProperties()) : null, denyUserInteraction: denyUserInteraction ? DenyUserInteraction.Yes : DenyUserInteraction.No);
+			ids => allowIncompleteObjectProperties ? ids.Select(id => MappingHelper.MapErrorToMFilesIncompleteProperties()) : null, denyUserInteraction: denyUserInteraction ? DenyUserInteraction.Yes : DenyUserInteraction.No);
         }
 
 		public IEnumerable<ObjectVersionEx> GetObjectInfo(CallContext ctx, ObjVerCollection objVers)
@@ -301,7 +295,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 
 				return ObjectSourceHelper.GetObjectDataAndCheckAccess(ctx, ids, hostRequest, ObjectAccess.Read, context);
 			},
-				(results, context) => results.Select(r => MappingHelper.ConvertExternalObjectToSearchResultItem(result: r, publicOnly: true, context: context.ConnectionOpContext)));
+				(results, context) => results.Select(r => MappingHelper.ConvertExternalObjectToSearchResultItem(externalObject: r, requestedObjectInfo: true, context: context.ConnectionOpContext)));
 
         }
 
@@ -353,7 +347,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 				return ObjectSourceHelper.GetObjectDataAndCheckAccess(ctx, ids, hostRequest, ObjectAccess.Read, context);
 			},
 				(results, context) => MappingHelper.ConvertPermissionsToAcl(ctx, results.Select(r => r.Result?.Permissions)
-				, context.ConnectionOpContext, isIndependent: true), denyUserInteraction: DenyUserInteraction.No);
+				, context.ConnectionOpContext, updateUnsetPermissions: true), denyUserInteraction: DenyUserInteraction.No);
 
 		}
 
@@ -587,7 +581,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 				if (context.ObjectFilter.NeedToEnsureFilterForObjects(ids.Select(id => id.ObjectIdentity)))
 				{
 					// Get and compare matched responses
-					return context.ObjectFilter.ReplaceFilteredResponses(ctx, context, result.Select(initialResult => new ObjectFilter.InitialResponseInfo<FileAccessCheckResponse>()
+					return context.ObjectFilter.ReplaceFilteredResponses<ObjectFileVersionIdentity, FileAccessCheckResponse>(ctx, context, result.Select(initialResult => new ObjectFilter.InitialResponseInfo<FileAccessCheckResponse>()
 					{
 						ObjectVersionIdentity = CyviRel.Extensibility.Hosting.ExternalRepositories.Latest.ObjectVersionIdentity(initialResult.RequestedIdentity.ObjectIdentity),
 						InitialResponse = initialResult,
@@ -1405,7 +1399,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			},
 			(result, context) =>
 			{
-				return MappingHelper.MapObjectDataToCyviRel(ctx, context.ConnectionOpContext, result, requiredData, new ObjectDataRequestFlags(), onError);
+				return MappingHelper.MapObjectDataToMFiles(ctx, context.ConnectionOpContext, result, requiredData, new ObjectDataRequestFlags(), onError);
 			});
 		}
 
@@ -1462,7 +1456,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			},
 			(result, context) =>
 			{
-				return MappingHelper.MapObjectDataToCyviRel(ctx, context.ConnectionOpContext, result, requiredData, optionalData, onError);
+				return MappingHelper.MapObjectDataToMFiles(ctx, context.ConnectionOpContext, result, requiredData, optionalData, onError);
 			});
 		}
 
@@ -1845,7 +1839,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 
 		public bool IsIndependentAclEnabledForConnection(string externalRepositoryConnectionId)
         {
-			var stored = this.connections.GetConnection(externalRepositoryConnectionId, throwIfNotFound: false);
+			var stored = this.connections.GetConnection(externalRepositoryConnectionId, throwExceptionIfNotFound: false);
 			if (stored == null)
 				return false;
 
@@ -1859,7 +1853,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			var unmanaged = new List<int>();
 			var readonlyProperties = new List<int>();
 
-			var stored = this.connections.GetConnection(externalRepositoryConnectionId, throwIfNotFound: false);
+			var stored = this.connections.GetConnection(externalRepositoryConnectionId, throwExceptionIfNotFound: false);
 			if (stored != null)
 			{
 				var otype = stored.CacheableConnection.Declaration.ObjectTypes.FirstOrDefault(p => p.ExternalType == externalObjectType);

@@ -160,6 +160,13 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
         /// Raised on the thread pool so the caller never waits on listeners; ErrorReporter wraps
         /// the call so a listener exception is reported against the connection's name.
         /// </summary>
+        /// <summary>Raises the events of objects whose data an operation read or changed.</summary>
+        internal void RaiseObjectEventsFromObjectVersionDataResponse(RepositoryConnectionContext context, IConnectorOperationResultForEvents<ObjectVersionDataResponse> affectedObjects)
+        {
+            this.RaiseObjectEventsFromConnectorCallResult(context, new ConnectorOperationResultForEvents<ConnectorCallResult>(new OperationContextForEvents(affectedObjects.Operation),
+                affectedObjects.UpdatedObjects.Concat(affectedObjects.PotentiallyChangedObjects).Select(response => ConnectorCallResult.ConstructFrom(context, response)).ToList()));
+        }
+
         internal void RaiseOperationFailedEvent(string connectionId, Exception error)
         {
             Task.Run(() => {

@@ -49,5 +49,7 @@ namespace CyviRel.Extensibility.Authentication
 
 		public string ConfigurationName { get; }
 		public AuthenticationProperties Properties { get; }
+		public string AuthenticationProvider => ConfigurationName;
+		public AuthenticationProperties Data => Properties;
 	}
 }

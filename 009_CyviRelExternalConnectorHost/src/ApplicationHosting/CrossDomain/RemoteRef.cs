@@ -10,7 +10,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain
 	/// </summary>
 	internal static class RemoteRef
 	{
-		public static RemoteRef<TType> Wrap<TType>(TType reference)
+		public static RemoteRef<TType> Wrap<TType>(this TType reference)
 			where TType : class
 		{
 			return new RemoteRef<TType>(reference);

@@ -1,5 +1,3 @@
-using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing.Indexers.Encoding;
-using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing.Trace;
 using CyviRel.Extensibility.ExternalRepositories;
 using System;
 using System.Collections.Generic;
@@ -127,7 +125,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
             StoredConnection connection = null;
             // Throws if the connection is gone, so a removed connection aborts the whole
             // deleted-objects batch.
-            connection = Host.GetConnection(RepositoryConnectionId, throwOnError: true);
+            connection = Host.GetConnection(RepositoryConnectionId, throwExceptionIfNotFound: true);
 
             Common.Types.LogicalTimestamp versionLogicalTimestamp = Common.Types.LogicalTimestamp.Ignored();
 
@@ -141,7 +139,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
                 var objectVersionEx = new Common.Types.ObjectVersionExWithProperties();
                 // The same for every item; it is read again on each pass.
                 string icon = connection.CacheableConnection.GetConnectionInfo().IconId;
-                var properties = MappingHelper.MapErrorToCyviRelIncompleteProperties();
+                var properties = MappingHelper.MapErrorToMFilesIncompleteProperties();
                 properties.Add(ObjectBaseProperties.GetRepositoryInformation(RepositoryConnectionId, connection.CacheableConnection.Declaration.DisplayName, icon));
                 // Deleted objects get placeholder "incomplete" properties plus repository info,
                 // since their real data is no longer available.

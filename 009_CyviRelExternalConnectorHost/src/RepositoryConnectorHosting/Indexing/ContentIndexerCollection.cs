@@ -1,7 +1,6 @@
 using CyviRel.Common;
 using CyviRel.Common.Types;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
-using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain.Handlers;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing.FolderCrawler;
 using CyviRel.Extensibility.ExternalRepositories;
@@ -1158,7 +1157,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
             }
             RemoteRef<FolderCrawlerOptions> folderCrawlerOptionsHandle = new AuxiliaryCrawlerOptions(
                 quickReindexInterval, fullReindexInterval, indexerSettings.IndexFolderObjects
-                ).Wrap();
+                ).Wrap<FolderCrawlerOptions>();
 
             RepositoryCrawler crawler = CreateCrawler(cacheableConnection, IndexName.CreateAuxiliary(connectionId),
                 folderCrawlerOptionsHandle, mappedDeclaration, ErrorReportingLevel.All, 

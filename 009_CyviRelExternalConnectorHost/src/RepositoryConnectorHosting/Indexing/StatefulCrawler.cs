@@ -1,5 +1,3 @@
-using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing.Trace;
-using CyviRel.Extensibility.Dataflow;
 using CyviRel.Extensibility.ExternalRepositories;
 using System;
 using System.Linq;

@@ -1,10 +1,8 @@
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
-using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing.Trace;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.Extensibility.Hosting.ExternalRepositories;
-using CyviRel.VAF.Configuration.Domain.ExternalRepositories;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -210,8 +208,8 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.SessionCache
         {
             switch(args.Reason)
             {
-                case ConnectionStatusEventArgs.StatusChange.Updated:
-                case ConnectionStatusEventArgs.StatusChange.Removed:
+                case ConnectionStatusEventArgs.StatusChange.ConfigurationUpdated:
+                case ConnectionStatusEventArgs.StatusChange.Invalidated:
                     InvalidateCachedSessions(args.ConnectionId);
                     break;
                 default:

@@ -2,7 +2,6 @@ using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.Hosting.ExternalRepositories;
-using CyviRel.VAF.Configuration.Domain.ExternalRepositories;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -10,11 +10,9 @@ using RemoteRef = CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain.R
 using ApplicationException = System.ApplicationException;
 using Exception = System.Exception;
 using CyviRel.Common.Types;
-using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Events;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
-using CyviRel.Extensibility.ExternalRepositories.SourceConversions;
 using CyviRel.Extensibility.Hosting.ExternalRepositories;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
 
@@ -419,7 +417,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing.Fold
 
 		private string GetLogPath()
 		{
-			return Path.Combine(ApplicationContext.TempPath, $"{ExternalRepositoryConnectionId}-FolderCrawler.log");
+			return System.IO.Path.Combine(ApplicationContext.TempPath, $"{ExternalRepositoryConnectionId}-FolderCrawler.log");
 		}
 
 		private RepositoryConnectorContext cachedContext;
