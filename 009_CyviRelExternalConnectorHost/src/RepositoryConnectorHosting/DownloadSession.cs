@@ -27,6 +27,13 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			this.content = content ?? throw new ArgumentNullException(nameof(content));
 			this.tracker = tracker;
 			this.tracker?.Track(this, context.ConnectionId);
+
+			// Once the file is read, the session goes back to the cache (where the context still holds it).
+			this.Closed += (sender, args) =>
+			{
+				if (this.Context.Session != null)
+					this.Context.Close();
+			};
 		}
 
 		protected override Stream Stream => this.content.Stream;

@@ -28,6 +28,10 @@ namespace CyviRel.Extensibility.ExternalRepositories
 
 		public override int GetHashCode() => (this.GetType().GetHashCode() * 23) ^ (this.Id?.GetHashCode() ?? 0);
 
+		public static bool operator ==(Identity left, Identity right) => ReferenceEquals(left, right) || left is object && left.Equals(right);
+
+		public static bool operator !=(Identity left, Identity right) => !(left == right);
+
 		/// <summary>Do the fields a subclass adds equal the other's?</summary>
 		protected virtual bool EqualParts(Identity other) => true;
 

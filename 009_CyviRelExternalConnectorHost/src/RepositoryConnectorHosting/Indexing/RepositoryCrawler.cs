@@ -87,8 +87,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
 			}
 			if (positions == null || (this.deltaCrawler == null) != (positions.DeltaCrawlerPosition == null))
 				return false;
-			if (positions.FullCrawlerPosition == null && this.deltaCrawler == null)
-				return false;
+			// Without a delta crawler, a position without a full crawl is that of a completed crawl.
 			this.fullCrawlActive = positions.FullCrawlerPosition != null;
 			if (this.fullCrawlActive && !this.fullCrawler.MoveToPosition(StatefulCrawler.Position.Create(positions.FullCrawlerPosition)))
 				return false;
