@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace CyviRel.Extensibility.Applications
 {
 	/// <summary>
@@ -5,5 +8,73 @@ namespace CyviRel.Extensibility.Applications
 	/// </summary>
 	public interface IServerAccess
 	{
+		ILicenseOperations License { get; }
+		IExternalRepositoryOperations RepositoryConnectors { get; }
+		IExternalObjectTypeOperations ExternalObjectTypes { get; }
+		IObjectIndexerOperations ObjectIndexes { get; }
+		IApplicationExtensionOperations ApplicationExtensions { get; }
+
+		/// <summary>Has the server restart the vault's applications.</summary>
+		void RequestVaultApplicationRestart();
+	}
+
+	public interface ILicenseOperations
+	{
+		/// <summary>Does the server's licence allow the intelligence services?</summary>
+		bool ServerLicenseAllowsImlServices { get; }
+	}
+
+	public interface IExternalRepositoryOperations
+	{
+		/// <summary>The vault's structure changed: the named repository's connections (all where none is named) are set up again.</summary>
+		void NotifyVaultStructureChange(string repositoryName = null);
+	}
+
+	public interface IExternalObjectTypeOperations
+	{
+	}
+
+	public interface IObjectIndexerOperations
+	{
+		/// <summary>Does this server index the vault's objects (one server of several does)?</summary>
+		bool HasIndexingResponsibility();
+	}
+
+	public interface IApplicationExtensionOperations
+	{
+		/// <summary>The extensions of the given type that the vault's applications offer.</summary>
+		IEnumerable<ApplicationExtensionInfo> GetApplicationExtensionInfos(string extensionType);
+
+		ApplicationExtension GetApplicationExtension(Guid applicationGuid, string extensionType, string instanceName, object configuration);
+	}
+
+	/// <summary>Server access that sends messages to the vault's other servers.</summary>
+	public interface IBroadcastMessageOperations
+	{
+		void SendBroadcastMessage(string msgType, string msgData);
+	}
+
+	/// <summary>Server access that lists the repository services whose connections may be moved.</summary>
+	public interface IConnectionRelocationOperations
+	{
+		LocalServiceInfo[] GetRepositoryServicesForConnectionRelocation();
+	}
+
+	/// <summary>A repository service of this server and its connections.</summary>
+	[Serializable]
+	public class LocalServiceInfo
+	{
+		public Guid Guid { get; set; }
+		public string Name { get; set; }
+		public ApplicationInfo Application { get; set; }
+		public List<LocalRepositoryConnectionInfo> Connections { get; set; } = new List<LocalRepositoryConnectionInfo>();
+	}
+
+	[Serializable]
+	public class LocalRepositoryConnectionInfo
+	{
+		public string Id { get; set; }
+		public string Name { get; set; }
+		public bool Enabled { get; set; }
 	}
 }

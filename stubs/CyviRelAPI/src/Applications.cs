@@ -1,6 +1,6 @@
 // Stand-in for the vault server's COM API (see README): the server and client application classes. As in
 // COM interop, the interface is created with `new` through its coclass, so only the *Class type has a
-// constructor (022 keeps those out of what scripts may construct). No member is called yet.
+// constructor (022 keeps those out of what scripts may construct). 
 using System.Runtime.InteropServices;
 
 namespace CyviRelAPI
@@ -8,10 +8,21 @@ namespace CyviRelAPI
 	[ComImport, Guid("0b3c6a52-7d1e-4f0a-9c61-2f7e4e1d5a01"), CoClass(typeof(CyviRelServerApplicationClass))]
 	public interface CyviRelServerApplication
 	{
+		Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection);
 	}
 
 	public class CyviRelServerApplicationClass : CyviRelServerApplication
 	{
+		/// <summary>A new vault object on a session that is open (VaultStore.Sessions); the connection arguments are not needed in-process.</summary>
+		public Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection)
+		{
+			var id = System.Convert.ToBase64String(sessionID);
+			if (!VaultStore.Sessions.TryGetValue(id, out var session))
+				throw new System.UnauthorizedAccessException("The vault session does not exist.");
+			var vault = session.store.LogIn(session.userID);
+			vault.RestoreSession(id);
+			return vault;
+		}
 	}
 
 	[ComImport, Guid("0b3c6a52-7d1e-4f0a-9c61-2f7e4e1d5a02"), CoClass(typeof(CyviRelClientApplicationClass))]

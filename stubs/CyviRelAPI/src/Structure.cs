@@ -39,6 +39,12 @@ namespace CyviRelAPI
 	{
 		public int UserID { get; set; }
 		public string AccountName { get; set; }
+
+		/// <summary>Full control gives every access; other users have none of the rights the callers ask about.</summary>
+		public bool CheckVaultAccess(MFVaultAccess access) =>
+			VaultRoles.HasFlag(MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl);
+
+		public MFUserAccountVaultRole VaultRoles { get; set; }
 	}
 }
 

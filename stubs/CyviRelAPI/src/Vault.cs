@@ -16,7 +16,7 @@ namespace CyviRelAPI
 		{
 			this.store = store;
 			var user = store.Users[userID];
-			SessionInfo = new SessionInfo { UserID = user.ID, AccountName = user.LoginName };
+			SessionInfo = new SessionInfo { UserID = user.ID, AccountName = user.LoginName, VaultRoles = user.VaultRoles };
 		}
 
 		/// <summary>The in-memory vault this session works on (the server's side of the stand-in).</summary>
@@ -56,6 +56,32 @@ namespace CyviRelAPI
 		}
 
 		public string Name => Store.Name;
+
+		private string loginSessionID;
+
+		/// <summary>The session's id (Base64), by which another vault object restores this session.</summary>
+		public string LoginSessionID
+		{
+			get
+			{
+				if (loginSessionID == null)
+				{
+					loginSessionID = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+					VaultStore.Sessions[loginSessionID] = (Store, SessionInfo.UserID);
+				}
+				return loginSessionID;
+			}
+		}
+
+		internal void RestoreSession(string sessionID)
+		{
+			loginSessionID = sessionID;
+		}
+
+		public int GetMetadataStructureVersionID() => Store.MetadataStructureVersionID;
+
+		/// <summary>The server's licence; the stand-in's licence side always refuses (no serial, expired).</summary>
+		public LicenseStatus GetServerLicenseStatus() => new ServerLicenseStatus();
 	}
 
 	public class VaultClass : Vault

@@ -79,5 +79,11 @@ namespace CyviRelAPI
 		/// <summary>The notification rules' names by ID.</summary>
 		public Dictionary<int, string> NotificationRules { get; } = new Dictionary<int, string>();
 		public string Name { get; set; } = "Vault";
+	
+		/// <summary>Open sessions by their id, across the stores of this process (the server's session table).</summary>
+		public static System.Collections.Concurrent.ConcurrentDictionary<string, (VaultStore store, int userID)> Sessions { get; } =
+			new System.Collections.Concurrent.ConcurrentDictionary<string, (VaultStore, int)>();
+
+		public int MetadataStructureVersionID { get; set; } = 1;
 	}
 }

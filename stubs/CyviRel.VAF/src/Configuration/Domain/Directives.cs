@@ -82,5 +82,6 @@ namespace CyviRel.VAF.Configuration.Domain
 	public class DomainStatusSummary
 	{
 		public string Label { get; set; }
+		public DomainStatus Status { get; set; }
 	}
 }
