@@ -1,7 +1,6 @@
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
 using CyviRel.Extensibility.ExternalObjectTypes;
 using CyviRel.Extensibility.ExternalRepositories;
-using CyviRel.Extensibility.Log;
 using System.Collections.Generic;
 using System.Linq;
 
