@@ -22,7 +22,7 @@ using CyviRel.Extensibility.ExternalRepositories;
 using Newtonsoft.Json;
 using CyviRel.Extensibility.Hosting;
 using CyviRel.ExternalConnectorHost.UIDashboards;
-using Capabilities = CyviRel.VAF.Configuration.Domain.ConfigurationDomain.Capabilities;
+using Capabilities = CyviRel.VAF.Configuration.ConfigurationDomain.Capabilities;
 
 namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 {

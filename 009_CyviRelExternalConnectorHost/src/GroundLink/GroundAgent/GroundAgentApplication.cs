@@ -76,7 +76,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             this.appContext = applicationContext;
             this.adminManager = new Configuration.ImlAdminConfigurationManager(
                 PermanentVault,
-                VAF.Configuration.Domain.ConfigurationDomain.DefaultNamespaces.ConnectorDomains,
+                VAF.Configuration.ConfigurationDomain.DefaultNamespaces.ConnectorDomains,
                 AppGuid
                 );
             this.adminManager.AddRootNode(this);
@@ -173,10 +173,10 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
         public string ServiceId => Guid.ToString("D");
         public ConfigurationDomain.Capabilities GetCapabilities()
         {
-            return VAF.Configuration.Domain.ConfigurationDomain.Capabilities.CanCreateDeleteSubnodes |
-                VAF.Configuration.Domain.ConfigurationDomain.Capabilities.CanDisplayDashboard |
-                VAF.Configuration.Domain.ConfigurationDomain.Capabilities.CanModifyConfiguration |
-                VAF.Configuration.Domain.ConfigurationDomain.Capabilities.HasCommands;
+            return VAF.Configuration.ConfigurationDomain.Capabilities.CanCreateDeleteSubnodes |
+                VAF.Configuration.ConfigurationDomain.Capabilities.CanDisplayDashboard |
+                VAF.Configuration.ConfigurationDomain.Capabilities.CanModifyConfiguration |
+                VAF.Configuration.ConfigurationDomain.Capabilities.HasCommands;
         }
 
         public IEnumerable<CustomDomainCommand> GetCommands(IConfigurationRequestContext context)

@@ -294,7 +294,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
         private void ClearServiceAdminRegistrations()
         {
             const MFNamedValueType valueType = MFNamedValueType.MFSystemAdminConfiguration;
-            var nspace = CyviRel.VAF.Configuration.Domain.ConfigurationDomain.DefaultNamespaces.ConnectorDomains;
+            var nspace = CyviRel.VAF.Configuration.ConfigurationDomain.DefaultNamespaces.ConnectorDomains;
             NamedValues values = PermanentVault.NamedValueStorageOperations.GetNamedValues(valueType, nspace);
 
             // Get names to remove

@@ -21,6 +21,14 @@ namespace CyviRel.VAF.Configuration
 			None = 0, CanProvideInstanceName = 1, CanProvideResourceName = 2, CanReadConfiguration = 4, CanWriteConfiguration = 8,
 			CanProvideConfigurationSchema = 16, CanImport = 32, CanParseXML = 64, CanExportXML = 128, CanValidate = 256,
 			CanGenerateReport = 512,
+			CanCreateDeleteSubnodes = 1024, CanDisplayDashboard = 2048, Dashboard = CanDisplayDashboard, CanModifyConfiguration = 4096,
+			HasCommands = 8192, Commands = HasCommands, Acceptor = 16384,
+		}
+
+		/// <summary>The named-value namespaces the domains keep their configurations in.</summary>
+		public static class DefaultNamespaces
+		{
+			public const string ConnectorDomains = "ConnectorDomains";
 		}
 	}
 }

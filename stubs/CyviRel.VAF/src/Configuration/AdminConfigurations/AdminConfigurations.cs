@@ -47,6 +47,22 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 				.Select(c => new CyviRel.VAF.Configuration.Domain.CustomDomainCommandInfo { ID = c.ID, DisplayName = c.DisplayName }).ToList(),
 		});
 
+		/// <summary>Has the admin tool show the node's dashboard again: the given one, or the node's own.</summary>
+		public void UpdateDashboard(string dashboard = null, DomainNodeLocation location = null,
+			CyviRel.VAF.Configuration.Domain.Dashboards.DashboardUpdateMode mode = CyviRel.VAF.Configuration.Domain.Dashboards.DashboardUpdateMode.Replace) =>
+			Directives.Add(new UpdateDashboard { Dashboard = dashboard, Location = location ?? DefaultNodeLocation, Mode = mode });
+
+		/// <summary>Has the admin tool run the dashboard's update command.</summary>
+		public void RefreshDashboard() => Directives.Add(new RefreshDashboard { Location = DefaultNodeLocation });
+
+		/// <summary>Has the admin tool read the node's tree again.</summary>
+		public void UpdateDomain(DomainNodeLocation location) => Directives.Add(new UpdateDomain { Location = location ?? DefaultNodeLocation });
+
+		public void RemoveNode(DomainNodeLocation location = null) => Directives.Add(new RemoveNode { Location = location ?? DefaultNodeLocation });
+
+		/// <summary>Has the admin tool read the node's status again.</summary>
+		public void UpdateStatus(DomainNodeLocation location = null) => Directives.Add(new UpdateStatus { Location = location ?? DefaultNodeLocation });
+
 		public CyviRel.VAF.Configuration.Domain.ConfigurationDomainCommandResponse GetResponse()
 		{
 			var response = new CyviRel.VAF.Configuration.Domain.ConfigurationDomainCommandResponse();

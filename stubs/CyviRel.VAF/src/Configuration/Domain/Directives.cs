@@ -2,6 +2,7 @@
 // responses and the extension-method sources a directive points the admin tool at.
 using CyviRel.VAF.Configuration.Domain.ClientDirective;
 using CyviRel.VAF.Configuration.Interfaces.Domain;
+using CyviRel.VAF.Configuration.AdminConfigurations;
 using System.Collections.Generic;
 
 namespace CyviRel.VAF.Configuration.Domain.ClientDirective
@@ -26,6 +27,34 @@ namespace CyviRel.VAF.Configuration.Domain.ClientDirective
 		public string Extension { get; set; }
 		public string Filters { get; set; }
 		public SourceDefinition Target { get; set; }
+	}
+
+	/// <summary>A directive about one node of the admin tool's tree.</summary>
+	public abstract class NodeDirective : Directive
+	{
+		public DomainNodeLocation Location { get; set; }
+	}
+
+	public class UpdateDashboard : NodeDirective
+	{
+		public string Dashboard { get; set; }
+		public CyviRel.VAF.Configuration.Domain.Dashboards.DashboardUpdateMode Mode { get; set; }
+	}
+
+	public class RefreshDashboard : NodeDirective
+	{
+	}
+
+	public class UpdateDomain : NodeDirective
+	{
+	}
+
+	public class RemoveNode : NodeDirective
+	{
+	}
+
+	public class UpdateStatus : NodeDirective
+	{
 	}
 
 	/// <summary>Has the admin tool fetch the node's commands again.</summary>
@@ -83,5 +112,6 @@ namespace CyviRel.VAF.Configuration.Domain
 	{
 		public string Label { get; set; }
 		public DomainStatus Status { get; set; }
+		public string Description { get; set; }
 	}
 }

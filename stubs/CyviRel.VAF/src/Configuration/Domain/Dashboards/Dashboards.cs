@@ -29,6 +29,12 @@ namespace CyviRel.VAF.Configuration.Domain.Dashboards
 		XmlDocumentFragment Generate(XmlDocument xml);
 	}
 
+	/// <summary>How an updated dashboard takes the place of the shown one.</summary>
+	public enum DashboardUpdateMode
+	{
+		Replace = 0,
+	}
+
 	public enum DashboardCommandStyle
 	{
 		Link = 0,
