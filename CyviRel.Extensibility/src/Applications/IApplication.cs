@@ -69,6 +69,8 @@ namespace CyviRel.Extensibility.Applications
 	/// </summary>
 	public interface IService
 	{
+		System.Guid Guid { get; }
+		string Name { get; }
 	}
 
 	/// <summary>
@@ -76,5 +78,9 @@ namespace CyviRel.Extensibility.Applications
 	/// </summary>
 	public interface IExtensionMethodTarget
 	{
+		string ExecuteExtensionMethod(IOperationContext operationContext, string instance, string method, string input);
+
+		/// <summary>May the caller of the operation run the method on the instance?</summary>
+		bool CheckExtensionMethodAccess(IOperationContext operationContext, string instance, string method);
 	}
 }

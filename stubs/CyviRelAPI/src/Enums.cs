@@ -83,6 +83,10 @@ namespace CyviRelAPI
 		MFSystemSessionConfiguration = 4,
 		MFNamedValueTypeUtf8Json = 5,
 		MFMetadataStructureElement = 6,
+		MFConfigurationValue = 7,
+		MFSystemValueTypeConfiguration = 8,
+		MFSystemDomain = 9,
+		MFGroundLinkNamesapceConnectorNamedValueType = 10,
 	}
 
 	[System.Flags]

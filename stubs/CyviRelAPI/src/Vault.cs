@@ -80,6 +80,8 @@ namespace CyviRelAPI
 
 		public int GetMetadataStructureVersionID() => Store.MetadataStructureVersionID;
 
+		public int CurrentLoggedInUserID => SessionInfo.UserID;
+
 		/// <summary>The server's licence; the stand-in's licence side always refuses (no serial, expired).</summary>
 		public LicenseStatus GetServerLicenseStatus() => new ServerLicenseStatus();
 	}
