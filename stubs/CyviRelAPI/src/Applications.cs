@@ -8,10 +8,23 @@ namespace CyviRelAPI
 	[ComImport, Guid("0b3c6a52-7d1e-4f0a-9c61-2f7e4e1d5a01"), CoClass(typeof(CyviRelServerApplicationClass))]
 	public partial interface CyviRelServerApplication
 	{
+		Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection);
 	}
 
 	public partial class CyviRelServerApplicationClass : CyviRelServerApplication
 	{
+		/// <summary>A new vault object on a session that is open (InMemoryServer.Sessions); the connection arguments are not needed in-process.</summary>
+		public Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection)
+		{
+			var id = System.Convert.ToBase64String(sessionID);
+			Vault session;
+			lock (InMemoryServer.SyncRoot)
+				if (!InMemoryServer.Sessions.TryGetValue(id, out session))
+					throw new System.UnauthorizedAccessException("The vault session does not exist.");
+			var vault = session.Store.LogIn(session.SessionInfo.UserID);
+			vault.RestoreSession(id);
+			return vault;
+		}
 	}
 
 	[ComImport, Guid("0b3c6a52-7d1e-4f0a-9c61-2f7e4e1d5a02"), CoClass(typeof(CyviRelClientApplicationClass))]

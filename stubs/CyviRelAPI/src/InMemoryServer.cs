@@ -123,8 +123,7 @@ namespace CyviRelAPI
 			if (user == null || !user.Enabled)
 				throw ServerErrors.Error(ServerErrors.AccessDenied, $"The login account '{account}' has no access to the vault '{vault.Name}'.");
 			var session = vault.Store.LogIn(user.ID);
-			lock (SyncRoot)
-				Sessions[session.LoginSessionID] = session;
+			_ = session.LoginSessionID; // registers the session
 			return session;
 		}
 	}

@@ -39,6 +39,8 @@ namespace CyviRelAPI
 	{
 		public int UserID { get; set; }
 		public string AccountName { get; set; }
+
+		public MFUserAccountVaultRole VaultRoles { get; set; }
 	}
 }
 

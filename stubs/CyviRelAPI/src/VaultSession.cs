@@ -20,7 +20,18 @@ namespace CyviRelAPI
 		public int CurrentLoggedInUserID => SessionInfo.UserID;
 		public bool LoggedIn => store != null && !loggedOut;
 		public bool KeepAlive { get; set; }
-		public string LoginSessionID => loginSessionID ?? (loginSessionID = Guid.NewGuid().ToString("N"));
+
+		/// <summary>The session's id (Base64), registered with the server, by which another vault object restores this session.</summary>
+		public string LoginSessionID
+		{
+			get
+			{
+				lock (InMemoryServer.SyncRoot)
+					if (loginSessionID == null)
+						InMemoryServer.Sessions[loginSessionID = Convert.ToBase64String(Guid.NewGuid().ToByteArray())] = this;
+				return loginSessionID;
+			}
+		}
 
 		/// <summary>Whether the user's license allows reading only.</summary>
 		public bool ReadOnlyAccess => SessionInfo.LicenseAllowsModifications == false;

@@ -79,5 +79,7 @@ namespace CyviRelAPI
 		/// <summary>The notification rules' names by ID.</summary>
 		public Dictionary<int, string> NotificationRules { get; } = new Dictionary<int, string>();
 		public string Name { get; set; } = "Vault";
+
+		public int MetadataStructureVersionID { get; set; } = 1;
 	}
 }
