@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -33,11 +32,7 @@ namespace Backend.Tests
 		public LoopbackHttpServer(Func<Request, Response> handler)
 		{
 			this.handler = handler;
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			Url = $"http://127.0.0.1:{port}";
+			Url = $"http://127.0.0.1:{SolutionProgram.FreePort()}";
 			listener.Prefixes.Add(Url + "/");
 			listener.Start();
 			Task.Run(Serve);

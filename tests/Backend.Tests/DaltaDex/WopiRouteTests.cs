@@ -1,10 +1,7 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text.Json;
 using System.Threading.Tasks;
 using WOPIActionType = CyviRel.WOPIActionType;
@@ -25,7 +22,7 @@ namespace Backend.Tests.DaltaDex
 		public VaultState State { get; } = new VaultState();
 		public HttpClient Http { get; private set; }
 		private VaultServerHost server;
-		private Process service;
+		private SolutionProgram service;
 
 		public async Task InitializeAsync()
 		{
@@ -37,50 +34,19 @@ namespace Backend.Tests.DaltaDex
 			server = new VaultServerHost(State);
 			await server.StartAsync(0);
 
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			var directory = AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-			var configuration = Path.GetFileName(Path.GetDirectoryName(directory));
-			var root = directory;
-			while (!File.Exists(Path.Combine(root, "Backend.sln")))
-				root = Path.GetDirectoryName(root);
-			var start = new ProcessStartInfo(Path.Combine(root, "014_DaltaDex", "bin", configuration, "net10.0", "DaltaDex"),
-				$"--httpport={port} --grpcuri=127.0.0.1:{server.Port}")
-			{ RedirectStandardOutput = true, RedirectStandardError = true };
-			service = Process.Start(start);
-			service.OutputDataReceived += (s, e) => { };
-			service.ErrorDataReceived += (s, e) => { };
-			service.BeginOutputReadLine();
-			service.BeginErrorReadLine();
-
+			service = new SolutionProgram("014_DaltaDex", "DaltaDex", port => $"--httpport={port} --grpcuri=127.0.0.1:{server.Port}");
+			int port = service.Port;
 			Http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/wopi/") };
 			Http.DefaultRequestHeaders.Add("X-FORWARDED-PROTO", "http");
 			Http.DefaultRequestHeaders.Add("X-FORWARDED-HOST", $"127.0.0.1:{port}");
 			Http.DefaultRequestHeaders.Add("X-Forwarded-Prefix", "/");
-			for (var tries = 0; ; tries++)
-			{
-				try
-				{
-					(await Http.GetAsync("version")).EnsureSuccessStatusCode();
-					break;
-				}
-				catch (HttpRequestException) when (tries < 100 && !service.HasExited)
-				{
-					await Task.Delay(200);
-				}
-			}
+			await service.WaitUntilAnswering(async () => (await Http.GetAsync("version")).EnsureSuccessStatusCode());
 		}
 
 		public async Task DisposeAsync()
 		{
 			Http?.Dispose();
-			if (service != null && !service.HasExited)
-			{
-				service.Kill();
-				service.WaitForExit();
-			}
+			service?.Dispose();
 			await server.DisposeAsync();
 		}
 

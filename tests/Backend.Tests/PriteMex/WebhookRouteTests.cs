@@ -1,9 +1,6 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using VaultServer;
@@ -19,7 +16,7 @@ namespace Backend.Tests.PriteMex
 	{
 		private static readonly Guid vaultA = Guid.NewGuid(), vaultB = Guid.NewGuid();
 		private VaultServerHost server;
-		private Process service;
+		private SolutionProgram service;
 		private HttpClient http;
 
 		public async Task InitializeAsync()
@@ -35,54 +32,17 @@ namespace Backend.Tests.PriteMex
 			server = new VaultServerHost(state);
 			await server.StartAsync(0);
 
-			int port = FreePort();
-			var directory = AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-			var configuration = Path.GetFileName(Path.GetDirectoryName(directory));
-			var root = directory;
-			while (!File.Exists(Path.Combine(root, "Backend.sln")))
-				root = Path.GetDirectoryName(root);
-			var start = new ProcessStartInfo(Path.Combine(root, "017_PriteMex", "bin", configuration, "net10.0", "PriteMex"),
-				$"--httpport={port} --grpcuri=127.0.0.1:{server.Port}")
-			{ RedirectStandardOutput = true, RedirectStandardError = true };
-			service = Process.Start(start);
-			service.OutputDataReceived += (s, e) => { };
-			service.ErrorDataReceived += (s, e) => { };
-			service.BeginOutputReadLine();
-			service.BeginErrorReadLine();
-
+			service = new SolutionProgram("017_PriteMex", "PriteMex", port => $"--httpport={port} --grpcuri=127.0.0.1:{server.Port}");
+			int port = service.Port;
 			http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/") };
-			for (var tries = 0; ; tries++)
-			{
-				try
-				{
-					Assert.Equal("OK 200", await http.GetStringAsync("webhook/verify"));
-					break;
-				}
-				catch (HttpRequestException) when (tries < 100 && !service.HasExited)
-				{
-					await Task.Delay(200);
-				}
-			}
+			await service.WaitUntilAnswering(async () => Assert.Equal("OK 200", await http.GetStringAsync("webhook/verify")));
 		}
 
 		public async Task DisposeAsync()
 		{
 			http?.Dispose();
-			if (service != null && !service.HasExited)
-			{
-				service.Kill();
-				service.WaitForExit();
-			}
+			service?.Dispose();
 			await server.DisposeAsync();
-		}
-
-		private static int FreePort()
-		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
 		}
 
 		[Fact]
