@@ -3,7 +3,6 @@ namespace CyviRel.ExternalConnectorHost
     using System.Collections.Generic;
     using System.Linq;
     using CyviRel.Common.Types;
-    using CyviRel.ExternalConnectorHost.IndexingJobs;
 
     /// <summary>
     /// Several common extension methods.

@@ -80,5 +80,50 @@ namespace CyviRel.ExternalConnectorHost
 
 		/// <summary>The indexes the vault configures for the connections; tells whether the configuration has a built-in index for the user interface.</summary>
 		IEnumerable<RepositoryIndexerOptions> GetIndexOptionsForRepositories(List<RepositoryConnection> connections, out bool hasForUi);
+
+		// The application host's and the applications' server access's calls.
+
+		/// <summary>The vault's metadata structure changed: the server drops what it keeps of it.</summary>
+		void ClearMetadataStructureCaches();
+
+		/// <summary>The vault's folder of temporary files.</summary>
+		string GetVaultTempFilePath();
+
+		/// <summary>Where the application (by its GUID, "B" form) logs: its folder by version, and the folder above.</summary>
+		void GetVaultApplicationLoggingPath(string applicationGuid, out string logPath, out string logPathRoot);
+
+		void RelayAnalyticsInformation(string eventName, string category, string jsonEvents);
+
+		/// <summary>Tells the vault's other servers that an extension method ran (the method's <see cref="ApplicationHosting.ExtensionMethodInfo"/> as JSON).</summary>
+		void SendExtensionMethodExecutedMessage(string methodInfo);
+
+		/// <summary>Has the server restart the vault's applications once the current operation is done.</summary>
+		void RequestVaultApplicationRestart();
+
+		/// <summary>Sends a message to the vault's clients.</summary>
+		void SendBroadcastMessage(string msgType, string msgData);
+
+		/// <summary>The text of the file, at most the given length; archives opened where asked.</summary>
+		string GetTextContentForFile(string filePath, int maxLength, bool unpackContainerFiles);
+
+		string GetTextContentForFileForIndexing(string filePath, int plainTextLengthLimitBytes, int plainTextExtractionTimeoutSeconds, int fieldFlags, int textFlags);
+
+		string GetTextContentForObjFileVer(CallInformation caller, ObjFileVer objFileVer, int maxLength, bool unpackContainerFiles);
+
+		DetectedLanguage DetectTextLanguageForFile(string text);
+
+		void GetLicenseDetails(out bool isServerLicense, out bool isLoadBalancingEnabled, out string serialNumber, out string licenseCode);
+
+		/// <summary>The vault's structure no longer matches its external repositories.</summary>
+		void NotifyVaultStructureChange();
+
+		void RequestObjectIndexerStateReset(string indexerId);
+
+		void RequestRefreshObjectIndexers();
+
+		void RequestObjectIndexerRefreshAndReset(List<string> indexerIds);
+
+		/// <summary>Do indexers of the vault take care of workflow states?</summary>
+		bool HasIndexingResponsibility();
 	}
 }

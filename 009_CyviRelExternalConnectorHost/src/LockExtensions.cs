@@ -18,6 +18,14 @@ namespace CyviRel.ExternalConnectorHost
 			return new Releaser(rwLock.ExitWriteLock);
 		}
 
+		/// <exception cref="TimeoutException">The write lock was not free within the time limit.</exception>
+		public static IDisposable Write(this ReaderWriterLockSlim rwLock, int timeoutMilliseconds)
+		{
+			if (!rwLock.TryEnterWriteLock(timeoutMilliseconds))
+				throw new TimeoutException("The write lock was not acquired in time.");
+			return new Releaser(rwLock.ExitWriteLock);
+		}
+
 		private sealed class Releaser : IDisposable
 		{
 			private Action release;

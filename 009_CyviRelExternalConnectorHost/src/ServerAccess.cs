@@ -50,6 +50,14 @@ namespace CyviRel.ExternalConnectorHost
 
 		private HttpClient HttpClient { get; }
 
+		public ServerAccess(IServerVaultDataAccess serverVaultDataAccess, ApplicationHosting.ApplicationHost applicationHost, VaultApplicationInfo appInfo)
+		{
+			this.serverVaultDataAccess = serverVaultDataAccess;
+			this.ApplicationHost = applicationHost;
+			this.appInfo = appInfo;
+			this.HttpClient = new HttpClient();
+		}
+
 		#endregion
 
 		#region Properties

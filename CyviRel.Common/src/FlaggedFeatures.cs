@@ -54,6 +54,14 @@ namespace CyviRel.Common
             public static string ServerBinaryExecutionMode { get; set; } = "RELEASE";
 
             public static string GetServerBinaryExecutionMode() => ServerBinaryExecutionMode;
+
+            /// <summary>Maturity levels the server's configuration sets for features by name; the host program fills it.</summary>
+            public static System.Collections.Generic.Dictionary<string, string> FeatureFlagMaturityLevelOverrides { get; } =
+                new System.Collections.Generic.Dictionary<string, string>();
+
+            /// <summary>The maturity level the configuration sets for the feature, or null.</summary>
+            public static string GetServerFeatureFlagMaturityLevelOverride(string featureName) =>
+                FeatureFlagMaturityLevelOverrides.TryGetValue(featureName, out var level) ? level : null;
         }
     }
 }

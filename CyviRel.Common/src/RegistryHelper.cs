@@ -32,6 +32,8 @@ namespace CyviRel.Common
         public enum enumRegistryAccessFlags
         {
             Default = 0,
+            KEY_READ = 0x20019,
+            Force32BitView = 0x0200,
         }
 
         /// <summary>The value under the key of the root, or null where the key or the value does not exist.</summary>

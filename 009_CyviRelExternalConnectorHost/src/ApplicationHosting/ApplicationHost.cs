@@ -244,7 +244,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
 
                 // Only a COM-backed vault reference is released. The field is then set to null in
                 // both cases.
-                if (this.permanentVault is MarshalByRefObject)
+                if (System.Runtime.InteropServices.Marshal.IsComObject(this.permanentVault))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.permanentVault);
 
                 this.permanentVault = null;

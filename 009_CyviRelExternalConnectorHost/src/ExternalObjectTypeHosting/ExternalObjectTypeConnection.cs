@@ -5,6 +5,7 @@ using CyviRel.Extensibility.ExternalObjectTypes;
 using System.Linq;
 using CyviRel.Common.Types;
 using CyviRel.Extensibility.Authentication;
+using ExtensionAuthenticationSpecialUserType = CyviRel.Common.Types.ExtensionAuthenticationSpecialUserType;
 using CyviRel.Extensibility.ExternalRepositories;
 
 namespace CyviRel.ExternalConnectorHost.ExternalObjectTypeHosting

@@ -5,12 +5,12 @@ using CyviRelAPI;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
 using CyviRel.Extensibility.Applications;
 using CyviRel.ExternalConnectorHost.ApplicationServiceHosts;
-using CyviRel.Extensibility.Licensing;
 using System.Linq;
 using CyviRel.Extensibility.ExternalObjectTypes;
 using CyviRel.Extensibility.ExternalRepositories;
 using System.Threading;
 using CyviRel.Common.Types;
+using ExtensionAuthenticationTarget = CyviRel.Common.Types.ExtensionAuthenticationTarget;
 
 namespace CyviRel.ExternalConnectorHost.ExternalObjectTypeHosting
 {    

@@ -239,7 +239,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
         /// </summary>
         /// <param name="message">Message.</param>
         /// <param name="exception">Exception.</param>
-        public void Error(string message, Exception exception = null)
+        public void Error(string message = null, Exception exception = null)
         {
 			this.Log(EventLogEntryType.Error, message, exception, this.Headers);
 		}

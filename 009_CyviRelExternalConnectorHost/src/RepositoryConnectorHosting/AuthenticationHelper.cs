@@ -1,5 +1,6 @@
 using CyviRel.Common.Types;
 using CyviRel.Extensibility.Authentication;
+using ExtensionAuthenticationSpecialUserType = CyviRel.Common.Types.ExtensionAuthenticationSpecialUserType;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;

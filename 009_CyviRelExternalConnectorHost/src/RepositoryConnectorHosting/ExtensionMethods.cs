@@ -5,6 +5,7 @@ using CyviRel.Common.Types;
 using CyviRel.Native.Core.Exceptions;
 using PropertyValueCollection = CyviRel.Common.Types.PropertyValueCollection;
 using CyviRel.Extensibility.Authentication;
+using ExtensionAuthenticationSpecialUserType = CyviRel.Common.Types.ExtensionAuthenticationSpecialUserType;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.Extensibility.Hosting.ExternalRepositories;

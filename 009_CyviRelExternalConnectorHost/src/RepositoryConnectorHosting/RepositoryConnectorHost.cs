@@ -6,6 +6,7 @@ using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting;
 using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Exceptions;
 using CyviRel.Extensibility.Authentication;
+using ExtensionAuthenticationSpecialUserType = CyviRel.Common.Types.ExtensionAuthenticationSpecialUserType;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.SessionCache;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
 using System.IO;

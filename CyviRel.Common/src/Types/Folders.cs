@@ -42,6 +42,7 @@ namespace CyviRel.Common.Types
 		public FolderCapabilityFlags FolderCapabilityFlags { get; set; }
 		public AccessControlList Acl { get; set; }
 		public string RepositoryConnectionId => this.Id?.RepositoryConnectionId;
+		public string RepositoryItemId => this.Id?.RepositoryItemId;
 	}
 
 	[Serializable]

@@ -84,6 +84,9 @@ namespace CyviRel.Common.Types
 		public ObjVerVersion Version { get; set; }
 
 		public override string ToString() => $"{base.ToString()}-{this.Version}";
+
+		/// <summary>Names no object: neither an id in the vault nor an item of a repository.</summary>
+		public bool IsUninitialized() => this.ID <= 0 && string.IsNullOrEmpty(this.RepositoryItemId);
 	}
 
 	[Serializable]
@@ -104,6 +107,15 @@ namespace CyviRel.Common.Types
 	{
 		public int ID { get; set; }
 		public string RepositoryFileId { get; set; }
+		public FileIdType FileIdType { get; set; }
+		/// <summary>The file's id in the vault.</summary>
+		public int File { get => this.ID; set => this.ID = value; }
+	}
+
+	public enum FileIdType
+	{
+		VaultFileId = 0,
+		RepositoryFileId = 1,
 	}
 
 	public enum FileVerType
@@ -111,6 +123,7 @@ namespace CyviRel.Common.Types
 		Latest = 0,
 		Specific = 1,
 		RepositoryVersion = 2,
+		RepositoryFileVersion = RepositoryVersion,
 	}
 
 	/// <summary>A file version: the latest one, or a version of an external repository with its sort key.</summary>
@@ -121,6 +134,8 @@ namespace CyviRel.Common.Types
 		public FileVerType FileVerType { get; set; }
 		public string RepositoryFileVersionId { get; set; }
 		public long VersionSortKey { get; set; }
+		/// <summary>The file's version in the vault.</summary>
+		public int FileVersion { get; set; }
 
 		public static FileVer Unmanaged(string repositoryFileId) =>
 			new FileVer { FileId = new FileId { RepositoryFileId = repositoryFileId }, FileVerType = FileVerType.Latest };

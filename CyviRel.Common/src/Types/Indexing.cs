@@ -330,6 +330,22 @@ namespace CyviRel.Common.Types
 		public uint QuickReindexIntervalInHours { get; set; }
 		public uint FullReindexIntervalInHours { get; set; }
 		public bool IndexFolderObjects { get; set; }
+
+		public AuxObjectIndexerSettings DeepCopy()
+		{
+			var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			using (var stream = new System.IO.MemoryStream())
+			{
+				formatter.Serialize(stream, this);
+				stream.Position = 0;
+				return (AuxObjectIndexerSettings)formatter.Deserialize(stream);
+			}
+		}
+	}
+
+	[Serializable]
+	public class AuxObjectIndexerSettingsCollection : List<AuxObjectIndexerSettings>
+	{
 	}
 
 	public enum RepositoryConnectionStatus

@@ -160,6 +160,8 @@ namespace CyviRel.Common.Types
 	[Serializable]
 	public class SearchResultsItem : ObjectVersionEx
 	{
+		/// <summary>How well the object matched the search.</summary>
+		public double Score { get; set; }
 	}
 
 	[Serializable]

@@ -126,5 +126,6 @@ namespace CyviRel.Common.Types
 		public int ID { get; set; }
 		public DataType Datatype { get; set; }
 		public int ValueList { get; set; }
+		public string Name { get; set; }
 	}
 }

@@ -48,7 +48,7 @@ namespace CyviRel.Extensibility.Applications
 	[Serializable]
 	public class ApplicationExtensionInfo
 	{
-		public ApplicationExtensionInfo(ApplicationInfo applicationInfo, ExtensionInfo extensionInfo)
+		public ApplicationExtensionInfo(ExtensionInfo extensionInfo, ApplicationInfo applicationInfo)
 		{
 			ApplicationInfo = applicationInfo;
 			ExtensionInfo = extensionInfo;

@@ -35,6 +35,24 @@ namespace CyviRel.Extensibility.Applications
 		}
 
 		public virtual IEnumerable<IService> Services => null;
+
+		/// <summary>Called before the server stops the application.</summary>
+		public virtual void PrepareToStop(IOperationContext operationContext, IApplicationContext applicationContext)
+		{
+		}
+
+		/// <summary>An action of the vault (named by the server) the application may react to.</summary>
+		public virtual void NotifyVaultAction(IOperationContext operationContext, string action, string data)
+		{
+		}
+	}
+
+	/// <summary>A service told when the vault's services are connected to each other and when they are no longer.</summary>
+	public interface IInterconnectedService
+	{
+		void Connect(IOperationContext operationContext);
+
+		void Disconnect(IOperationContext operationContext);
 	}
 
 	/// <summary>

@@ -28,10 +28,45 @@ namespace CyviRel.Extensibility.Applications
 	{
 		/// <summary>The vault's structure changed: the named repository's connections (all where none is named) are set up again.</summary>
 		void NotifyVaultStructureChange(string repositoryName = null);
+
+		/// <summary>Drops the service's connection, and creates it again where asked.</summary>
+		void InvalidateRepositoryConnection(IOperationContext operationContext, ExternalRepositories.IRepositoryConnectorService service, string connectionId, bool recreate);
+
+		/// <summary>The text of a file of the repository (null where it can't be extracted).</summary>
+		ExternalRepositories.FileContent GetRepositoryFileContentAsPlaintext(ExternalRepositories.IRepositorySession session, ExternalRepositories.ObjectIdentity objectId, ExternalRepositories.FileVersionIdentity fileId, ExternalRepositories.ObjectVersionInfoRequest request);
+
+		/// <summary>The text of a file of the repository for indexing, within the limits given.</summary>
+		ExternalRepositories.FileContent GetRepositoryFileContentAsPlaintextForIndexing(ExternalRepositories.IRepositorySession session, ExternalRepositories.ObjectIdentity objectId, ExternalRepositories.FileVersionIdentity fileId, ExternalRepositories.ObjectVersionInfoRequest request, int iPlainTextLengthLimitBytes, int iPlainTextExtractionTimeoutSeconds, int iPlainTextFieldFlags, int iPlainTextTextFlags);
 	}
 
 	public interface IExternalObjectTypeOperations
 	{
+		/// <summary>Drops the service's data sources, and creates them again where asked.</summary>
+		void InvalidateExternalObjectTypeService(IOperationContext operationContext, ExternalObjectTypes.IExternalObjectTypeService service, bool recreate);
+	}
+
+	/// <summary>The server's event log, as applications write to it.</summary>
+	public interface ILogOperations
+	{
+		void WriteToEventLog(string source, Exception ex);
+	}
+
+	/// <summary>The terms of the vault's terminologies.</summary>
+	public interface ITerminologyOperations
+	{
+	}
+
+	/// <summary>The server's handling of the intelligence services' providers.</summary>
+	public interface IIntelligenceServiceOperations
+	{
+	}
+
+	/// <summary>What the server's hosts of each kind of service can do.</summary>
+	public interface IServerCapabilities
+	{
+		Common.ServerCapabilities.IntelligenceServiceCapabilities IntelligenceServices { get; }
+		Common.ServerCapabilities.RepositoryConnectorCapabilities RepositoryConnectors { get; }
+		Common.ServerCapabilities.ExternalObjectTypeCapabilities ExternalObjectTypes { get; }
 	}
 
 	public interface IObjectIndexerOperations
@@ -68,6 +103,8 @@ namespace CyviRel.Extensibility.Applications
 		public string Name { get; set; }
 		public ApplicationInfo Application { get; set; }
 		public List<LocalRepositoryConnectionInfo> Connections { get; set; } = new List<LocalRepositoryConnectionInfo>();
+		/// <summary>The kind of service (the GroundLink contracts' service type, which reference this assembly).</summary>
+		public Enum ServiceType { get; set; }
 	}
 
 	[Serializable]

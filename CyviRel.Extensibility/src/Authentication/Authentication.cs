@@ -53,3 +53,15 @@ namespace CyviRel.Extensibility.Authentication
 		public AuthenticationProperties Data => Properties;
 	}
 }
+
+namespace CyviRel.Extensibility.Authentication
+{
+	/// <summary>The special users an application may ask the server's authentication of.</summary>
+	public enum ExtensionAuthenticationSpecialUserType
+	{
+		VaultOwners = 0,
+		NonInteractiveUsers = 1,
+		EveryoneThatCanLogIn = 2,
+		AdminsOrVaultOwners = 3,
+	}
+}

@@ -31,4 +31,20 @@ namespace CyviRel.Extensibility.Common.ServerCapabilities
 		/// <summary>Can the host show data of crawlers?</summary>
 		public abstract bool CrawlerDisplayData { get; }
 	}
+
+	/// <summary>What the host of intelligence services can do, as told to services.</summary>
+	[Serializable]
+	public abstract class IntelligenceServiceCapabilities
+	{
+	}
+
+	/// <summary>What the host of external object types can do, as told to services.</summary>
+	[Serializable]
+	public abstract class ExternalObjectTypeCapabilities
+	{
+		public abstract bool HostSupportsSomething { get; }
+
+		/// <summary>Can the host refresh an object type's items in batches?</summary>
+		public abstract bool BatchedRefresh { get; }
+	}
 }

@@ -6,6 +6,25 @@ namespace CyviRel.Extensibility.ExternalObjectTypes
 	/// <summary>A service that serves external object types (value lists from external sources).</summary>
 	public interface IExternalObjectTypeService : Applications.IService
 	{
+		/// <summary>The level an administrator must have to set up the service's connections.</summary>
+		UserLevel SetupUserLevel { get; }
+
+		/// <summary>The service's connections: the configured ones, or all it knows of.</summary>
+		IEnumerable<string> GetConnectionIds(Applications.IOperationContext operationContext, bool configuredConnectionsOnly);
+
+		/// <summary>The object types the service's connections are configured for.</summary>
+		IEnumerable<int> GetConfiguredObjectTypeIds();
+
+		/// <summary>Opens a connection for the object type; "Config=id" as the connection string names a configuration.</summary>
+		IExternalObjectTypeConnection OpenConnection(Applications.IOperationContext operationContext, long objectTypeId, string connectionString, bool placeholderOnly = false);
+
+		/// <summary>The configuration domain of the object type's connection, or a message why there is none.</summary>
+		void GetConfigurationInfo(Applications.IOperationContext operationContext, long objectType, out string domainId, out string message);
+
+		string GetDomainId(string instanceId);
+
+		/// <summary>The configuration page the admin tool opens first.</summary>
+		string GetInitialPageToOpen();
 	}
 
 	/// <summary>

@@ -30,6 +30,8 @@ namespace CyviRel.Extensibility.ExternalObjectTypes
 	{
 		public int Ordinal { get; set; }
 		public object Value { get; set; }
+		/// <summary>The column the value is of.</summary>
+		public ColumnDefinition Definition { get; set; }
 	}
 
 	/// <summary>How a connector declares an external object type's source.</summary>
@@ -38,5 +40,8 @@ namespace CyviRel.Extensibility.ExternalObjectTypes
 	{
 		/// <summary>Items read in one batch; none (or less than 1) for the host's default.</summary>
 		public int? GetItemBatchSize { get; set; }
+
+		/// <summary>The connection is configured to be in use.</summary>
+		public bool Enabled { get; set; }
 	}
 }

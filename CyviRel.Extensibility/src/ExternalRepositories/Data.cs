@@ -205,6 +205,10 @@ namespace CyviRel.Extensibility.ExternalRepositories
 		public RepositoryPath Path { get; set; }
 
 		public bool IsValid() => this.Identity != null && this.Identity.IsValid();
+
+		/// <summary>The root folder of a repository, by its item id.</summary>
+		public static FolderInfo CreateRootFolder(string id, string name) =>
+			new FolderInfo { Identity = new FolderIdentity(id), Name = name, IsRoot = true };
 	}
 
 	/// <summary>What a connector returns of a folder: the parts that were asked for.</summary>
@@ -234,7 +238,7 @@ namespace CyviRel.Extensibility.ExternalRepositories
 
 	/// <summary>The content of a file, read from a repository.</summary>
 	[Serializable]
-	public class FileContent
+	public class FileContent : IDisposable
 	{
 		public FileContent(System.IO.Stream stream, long size)
 		{
@@ -247,5 +251,52 @@ namespace CyviRel.Extensibility.ExternalRepositories
 
 		/// <summary>The size in bytes, or -1 where it is not known.</summary>
 		public long Size { get; }
+
+		public void WriteToDisk(string path)
+		{
+			using (var file = System.IO.File.Create(path))
+				this.Stream.CopyTo(file);
+		}
+
+		/// <summary>The text of the file as content of its own (UTF-8).</summary>
+		public FileContent CreatePlaintextCopy(string text)
+		{
+			var bytes = System.Text.Encoding.UTF8.GetBytes(text ?? "");
+			return new FileContent(new System.IO.MemoryStream(bytes), bytes.Length);
+		}
+
+		public void Dispose() => this.Stream?.Dispose();
+	}
+
+	/// <summary>A folder of a repository connection, as the server lists the connections' roots.</summary>
+	[Serializable]
+	public class FolderInExternalRepository
+	{
+		public FolderInExternalRepository(string repositoryConnectionId, string displayName, FolderInfo folder)
+		{
+			this.RepositoryConnectionId = repositoryConnectionId;
+			this.DisplayName = displayName;
+			this.Folder = folder;
+		}
+
+		public string RepositoryConnectionId { get; }
+		public string DisplayName { get; }
+		public FolderInfo Folder { get; }
+	}
+
+	/// <summary>How the text of a file is extracted.</summary>
+	[Serializable]
+	public class ContentExtractionOptions
+	{
+		/// <summary>The most characters extracted.</summary>
+		public int MaxLength { get; set; }
+		/// <summary>Archives (zip, ...) are opened and their files' text extracted.</summary>
+		public bool UnpackContainerFiles { get; set; }
+	}
+
+	/// <summary>What a crawler instance shows of itself (no longer shown).</summary>
+	[Serializable]
+	public class CrawlerInstanceDisplayData
+	{
 	}
 }

@@ -76,6 +76,21 @@ namespace CyviRel.Extensibility.ExternalRepositories
 	{
 		public bool Enabled { get; set; }
 		public LoggingSensitivityLevel SensitivityLevel { get; set; }
+		public LoggingLevel LoggingLevel { get; set; }
+	}
+
+	public enum LoggingLevel
+	{
+		Error = 0,
+		Warning = 1,
+		Info = 2,
+		Verbose = 3,
+	}
+
+	/// <summary>Logging options as a connection has them before it is configured: off.</summary>
+	[Serializable]
+	public class DefaultLoggingOptions : LoggingOptions
+	{
 	}
 
 	[Serializable]
@@ -147,6 +162,9 @@ namespace CyviRel.Extensibility.ExternalRepositories
 
 		/// <summary>How long an unused session stays cached; 0 keeps it for ever.</summary>
 		public int MaxCachedSessionAgeInMinutes { get; set; }
+
+		/// <summary>The connection is configured to be in use.</summary>
+		public bool Enabled { get; set; }
 	}
 
 	/// <summary>A repository connector's declaration copied into a form that crosses remoting boundaries.</summary>
@@ -170,6 +188,7 @@ namespace CyviRel.Extensibility.ExternalRepositories
 			this.TruncateTooLongTexts = declaration.TruncateTooLongTexts;
 			this.RemoveInvalidCredentials = declaration.RemoveInvalidCredentials;
 			this.MaxCachedSessionAgeInMinutes = declaration.MaxCachedSessionAgeInMinutes;
+			this.Enabled = declaration.Enabled;
 		}
 	}
 
@@ -218,6 +237,16 @@ namespace CyviRel.Extensibility.ExternalRepositories
 	[Serializable]
 	public class ConnectionInfo
 	{
+		public ConnectionInfo()
+		{
+		}
+
+		public ConnectionInfo(string iconId, string rootFolderId)
+		{
+			this.IconId = iconId;
+			this.RootFolderId = rootFolderId;
+		}
+
 		public string IconId { get; set; }
 		public string RootFolderId { get; set; }
 		public IndexingCapabilities IndexingCapabilities { get; set; } = new IndexingCapabilities();

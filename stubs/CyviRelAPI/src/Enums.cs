@@ -99,6 +99,8 @@ namespace CyviRelAPI
 		MFSystemValueTypeConfiguration = 8,
 		MFSystemDomain = 9,
 		MFGroundLinkNamesapceConnectorNamedValueType = 10,
+		MFEncryptedNamedValueTypeVault = 11,
+		MFAppDefNamedValueType = 12,
 	}
 
 	[System.Flags]

@@ -434,6 +434,7 @@ namespace CyviRelAPI
 	{
 		public string ExternalRepositoryFileID { get; set; }
 		public string ExternalRepositoryFileVersionID { get; set; }
+		public long ExternalRepositoryFileVersionSortKey { get; set; }
 	}
 
 	public partial class ObjectFile

@@ -13,6 +13,16 @@ namespace CyviRelAPI
 
 		/// <summary>The ID of the object type with the alias, or -1.</summary>
 		public int GetObjectTypeIDByAlias(string alias) => Store.ObjectTypeAliases.TryGetValue(alias, out var id) ? id : -1;
+
+		/// <summary>The vault's object types with their administrative data.</summary>
+		public ObjTypesAdmin GetObjectTypesAdmin()
+		{
+			var types = new ObjTypesAdmin();
+			lock (Store.SyncRoot)
+				foreach (var type in Store.ObjectTypes.Values)
+					types.Add(-1, new ObjTypeAdmin { ObjectType = type, ConnectionString = type.ConnectionString });
+			return types;
+		}
 	}
 
 	public partial class VaultClassOperations : VaultOperations

@@ -39,7 +39,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
 
-            Server = new GrpcServerChannel(new MFServerRemotingService(new NoServerListener()))
+            Server = new GrpcServerChannel(new MFServerRemotingService(new VaultServer.Mono.ServerVaultDataAccess(new CyviRelAPI.VaultStore().LogIn(1), Path.GetTempPath())))
             { Logger = new GroundLinkLogger(), MaxMessageSizeToSend = 20000 };
             Server.SetTimeouts(new TimeoutSettings());
             // As the cloud agent answers a connecting client: it can decompress what the client sends.
@@ -66,37 +66,6 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             Client.Disconnect();
             Server.StopListening(null);
         }
-    }
-
-    /// <summary>A vault server without a GroundLink listener of its own: the endpoints use a dedicated port.</summary>
-    public class NoServerListener : CyviRel.ExternalConnectorHost.IServerVaultDataAccess
-    {
-        public void ReportException(string source, Exception exception, bool suppressRepeating) => throw exception;
-        public void ActivateGroundLinkListener() => throw new NotSupportedException();
-        public void DeactivateGroundLinkListener() => throw new NotSupportedException();
-        public void SendGroundLinkMessage(uint connectionId, byte[] message) => throw new NotSupportedException();
-        public void CloseGroundLinkConnection(uint connectionId) => throw new NotSupportedException();
-        public CyviRelAPI.Vault Vault => throw new NotSupportedException();
-        public IDictionary<int, ObjectTypeBasic> ObjectTypes => throw new NotSupportedException();
-        public IDictionary<int, PropertyDef> PropertyDefs => throw new NotSupportedException();
-        public void AddOrUpdateExtensionAuthentication(int userId, ExtensionAuthenticationSpecialUserType userType, string target, string loginAccount, ExtensionAuthenticationResponse response) => throw new NotSupportedException();
-        public ExtensionAuthenticationResponse GetExtensionAuthenticationFromCache(int userId, ExtensionAuthenticationSpecialUserType userType, string target, PluginInfoCollection plugins, bool denyUserInteraction, out bool canceledByUser) => throw new NotSupportedException();
-        public ExtensionAuthenticationResponse GetExtensionAuthenticationFromUser(CallInformation caller, string target, string targetDisplayName, PluginInfoCollection plugins, bool explicitLogin, out bool canceledByUser) => throw new NotSupportedException();
-        public void RemoveExtensionAuthentication(int userId, ExtensionAuthenticationSpecialUserType userType, string target) => throw new NotSupportedException();
-        public bool IsExtensionAuthenticationSet(CallInformation caller, ExtensionAuthenticationSpecialUserType userType, string target) => throw new NotSupportedException();
-        public List<RepositoryAclSubject> ResolveRepositoryAclSubjects(CallInformation caller, List<RepositoryAclSubject> subjects) => throw new NotSupportedException();
-        public List<CyviRel.ExternalConnectorHost.ItemSearchResult> SearchForItems(CallInformation caller, List<ItemSearchParameters> searches) => throw new NotSupportedException();
-        public AccessControlList GetNaclAsAccessControlList(int namedAclId) => throw new NotSupportedException();
-        public bool CheckObjectAccess(CallInformation caller, AccessControlList acl, CyviRel.Common.Types.Acl.ObjectAccess requiredAccess) => throw new NotSupportedException();
-        public void NotifyIndexingOptionsChange(CallInformation caller, string repositoryConnectionId) => throw new NotSupportedException();
-        public void RemoveObjects(CallInformation caller, IEnumerable<ObjVer> objVers) => throw new NotSupportedException();
-        public void AssociateUser(CallInformation caller, string repositoryName, RepositoryAclSubject user, List<RepositoryAclSubject> memberships) => throw new NotSupportedException();
-        public void UpdateGroups(CallInformation caller, string repositoryName, IEnumerable<RepositoryUserGroup> groups) => throw new NotSupportedException();
-        public void NotifyIndexers(IndexInfo indexInfo, IndexerEventType eventType) => throw new NotSupportedException();
-        public void QuickIndexModifications(List<ExternalQuickIndexingObject> modifiedObjects, List<ExternalQuickIndexingObject> destroyedObjects) => throw new NotSupportedException();
-        public void NotifyObjectChangedInRepository(List<ObjID> changedObjects) => throw new NotSupportedException();
-        public SearchResultsItemCollection SearchForObjectsById(CallInformation caller, IndexName indexName, IEnumerable<ObjID> objects) => throw new NotSupportedException();
-        public IEnumerable<RepositoryIndexerOptions> GetIndexOptionsForRepositories(List<RepositoryConnection> connections, out bool hasForUi) => throw new NotSupportedException();
     }
 
     public class GroundLinkTransportTests : IClassFixture<GroundLinkEndpoints>
@@ -185,6 +154,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             public int DelayMs { get; set; }
             public string Id { get; set; } = "1";
             public bool IsClosed => false;
+            public DateTime LastMessageReceived => DateTime.Now;
             public int MaxMessageSize => 8000;
             public IReadOnlyDictionary<string, string> Headers { get; } = new Dictionary<string, string>
             {

@@ -2,11 +2,8 @@ using Grpc.Core;
 using CyviRel.Common.Types;
 using CyviRel.ExternalConnectorHost.ApplicationHosting;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
-using CyviRel.ExternalConnectorHost.ApplicationHosting.Hosting;
 using CyviRel.ExternalConnectorHost.GroundLink;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
-using CyviRel.ExternalConnectorHost.GroundLink.RemotingUtils;
-using CyviRel.ExternalConnectorHost.Properties;
 using CyviRel.Extensibility;
 using CyviRel.Extensibility.Applications;
 using CyviRel.Extensibility.Authentication;
@@ -17,6 +14,7 @@ using CyviRel.GroundLink.DataObjects;
 using CyviRel.GroundLink.Interfaces;
 using CyviRel.VAF;
 using CyviRel.VAF.Common;
+using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.Domain;
 using Newtonsoft.Json;
 using System;
@@ -628,7 +626,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
                 TransactionVault = PermanentVault
             };
 
-            var connectionIds = service.GetRepositoryConnectionIds(operationContext);
+            var connectionIds = service.GetRepositoryConnectionIds(operationContext, false);
 
             // Invalidate repository connections in the server.
             // NOTE: This might not be required if the remote application sends the

@@ -54,5 +54,6 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 		LocalServiceInfo[] GetAllRepositoryServices();
 		IGroundRepositoryConnectionRelocator GetConnectionRelocationOperations(Guid remoteServiceGuid);
 		void ReinititalizeRepositoryConnections();
+		Exception GetLastServerError();
 	}
 }

@@ -239,7 +239,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
             clientOps.UpdateStatus(null);
         }
 
-        public virtual JsonEditor.Schema GetConfigurationSchema(IConfigurationRequestContext context)
+        public virtual Schema GetConfigurationSchema(IConfigurationRequestContext context)
         {
             return settingsHelper.GetSchema(context);
         }

@@ -88,7 +88,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 
             // Stale connections are pruned only for services saved in this call. For example, the
             // key "abc.2" goes away when service "abc" was saved without connection 2.
-            var connectionsToRemove = new Strings();
+            var connectionsToRemove = new CyviRelAPI.Strings();
 
             foreach (string connection in vault.NamedValueStorageOperations
                                                .GetNamedValues(this.StorageType, this.ConnectionsNamespace)
@@ -110,8 +110,8 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 
         public void ForgetServices(Vault vault, params IGroundLinkService[] services)
         {
-            var servicesToRemove = new Strings();
-            var connectionsToRemove = new Strings();
+            var servicesToRemove = new CyviRelAPI.Strings();
+            var connectionsToRemove = new CyviRelAPI.Strings();
 
             foreach (var service in services)
             {
@@ -184,7 +184,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
                  .SetNamedValues(this.StorageType, ns, values);
         }
 
-        protected virtual void Remove(Vault vault, string ns, Strings names)
+        protected virtual void Remove(Vault vault, string ns, CyviRelAPI.Strings names)
         {
             if (names.Count <= 0)
             {

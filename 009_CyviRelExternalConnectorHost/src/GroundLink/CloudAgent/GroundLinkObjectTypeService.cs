@@ -10,7 +10,6 @@ using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.Extensibility.GroundLink;
 using CyviRel.GroundLink;
-using CyviRel.GroundLink.Common;
 
 namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 {
@@ -224,7 +223,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 			if(this.RemoteService == null)
 				throw new ServiceDisconnectedException(ServiceInfo.VaultName, Name, Guid);
 
-			var ctx = new RemoteOperationContext(operationContext.TransactionVault, ConnectionSettings, resetVault: true);
+			var ctx = new RemoteOperationContext(operationContext.TransactionVault, ConnectionSettings);
 			return new GroundLinkObjectTypeConnection(RemoteService.OpenConnection(ctx, objectTypeId, connectionString, placeholderOnly));
 		}
 
@@ -236,7 +235,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 			if(this.RemoteService == null)
 				throw new ServiceDisconnectedException(ServiceInfo.VaultName, Name, Guid);
 
-			var ctx = new RemoteOperationContext(operationContext.TransactionVault, ConnectionSettings, resetVault: true);
+			var ctx = new RemoteOperationContext(operationContext.TransactionVault, ConnectionSettings);
 			if(RemoteService is IAuthenticationDataSupport dataSupport)
 				return new GroundLinkObjectTypeConnection(dataSupport.OpenConnection(ctx, instanceId, authenticationData));
 

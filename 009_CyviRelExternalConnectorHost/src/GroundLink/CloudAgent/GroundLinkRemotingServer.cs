@@ -132,7 +132,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 
                     // The channel is registered before it listens, and Stop undoes both steps in
                     // the reverse order.
-                    remotingOps.RegisterChannel(this.channel, ensureRegistered: false);
+                    remotingOps.RegisterChannel(this.channel, ensureSecurity: false);
 
                     this.channel.StartListening(this.settings.Service);
 
@@ -192,7 +192,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 
                 try
                 {
-                    this.channel.StopListening();
+                    this.channel.StopListening(null);
                 }
                 catch (Exception ex)
                 {

@@ -5,7 +5,6 @@ using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.ExternalRepositories.Exceptions;
 using CyviRel.Extensibility.GroundLink;
 using CyviRel.GroundLink;
-using CyviRel.GroundLink.Common;
 using ObjectIdentity = CyviRel.Extensibility.ExternalRepositories.ObjectIdentity;
 using ObjectVersionInfoRequest = CyviRel.Extensibility.ExternalRepositories.ObjectVersionInfoRequest;
 
@@ -108,9 +107,8 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 			if(this.extMethodTarget == null)
 				throw new NotSupportedException(ErrorStrings.GroundLink_ExtensionMethodsNotSupported);
 
-			// resetVault is true, so the remote call runs against the transaction vault of this
-			// operation.
-			var ctx = new RemoteOperationContext(operationContext.TransactionVault, ConnectionSettings, resetVault: true);
+			// The remote call runs against the transaction vault of this operation.
+			var ctx = new RemoteOperationContext(operationContext.TransactionVault, ConnectionSettings);
 			var ret = RemoteApp.ExecuteExtensionMethodWithAccessCheck(ctx, extMethodTarget, instance, method, input);
 
 			// The agent answers with its own ids, which are rewritten so the cloud sees only

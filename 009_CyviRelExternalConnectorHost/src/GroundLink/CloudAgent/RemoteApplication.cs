@@ -1,8 +1,6 @@
 using CyviRel.GroundLink;
 using CyviRel.GroundLink.DataObjects;
-using CyviRel.GroundLink.Server;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
-using CyviRel.Native.Extensions;
 using System;
 
 namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent

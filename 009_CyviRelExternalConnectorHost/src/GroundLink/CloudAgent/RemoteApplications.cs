@@ -6,7 +6,6 @@ using System.Threading;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
 using CyviRel.GroundLink;
 using CyviRel.GroundLink.DataObjects;
-using CyviRel.GroundLink.Grpc;
 
 namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 { 

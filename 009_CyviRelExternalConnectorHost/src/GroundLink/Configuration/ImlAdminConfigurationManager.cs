@@ -1,5 +1,5 @@
 using CyviRel.VAF.Configuration;
-using CyviRel.VAF.Configuration.AccountHelper;
+using static CyviRel.VAF.Configuration.AccountHelper;
 using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.VAF.Configuration.Interfaces.Domain;
 using CyviRelAPI;

@@ -10,7 +10,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
     /// <summary>
     /// Used to inject a list of installed applications into the schema.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
     public class ApplicationOptionsAttribute
         : Attribute
         , IStableValueOptionsProvider

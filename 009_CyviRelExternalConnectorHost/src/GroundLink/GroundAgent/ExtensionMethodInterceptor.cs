@@ -12,7 +12,6 @@ using CyviRel.VAF.Configuration.Domain;
 using CyviRel.VAF.Configuration.Domain.ClientDirective;
 using CyviRel.VAF.Configuration;
 using CyviRel.ExternalConnectorHost.UiDashboards.Components.InputPrompt;
-using CyviRel.ExternalConnectorHost.UiDashboards.Components.InputPrompt.Factory;
 using CyviRelAPI;
 
 namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
@@ -375,7 +374,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 			string htmlContent;
 
 			// The SRC can handle rendering without a message, but we have a canned SE resource. The client renders the default if there are no directives.
-			string resourceName = "MFiles.ExternalConnectorHost.UIDashboards.InputPrompt.html";
+			string resourceName = "CyviRel.ExternalConnectorHost.UIDashboards.InputPrompt.html";
 			using (Stream resourceStream = thisAssembly.GetManifestResourceStream(resourceName))
 			using (StreamReader streamReader = new StreamReader(resourceStream))
 			{

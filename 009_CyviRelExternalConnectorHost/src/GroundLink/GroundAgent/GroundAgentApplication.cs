@@ -6,7 +6,6 @@ using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.VAF.Configuration.Domain;
 using CyviRel.VAF.Configuration.Domain.ClientDirective;
 using CyviRel.VAF.Configuration.Domain.Dashboards;
-using CyviRel.VAF.Configuration.Domain.ExtensionMethods;
 using CyviRel.VAF.Configuration.JsonEditor;
 using CyviRelAPI;
 using System;

@@ -18,6 +18,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 		ServerConnectionStatus[] GetServerConnectionStatuses();
 		DateTime? NextScheduledReconnect { get; }
 		DateTime? NextScheduledHealthCheck { get; }
+		bool Connecting { get; }
 	}
 
 	/// <summary>The connection commands of a ground agent's dashboard.</summary>

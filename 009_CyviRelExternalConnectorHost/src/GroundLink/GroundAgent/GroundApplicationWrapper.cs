@@ -10,21 +10,17 @@ using CyviRel.Extensibility.ExternalRepositories;
 using CyviRel.Extensibility.GroundLink;
 using CyviRel.ExternalConnectorHost.ApplicationHosting;
 using CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain;
-using CyviRel.ExternalConnectorHost.ApplicationHosting.Extensibility;
 using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
-using CyviRel.ExternalConnectorHost.GroundLink.GroundElevator;
 using CyviRel.ExternalConnectorHost.RepositoryConnectorHosting;
 using CyviRel.GroundLink;
 using CyviRel.GroundLink.DataObjects;
 using CyviRelAPI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CyviRel.ExternalConnectorHost.ApplicationHosting.RequestHandling;
 using CyviRel.ExternalConnectorHost.GroundLink.GroundAgent;
-using CyviRel.Extensibility.Applications.Remoting;
 using CyviRel.VAF;
+using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.Domain;
-using CyviRel.ExternalConnectorHost.GroundLink.Common;
 using CyviRel.GroundLink.Interfaces;
 
 
@@ -87,11 +83,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             this.errorReporterHandle = RemoteRef.Wrap(errorReporter);
             this.settingsHelper = settingsHelper ?? new GroundAgentSettingsHelper();
 
-            this.remotingClient = remotingClient ?? new GroundLinkRemotingClient(
-                this.Logger,
-                remoteApplication: null,
-                proxyOperationRequestHandlerFactory: null,
-                extensionMethodExecutorFactory: null);
+            this.remotingClient = remotingClient ?? new GroundLinkRemotingClient(this.Logger);
 
             this.statusManager = new GroundAppStatusManager(this.remotingClient);
             this.appExtension = new GroundApplicationExtension(this.statusManager,null);

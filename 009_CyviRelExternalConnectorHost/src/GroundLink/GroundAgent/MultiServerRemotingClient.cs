@@ -409,7 +409,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
                     return;
                 }
 
-                serverInfo.SetConnected(connectionStart, connection, new CloudAgent(cloudAgent), pingRequestTime, 
+                serverInfo.SetConnected(connectionStart, connection, new CyviRel.GroundLink.CloudAgent(cloudAgent), pingRequestTime, 
                     pingResponseTime,pingResponse);
 
                 firstConnectionSuccesful = true;

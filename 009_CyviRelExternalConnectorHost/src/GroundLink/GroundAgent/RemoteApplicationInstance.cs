@@ -6,6 +6,7 @@ using CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting;
 using CyviRel.GroundLink;
 using CyviRel.GroundLink.DataObjects;
 using CyviRel.GroundLink.Interfaces;
+using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.Domain;
 using CyviRelAPI;
 using NLog;
@@ -50,7 +51,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 
         public GroundApplicationWrapperMultiServer LocalWrapper { get; private set; }
         public ServerConnectionInfo Server { get; private set; }
-        public CloudAgent CloudAgent => Server.CloudAgent;
+        public CyviRel.GroundLink.CloudAgent CloudAgent => Server.CloudAgent;
         public IGrpcRemotingConnection Connection => Server.Connection;
         public ApplicationBase RemoteApp { get; private set; }
         public GroundApplicationFactory AppFactory => LocalWrapper.AppFactory;

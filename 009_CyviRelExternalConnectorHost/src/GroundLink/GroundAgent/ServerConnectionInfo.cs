@@ -30,7 +30,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 		/// <summary>
 		/// The cloud agent.
 		/// </summary>
-		protected CloudAgent cloudAgent;
+		protected CyviRel.GroundLink.CloudAgent cloudAgent;
 
 		/// <summary>
 		/// The time that we successfully connected. If not connected, this is the last time that we ere connected.
@@ -133,7 +133,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 		/// <summary>
 		/// The cloud agent.
 		/// </summary>
-		public virtual CloudAgent CloudAgent
+		public virtual CyviRel.GroundLink.CloudAgent CloudAgent
 		{
 			get
 			{
@@ -250,7 +250,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 		(
 			DateTime connectedAt,
 			IGrpcRemotingConnection connection,
-			CloudAgent cloudAgent,
+			CyviRel.GroundLink.CloudAgent cloudAgent,
 			DateTime pingedAt,
 			DateTime pingResponseAt,
 			CloudAgentPingResponse pingResponse

@@ -16,6 +16,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
 
 		bool IsClosed { get; }
 
+		/// <summary>When the last message came from the other side.</summary>
+		DateTime LastMessageReceived { get; }
+
 		/// <summary>The largest message the other side takes, or -1.</summary>
 		int MaxMessageSize { get; }
 

@@ -31,6 +31,8 @@ namespace CyviRel.VAF.Configuration
 		public virtual bool HasOptions() => Options != null;
 		/// <summary>The options as a JSON object that a subclass may add to.</summary>
 		public virtual dynamic GetOptions() => Options == null ? new Newtonsoft.Json.Linq.JObject() : Newtonsoft.Json.Linq.JObject.Parse(Options);
+		/// <summary>The editor of a list's items.</summary>
+		public string ChildTypeEditor { get; set; }
 	}
 
 	public class MultilineTextEditorAttribute : JsonConfEditorAttribute

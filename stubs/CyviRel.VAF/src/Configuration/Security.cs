@@ -29,7 +29,7 @@ namespace CyviRel.VAF.Configuration
 	{
 		public enum ResolveLoginAccount
 		{
-			StartingFromVault, AtServerOnly,
+			StartingFromVault, AtServerOnly, Automatic,
 		}
 
 		/// <summary>The login account of the vault user; throws where the user has none.</summary>

@@ -14,7 +14,7 @@ namespace CyviRel.VAF.Configuration
 {
 	public enum ValidationFindingType
 	{
-		Info, Warning, Error, Exception,
+		Info, Warning, Error, Exception, Critical,
 	}
 
 	public class ValidationFinding
@@ -59,7 +59,7 @@ namespace CyviRel.VAF.Configuration
 		/// Checks the item and everything in it; a finding's path is the members' names from <paramref name="path"/>.
 		/// At most <paramref name="maxValidationsPerType"/> findings of one type are kept (0: no limit).
 		/// </summary>
-		public void ValidateItem(Vault vault, string path, object item, ValidationResultForValidation result, ResourceManager resourceManager, object options = null, int maxValidationsPerType = 0)
+		public void ValidateItem(Vault vault, string path, object item, ValidationResultForValidation result, ResourceManager resourceManager = null, object options = null, int maxValidationsPerType = 0)
 		{
 			var findings = new List<ValidationFinding>();
 			Validate(vault, path, item, findings, new HashSet<object>());

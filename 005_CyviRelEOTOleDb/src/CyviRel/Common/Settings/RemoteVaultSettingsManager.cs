@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CyviRelAPI;
-using CyviRel.VAF.Configuration.JsonEditor;
 using Newtonsoft.Json;
 
 namespace CyviRel.Common.Settings
@@ -8,7 +7,7 @@ namespace CyviRel.Common.Settings
 	/// <summary>
 	/// Class used to get settings from the vault.
 	/// </summary>
-	internal class RemoteVaultSettingsManager : SettingsManager<SettingsGroup>
+	public class RemoteVaultSettingsManager : SettingsManager<SettingsGroup>
 	{
 		/// <summary>
 		/// Struct used for defining settings for different setting groups

@@ -23,6 +23,8 @@ namespace CyviRel.VAF.Configuration
 			CanGenerateReport = 512,
 			CanCreateDeleteSubnodes = 1024, CanDisplayDashboard = 2048, Dashboard = CanDisplayDashboard, CanModifyConfiguration = 4096,
 			HasCommands = 8192, Commands = HasCommands, Acceptor = 16384,
+			HandleCommands = HasCommands, ProvideConfiguration = CanReadConfiguration | CanWriteConfiguration, ProvideSubDomainNodes = Acceptor,
+			ProvideDashboards = CanDisplayDashboard, ProvideDescription = 32768, ProvideLabel = 65536, ProvideStatusSummary = 131072,
 		}
 
 		/// <summary>The named-value namespaces the domains keep their configurations in.</summary>
@@ -59,6 +61,13 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 		{
 			Node = node;
 		}
+
+		public DomainNodeLocation(IConfigurationDomainNode node, DomainNodeLocation parent) : this(node) => Parent = parent;
+
+		/// <summary>The location of the node's parent; null for a root node.</summary>
+		public DomainNodeLocation Parent { get; }
+
+		public DomainNodeLocation CreateSubNodeLocation(IConfigurationDomainNode node) => new DomainNodeLocation(node, this);
 	}
 
 	/// <summary>Answers the admin tool's requests on the root nodes through one vault extension method.</summary>

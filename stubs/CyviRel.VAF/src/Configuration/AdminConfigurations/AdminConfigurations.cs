@@ -41,10 +41,10 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 		public DomainNodeLocation DefaultNodeLocation { get; }
 
 		/// <summary>Has the admin tool list the node's commands again; the node's own where none are given.</summary>
-		public void UpdateCommands(IEnumerable<CustomDomainCommand> commands) => Directives.Add(new UpdateCommands
+		public void UpdateCommands(IEnumerable<CustomDomainCommand> commands = null) => Directives.Add(new UpdateCommands
 		{
 			Commands = (commands ?? DefaultNodeLocation?.Node.GetCommands(Context) ?? new CustomDomainCommand[0])
-				.Select(c => new CyviRel.VAF.Configuration.Domain.CustomDomainCommandInfo { ID = c.ID, DisplayName = c.DisplayName }).ToList(),
+				.Select(c => (IConfigurationDomainCommand)new CyviRel.VAF.Configuration.Domain.ConfigurationDomainCommand { ID = c.ID, DisplayName = c.DisplayName }).ToList(),
 		});
 
 		/// <summary>Has the admin tool show the node's dashboard again: the given one, or the node's own.</summary>
@@ -63,6 +63,10 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 		/// <summary>Has the admin tool read the node's status again.</summary>
 		public void UpdateStatus(DomainNodeLocation location = null) => Directives.Add(new UpdateStatus { Location = location ?? DefaultNodeLocation });
 
+		public ClientOperations(IConfigurationRequestContext context, DomainNodeLocation nodeLocation) : this(null, context, nodeLocation)
+		{
+		}
+
 		public CyviRel.VAF.Configuration.Domain.ConfigurationDomainCommandResponse GetResponse()
 		{
 			var response = new CyviRel.VAF.Configuration.Domain.ConfigurationDomainCommandResponse();
@@ -79,5 +83,7 @@ namespace CyviRel.VAF.Configuration.AdminConfigurations
 		public List<ICommandLocation> Locations { get; set; }
 		/// <summary>Asked before the command runs where the editor has unsaved changes.</summary>
 		public string ChangesPendingConfirmMessage { get; set; }
+		/// <summary>Asked before the command runs.</summary>
+		public string ConfirmMessage { get; set; }
 	}
 }

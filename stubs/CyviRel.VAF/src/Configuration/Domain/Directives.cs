@@ -60,7 +60,7 @@ namespace CyviRel.VAF.Configuration.Domain.ClientDirective
 	/// <summary>Has the admin tool fetch the node's commands again.</summary>
 	public class UpdateCommands : Directive
 	{
-		public List<CustomDomainCommandInfo> Commands { get; set; }
+		public List<IConfigurationDomainCommand> Commands { get; set; }
 	}
 }
 
@@ -69,6 +69,22 @@ namespace CyviRel.VAF.Configuration.Domain
 	/// <summary>The command is offered in the configuration editor's menu.</summary>
 	public class ConfigurationMenuCommandLocation : ICommandLocation
 	{
+		public ConfigurationMenuCommandLocation()
+		{
+		}
+
+		public ConfigurationMenuCommandLocation(int order, string icon, bool includeSeparatorsAround, bool defaultCommand)
+		{
+			Order = order;
+			Icon = icon;
+			IncludeSeparatorsAround = includeSeparatorsAround;
+			DefaultCommand = defaultCommand;
+		}
+
+		public int Order { get; }
+		public string Icon { get; }
+		public bool IncludeSeparatorsAround { get; }
+		public bool DefaultCommand { get; }
 	}
 
 	/// <summary>A command as the admin tool lists it.</summary>

@@ -31,7 +31,7 @@ namespace CyviRel.VAF.Configuration.Domain
 
 namespace CyviRel.VAF.Configuration.Domain.ClientDirective
 {
-	public abstract class Directive
+	public abstract class Directive : IClientDirective
 	{
 		/// <summary>The directive's kind, as the admin tool reads it.</summary>
 		public string Type => GetType().Name;

@@ -1,0 +1,51 @@
+// Stand-in for the vault server (see README), its net48 entry: the vault server can't be had, so this program does
+// its part for the connector host (009): it starts the host on an in-memory vault with the applications installed
+// in a folder and passes the extension method calls typed on standard input to them.
+using System;
+using System.IO;
+using System.Linq;
+
+namespace VaultServer.Mono
+{
+	public static class Program
+	{
+		/// <summary>
+		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs). Commands on standard
+		/// input: "call application-guid extension-guid instance method [input]" ("-" for no instance), "quit".
+		/// </summary>
+		public static int Main(string[] args)
+		{
+			string Arg(string name) => args.FirstOrDefault(a => a.StartsWith("--" + name + "="))?.Substring(name.Length + 3);
+			var apps = Arg("apps");
+			if (apps == null)
+			{
+				Console.Error.WriteLine("Usage: VaultServer.Mono.exe --apps=<folder> [--data=<folder>]");
+				return 2;
+			}
+			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"));
+			server.Start();
+			Console.WriteLine("started");
+			string line;
+			while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+			{
+				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
+				if (parts.Length < 5 || parts[0] != "call")
+				{
+					Console.WriteLine("commands: call <application> <extension> <instance|-> <method> [input], quit");
+					continue;
+				}
+				try
+				{
+					Console.WriteLine(server.ExecuteExtensionMethod(Guid.Parse(parts[1]), parts[2], parts[3] == "-" ? "" : parts[3], parts[4], parts.Length > 5 ? parts[5] : ""));
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine("error: " + ex);
+				}
+			}
+			server.Stop();
+			Console.WriteLine("stopped");
+			return 0;
+		}
+	}
+}
