@@ -60,12 +60,6 @@ namespace CyviRelAPI
 			}
 		}
 
-		internal void RequireLoggedIn()
-		{
-			if (!LoggedIn)
-				throw ServerErrors.Error(ServerErrors.LoggedOut, "The vault session has ended.");
-		}
-
 		public VaultValueListOperations ValueListOperations => new VaultValueListOperations(this);
 		public VaultValueListItemOperations ValueListItemOperations => new VaultValueListItemOperations(this);
 		public VaultViewOperations ViewOperations => new VaultViewOperations(this);
