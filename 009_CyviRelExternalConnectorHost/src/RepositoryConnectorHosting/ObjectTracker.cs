@@ -29,8 +29,6 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			}
 		}
 
-		public bool IsTracked(string connectionId) => this.connections.ContainsKey(connectionId);
-
 		internal void Track(DownloadSession download, string connectionId) => this.downloads[download] = connectionId;
 
 		internal void Untrack(DownloadSession download) => this.downloads.TryRemove(download, out _);
