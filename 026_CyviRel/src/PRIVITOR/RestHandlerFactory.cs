@@ -171,7 +171,7 @@ namespace PRIVITOR
                 }
                 catch (Exception ex)
                 {
-                    var error = new RESTError(context.Request.Url.AbsolutePath, context.Request.HttpMethod, ex) { Status = StatusOf(ex) };
+                    var error = new RESTError(context.Request.Url.AbsolutePath, context.Request.HttpMethod, ex);
                     WriteError(context, error);
                 }
             }
