@@ -12,8 +12,8 @@ namespace CyviRelAPI
 		/// <summary>A vault on the server: its GUID (with braces), name, DNS names and in-memory state.</summary>
 		public class ServerVault
 		{
-			public string GUID { get; set; }
-			public string Name { get; set; }
+			public string GUID => Store.GUID;
+			public string Name => Store.Name;
 			public List<string> DNSNames { get; } = new List<string>();
 			public VaultStore Store { get; } = new VaultStore();
 
@@ -36,8 +36,8 @@ namespace CyviRelAPI
 
 		public static ServerVault AddVault(string guid, string name)
 		{
-			var vault = new ServerVault { GUID = "{" + Guid.Parse(guid).ToString().ToUpperInvariant() + "}", Name = name };
-			vault.Store.GUID = vault.GUID;
+			var vault = new ServerVault();
+			vault.Store.GUID = "{" + Guid.Parse(guid).ToString().ToUpperInvariant() + "}";
 			vault.Store.Name = name;
 			lock (SyncRoot)
 				Vaults.Add(vault);
