@@ -358,8 +358,9 @@ namespace CyviRelAPI
 		{
 		}
 
-		public void SetServerDataPushSink(IServerDataPushSink sink) => Sink = sink;
-		public IServerDataPushSink Sink { get; private set; }
+		public void SetServerDataPushSink(IServerDataPushSink sink)
+		{
+		}
 
 		public void SendResponse(int requestID, string response) =>
 			throw ServerErrors.Error(ServerErrors.NotFound, $"The server has no request {requestID} waiting for a response.");
