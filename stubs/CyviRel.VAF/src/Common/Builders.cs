@@ -42,7 +42,7 @@ namespace CyviRel.VAF.Common
 			Vault.ObjectSearchOperations.SearchForObjectsByConditionsEx(Conditions, searchFlags, sortResults, maxResults, searchTimeoutInSeconds);
 	}
 
-	/// <summary>Handed to scripts by 022 (mfiles/vaf); only its constructor is called.</summary>
+	/// <summary>Handed to scripts by 022 (its VafModule); only its constructor is called.</summary>
 	public class MFPropertyValuesBuilder
 	{
 		public Vault Vault { get; }

@@ -1,5 +1,5 @@
 // Stand-in for the vault application framework (see README): placeholder templates. 022 hands these types to
-// scripts (mfiles/vaf); no member is called.
+// scripts (its VafModule); no member is called.
 namespace CyviRel.VAF.Placeholders
 {
 	public class PlaceholderTemplate
