@@ -17,6 +17,11 @@ namespace CyviRel.Common
         }
 
         public object GetValue() => value;
+
+        /// <summary>The registry's kind of the value, by its type.</summary>
+        public RegistryValueKind ValueKind =>
+            value is int ? RegistryValueKind.DWord : value is long ? RegistryValueKind.QWord : value is string ? RegistryValueKind.String :
+            value is string[] ? RegistryValueKind.MultiString : value is byte[] ? RegistryValueKind.Binary : RegistryValueKind.Unknown;
     }
 
     /// <summary>
@@ -34,6 +39,7 @@ namespace CyviRel.Common
             Default = 0,
             KEY_READ = 0x20019,
             Force32BitView = 0x0200,
+            RegAccessRead = KEY_READ,
         }
 
         /// <summary>The value under the key of the root, or null where the key or the value does not exist.</summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
@@ -11,6 +12,8 @@ namespace CyviRel.Common.Settings
 		ServerDefinedGroup = Configuration,
 		/// <summary>The clients' settings.</summary>
 		Ficon,
+		/// <summary>005's spelling of the server's settings (it reads the server's "MFServer" node there).</summary>
+		ClientGroup = Configuration,
 	}
 
 	/// <summary>A node of a settings document; reading it does not change it.</summary>
@@ -28,6 +31,20 @@ namespace CyviRel.Common.Settings
 		{
 			var value = (this.token as JObject)?[name];
 			return value == null || value.Type == JTokenType.Null ? defaultValue : value.ToObject<T>();
+		}
+
+		/// <summary>
+		/// The element of the array at the dotted path whose <paramref name="key"/> value is <paramref name="id"/>;
+		/// found tells whether there is one (an empty node where not).
+		/// </summary>
+		public ImmutableNode GetArrayNode(string path, string key, int id, ref bool found)
+		{
+			JToken node = this.token;
+			foreach (var part in path.Split('.'))
+				node = (node as JObject)?[part];
+			var element = (node as JArray)?.OfType<JObject>().FirstOrDefault(e => e[key]?.Type == JTokenType.Integer && (int)e[key] == id);
+			found = element != null;
+			return new ImmutableNode(element);
 		}
 	}
 

@@ -22,6 +22,8 @@ namespace CyviRel.Extensibility.ExternalObjectTypes
 	{
 		public int Ordinal { get; set; }
 		public string Name { get; set; }
+		/// <summary>The column's data type, as the source names it mapped to the vault's.</summary>
+		public ColumnType Type { get; set; }
 	}
 
 	/// <summary>A value to write to a column.</summary>
@@ -43,5 +45,8 @@ namespace CyviRel.Extensibility.ExternalObjectTypes
 
 		/// <summary>The connection is configured to be in use.</summary>
 		public bool Enabled { get; set; }
+
+		/// <summary>The object type the connection serves, or null where none is chosen yet.</summary>
+		public int? ObjectTypeId { get; set; }
 	}
 }

@@ -76,12 +76,20 @@ namespace CyviRelAPI
 		string ConnectionString { get; }
 	}
 
+	[System.Serializable]
 	public class ObjTypeAdmin : IObjectTypeAdmin
 	{
 		public ObjType ObjectType { get; set; }
 		public string ConnectionString { get; set; }
+		/// <summary>An external object type's statements of the older kind, kept with the type (005 upgrades from them).</summary>
+		public string SelectStatement { get; set; }
+		public string InsertIntoStatement { get; set; }
+		public string UpdateStatement { get; set; }
+		public string DeleteStatement { get; set; }
+		public string SelectExtIDStatement { get; set; }
 	}
 
+	[System.Serializable]
 	public class ObjTypesAdmin : VaultCollection<ObjTypeAdmin>
 	{
 	}

@@ -33,14 +33,17 @@ namespace CyviRelAPI
 		public void set_Value(string name, object value) => this[name] = value;
 	}
 
+	[System.Serializable]
 	public class Strings : VaultCollection<string>
 	{
 	}
 
+	[System.Serializable]
 	public class StringsClass : Strings
 	{
 	}
 
+	[System.Serializable]
 	public class NamedValuesClass : NamedValues
 	{
 	}

@@ -80,7 +80,7 @@ namespace CyviRelAPI
 	}
 
 	/// <summary>The base of the operation groups: each works on the store of the session it came from.</summary>
-	public abstract class VaultOperations
+	public abstract class VaultOperations : MarshalByRefObject
 	{
 		protected readonly Vault vault;
 

@@ -37,6 +37,8 @@ namespace CyviRel.VAF.Configuration
 
 	public class MultilineTextEditorAttribute : JsonConfEditorAttribute
 	{
+		/// <summary>The longest text the editor takes.</summary>
+		public int MaxLength { get; set; }
 	}
 
 	public class JsonConfIntegerEditorAttribute : JsonConfEditorAttribute

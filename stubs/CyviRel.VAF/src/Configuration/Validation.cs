@@ -15,6 +15,8 @@ namespace CyviRel.VAF.Configuration
 	public enum ValidationFindingType
 	{
 		Info, Warning, Error, Exception, Critical,
+		/// <summary>A fact the check found (shown like an info).</summary>
+		Finding,
 	}
 
 	public class ValidationFinding

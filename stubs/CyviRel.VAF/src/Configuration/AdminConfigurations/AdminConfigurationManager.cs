@@ -25,6 +25,8 @@ namespace CyviRel.VAF.Configuration
 			HasCommands = 8192, Commands = HasCommands, Acceptor = 16384,
 			HandleCommands = HasCommands, ProvideConfiguration = CanReadConfiguration | CanWriteConfiguration, ProvideSubDomainNodes = Acceptor,
 			ProvideDashboards = CanDisplayDashboard, ProvideDescription = 32768, ProvideLabel = 65536, ProvideStatusSummary = 131072,
+			/// <summary>The service takes no configurations of its own: only object types mapped to it use it.</summary>
+			OnlyMappedServices = 262144,
 		}
 
 		/// <summary>The named-value namespaces the domains keep their configurations in.</summary>

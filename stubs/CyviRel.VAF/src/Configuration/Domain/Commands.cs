@@ -75,6 +75,11 @@ namespace CyviRel.VAF.Configuration.Domain
 	/// <summary>The command is offered as a button of the configuration editor's button bar.</summary>
 	public class ButtonBarCommandLocation : ICommandLocation
 	{
+		/// <summary>First on the bar, as text.</summary>
+		public ButtonBarCommandLocation() : this(0, CommandButtonStyle.Text)
+		{
+		}
+
 		public ButtonBarCommandLocation(int order, CommandButtonStyle style)
 		{
 			Order = order;
