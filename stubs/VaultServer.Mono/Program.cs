@@ -23,11 +23,15 @@ namespace VaultServer.Mono
 				return 2;
 			}
 			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"));
+			var externalObjectType = ExternalObjectTypeServer.FromArguments(server, args);
 			server.Start();
+			externalObjectType?.SaveConfiguration();
 			Console.WriteLine("started");
 			string line;
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			{
+				if (externalObjectType?.TryRun(line, Console.Out) == true)
+					continue;
 				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
 				if (parts.Length < 5 || parts[0] != "call")
 				{
