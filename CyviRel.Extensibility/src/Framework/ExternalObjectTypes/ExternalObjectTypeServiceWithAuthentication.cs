@@ -95,12 +95,8 @@ namespace CyviRel.Extensibility.Framework.ExternalObjectTypes
 		{
 			var vault = this.ApplicationContext.PermanentVault;
 			var json = vault.NamedValueStorageOperations.GetNamedValues(MFNamedValueType.MFSystemAdminConfiguration, this.GetDomainId(instance))[ConfigurationKey] as string;
-			var config = string.IsNullOrEmpty(json) ? new TConfiguration() : JsonConvert.DeserializeObject<TConfiguration>(json);
-			var connected = this.ConnectedObjectTypes().Where(c => c.Instance == instance).Select(c => (int?)c.ObjectTypeId).FirstOrDefault();
-			if (config.Declaration == null)
-				config.Declaration = new ExternalObjectTypeDeclaration();
-			if (config.Declaration.ObjectTypeId == null)
-				config.Declaration.ObjectTypeId = connected;
+			var config = this.ForInstance(string.IsNullOrEmpty(json) ? new TConfiguration() : JsonConvert.DeserializeObject<TConfiguration>(json), instance);
+			var connected = config.Declaration.ObjectTypeId;
 			if (string.IsNullOrEmpty(json) && connected != null)
 			{
 				var objectTypeAdmin = vault.ObjectTypeOperations.GetObjectTypesAdmin().FirstOrDefault(t => t.ObjectType.ID == connected);
@@ -110,11 +106,21 @@ namespace CyviRel.Extensibility.Framework.ExternalObjectTypes
 			return config;
 		}
 
+		/// <summary>The configuration with the instance's object type where it names none.</summary>
+		private TConfiguration ForInstance(TConfiguration config, string instance)
+		{
+			if (config.Declaration == null)
+				config.Declaration = new ExternalObjectTypeDeclaration();
+			if (config.Declaration.ObjectTypeId == null)
+				config.Declaration.ObjectTypeId = this.ConnectedObjectTypes().Where(c => c.Instance == instance).Select(c => (int?)c.ObjectTypeId).FirstOrDefault();
+			return config;
+		}
+
 		/// <summary>The configuration the inputs give ("configuration"), else the instance's latest one.</summary>
 		protected TConfiguration ConfigFromInput(IOperationContext operationContext, string instance, Dictionary<string, object> inputs)
 		{
 			if (inputs != null && inputs.TryGetValue("configuration", out var configuration) && configuration != null)
-				return configuration is JToken token ? token.ToObject<TConfiguration>() : JsonConvert.DeserializeObject<TConfiguration>(configuration.ToString());
+				return this.ForInstance(configuration is JToken token ? token.ToObject<TConfiguration>() : JsonConvert.DeserializeObject<TConfiguration>(configuration.ToString()), instance);
 			return this.LoadConfiguration(instance);
 		}
 
@@ -249,7 +255,7 @@ namespace CyviRel.Extensibility.Framework.ExternalObjectTypes
 			switch (method)
 			{
 				case ValidateConfigurationMethod:
-					var config = string.IsNullOrWhiteSpace(input) ? this.LoadConfiguration(instance) : JsonConvert.DeserializeObject<TConfiguration>(input);
+					var config = string.IsNullOrWhiteSpace(input) ? this.LoadConfiguration(instance) : this.ForInstance(JsonConvert.DeserializeObject<TConfiguration>(input), instance);
 					return JsonConvert.SerializeObject(this.RunCustomValidation(operationContext, instance, config).ToList());
 				case GetCommandsMethod:
 					return JsonConvert.SerializeObject(string.IsNullOrEmpty(instance) ? this.GetServiceCommands(operationContext) : this.GetServiceSubDomainCommands(instance));
