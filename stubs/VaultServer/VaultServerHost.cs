@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its gRPC host on 127.0.0.1.
 using System;
 using System.Linq;
 using System.Net;

@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its state: vaults, accounts, sessions, documents and WOPI locks.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its login service: credential and plugin logins, vault sessions, logout.
 using System;
 using System.Linq;
 using System.Security.Cryptography;

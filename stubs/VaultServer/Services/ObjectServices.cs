@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its object type and object services, answered from the in-memory vault.
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): how it finds the session a call names.
 using System;
 using Grpc.Core;
 

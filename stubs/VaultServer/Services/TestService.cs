@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its connection test.
 using System.Threading.Tasks;
 using CyviRel;
 using Grpc.Core;

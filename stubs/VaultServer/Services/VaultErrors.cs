@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): how it reports failures (status and error-stack trailer).
 using System.Runtime.CompilerServices;
 using CyviRel;
 using Google.Protobuf;

@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its anonymous vault extension method calls.
 using System;
 using System.Threading.Tasks;
 using CyviRel;

@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its vault list and version services.
 using System.Linq;
 using System.Threading.Tasks;
 using CyviRel;

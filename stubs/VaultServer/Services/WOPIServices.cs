@@ -1,3 +1,4 @@
+// Stand-in for the vault server, which can't be had here (see README): its WOPI services: sessions, locks, downloads, uploads, containers.
 using System;
 using System.IO;
 using System.Linq;
