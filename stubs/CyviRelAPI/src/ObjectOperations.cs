@@ -94,7 +94,7 @@ namespace CyviRelAPI
 			{
 				var record = Record(objVer.ObjID);
 				if (objVer.Version < 1 || objVer.Version > record.Versions.Count)
-					throw new ArgumentException($"Object version {objVer} does not exist.");
+					throw ServerErrors.Error(ServerErrors.NotFound, $"Object version {objVer} does not exist.");
 				return new ObjectVersionAndProperties
 				{
 					VersionData = Describe(objVer, record),
@@ -104,15 +104,18 @@ namespace CyviRelAPI
 		}
 
 		internal VaultStore.ObjectRecord Record(ObjID objID) =>
-			Store.Objects.TryGetValue((objID.Type, objID.ID), out var record) ? record : throw new ArgumentException($"Object {objID} does not exist.");
+			Store.Objects.TryGetValue((objID.Type, objID.ID), out var record) ? record : throw ServerErrors.Error(ServerErrors.NotFound, $"Object {objID} does not exist.");
 
-		internal void RequireCheckedOut(ObjVer objVer)
+		/// <summary>The version must be checked out, to this session's user unless <paramref name="toAnyUser"/> is set.</summary>
+		internal void RequireCheckedOut(ObjVer objVer, bool toAnyUser = false)
 		{
 			lock (Store.SyncRoot)
 			{
 				var record = Record(objVer.ObjID);
 				if (record.CheckedOutTo == 0 || objVer.Version != record.Versions.Count)
 					throw new InvalidOperationException($"Object version {objVer} is not checked out.");
+				if (!toAnyUser && record.CheckedOutTo != vault.SessionInfo.UserID)
+					throw ServerErrors.Error(ServerErrors.AccessDenied, $"Object {objVer.ObjID} is checked out to another user: access denied.");
 			}
 		}
 	}

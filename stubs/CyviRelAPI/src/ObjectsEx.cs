@@ -145,11 +145,15 @@ namespace CyviRelAPI
 			return history;
 		}
 
+		/// <summary>The object, else the value-list item, that has the GUID.</summary>
 		public ObjID GetObjIDByGUID(string guid)
 		{
 			lock (Store.SyncRoot)
 			{
 				var entry = Store.Objects.FirstOrDefault(o => Guid.TryParse(guid, out var g) && Guid.Parse(o.Value.GUID) == g);
+				var item = Store.ValueListItems.Values.FirstOrDefault(i => Guid.TryParse(guid, out var g) && Guid.TryParse(i.ItemGUID, out var h) && h == g);
+				if (entry.Value == null && item != null)
+					return new ObjIDClass { Type = item.ValueListID, ID = item.ID };
 				if (entry.Value == null)
 					throw ServerErrors.Error(ServerErrors.NotFound, $"The object {guid} was not found.");
 				return new ObjIDClass { Type = entry.Key.Item1, ID = entry.Key.Item2 };
@@ -191,7 +195,7 @@ namespace CyviRelAPI
 		/// <summary>Drops the checked-out version, leaving the latest checked-in one.</summary>
 		public ObjectVersion UndoCheckout(ObjVer objVer)
 		{
-			RequireCheckedOut(objVer);
+			RequireCheckedOut(objVer, true);
 			lock (Store.SyncRoot)
 			{
 				var record = Record(objVer.ObjID);

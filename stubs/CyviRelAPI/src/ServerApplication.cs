@@ -34,13 +34,18 @@ namespace CyviRelAPI
 		private bool connected;
 		/// <summary>The login account of the connection; null for an anonymous one.</summary>
 		internal string Account { get; private set; }
+		/// <summary>The computer name the connection gives, which the vault sessions opened through it report.</summary>
+		internal string LocalComputerName { get; private set; }
 
 		public MFServerConnection Connect(MFAuthType authType = MFAuthType.MFAuthTypeLoggedOnWindowsUser, object userName = null, object password = null, object domain = null,
 			string protocolSequence = "ncacn_ip_tcp", string networkAddress = "localhost", string endpoint = "2266", string localComputerName = "", bool allowAnonymousConnection = false) =>
 			LogIn(authType, userName as string, password as string, allowAnonymousConnection);
 
-		public MFServerConnection ConnectEx7(ConnectionData connectionData, MFAuthType authType, object userName, object password, object domain, object spn) =>
-			LogIn(authType, userName as string, password as string, connectionData?.AllowAnonymousConnection ?? false);
+		public MFServerConnection ConnectEx7(ConnectionData connectionData, MFAuthType authType, object userName, object password, object domain, object spn)
+		{
+			LocalComputerName = connectionData?.LocalComputerName;
+			return LogIn(authType, userName as string, password as string, connectionData?.AllowAnonymousConnection ?? false);
+		}
 
 		public MFServerConnection ConnectWithAuthenticationDataEx6(ConnectionData connectionData, PluginInfo pluginInfo, NamedValues authenticationData, string spn)
 		{
@@ -50,6 +55,7 @@ namespace CyviRelAPI
 				if (token != null && InMemoryServer.PluginTokens.TryGetValue(token, out var entry) && entry.plugin == pluginInfo?.Name)
 					account = entry.account;
 			Account = account ?? throw ServerErrors.Error(ServerErrors.AccessDenied, $"Authentication by the plugin '{pluginInfo?.Name}' failed: access denied.");
+			LocalComputerName = connectionData?.LocalComputerName;
 			connected = true;
 			return MFServerConnection.MFServerConnectionAuthenticated;
 		}
@@ -160,7 +166,13 @@ namespace CyviRelAPI
 		}
 
 		/// <summary>Opens a session on the vault as the connection's login account.</summary>
-		public Vault LogIn() => InMemoryServer.LogInToVault(GUID, application.Account ?? throw ServerErrors.Error(ServerErrors.AccessDenied, "Anonymous connections can't log in to a vault."));
+		public Vault LogIn()
+		{
+			var session = InMemoryServer.LogInToVault(GUID, application.Account ?? throw ServerErrors.Error(ServerErrors.AccessDenied, "Anonymous connections can't log in to a vault."));
+			if (!string.IsNullOrEmpty(application.LocalComputerName))
+				session.SessionInfo.LocalComputerName = application.LocalComputerName;
+			return session;
+		}
 	}
 
 	public class VaultsOnServer : VaultCollection<VaultOnServer>

@@ -170,6 +170,8 @@ namespace CyviRelAPI
 		/// <summary>Changes the stored item's name, parent and owner to the given item's.</summary>
 		public void UpdateValueListItem(ValueListItem item)
 		{
+			if (string.IsNullOrWhiteSpace(item.Name))
+				throw new ArgumentException("A value list item must have a name.");
 			lock (Store.SyncRoot)
 			{
 				if (!Store.ValueListItems.TryGetValue((item.ValueListID, item.ID), out var stored))

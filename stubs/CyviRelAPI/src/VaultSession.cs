@@ -105,7 +105,8 @@ namespace CyviRelAPI
 		/// <summary>Login accounts of the stand-in log in with their passwords.</summary>
 		public MFAuthType AuthenticationType => MFAuthType.MFAuthTypeSpecificMFilesUser;
 		public bool InternalUser => true;
-		public bool LicenseAllowsModifications => Account?.LicenseType != MFLicenseType.MFLicenseTypeReadOnlyLicense;
+		/// <summary>The licence side refuses: no account holds a licence that allows modifications.</summary>
+		public bool LicenseAllowsModifications => false;
 		public bool CanCreateObjects => LicenseAllowsModifications;
 		public bool CanForceUndoCheckout => FullControl;
 		public bool CanManageCommonUISettings => FullControl;
