@@ -54,6 +54,11 @@ namespace WebHost
 				.Select(r => (new Regex((string)r.Element("match").Attribute("url"), (string)r.Element("match").Attribute("ignoreCase") == "false" ? RegexOptions.None : RegexOptions.IgnoreCase),
 					(string)r.Element("action").Attribute("url"), (string)r.Element("action").Attribute("appendQueryString") != "false"))
 				.ToList();
+			// As an installation does, the product's version key (the site's settings key's parent's parent) names the
+			// installation's folder, from which the authentication plugins' web parts are loaded.
+			string settingsKey = PRIVITOR.Utils.Helper.GetGlobalKey(new CyviRelServerApplicationClass().GetAPIVersion().Display);
+			using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(settingsKey.Substring(0, settingsKey.IndexOf("\\Server\\"))))
+				key.SetValue("InstallDir", AppDomain.CurrentDomain.BaseDirectory);
 			foreach (var arg in args)
 			{
 				if (arg.StartsWith("--vault="))
@@ -111,6 +116,10 @@ namespace WebHost
 				query = rule.appendQuery && query.Length > 0 ? (targetQuery.Length > 0 ? targetQuery + "&" + query : query) : targetQuery;
 				break;
 			}
+			// The rewritten path reaches the handler in the query (restPath): System.Web refuses a ':' in a path, so the
+			// path it gets ends before the segment that holds one.
+			if (path.Contains(":"))
+				path = path.Substring(0, path.LastIndexOf('/', path.IndexOf(':')));
 			var worker = new WorkerRequest(request, path, query);
 			HttpRuntime.ProcessRequest(worker);
 			worker.Done.WaitOne();

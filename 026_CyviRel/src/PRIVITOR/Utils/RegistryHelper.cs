@@ -53,7 +53,8 @@ namespace PRIVITOR.Utils
             this.key = key;
         }
 
-        public string KeyName => key.Name;
+        /// <summary>The key's path under its hive (the hive's name left out), as the keys opened from the hive take it.</summary>
+        public string KeyName => key.Name.Substring(key.Name.IndexOf('\\') + 1);
 
         /// <summary>The value, or null where the key has none of the name.</summary>
         public object GetValue(string name) => key.GetValue(name);

@@ -33,13 +33,13 @@ namespace CyviRel.Web.Service.Utils
     {
         private const string Unknown = "application/octet-stream";
 
-        /// <summary>The content type of files with the extension; where the extension is not known, the given type (null: none).</summary>
+        /// <summary>The content type of files with the extension; where the extension is not known, the given type (null: a type whose text is null).</summary>
         public static MimeType GetMimeMappingOr(string extension, string defaultType)
         {
             string type = System.Web.MimeMapping.GetMimeMapping("file" + (extension ?? "").Trim());
             if (type == Unknown && defaultType != Unknown)
                 type = defaultType;
-            return type == null ? null : new MimeType(type);
+            return new MimeType(type);
         }
     }
 
