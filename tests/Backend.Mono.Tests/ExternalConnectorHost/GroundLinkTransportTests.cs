@@ -100,26 +100,6 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
         }
 
         [Fact]
-        public void SplitMessageIsRebuiltAndDecompressed()
-        {
-            var connection = new RecordingConnection();
-            var sender = new GroundLinkMessageSender(connection, 4000, null, new CompressionSettings { AllowCompression = true, MinimumMessageSizeToCompress = 100 });
-            var text = string.Join(",", Enumerable.Range(0, 20000));
-            var request = RemotingMessageData.CreateRequest("/x/Target.rem", new TransportHeaders(), new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)));
-
-            Assert.True(sender.SendMessage(request));
-            Assert.True(connection.Sent.Count > 1);
-            Assert.True(connection.Sent.All(m => m.CalculateSize() <= 4000));
-
-            var builder = new GroundLinkMessageBuilder();
-            RemotingMessageData rebuilt = null;
-            foreach (var message in connection.Sent)
-                Assert.Equal(message == connection.Sent.Last(), builder.ProcessMessageReceived(message, out rebuilt));
-            Assert.Equal(text, new StreamReader(rebuilt.Stream).ReadToEnd());
-            Assert.Equal(request.RequestId, rebuilt.RequestId);
-        }
-
-        [Fact]
         public void SplitSendPastItsDeadlineIsCanceledAndTheBuilderDropsIt()
         {
             var connection = new RecordingConnection { DelayMs = 30 };

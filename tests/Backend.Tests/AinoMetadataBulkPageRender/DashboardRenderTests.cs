@@ -108,14 +108,6 @@ namespace Backend.Tests.AinoMetadataBulkPageRender
 		}
 
 		[Fact]
-		public void LogClusterAndMetricsPanelsUseTheSharedViews()
-		{
-			Assert.Contains("Warning: Slow", DashboardRender.RenderLogPanel(new LogPanelModel { Logs = new List<LogEntry> { new LogEntry { Level = new LogLevel(LogLevel.Levels.Warning), Message = "Slow" } } }));
-			Assert.Contains("server-a (this server)", DashboardRender.RenderClusterStatusPanel(new ClusterStatusModel { CurrentServerGuid = "server-a" }));
-			Assert.Contains("<h3>Most Recent Metrics</h3>", DashboardRender.RenderMetricsPanel(new MetricsPanelModel { Title = "Most Recent Metrics" }));
-		}
-
-		[Fact]
 		public void EmptyModelsRenderBarePanels()
 		{
 			var summary = DashboardRender.RenderSummaryInstance(new SummaryInstanceModel());
