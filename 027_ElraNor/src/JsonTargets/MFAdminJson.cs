@@ -19,8 +19,21 @@ namespace ElraNor.JsonTargets
         /// <summary>The configuration as it was saved.</summary>
         public JToken OriginalSource { get; private set; }
 
-        /// <summary>Whether the configuration read back from the targets matches the saved one; null before a load.</summary>
-        public bool? SourcesMatch => mergedSource == null ? (bool?)null : JToken.DeepEquals(OriginalSource, mergedSource);
+        /// <summary>
+        /// Whether the configuration read back from the targets holds the saved one; null before a load. Members that
+        /// the load adds (the index targets' configuration types and generated GUIDs) don't count.
+        /// </summary>
+        public bool? SourcesMatch
+        {
+            get
+            {
+                if (mergedSource == null)
+                    return null;
+                var loadedWithSaved = (JObject)mergedSource.DeepClone();
+                loadedWithSaved.Merge(OriginalSource, new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Merge });
+                return JToken.DeepEquals(loadedWithSaved, mergedSource);
+            }
+        }
 
         public MFAdminJson(CyviRelAPI.Vault vault, NamedValueStorage namedValueStorage) : base(vault, namedValueStorage)
         {

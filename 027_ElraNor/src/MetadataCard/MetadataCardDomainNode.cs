@@ -396,7 +396,7 @@ namespace ElraNor.MetadataCard
 		MdcRule newRule = converter.UpgradeRule(ruleV1, filenameGuid);
 
 		// Append the converted rule to the current configuration
-		MdcConfiguration newConfiguration = JsonConvert.DeserializeObject<MdcConfiguration>(this.mdccOps.LoadVer2());
+		MdcConfiguration newConfiguration = JsonConvert.DeserializeObject<MdcConfiguration>(this.mdccOps.LoadVer2() ?? "{}");
 		if ( newConfiguration.Rules == null )
 		{
 		 newConfiguration.Rules = new List<MdcRule>();

@@ -205,6 +205,9 @@ namespace ElraNor.Resources {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to PlainTextLengthLimitBytes.
+        /// </summary>
         internal static string FilePreviews_ViewerFiles_PlainTextLengthLimitBytes__Label {
             get {
                 return ResourceManager.GetString("FilePreviews_ViewerFiles_PlainTextLengthLimitBytes__Label", resourceCulture);

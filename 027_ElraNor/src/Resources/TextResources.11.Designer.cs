@@ -236,6 +236,9 @@ namespace ElraNor.Resources
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to MaxFieldLengthKb.
+        /// </summary>
         internal static string Indexing_MaxFieldLengthKb__Label {
             get {
                 return ResourceManager.GetString("Indexing_MaxFieldLengthKb__Label", resourceCulture);
@@ -284,6 +287,9 @@ namespace ElraNor.Resources
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to MaxRecordLength.
+        /// </summary>
         internal static string Indexing_MaxRecordLength__Label {
             get {
                 return ResourceManager.GetString("Indexing_MaxRecordLength__Label", resourceCulture);
@@ -332,6 +338,9 @@ namespace ElraNor.Resources
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to MaxTotalFileDataLengthKb.
+        /// </summary>
         internal static string Indexing_MaxTotalFileDataLengthKb__Label {
             get {
                 return ResourceManager.GetString("Indexing_MaxTotalFileDataLengthKb__Label", resourceCulture);

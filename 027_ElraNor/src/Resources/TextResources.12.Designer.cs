@@ -295,18 +295,27 @@ namespace ElraNor.Resources {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to {0} ({2} bytes) is smaller than {1} ({3} KB)..
+        /// </summary>
         internal static string Indexing_Warnings_Max_Preview_Size_Smaller_Than_Single_File_Length {
             get {
                 return ResourceManager.GetString("Indexing_Warnings_Max_Preview_Size_Smaller_Than_Single_File_Length", resourceCulture);
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to {0} ({2} bytes) is smaller than {1} ({3} KB)..
+        /// </summary>
         internal static string Indexing_Warnings_Max_Record_Len_Smaller_Than_Total_File_Len {
             get {
                 return ResourceManager.GetString("Indexing_Warnings_Max_Record_Len_Smaller_Than_Total_File_Len", resourceCulture);
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to {0} ({2} KB) is smaller than {1} ({3} KB)..
+        /// </summary>
         internal static string Indexing_Warnings_Total_Files_Length_Smaller_Than_Single_File_Length {
             get {
                 return ResourceManager.GetString("Indexing_Warnings_Total_Files_Length_Smaller_Than_Single_File_Length", resourceCulture);

@@ -49,6 +49,9 @@ namespace ElraNor.Resources {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to The vault&apos;s default notification rule..
+        /// </summary>
         internal static string Notifications_Rules_Default__HelpText {
             get {
                 return ResourceManager.GetString("Notifications_Rules_Default__HelpText", resourceCulture);

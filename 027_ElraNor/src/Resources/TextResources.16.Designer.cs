@@ -25,6 +25,9 @@ namespace ElraNor.Resources {
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to Search.
+        /// </summary>
         internal static string Search__Label {
             get {
                 return ResourceManager.GetString("Search__Label", resourceCulture);
@@ -271,36 +274,54 @@ namespace ElraNor.Resources {
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to The active combined index &quot;{0}&quot; does not index metadata and file data together..
+        /// </summary>
         internal static string Search_Errors_InvalidActiveCombinedIndex {
             get {
                 return ResourceManager.GetString("Search_Errors_InvalidActiveCombinedIndex", resourceCulture);
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to The active combined index &quot;{0}&quot; does not exist..
+        /// </summary>
         internal static string Search_Errors_InvalidActiveCombinedIndex_DoesNotExist {
             get {
                 return ResourceManager.GetString("Search_Errors_InvalidActiveCombinedIndex_DoesNotExist", resourceCulture);
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to The active file data index &quot;{0}&quot; does not index file data..
+        /// </summary>
         internal static string Search_Errors_InvalidActiveFiledataIndex {
             get {
                 return ResourceManager.GetString("Search_Errors_InvalidActiveFiledataIndex", resourceCulture);
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to The active file data index &quot;{0}&quot; does not exist..
+        /// </summary>
         internal static string Search_Errors_InvalidActiveFiledataIndex_DoesNotExist {
             get {
                 return ResourceManager.GetString("Search_Errors_InvalidActiveFiledataIndex_DoesNotExist", resourceCulture);
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to The active metadata index &quot;{0}&quot; does not index metadata..
+        /// </summary>
         internal static string Search_Errors_InvalidActiveMetadataIndex {
             get {
                 return ResourceManager.GetString("Search_Errors_InvalidActiveMetadataIndex", resourceCulture);
             }
         }
 
+        /// <summary>
+        ///   Looks up a localized string similar to The active metadata index &quot;{0}&quot; does not exist..
+        /// </summary>
         internal static string Search_Errors_InvalidActiveMetadataIndex_DoesNotExist {
             get {
                 return ResourceManager.GetString("Search_Errors_InvalidActiveMetadataIndex_DoesNotExist", resourceCulture);

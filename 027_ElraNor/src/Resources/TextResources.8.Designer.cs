@@ -385,6 +385,9 @@ namespace ElraNor.Resources {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to The user has no login account..
+        /// </summary>
         internal static string Error_LoginAccountMissing {
             get {
                 return ResourceManager.GetString("Error_LoginAccountMissing", resourceCulture);
@@ -511,6 +514,9 @@ namespace ElraNor.Resources {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to Event Log.
+        /// </summary>
         internal static string EventLog_Reference {
             get {
                 return ResourceManager.GetString("EventLog_Reference", resourceCulture);
@@ -697,6 +703,9 @@ namespace ElraNor.Resources {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to The event log is disabled, though the vault&apos;s advanced event log is on..
+        /// </summary>
         internal static string EventLogWarning_disabled {
             get {
                 return ResourceManager.GetString("EventLogWarning_disabled", resourceCulture);

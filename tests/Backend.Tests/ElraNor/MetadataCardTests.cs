@@ -117,6 +117,15 @@ namespace Backend.Tests.ElraNor
 		}
 
 		[Fact]
+		public void ARuleImportedIntoAVaultWithoutAConfigurationIsItsFirst()
+		{
+			var write = JObject.Parse(vault.Request(1, "MetadataCard", "ImportRuleV1"))["Directives"][0]["Target"]["Source"]["Write"];
+			var upload = write["Params"].Select(p => (string)p).Concat(new[] { "rule.json", @"{ ""name"": ""First"", ""filter"": ""{}"", ""behavior"": ""{}"" }" }).ToArray();
+			var configuration = JObject.Parse((string)JObject.Parse(vault.Request(1, upload))["Directives"][0]["Configuration"]);
+			Assert.Equal("First", (string)configuration["Rules"].Single()["Name"]);
+		}
+
+		[Fact]
 		public void RulesAreExportedAndImportedForReplication()
 		{
 			Update(vault, MdccNamespace.Legacy, "primary", Ver1);

@@ -90,6 +90,20 @@ namespace Backend.Tests.ElraNor
 		}
 
 		[Fact]
+		public void ValidationNamesAnActiveIndexThatDoesNotExist()
+		{
+			var findings = JArray.Parse(vault.Request(1, "VaultSettings", "Validate", @"{ ""search"": { ""activeMetadataIndex"": ""missing"" } }"));
+			Assert.Equal("The active metadata index \"missing\" does not exist.", (string)findings.Single()["Message"]);
+		}
+
+		[Fact]
+		public void SavedIndexesLoadBackAsSaved()
+		{
+			vault.Request(1, "VaultSettings", "SaveConfiguration", @"{ ""search"": { ""indexes"": [ { ""name"": ""Main"", ""serviceType"": ""smartSearch"", ""enabled"": true } ] } }");
+			Assert.Contains("Round-Tripping Successful", vault.Request(1, "VaultSettings", "GetDashboardContent"));
+		}
+
+		[Fact]
 		public void SettingsJsonIsTheConfigurationWithoutPasswords()
 		{
 			vault.Request(2, "VaultSettings", "SaveConfiguration", Hierarchies);
