@@ -35,6 +35,10 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Equal("bob", (string)info["AccountName"]);
             Assert.False((bool)info["HasFullControlOfVault"]);
             Assert.True((bool)host.NewSession().LogIn().Json("GET", "/REST/session/sessioninfo")["IsAdminUser"]);
+            // The user's annotation state is read where it was written.
+            Assert.Equal("Show", (string)session.Json("GET", "/REST/vaults/annotationState"));
+            session.Json("POST", "/REST/vaults/annotationState", "\"Hide\"");
+            Assert.Equal("Hide", (string)session.Json("GET", "/REST/vaults/annotationState"));
 
             Assert.True((bool)session.Json("DELETE", "/REST/session")["Value"]);
             Assert.Equal(401, session.Send("GET", "/REST/session/vaultguid").status);
@@ -118,6 +122,8 @@ namespace Backend.Mono.Tests.WebApp
             scim.Authorization = "Bearer " + WebAppHost.ScimToken;
             Assert.True((bool)scim.Json("GET", "/REST/scim/ServiceProviderConfig")["patch"]["supported"]);
             Assert.Equal(new[] { "User", "Group" }, scim.Json("GET", "/REST/scim/Schemas")["Resources"].Select(s => (string)s["name"]));
+            Assert.Equal("Getting schema urn:ietf:params:scim:schemas:core:2.0:User not supported.",
+                (string)scim.Json("GET", "/REST/scim/Schemas/urn:ietf:params:scim:schemas:core:2.0:User")["detail"]);
 
             var carol = scim.Json("POST", "/REST/scim/Users", "{\"userName\":\"carol@example.com\",\"name\":{\"formatted\":\"Carol\"}}", 201);
             int id = (int)carol["id"];
