@@ -74,6 +74,14 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Equal(1, (int)session.Json("GET", "/REST/objects/0/count?p0=Offer%20letter")["Value"]);
             Assert.Equal(0, (int)session.Json("GET", "/REST/objects/1/count")["Value"]);
 
+            // The export answers the objects' chosen properties as CSV.
+            var offer = session.Json("GET", "/REST/objects?q=LETTER")["Items"].Single()["ObjVer"];
+            var (status, csv) = session.Send("POST", "/REST/views/exportdatatofile", "timeZoneOffset=0&isPerformSearch=false&PropertyDefIds=%5B0%5D" +
+                "&propertyColumnIDs=%5B0%5D&PropertyNames=" + System.Uri.EscapeDataString("[\"Name\"]") + "&ObjectsDetails=" + System.Uri.EscapeDataString(new JArray(offer).ToString()),
+                "application/x-www-form-urlencoded");
+            Assert.Equal(200, status);
+            Assert.Equal(new[] { "sep=,", "Name", "Offer letter" }, csv.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None).Take(3));
+
             var view = session.Json("PUT", "/REST/views?p0%5E=Off", "{\"Name\":\"Offers\",\"Common\":false,\"SearchIn\":\"\"}");
             Assert.Equal(new[] { "Offer letter" }, Titles(session.Json("GET", "/REST/views/V" + (int)view["ID"] + "/objects")));
             Assert.Equal(new[] { "Offer letter" }, Titles(session.Json("GET", "/REST/views/V" + (int)view["ID"] + "/searchws")));

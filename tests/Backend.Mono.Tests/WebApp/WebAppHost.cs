@@ -108,7 +108,7 @@ namespace Backend.Mono.Tests.WebApp
         public string Authorization { get; set; }
         public string CsrfToken { get; set; }
 
-        public (int status, string body) Send(string method, string path, string json = null)
+        public (int status, string body) Send(string method, string path, string json = null, string contentType = "application/json")
         {
             var request = (HttpWebRequest)WebRequest.Create(address + path);
             request.Method = method;
@@ -124,7 +124,7 @@ namespace Backend.Mono.Tests.WebApp
             if (method != "GET" && method != "DELETE")
             {
                 var body = Encoding.UTF8.GetBytes(json ?? "");
-                request.ContentType = "application/json";
+                request.ContentType = contentType;
                 request.ContentLength = body.Length;
                 using (var stream = request.GetRequestStream())
                     stream.Write(body, 0, body.Length);
