@@ -35,6 +35,10 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Equal("bob", (string)info["AccountName"]);
             Assert.False((bool)info["HasFullControlOfVault"]);
             Assert.True((bool)host.NewSession().LogIn().Json("GET", "/REST/session/sessioninfo")["IsAdminUser"]);
+            // The user's annotation state is read where it was written.
+            Assert.Equal("Show", (string)session.Json("GET", "/REST/vaults/annotationState"));
+            session.Json("POST", "/REST/vaults/annotationState", "\"Hide\"");
+            Assert.Equal("Hide", (string)session.Json("GET", "/REST/vaults/annotationState"));
 
             Assert.True((bool)session.Json("DELETE", "/REST/session")["Value"]);
             Assert.Equal(401, session.Send("GET", "/REST/session/vaultguid").status);
@@ -69,6 +73,14 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Equal(new[] { "Contract" }, Titles(session.Json("GET", "/REST/objects/0?p0*=ct")));
             Assert.Equal(1, (int)session.Json("GET", "/REST/objects/0/count?p0=Offer%20letter")["Value"]);
             Assert.Equal(0, (int)session.Json("GET", "/REST/objects/1/count")["Value"]);
+
+            // The export answers the objects' chosen properties as CSV.
+            var offer = session.Json("GET", "/REST/objects?q=LETTER")["Items"].Single()["ObjVer"];
+            var (status, csv) = session.Send("POST", "/REST/views/exportdatatofile", "timeZoneOffset=0&isPerformSearch=false&PropertyDefIds=%5B0%5D" +
+                "&propertyColumnIDs=%5B0%5D&PropertyNames=" + System.Uri.EscapeDataString("[\"Name\"]") + "&ObjectsDetails=" + System.Uri.EscapeDataString(new JArray(offer).ToString()),
+                "application/x-www-form-urlencoded");
+            Assert.Equal(200, status);
+            Assert.Equal(new[] { "sep=,", "Name", "Offer letter" }, csv.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None).Take(3));
 
             var view = session.Json("PUT", "/REST/views?p0%5E=Off", "{\"Name\":\"Offers\",\"Common\":false,\"SearchIn\":\"\"}");
             Assert.Equal(new[] { "Offer letter" }, Titles(session.Json("GET", "/REST/views/V" + (int)view["ID"] + "/objects")));
@@ -118,6 +130,8 @@ namespace Backend.Mono.Tests.WebApp
             scim.Authorization = "Bearer " + WebAppHost.ScimToken;
             Assert.True((bool)scim.Json("GET", "/REST/scim/ServiceProviderConfig")["patch"]["supported"]);
             Assert.Equal(new[] { "User", "Group" }, scim.Json("GET", "/REST/scim/Schemas")["Resources"].Select(s => (string)s["name"]));
+            Assert.Equal("Getting schema urn:ietf:params:scim:schemas:core:2.0:User not supported.",
+                (string)scim.Json("GET", "/REST/scim/Schemas/urn:ietf:params:scim:schemas:core:2.0:User")["detail"]);
 
             var carol = scim.Json("POST", "/REST/scim/Users", "{\"userName\":\"carol@example.com\",\"name\":{\"formatted\":\"Carol\"}}", 201);
             int id = (int)carol["id"];
