@@ -21,6 +21,7 @@ namespace Backend.Mono.Tests.WebApp
             var session = host.NewSession();
             Assert.Equal("1.0.0.0", (string)session.Json("GET", "/REST/server/version")["Value"]);
             Assert.True((bool)session.Json("GET", "/REST/server/status")["Successful"]);
+            Assert.Equal("AAD.SCIM", (string)session.Json("GET", "/REST/server/authenticationprotocols").Single()["Name"]);
             session.Json("GET", "/REST/server/vaults/{11111111-2222-3333-4444-000000000000}/status", null, 404);
 
             Assert.Equal(401, session.Send("GET", "/REST/session/vaultguid").status);
