@@ -22,7 +22,7 @@ namespace CyviRel.DeclConfig.Mds.Adapter
             }
 
             var assemblyFile = Path.Combine(dir, assemblyName + ".dll");
-            if (File.Exists(assemblyFile))
+            if (System.IO.File.Exists(assemblyFile))
             {
                 return Assembly.LoadFrom(assemblyFile);
             }

@@ -16,6 +16,7 @@ namespace VaultServer
 			await using var host = new VaultServerHost(state);
 			await host.StartAsync(port);
 			Console.WriteLine($"Vault server stand-in listening on 127.0.0.1:{host.Port}");
+			Applications.DeclConfig.Start(state, host.Port);
 			if (args.Any(a => a.StartsWith("--app=")))
 				return Applications.ApplicationConsole.Run(args, state.Vaults.FirstOrDefault()?.Store ?? new CyviRelAPI.VaultStore(), Console.In, Console.Out);
 			await host.WaitForShutdownAsync();

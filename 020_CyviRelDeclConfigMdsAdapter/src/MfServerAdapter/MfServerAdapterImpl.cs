@@ -28,5 +28,25 @@ namespace CyviRel.DeclConfig.Mds.Adapter.MfServerAdapter
 
     public class MfServerAdapterImpl
     {
+        /// <summary>
+        /// The server yields a session of its own and the port of its local gRPC endpoint: the client
+        /// library's singleton is pointed at that port and works in that session.
+        /// </summary>
+        public void YieldDeclMds(byte[] sessionId, string localGrpcPort)
+        {
+            CyviRelGrpc.LocalGrpcEndpoint = "127.0.0.1:" + localGrpcPort;
+            CyviRelGrpc.Client.AttachBinarySessionId(sessionId);
+        }
+
+        /// <summary>
+        /// Deploys in the session the server yielded, which must still be logged in.
+        /// </summary>
+        public void DeployDeclMds()
+        {
+            if (!CyviRelGrpc.Client.IsLoggedIn())
+            {
+                throw new System.InvalidOperationException("The session the server yielded is not logged in.");
+            }
+        }
     }
 }
