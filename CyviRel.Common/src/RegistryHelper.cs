@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace CyviRel.Common
@@ -34,6 +35,7 @@ namespace CyviRel.Common
             Default = 0,
             KEY_READ = 0x20019,
             Force32BitView = 0x0200,
+            eregaccessSystemNative = 0x0100,
         }
 
         /// <summary>The value under the key of the root, or null where the key or the value does not exist.</summary>
@@ -45,6 +47,17 @@ namespace CyviRel.Common
             {
                 var value = key?.GetValue(valueName);
                 return value == null ? null : new RegValue(value);
+            }
+        }
+
+        /// <summary>The names of the subkeys of the key of the root; none where the key does not exist.</summary>
+        public static List<string> EnumSubkeys(UIntPtr root, enumRegistryAccessFlags flags, string subKey)
+        {
+            if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows) || root != HKEY_LOCAL_MACHINE)
+                return new List<string>();
+            using (var key = Registry.LocalMachine.OpenSubKey(subKey))
+            {
+                return new List<string>(key?.GetSubKeyNames() ?? new string[0]);
             }
         }
     }
