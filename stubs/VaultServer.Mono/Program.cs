@@ -11,7 +11,8 @@ namespace VaultServer.Mono
 	{
 		/// <summary>
 		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs). Commands on standard
-		/// input: "call application-guid extension-guid instance method [input]" ("-" for no instance), "quit".
+		/// input: "call application-guid extension-guid instance method [input]" ("-" for no instance), "sync file
+		/// destination" (the file metadata writer, 011, for a new document), "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -28,6 +29,19 @@ namespace VaultServer.Mono
 			string line;
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			{
+				if (line.StartsWith("sync "))
+				{
+					var files = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+					try
+					{
+						Console.WriteLine(FileMetadataSync.Run(server.Vault, files[1], files[2]));
+					}
+					catch (Exception ex)
+					{
+						Console.WriteLine("error: " + ex);
+					}
+					continue;
+				}
 				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
 				if (parts.Length < 5 || parts[0] != "call")
 				{

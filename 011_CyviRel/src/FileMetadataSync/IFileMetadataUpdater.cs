@@ -22,13 +22,13 @@ namespace CyviRel.FileMetadataSync
         /// Determines whether the given file has MFiles properties.
         /// </summary>
         /// <param name="srcFile">The file.</param>
-        bool ContainsMFilesProperties(string srcFile, bool failOnUnsupportedFile);
+        bool ContainsCyviRelProperties(string srcFile, bool failOnUnsupportedFile);
 
         /// <summary>
         /// Gets the m files properties.
         /// </summary>
         /// <param name="srcFile">The source file.</param>
-        Strings GetMFilesMetadataRefs(string srcFile, bool failOnUnsupportedFile);
+        Strings GetCyviRelMetadataRefs(string srcFile, bool failOnUnsupportedFile);
         /// <summary>
         /// Gets the properties.
         /// </summary>
@@ -36,7 +36,7 @@ namespace CyviRel.FileMetadataSync
 
         /// <summary>
         /// Fetches only the properties named by metadataRefs, such as those returned by
-        /// GetMFilesMetadataRefs.
+        /// GetCyviRelMetadataRefs.
         /// </summary>
         EmbeddedMetadataProperties GetPropertiesForMetadataReferences(Vault vault, ObjVer objVer, Strings metadataRefs);
         /// <summary>

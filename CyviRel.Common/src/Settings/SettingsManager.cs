@@ -9,6 +9,7 @@ namespace CyviRel.Common.Settings
 		/// <summary>The server's settings of the vault.</summary>
 		Configuration,
 		ServerDefinedGroup = Configuration,
+		GlobalServerSettingsGroup = Configuration,
 		/// <summary>The clients' settings.</summary>
 		Ficon,
 	}
@@ -28,6 +29,19 @@ namespace CyviRel.Common.Settings
 		{
 			var value = (this.token as JObject)?[name];
 			return value == null || value.Type == JTokenType.Null ? defaultValue : value.ToObject<T>();
+		}
+
+		/// <summary>Whether the node holds the named value.</summary>
+		public bool HasValue(string name)
+		{
+			var value = (this.token as JObject)?[name];
+			return value != null && value.Type != JTokenType.Null;
+		}
+
+		/// <summary>The named child node; an empty node where it is missing.</summary>
+		public ImmutableNode GetNode(string name)
+		{
+			return new ImmutableNode((this.token as JObject)?[name]);
 		}
 	}
 

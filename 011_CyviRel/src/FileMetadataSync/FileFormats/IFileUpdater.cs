@@ -10,9 +10,9 @@ namespace CyviRel.FileMetadataSync.FileFormats
     /// </summary>
     internal interface IFileUpdater
     {
-        bool ContainsMFilesProperties(string srcFile);
+        bool ContainsCyviRelProperties(string srcFile);
 
-        Strings GetMFilesProperties(string srcFile);
+        Strings GetCyviRelProperties(string srcFile);
 
         /// <summary>
         /// Returns true only when dstFile was written with changed values.

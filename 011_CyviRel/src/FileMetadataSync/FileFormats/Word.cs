@@ -55,7 +55,7 @@ namespace CyviRel.FileMetadataSync.FileFormats
         /// <summary>
         /// Loads the whole document just to test for placeholders; the prefix match ignores case.
         /// </summary>
-        public bool ContainsMFilesProperties(string srcFile)
+        public bool ContainsCyviRelProperties(string srcFile)
         {
             Document document = new Document(srcFile);
             if (CollectMFilesPropertiesInWordDocument(document).Count > 0)
@@ -69,7 +69,7 @@ namespace CyviRel.FileMetadataSync.FileFormats
         /// Each placeholder name is added with index -1, which appends it, in the order properties
         /// first, then variables.
         /// </summary>
-        public Strings GetMFilesProperties(string srcFile)
+        public Strings GetCyviRelProperties(string srcFile)
         {
             Document document = new Document(srcFile);
             List<string> collection = CollectMFilesPropertiesInWordDocument(document);
