@@ -115,7 +115,7 @@ namespace Aspose.Words
 				yield return footer.Footer;
 		}
 
-		/// <summary>The fields, simple (fldSimple) and complex (begin, code, separate, result, end), in order.</summary>
+		/// <summary>The fields of each part: its simple ones (fldSimple), then its complex ones (begin, code, separate, result, end).</summary>
 		internal IEnumerable<Field> ReadFields()
 		{
 			var fields = new List<Field>();
