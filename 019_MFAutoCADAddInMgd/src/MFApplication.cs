@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Windows;
 using Autodesk.Windows;
 using CyviRelAPI;
+using CyviRelAPI.Extensions;
 using CyviRel.Common;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Runtime;

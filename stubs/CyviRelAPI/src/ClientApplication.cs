@@ -1,6 +1,6 @@
 // Stand-in for the vault desktop client's COM API (see README): the client application, which tells its version,
-// the drive letter of its virtual drive and the vault connections its settings list, and its resource manager. The
-// client's resource DLL can't be had: its strings are blank placeholders.
+// the drive letter of its virtual drive and the vault connections its settings list. (Its string resources are the
+// product's, CyviRelAPI.Extensions.MFResourceManager.)
 using System.Collections.Generic;
 
 namespace CyviRelAPI
@@ -32,11 +32,5 @@ namespace CyviRelAPI
 
 	public class VaultConnections : VaultCollection<VaultConnection>
 	{
-	}
-
-	/// <summary>The client's localized strings by module and id; the resource DLL holding them can't be had, so each is blank.</summary>
-	public class MFResourceManager
-	{
-		public string LoadResourceString(int module, int id) => "";
 	}
 }
