@@ -1,6 +1,6 @@
 // Stand-in for the AutoCAD host program (see README): the application, its documents and system variables, and the
 // interface by which it loads an add-in. The host itself can't be had: a document keeps the command strings sent to
-// it, in order, for the host to run.
+// it, in order, for the host to run; the host's system variables are kept by name.
 using System;
 using System.Collections.Generic;
 
@@ -47,15 +47,9 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
 
 		public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
 
+		/// <summary>Raised by the host when it has changed a system variable.</summary>
 		public static event SystemVariableChangedEventHandler SystemVariableChanged;
 
 		public static object GetSystemVariable(string name) => systemVariables.TryGetValue(name, out var value) ? value : null;
-
-		/// <summary>The host changes a system variable and tells the handlers.</summary>
-		public static void SetSystemVariable(string name, object value)
-		{
-			systemVariables[name] = value;
-			SystemVariableChanged?.Invoke(null, new SystemVariableChangedEventArgs { Name = name });
-		}
 	}
 }

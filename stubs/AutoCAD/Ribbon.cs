@@ -13,18 +13,12 @@ namespace Autodesk.Windows
 	{
 		public static RibbonControl Ribbon { get; set; }
 
+		/// <summary>Raised by the host when it has initialized a ribbon item.</summary>
 		public static event EventHandler<RibbonItemEventArgs> ItemInitialized;
-
-		/// <summary>The host tells that a ribbon item was initialized.</summary>
-		public static void OnItemInitialized(RibbonItem item)
-		{
-			ItemInitialized?.Invoke(null, new RibbonItemEventArgs { Item = item });
-		}
 	}
 
 	public class RibbonItemEventArgs : EventArgs
 	{
-		public RibbonItem Item { get; set; }
 	}
 
 	public class RibbonControl
