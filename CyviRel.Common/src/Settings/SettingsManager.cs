@@ -10,6 +10,7 @@ namespace CyviRel.Common.Settings
 		/// <summary>The server's settings of the vault.</summary>
 		Configuration,
 		ServerDefinedGroup = Configuration,
+		GlobalServerSettingsGroup = Configuration,
 		/// <summary>The clients' settings.</summary>
 		Ficon,
 		/// <summary>005's spelling of the server's settings (it reads the server's "MFServer" node there).</summary>
@@ -45,6 +46,19 @@ namespace CyviRel.Common.Settings
 			var element = (node as JArray)?.OfType<JObject>().FirstOrDefault(e => e[key]?.Type == JTokenType.Integer && (int)e[key] == id);
 			found = element != null;
 			return new ImmutableNode(element);
+		}
+
+		/// <summary>Whether the node holds the named value.</summary>
+		public bool HasValue(string name)
+		{
+			var value = (this.token as JObject)?[name];
+			return value != null && value.Type != JTokenType.Null;
+		}
+
+		/// <summary>The named child node; an empty node where it is missing.</summary>
+		public ImmutableNode GetNode(string name)
+		{
+			return new ImmutableNode((this.token as JObject)?[name]);
 		}
 	}
 
