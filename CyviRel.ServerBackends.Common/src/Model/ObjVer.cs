@@ -8,5 +8,7 @@ namespace CyviRel.ServerBackends.Common.Model
         public int Type { get; set; }
         public int ID { get; set; }
         public int Version { get; set; }
+        public string ExternalRepositoryName { get; set; }
+        public string ExternalRepositoryObjectId { get; set; }
     }
 }
