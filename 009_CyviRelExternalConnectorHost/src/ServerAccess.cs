@@ -32,7 +32,7 @@ namespace CyviRel.ExternalConnectorHost
 		IServerAccess, ILicenseOperations, ILogOperations, ITerminologyOperations, IServerCapabilities,
 		IIntelligenceServiceOperations, IExternalRepositoryOperations, IObjectIndexerOperations, IApplicationExtensionOperations, IExternalObjectTypeOperations,
 		CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting.IMFServerRemotingServiceProvider,
-		IBroadcastMessageOperations, IConnectionRelocationOperations
+		IBroadcastMessageOperations, IConnectionRelocationOperations, IAnalyticsRelayOperations
 	{
 		#region Members
 

@@ -15,8 +15,13 @@ namespace CyviRel.ServerBackends.Llm.Client
     public class LlmClient : AbstractClient, ILlmService
     {
         public LlmClient(HttpClientConfiguration configuration)
-            : base(ApplySerializationSettings(configuration))
+            : base(configuration)
         {
+        }
+
+        public override void Configure(HttpClientConfiguration configuration)
+        {
+            base.Configure(ApplySerializationSettings(configuration));
         }
 
         private static HttpClientConfiguration ApplySerializationSettings(HttpClientConfiguration configuration)

@@ -4,7 +4,6 @@ using CyviRel.AinoMetadata.Dashboard;
 using CyviRel.AinoMetadata.ValueList;
 using CyviRel.Extensibility.Applications;
 using CyviRel.Extensibility.Framework.Applications;
-using CyviRel.Extensibility.Framework.Dashboards.Commands;
 using CyviRel.Extensibility.Framework.IntelligenceServices;
 using CyviRel.Extensibility.Framework.Terminologies;
 using CyviRel.Extensibility.IntelligenceServices;

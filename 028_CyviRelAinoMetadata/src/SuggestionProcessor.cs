@@ -8,6 +8,8 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Lookup = CyviRelAPI.Lookup;
+using PropertyValue = CyviRelAPI.PropertyValue;
 
 
 namespace CyviRel.AinoMetadata

@@ -99,7 +99,7 @@ namespace CyviRel.AinoMetadata
                 return new CyviRel.ServerBackends.Common.Model.ObjVer()
                 {
                     Type = 0,
-                    Id = -1,
+                    ID = -1,
                     Version = -1,
                     ExternalRepositoryName = null,
                     ExternalRepositoryObjectId = null
@@ -108,7 +108,7 @@ namespace CyviRel.AinoMetadata
             return new CyviRel.ServerBackends.Common.Model.ObjVer()
             {
                 Type = source.Type,
-                Id = source.ID,
+                ID = source.ID,
                 Version = source.Version,
                 ExternalRepositoryName = source.ExternalRepositoryName,
                 ExternalRepositoryObjectId = source.ExternalRepositoryObjectID

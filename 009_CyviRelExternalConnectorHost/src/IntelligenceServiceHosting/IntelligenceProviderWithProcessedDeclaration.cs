@@ -33,15 +33,16 @@ namespace CyviRel.ExternalConnectorHost.IntelligenceServiceHosting
 		public ProcessedDeclaration ProcessedDeclaration { get; private set; }
 
 		/// <summary>Resolves the declaration: each suggestion type keeps the property definitions the vault has.</summary>
-		public void Populate(IServerVaultDataAccess serverVaultDataAccess, IntelligenceProviderDeclaration declaration)
+		public void Populate(IServerVaultDataAccess serverVaultDataAccess, IntelligenceServiceDeclaration declaration)
 		{
 			this.ProcessedDeclaration = new ProcessedDeclaration
 			{
-				TimeoutSeconds = declaration.TimeoutSeconds,
+				TimeoutSeconds = declaration.TimeoutInSeconds,
 				MaxNumberOfSuggestionsPerTerm = declaration.MaxNumberOfSuggestionsPerTerm == 0 ? DefaultMaxNumberOfSuggestionsPerTerm : declaration.MaxNumberOfSuggestionsPerTerm,
 				PropertyDefsBySuggestionType = declaration.Suggestions
-					.GroupBy(s => s.Type)
-					.ToDictionary(g => g.Key, g => g.SelectMany(s => s.PropertyDefs).Where(serverVaultDataAccess.PropertyDefs.ContainsKey).Distinct().ToList()),
+					.Where(s => s.Term != null && s.PropertyDefId.HasValue)
+					.GroupBy(s => s.Term)
+					.ToDictionary(g => g.Key, g => g.Select(s => s.PropertyDefId.Value).Where(serverVaultDataAccess.PropertyDefs.ContainsKey).Distinct().ToList()),
 			};
 		}
 	}

@@ -49,7 +49,9 @@ namespace CyviRel.AinoMetadata.Analytics
                     var loginAccount = this.applicationContext.PermanentVault.UserOperations.GetLoginAccountOfUser(userId);
                     // Only the version string is reported, and it is reported under the license
                     // type key; the license type value itself is not used.
-                    operationContext.TransactionVault.SessionInfo.LicenseType(out var licenseType, out string version);
+                    CyviRelAPI.MFLicenseType licenseType = default;
+                    string version = null;
+                    operationContext.TransactionVault.SessionInfo.LicenseType(ref licenseType, ref version);
 
                     eventBuilder.WithProperty(AIAnalyticsProperties.LoginAccountUserDomain, loginAccount.DomainName)
                         .WithProperty(AIAnalyticsProperties.LoginAccountUserName, loginAccount.UserName)

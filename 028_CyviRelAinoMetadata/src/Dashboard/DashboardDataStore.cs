@@ -1,6 +1,7 @@
 using Html = Microsoft.AspNetCore.Html;
 using CyviRel.AinoMetadata.Dashboard.Helpers;
 using CyviRel.AinoMetadata.Dashboard.Models;
+using CyviRel.Extensibility.Applications;
 using CyviRel.VAF.AppTasks;
 using CyviRel.VAF.Common;
 using CyviRel.VAF.Configuration.Logging;

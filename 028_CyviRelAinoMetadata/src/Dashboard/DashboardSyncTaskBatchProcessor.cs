@@ -25,6 +25,11 @@ namespace CyviRel.AinoMetadata.Dashboard
         public static readonly string TaskType
             = "TaskType.AinoMetadataDashboardSync";
 
+        public DashboardSyncTaskBatchProcessor(CyviRelAPI.Vault vault, CyviRel.VAF.Common.ApplicationTaskQueue.TaskQueueManager taskQueueManager, System.Action<TaskProcessorJob> handler, System.Threading.CancellationToken cancellationToken)
+            : base(vault, taskQueueManager, handler, cancellationToken)
+        {
+        }
+
         public string CreateDashboardSyncTask(IEnumerable<ExtractMetadataResult> data)
         {
             // The results are serialized to UTF-8 JSON as the task payload, with no schedule time

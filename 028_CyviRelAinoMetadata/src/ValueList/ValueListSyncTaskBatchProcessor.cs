@@ -19,5 +19,10 @@ namespace CyviRel.AinoMetadata.ValueList
         /// </summary>
         public static readonly string TaskType
             = "TaskType.AinoMetadataValueListSync";
+
+        public ValueListSyncTaskBatchProcessor(CyviRelAPI.Vault vault, CyviRel.VAF.Common.ApplicationTaskQueue.TaskQueueManager taskQueueManager, System.Action<TaskProcessorJob> handler, System.Threading.CancellationToken cancellationToken)
+            : base(vault, taskQueueManager, handler, cancellationToken)
+        {
+        }
     }
 }

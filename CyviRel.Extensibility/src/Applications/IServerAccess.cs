@@ -89,6 +89,12 @@ namespace CyviRel.Extensibility.Applications
 		void SendBroadcastMessage(string msgType, string msgData);
 	}
 
+	/// <summary>Server access that relays an application's analytics events to the server.</summary>
+	public interface IAnalyticsRelayOperations
+	{
+		void SendAnalyticsMessage(string eventName, string category, string jsonEvents);
+	}
+
 	/// <summary>Server access that lists the repository services whose connections may be moved.</summary>
 	public interface IConnectionRelocationOperations
 	{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using CyviRel.Extensibility.Applications;
 using CyviRel.Common.Types;
 
@@ -24,38 +25,61 @@ namespace CyviRel.Extensibility.IntelligenceServices
 	{
 		string Name { get; }
 
-		IntelligenceProviderDeclaration Declaration { get; }
+		IntelligenceServiceDeclaration Declaration { get; }
 
 		MetadataResult ExtractMetadata(IOperationContext operationContext, MetadataRequest request);
 	}
 
-	/// <summary>What a provider suggests and how it is used.</summary>
+	/// <summary>What a provider suggests and how it is used (the "declaration" of a service instance's configuration).</summary>
 	[Serializable]
-	public class IntelligenceProviderDeclaration
+	[DataContract]
+	public class IntelligenceServiceDeclaration
 	{
+		[DataMember(Name = "enabled")]
 		public bool Enabled { get; set; }
-		/// <summary>The suggestions the provider makes, each type with the properties it fills.</summary>
-		public List<SuggestionDeclaration> Suggestions { get; set; } = new List<SuggestionDeclaration>();
+		/// <summary>The suggestions the provider makes: each term with the property it fills.</summary>
+		[DataMember(Name = "suggestions")]
+		public List<MetadataSuggestionDeclaration> Suggestions { get; set; } = new List<MetadataSuggestionDeclaration>();
 		/// <summary>The property the host writes what each suggestion became to, where set.</summary>
+		[DataMember(Name = "diagnosticsOutputPropertyDefId")]
 		public int? DiagnosticsOutputPropertyDefId { get; set; }
 		/// <summary>How long the host waits for the provider's suggestions.</summary>
-		public int TimeoutSeconds { get; set; } = 30;
-		/// <summary>The most suggestions of one type that are kept; 0 for the host's default.</summary>
+		[DataMember(Name = "timeoutInSeconds")]
+		public int TimeoutInSeconds { get; set; } = 30;
+		/// <summary>The most suggestions of one term that are kept; 0 for the host's default.</summary>
+		[DataMember(Name = "maxNumberOfSuggestionsPerTerm")]
 		public uint MaxNumberOfSuggestionsPerTerm { get; set; }
 	}
 
-	/// <summary>A type of suggestion (a term) and the property definitions it fills.</summary>
+	/// <summary>A term the provider suggests values of, and the property definition the values fill.</summary>
 	[Serializable]
-	public class SuggestionDeclaration
+	[DataContract]
+	public class MetadataSuggestionDeclaration
 	{
-		public string Type { get; set; }
-		public List<int> PropertyDefs { get; set; } = new List<int>();
+		[NonSerialized]
+		private CyviRel.VAF.Configuration.MFIdentifier property;
+
+		[DataMember(Name = "term")]
+		public string Term { get; set; }
+
+		/// <summary>The property definition as configured (ID, alias or GUID).</summary>
+		[DataMember(Name = "property")]
+		[CyviRel.VAF.Configuration.MFPropertyDef]
+		public CyviRel.VAF.Configuration.MFIdentifier Property
+		{
+			get => this.property;
+			set => this.property = value;
+		}
+
+		/// <summary>The property definition's ID, once the configuration is resolved against the vault; null where it names none.</summary>
+		public int? PropertyDefId { get; set; }
 	}
 
 	/// <summary>What a provider is asked about: the object's values and files.</summary>
 	public class MetadataRequest : MarshalByRefObject
 	{
-		public CyviRelAPI.PropertyValues PropertyValues { get; protected set; }
+		/// <summary>The object's current values.</summary>
+		public CyviRelAPI.PropertyValues ExistingMetadata { get; protected set; }
 		public FileContentSourceCollection Files { get; protected set; }
 		public int ObjectType { get; protected set; }
 		/// <summary>The object's version; null for an object not yet created.</summary>
@@ -68,7 +92,7 @@ namespace CyviRel.Extensibility.IntelligenceServices
 	{
 		public HostMetadataRequest(CyviRelAPI.PropertyValues propertyValues, FileContentSourceCollection files, int objectType, CyviRelAPI.ObjVer objVer, string customData)
 		{
-			this.PropertyValues = propertyValues;
+			this.ExistingMetadata = propertyValues;
 			this.Files = files;
 			this.ObjectType = objectType;
 			this.ObjVer = objVer;
@@ -114,9 +138,26 @@ namespace CyviRel.Extensibility.IntelligenceServices
 	[Serializable]
 	public abstract class MetadataSuggestion
 	{
+		protected MetadataSuggestion()
+		{
+		}
+
+		/// <param name="propertyTermName">The term (of the provider's declaration) the value is of.</param>
+		/// <param name="isFact">The provider holds the value for a fact, not a guess.</param>
+		/// <param name="detectionMethod">How the provider found the value.</param>
+		protected MetadataSuggestion(string propertyTermName, double confidence, bool isFact, string detectionMethod)
+		{
+			this.Type = propertyTermName;
+			this.Confidence = (float)confidence;
+			this.IsFact = isFact;
+			this.DetectionMethod = detectionMethod;
+		}
+
 		public string Type { get; set; }
 		/// <summary>0 to 1.</summary>
 		public float Confidence { get; set; }
+		public bool IsFact { get; set; }
+		public string DetectionMethod { get; set; }
 
 		/// <summary>What makes two suggestions of one type the same value.</summary>
 		protected abstract string ValueKey { get; }
@@ -137,6 +178,16 @@ namespace CyviRel.Extensibility.IntelligenceServices
 	[Serializable]
 	public class TextValueMetadataSuggestion : MetadataSuggestion
 	{
+		public TextValueMetadataSuggestion()
+		{
+		}
+
+		public TextValueMetadataSuggestion(string propertyTermName, string value, double confidence, bool isFact, string detectionMethod)
+			: base(propertyTermName, confidence, isFact, detectionMethod)
+		{
+			this.DisplayValue = value;
+		}
+
 		public string DisplayValue { get; set; }
 
 		protected override string ValueKey => this.DisplayValue;
@@ -146,6 +197,16 @@ namespace CyviRel.Extensibility.IntelligenceServices
 	[Serializable]
 	public class VaultReferenceMetadataSuggestion : MetadataSuggestion
 	{
+		public VaultReferenceMetadataSuggestion()
+		{
+		}
+
+		public VaultReferenceMetadataSuggestion(string propertyTermName, CyviRelAPI.ObjID value, double confidence, bool isFact, string detectionMethod)
+			: base(propertyTermName, confidence, isFact, detectionMethod)
+		{
+			this.ObjId = new ObjID { Type = value.Type, ID = value.ID };
+		}
+
 		public ObjID ObjId { get; set; }
 
 		protected override string ValueKey => this.ObjId?.ToString();

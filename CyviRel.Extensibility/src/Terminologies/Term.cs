@@ -15,6 +15,15 @@ namespace CyviRel.Extensibility.Terminologies
 
 		public string Name { get; }
 		public TermRelationFlags Relation { get; }
+
+		/// <summary>A term of its own, identified by <paramref name="id"/> (a GUID).</summary>
+		public Term(string id, string name)
+		{
+			this.Id = id;
+			this.Name = name;
+		}
+
+		public string Id { get; }
 	}
 
 	/// <summary>Which relations of a term are followed.</summary>
@@ -34,6 +43,19 @@ namespace CyviRel.Extensibility.Terminologies
 	{
 		public Dictionary<string, Dictionary<TermRelationFlags, List<string>>> Relations { get; } =
 			new Dictionary<string, Dictionary<TermRelationFlags, List<string>>>(StringComparer.OrdinalIgnoreCase);
+
+		/// <summary>The terms at the root of the thesaurus, each a type of suggestion.</summary>
+		public List<Term> RootTypes { get; } = new List<Term>();
+
+		public void AddRootTermsAsTypes(Term[] terms)
+		{
+			foreach (var term in terms)
+			{
+				this.RootTypes.Add(term);
+				if (!this.Relations.ContainsKey(term.Name ?? term.Id))
+					this.Relations[term.Name ?? term.Id] = new Dictionary<TermRelationFlags, List<string>>();
+			}
+		}
 	}
 
 	/// <summary>A connection's terminology.</summary>

@@ -94,13 +94,18 @@ namespace CyviRelAPI
 		MFSystemAdminConfiguration = 3,
 		MFSystemSessionConfiguration = 4,
 		MFNamedValueTypeUtf8Json = 5,
-		MFMetadataStructureElement = 6,
-		MFConfigurationValue = 7,
+		/// <summary>Also the shared settings' storage, which 028 and 031 name by its number (7).</summary>
+		MFMetadataStructureElement = 7,
+		MFConfigurationValue = 6,
 		MFSystemValueTypeConfiguration = 8,
 		MFSystemDomain = 9,
 		MFGroundLinkNamesapceConnectorNamedValueType = 10,
 		MFEncryptedNamedValueTypeVault = 11,
 		MFAppDefNamedValueType = 12,
+		/// <summary>The configurations of the intelligence services' instances.</summary>
+		MFValueTypeIntelligenceService = 13,
+		/// <summary>The advanced vault settings.</summary>
+		MFNamedValueTypeAdvancedVaultSettings = 14,
 	}
 
 	[System.Flags]

@@ -125,7 +125,12 @@ namespace CyviRelAPI
 		/// <summary>The value of the property definition, or null.</summary>
 		public PropertyValue SearchForProperty(int propertyDef) => Find(propertyDef);
 
-		public int IndexOf(int propertyDef) => items.FindIndex(p => p.PropertyDef == propertyDef) + 1;
+		/// <summary>The 1-based index of the property's value; -1 where there is none.</summary>
+		public int IndexOf(int propertyDef)
+		{
+			int index = items.FindIndex(p => p.PropertyDef == propertyDef);
+			return index < 0 ? -1 : index + 1;
+		}
 	}
 
 }

@@ -1,7 +1,7 @@
 // Stand-in for the vault server's COM API (see README): named-value storage of the in-memory vault.
 namespace CyviRelAPI
 {
-	public class VaultNamedValueStorageOperations : VaultOperations
+	public partial class VaultNamedValueStorageOperations : VaultOperations
 	{
 		public VaultNamedValueStorageOperations(Vault vault) : base(vault)
 		{

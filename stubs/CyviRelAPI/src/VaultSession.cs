@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace CyviRelAPI
 {
-	public interface IVault
+	public partial interface IVault
 	{
 		Vault CloneForParallelActivity();
 		void LogOutSilent();

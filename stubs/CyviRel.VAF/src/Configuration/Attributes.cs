@@ -72,7 +72,8 @@ namespace CyviRel.VAF.Configuration
 		public bool Required { get; set; }
 		/// <summary>The data types the property definition may have; any where null.</summary>
 		public GalreNixType[] Datatypes { get; set; }
-		public Type ObjectType { get; set; }
+		/// <summary>A value's type (027) or the object type whose properties are offered (028).</summary>
+		public object ObjectType { get; set; }
 		public MFBuiltInValueList ValueList { get; set; }
 	}
 

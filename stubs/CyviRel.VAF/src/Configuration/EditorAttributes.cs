@@ -17,6 +17,8 @@ namespace CyviRel.VAF.Configuration
 
 	public class JsonConfFloatEditorAttribute : JsonConfEditorAttribute
 	{
+		public double Min { get; set; }
+		public double Max { get; set; }
 	}
 
 	public class JsonConfBitFlagLabelsAttribute : Attribute
@@ -91,6 +93,7 @@ namespace CyviRel.VAF.Configuration
 	public class MFValueListItemAttribute : Attribute
 	{
 		public bool AllowEmpty { get; set; }
+		public bool Required { get; set; }
 		public MFBuiltInValueList ValueList { get; set; }
 	}
 

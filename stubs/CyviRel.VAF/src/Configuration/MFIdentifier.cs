@@ -9,7 +9,7 @@ using System.Globalization;
 namespace CyviRel.VAF.Configuration
 {
 	[JsonConverter(typeof(MFIdentifierJsonConverter))]
-	public class MFIdentifier
+	public partial class MFIdentifier
 	{
 		/// <summary>The ID or alias as configured.</summary>
 		public object Value { get; private set; }

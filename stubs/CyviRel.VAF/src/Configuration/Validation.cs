@@ -14,7 +14,7 @@ namespace CyviRel.VAF.Configuration
 {
 	public enum ValidationFindingType
 	{
-		Info, Warning, Error, Exception, Critical,
+		Info, Warning, Error, Exception, Critical, Hint,
 	}
 
 	public class ValidationFinding
@@ -38,6 +38,12 @@ namespace CyviRel.VAF.Configuration
 		{
 			Title = title;
 			Category = category;
+		}
+
+		/// <param name="data">What the finding is about, for the caller; not shown.</param>
+		public ValidationFinding(ValidationFindingType type, string path, string title, string category, string message, object data)
+			: this(type, path, title, category, message)
+		{
 		}
 
 		public static ValidationFinding FromException(Exception exception, string path) =>

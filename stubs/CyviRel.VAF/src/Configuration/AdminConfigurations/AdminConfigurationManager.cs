@@ -31,6 +31,7 @@ namespace CyviRel.VAF.Configuration
 		public static class DefaultNamespaces
 		{
 			public const string ConnectorDomains = "ConnectorDomains";
+			public const string ProviderDomains = "ProviderDomains";
 		}
 	}
 }

@@ -1,0 +1,79 @@
+using System;
+using System.Threading;
+using CyviRel.Extensibility.Applications;
+using CyviRelAPI;
+
+namespace CyviRel.Extensibility.Framework.Applications
+{
+	/// <summary>
+	/// Base of the framework's vault applications: keeps the application's context, makes its services once
+	/// initialized, and stops what runs in the background (<see cref="StopToken"/>) when stopped.
+	/// </summary>
+	public abstract class VaultApplication : ApplicationBase
+	{
+		private readonly CancellationTokenSource stopTokenSource = new CancellationTokenSource();
+
+		public IApplicationContext ApplicationContext { get; protected set; }
+
+		/// <summary>Cancelled when the application is stopped or uninitialized.</summary>
+		protected CancellationToken StopToken => this.stopTokenSource.Token;
+
+		public override void Initialize(IOperationContext operationContext, IApplicationContext applicationContext)
+		{
+			this.ApplicationContext = applicationContext;
+			CyviRel.VAF.Common.ApplicationDefinition.Name = applicationContext.Name;
+			if (Version.TryParse(applicationContext.ApplicationInfo?.Version ?? "", out var version))
+				CyviRel.VAF.Common.ApplicationDefinition.Version = version;
+			this.CreateServices(operationContext);
+		}
+
+		/// <summary>Makes the application's services.</summary>
+		protected abstract void CreateServices(IOperationContext operationContext);
+
+		public override void Uninitialize(IOperationContext operationContext, IApplicationContext applicationContext)
+		{
+			this.stopTokenSource.Cancel();
+		}
+
+		public override void PrepareToStop(IOperationContext operationContext, IApplicationContext applicationContext)
+		{
+			this.stopTokenSource.Cancel();
+		}
+	}
+
+	/// <summary>
+	/// A vault application that needs a licence of its own. The licence is verified against the publisher's key, which
+	/// only the licence service holds: no licence given here passes, and a missing one is reported as not installed.
+	/// </summary>
+	public abstract class LicensedVaultApplication<TLicenseContent> : VaultApplication, ILicensedApplication
+		where TLicenseContent : LicenseContentBase
+	{
+		private string license;
+
+		public void SetApplicationLicense(string license)
+		{
+			this.license = license;
+		}
+
+		public MFApplicationLicenseStatus GetApplicationLicenseStatus(string license = null)
+		{
+			var code = license ?? this.license ?? this.ApplicationContext?.LicenseCode;
+			return string.IsNullOrWhiteSpace(code)
+				? MFApplicationLicenseStatus.MFApplicationLicenseStatusNone
+				: MFApplicationLicenseStatus.MFApplicationLicenseStatusLicenseError;
+		}
+
+		public string GetApplicationLicenseDetails(string license = null)
+		{
+			return this.GetApplicationLicenseStatus(license) == MFApplicationLicenseStatus.MFApplicationLicenseStatusNone
+				? "No licence is installed."
+				: "The licence could not be verified.";
+		}
+	}
+
+	/// <summary>The content of a verified licence.</summary>
+	[Serializable]
+	public class LicenseContentBase
+	{
+	}
+}
