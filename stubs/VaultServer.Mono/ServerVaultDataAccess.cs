@@ -79,7 +79,15 @@ namespace VaultServer.Mono
 		public void RequestVaultApplicationRestart() => this.ApplicationRestartRequested = true;
 
 		public IDictionary<int, ObjectTypeBasic> ObjectTypes => throw new NotSupportedException();
-		public IDictionary<int, PropertyDef> PropertyDefs => throw new NotSupportedException();
+		/// <summary>The vault's property definitions as they are now (what the intelligence services' host maps suggestions to).</summary>
+		public IDictionary<int, PropertyDef> PropertyDefs
+		{
+			get
+			{
+				lock (this.Vault.Store.SyncRoot)
+					return this.Vault.Store.PropertyDefs.Values.ToDictionary(p => p.ID, p => new PropertyDef { ID = p.ID, Name = p.Name, Datatype = (DataType)(int)p.DataType, ValueList = p.ValueList });
+			}
+		}
 		public void ActivateGroundLinkListener() => throw new NotSupportedException();
 		public void DeactivateGroundLinkListener() => throw new NotSupportedException();
 		public void SendGroundLinkMessage(uint connectionId, byte[] message) => throw new NotSupportedException();

@@ -6,6 +6,7 @@ using System.Linq;
 
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public class AccessControlEntry
 	{
 		public int UserOrGroupID { get; set; }
@@ -13,15 +14,18 @@ namespace CyviRelAPI
 		public MFPermission Permissions { get; set; }
 	}
 
+	[System.Serializable]
 	public class AccessControlEntries : VaultCollection<AccessControlEntry>
 	{
 	}
 
+	[System.Serializable]
 	public class AccessControlListComponent
 	{
 		public AccessControlEntries AccessControlEntries { get; set; } = new AccessControlEntries();
 	}
 
+	[System.Serializable]
 	public class AccessControlList
 	{
 		public AccessControlListComponent CustomComponent { get; set; } = new AccessControlListComponent();

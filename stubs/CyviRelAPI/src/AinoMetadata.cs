@@ -1,4 +1,5 @@
 // Stand-in for the vault server's COM API (see README): the members 028's metadata suggestions call.
+using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 
@@ -8,6 +9,17 @@ namespace CyviRelAPI
 	{
 		VaultPropertyDefOperations PropertyDefOperations { get; }
 		VaultValueListItemOperations ValueListItemOperations { get; }
+	}
+
+	/// <summary>The structure's items are copied to applications in other application domains.</summary>
+	[Serializable]
+	public partial class ObjType
+	{
+	}
+
+	[Serializable]
+	public partial class ValueListItem
+	{
 	}
 
 	public partial class PropertyDef

@@ -29,6 +29,7 @@ namespace CyviRelAPI
 		public SearchConditions StaticFilter { get; set; } = new SearchConditions();
 	}
 
+	[System.Serializable]
 	public class ObjTypes : VaultCollection<ObjType>
 	{
 	}
@@ -60,10 +61,12 @@ namespace CyviRelAPI
 	{
 	}
 
+	[System.Serializable]
 	public class ValueListItems : VaultCollection<ValueListItem>
 	{
 	}
 
+	[System.Serializable]
 	public class ValueListItemSearchResults : ValueListItems
 	{
 		public bool MoreResults { get; internal set; }

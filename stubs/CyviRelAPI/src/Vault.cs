@@ -80,7 +80,8 @@ namespace CyviRelAPI
 	}
 
 	/// <summary>The base of the operation groups: each works on the store of the session it came from.</summary>
-	public abstract class VaultOperations
+	/// <summary>Operations of a vault session; applications in other application domains call them by reference, as the COM objects are.</summary>
+	public abstract class VaultOperations : MarshalByRefObject
 	{
 		protected readonly Vault vault;
 

@@ -7,6 +7,7 @@ namespace CyviRelAPI
 	/// <summary>
 	/// A COM-style collection: indexes start at 1, and <see cref="Add"/> with index -1 (or another index outside the collection) appends.
 	/// </summary>
+	[System.Serializable]
 	public abstract class VaultCollection<T> : IEnumerable<T>
 	{
 		protected readonly List<T> items = new List<T>();
