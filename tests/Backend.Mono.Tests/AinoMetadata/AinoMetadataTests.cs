@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Xml;
 using CyviRel.AinoMetadata;
+using CyviRel.AinoMetadata.Configuration;
+using CyviRel.Extensibility.Framework.IntelligenceServices;
+using Newtonsoft.Json;
 using CyviRel.Common.Types;
 using CyviRel.VAF.Configuration;
 using Xunit;
@@ -98,6 +101,11 @@ namespace Backend.Mono.Tests.AinoMetadata
 		[Fact]
 		public void ConfigurationWithAnUnresolvedClassificationPropertyFailsValidation()
 		{
+			var defaults = JsonConvert.DeserializeObject<IntelligenceServiceConfiguration<AinoMetadataConfiguration>>(
+				host.Service.GetDefaultConfigurationString(host.Operation, host.Service.InstanceId));
+			Assert.Equal(0.8, defaults.CustomConfiguration.FactThreshold);
+
+
 			var findings = host.Service.ValidateConfiguration(host.Operation, host.Service.InstanceId, host.Configuration("NoSuchProperty"));
 
 			Assert.Contains(findings, f => f.Type == ValidationFindingType.Error && f.Message.Contains("NoSuchProperty"));
