@@ -11,7 +11,7 @@ namespace CyviRelAPI
 		VaultValueListItemOperations ValueListItemOperations { get; }
 	}
 
-	/// <summary>The structure's items are copied to applications in other application domains.</summary>
+	/// <summary>The structure's items and the users are copied to applications in other application domains.</summary>
 	[Serializable]
 	public partial class ObjType
 	{
@@ -19,6 +19,11 @@ namespace CyviRelAPI
 
 	[Serializable]
 	public partial class ValueListItem
+	{
+	}
+
+	[Serializable]
+	public partial class UserAccount
 	{
 	}
 

@@ -45,6 +45,8 @@ namespace Backend.Mono.Tests.AinoMetadata
 			Assert.Equal(MFApplicationLicenseStatus.MFApplicationLicenseStatusLicenseError, server.Host.GetApplicationLicenseStatus(AppGuid, "any licence"));
 			Assert.Null(server.Host.IntelligenceServiceHost);
 			Assert.Empty(server.ServiceHosts);
+			// Its dashboard's commands still reach it as vault extension methods.
+			Assert.StartsWith("[", server.ExecuteExtensionMethod(AppGuid, service.Guid.ToString(), "", "Logging.ShowLatestLogEntries", ""));
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace CyviRel.Extensibility.Framework.Applications
 	/// "application GUID.service GUID.instance ID", as the value "active". A provider is made from it, with its
 	/// identifiers resolved against the vault and validated, by <see cref="Construct"/>.
 	/// </summary>
-	public abstract class ApplicationExtensionService<TProvider, TConfiguration> : MarshalByRefObject, IIntelligenceService
+	public abstract class ApplicationExtensionService<TProvider, TConfiguration> : MarshalByRefObject, IIntelligenceService, IExtensionMethodTarget
 		where TProvider : class, IIntelligenceProvider
 		where TConfiguration : class, new()
 	{
@@ -143,6 +143,26 @@ namespace CyviRel.Extensibility.Framework.Applications
 			var findings = this.ValidateConfiguration(operationContext, instanceId, configuration);
 			bool hasConfigurationErrors = findings.Any(f => f.Type == ValidationFindingType.Error || f.Type == ValidationFindingType.Critical || f.Type == ValidationFindingType.Exception);
 			return this.Construct(instanceId, configuration, hasConfigurationErrors);
+		}
+
+		/// <summary>
+		/// A vault extension method called on the service (the commands of its dashboard): the input, a JSON object of
+		/// named values (or nothing), goes to <see cref="ExecuteCustomExtensionMethod"/>.
+		/// </summary>
+		public string ExecuteExtensionMethod(IOperationContext operationContext, string instance, string method, string input)
+		{
+			var inputs = string.IsNullOrWhiteSpace(input)
+				? new Dictionary<string, object>()
+				: JsonConvert.DeserializeObject<Dictionary<string, object>>(input);
+			return this.ExecuteCustomExtensionMethod(operationContext, instance, method, inputs);
+		}
+
+		/// <summary>The service's methods are its administrators': the caller must have full control of the vault.</summary>
+		public bool CheckExtensionMethodAccess(IOperationContext operationContext, string instance, string method)
+		{
+			var vault = operationContext.TransactionVault;
+			return vault != null
+				&& (vault.UserOperations.GetUserAccount(vault.CurrentLoggedInUserID).VaultRoles & MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl) != 0;
 		}
 
 		public override object InitializeLifetimeService() => null;
