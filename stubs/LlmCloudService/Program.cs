@@ -10,7 +10,7 @@ namespace LlmCloudService
 		{
 			string Option(string name, string fallback) =>
 				args.Where(a => a.StartsWith("--" + name + "=")).Select(a => a.Substring(name.Length + 3)).LastOrDefault() ?? fallback;
-			using (var server = new LlmCloudServer(int.Parse(Option("port", "7790")), Option("apikey", "key")))
+			using (var server = new LlmCloudServer(int.Parse(Option("port", "7795")), Option("apikey", "key")))
 			{
 				server.Start();
 				Console.WriteLine($"Listening on {server.Endpoint}");

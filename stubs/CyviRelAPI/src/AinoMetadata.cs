@@ -97,6 +97,8 @@ namespace CyviRelAPI
 		}
 	}
 
+	/// <summary>Named values are copied to applications in other application domains.</summary>
+	[Serializable]
 	public partial class NamedValues
 	{
 		public NamedValues Clone()

@@ -41,6 +41,7 @@ namespace CyviRelAPI
 	{
 	}
 
+	[System.Serializable]
 	public class NamedValuesClass : NamedValues
 	{
 	}
