@@ -4,7 +4,6 @@ using System;
 
 namespace CyviRelAPI
 {
-	[Serializable]
 	public partial class ObjType
 	{
 		/// <summary>Users may add objects of the type (an external type's new items reach its source).</summary>
@@ -13,11 +12,6 @@ namespace CyviRelAPI
 
 	[Serializable]
 	public partial class PropertyDef
-	{
-	}
-
-	[Serializable]
-	public partial class NamedValues
 	{
 	}
 }

@@ -1,21 +1,23 @@
+using System;
 using System.Threading;
 using CyviRel.Extensibility.Applications;
+using CyviRelAPI;
 
 namespace CyviRel.Extensibility.Framework.Applications
 {
 	/// <summary>
-	/// Base of the vault applications built on the framework: on initialization it keeps its context and creates
-	/// its services; a stop token tells them when the server stops the application.
+	/// Base of the framework's vault applications: keeps the application's context, makes its services once
+	/// initialized, and stops what runs in the background (<see cref="StopToken"/>) when stopped.
 	/// </summary>
 	public abstract class VaultApplication : ApplicationBase
 	{
-		private readonly CancellationTokenSource stop = new CancellationTokenSource();
+		private readonly CancellationTokenSource stopTokenSource = new CancellationTokenSource();
 
 		/// <summary>What the host told the application about itself; null until initialized.</summary>
-		public IApplicationContext ApplicationContext { get; private set; }
+		public IApplicationContext ApplicationContext { get; protected set; }
 
-		/// <summary>Cancelled when the server prepares to stop the application.</summary>
-		public CancellationToken StopToken => this.stop.Token;
+		/// <summary>Cancelled when the application is stopped or uninitialized.</summary>
+		public CancellationToken StopToken => this.stopTokenSource.Token;
 
 		/// <summary>The application's diagnostics (its logging configuration), set by the application.</summary>
 		public Diagnostics.VaultApplicationDiagnostics Diagnostics { get; set; }
@@ -23,15 +25,23 @@ namespace CyviRel.Extensibility.Framework.Applications
 		public override void Initialize(IOperationContext operationContext, IApplicationContext applicationContext)
 		{
 			this.ApplicationContext = applicationContext;
+			CyviRel.VAF.Common.ApplicationDefinition.Name = applicationContext.Name;
+			if (Version.TryParse(applicationContext.ApplicationInfo?.Version ?? "", out var version))
+				CyviRel.VAF.Common.ApplicationDefinition.Version = version;
 			this.CreateServices(operationContext);
 		}
 
-		/// <summary>Creates the services <see cref="ApplicationBase.Services"/> gives.</summary>
+		/// <summary>Makes the application's services.</summary>
 		protected abstract void CreateServices(IOperationContext operationContext);
+
+		public override void Uninitialize(IOperationContext operationContext, IApplicationContext applicationContext)
+		{
+			this.stopTokenSource.Cancel();
+		}
 
 		public override void PrepareToStop(IOperationContext operationContext, IApplicationContext applicationContext)
 		{
-			this.stop.Cancel();
+			this.stopTokenSource.Cancel();
 		}
 
 		/// <summary>The host keeps the application as long as it runs: no lease expiry.</summary>
@@ -49,5 +59,41 @@ namespace CyviRel.Extensibility.Framework.Applications
 
 		public string InstanceId { get; }
 		public TConfiguration Configuration { get; }
+	}
+
+	/// <summary>
+	/// A vault application that needs a licence of its own. The licence is verified against the publisher's key, which
+	/// only the licence service holds: no licence given here passes, and a missing one is reported as not installed.
+	/// </summary>
+	public abstract class LicensedVaultApplication<TLicenseContent> : VaultApplication, ILicensedApplication
+		where TLicenseContent : LicenseContentBase
+	{
+		private string license;
+
+		public void SetApplicationLicense(string license)
+		{
+			this.license = license;
+		}
+
+		public MFApplicationLicenseStatus GetApplicationLicenseStatus(string license = null)
+		{
+			var code = license ?? this.license ?? this.ApplicationContext?.LicenseCode;
+			return string.IsNullOrWhiteSpace(code)
+				? MFApplicationLicenseStatus.MFApplicationLicenseStatusNone
+				: MFApplicationLicenseStatus.MFApplicationLicenseStatusLicenseError;
+		}
+
+		public string GetApplicationLicenseDetails(string license = null)
+		{
+			return this.GetApplicationLicenseStatus(license) == MFApplicationLicenseStatus.MFApplicationLicenseStatusNone
+				? "No licence is installed."
+				: "The licence could not be verified.";
+		}
+	}
+
+	/// <summary>The content of a verified licence.</summary>
+	[Serializable]
+	public class LicenseContentBase
+	{
 	}
 }

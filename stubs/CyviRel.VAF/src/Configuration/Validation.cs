@@ -17,6 +17,7 @@ namespace CyviRel.VAF.Configuration
 		Info, Warning, Error, Exception, Critical,
 		/// <summary>A fact the check found (shown like an info).</summary>
 		Finding,
+		Hint,
 	}
 
 	public class ValidationFinding
@@ -40,6 +41,12 @@ namespace CyviRel.VAF.Configuration
 		{
 			Title = title;
 			Category = category;
+		}
+
+		/// <param name="data">What the finding is about, for the caller; not shown.</param>
+		public ValidationFinding(ValidationFindingType type, string path, string title, string category, string message, object data)
+			: this(type, path, title, category, message)
+		{
 		}
 
 		public static ValidationFinding FromException(Exception exception, string path) =>
