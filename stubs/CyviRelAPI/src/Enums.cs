@@ -101,6 +101,8 @@ namespace CyviRelAPI
 		MFGroundLinkNamesapceConnectorNamedValueType = 10,
 		MFEncryptedNamedValueTypeVault = 11,
 		MFAppDefNamedValueType = 12,
+		/// <summary>Values the nodes of a vault share (031's instance states).</summary>
+		MFSharedNamedValue = 13,
 	}
 
 	[System.Flags]
