@@ -47,6 +47,8 @@ namespace CyviRel.AinoMetadataClient.Model
         NoProperties,
         ContentFilter,
         FailedDependency,
-        RateLimit
+        RateLimit,
+        /// <summary>The job's object was not found (031 leaves such jobs unreported).</summary>
+        NotFound
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AinoMetadataBulk.PageRender;
 using AinoMetadataBulk.PageRender.Models;
 using CyviRel.BatchProcessor.PageRender.Models;
 using CyviRelAPI;
@@ -11,8 +10,6 @@ using CyviRel.AIVaultAppFramework.Dashboards.Logging;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Components;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Components.State;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Configuration;
-using CyviRel.AinoMetadataBulk.BatchProcessor.Helpers;
-using CyviRel.AinoMetadataBulk.BatchProcessor.Models;
 using CyviRel.AinoMetadataBulk.Dashboards.Model;
 using CyviRel.AinoMetadataBulk.Helpers;
 using CyviRel.AinoMetadataBulk.PageRender.Models;

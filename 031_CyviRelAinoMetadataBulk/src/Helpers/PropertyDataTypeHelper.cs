@@ -269,7 +269,7 @@ namespace CyviRel.AinoMetadataBulk.Helpers
 			var result = new ObjVerClass();
 			// The type, id and version are copied into the API ObjVer in the order that SetIDs
 			// expects.
-			result.SetIDs(objVer.Type, objVer.Id, objVer.Version);
+			result.SetIDs(objVer.Type, objVer.ID, objVer.Version);
 			return result;
 		}
 	}

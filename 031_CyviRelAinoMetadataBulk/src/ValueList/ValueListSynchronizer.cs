@@ -126,7 +126,7 @@ namespace CyviRel.AinoMetadataBulk.ValueList
                 // exists for this queue from this start.
                 string newTaskId = this.taskManager.AddTask(
                     vault: vault,
-                    taskQueueId: "CyviRel.AinoMetadataBulk.ConcurrentTask.Q",
+                    taskQueueId: Application.ConcurrentTaskQueueId,
                     taskType: "TaskType.AinoMetadataBulkValueListSync",
                     taskDirective: null,
                     processAfter: startTime);
@@ -146,7 +146,7 @@ namespace CyviRel.AinoMetadataBulk.ValueList
         {
             logger.Debug("Finding previously started jobs for value list data transmission.");
 
-            CyviRelAPI.Strings taskIDs = TaskHelper.GetTaskIDs(vault, "CyviRel.AinoMetadataBulk.ConcurrentTask.Q", taskState);
+            CyviRelAPI.Strings taskIDs = TaskHelper.GetTaskIDs(vault, Application.ConcurrentTaskQueueId, taskState);
             // A failure to cancel one task is logged and skipped, so the remaining tasks are still
             // attempted and the start still proceeds.
             foreach (var taskId in taskIDs.Cast<string>())
@@ -190,7 +190,7 @@ namespace CyviRel.AinoMetadataBulk.ValueList
                         DateTime nextTime = DateTime.UtcNow.AddMinutes(UpdateIntervalMinutes);
                         string nextTaskId = taskManager.AddTask(
                             vault: vault,
-                            taskQueueId: "CyviRel.AinoMetadataBulk.ConcurrentTask.Q",
+                            taskQueueId: Application.ConcurrentTaskQueueId,
                             taskType: "TaskType.AinoMetadataBulkValueListSync",
                             taskDirective: null,
                             processAfter: nextTime);
@@ -319,11 +319,11 @@ namespace CyviRel.AinoMetadataBulk.ValueList
 
             response = await enabledInstanceModel.StartValueListOperationAsync(
                 logger: contextLogger,
-                request: new StartValueListOperationRequest()
+                startValueListOperationRequest: new StartValueListOperationRequest()
                 {
                     VaultApplicationVersion = CyviRel.VAF.Common.ApplicationDefinition.Version.ToString()
                 },
-                cancellationToken: cancellationToken);
+                token: cancellationToken);
             // Every batch and the final end call carry this ID so the service can tie them to one
             // operation.
             var operationId = response.OperationId;
@@ -397,12 +397,12 @@ namespace CyviRel.AinoMetadataBulk.ValueList
                     await
                         enabledInstanceModel.EndValueListOperationAsync(
                         logger: contextLogger,
-                        request: new EndValueListOperationRequest()
+                        endValueListOperationRequest: new EndValueListOperationRequest()
                         {
                             VaultApplicationVersion = CyviRel.VAF.Common.ApplicationDefinition.Version.ToString(),
                             OperationId = operationId
                         },
-                        cancellationToken: cancellationToken);
+                        token: cancellationToken);
 
                     // End is recorded only after the service accepted the end request, so a failed
                     // end call leaves OperationComplete false.

@@ -34,6 +34,8 @@ namespace CyviRel.BatchProcessor.Components.Interfaces
 		void RegisterTaskQueuesTask(IBroadcastProcessingJob<InstanceDirective> job);
 		void UnregisterTaskQueuesTask(IBroadcastProcessingJob<InstanceDirective> job);
 		void CancelInstanceTokenTask(IBroadcastProcessingJob<InstanceDirective> job);
+		void SetMetadataTask(ITaskProcessingJob<SetMetadataDirective> job);
+		void SetMetadataWithMetametadataTask(ITaskProcessingJob<SetMetadataWithMetametadataDirective> job);
 	}
 
 	/// <summary>A configured instance's component.</summary>
@@ -63,7 +65,7 @@ namespace CyviRel.BatchProcessor.Components.Interfaces
 		DateTime NextRun { get; set; }
 		bool HasChangedAfterLastMessage { get; set; }
 		/// <summary>Objects found by the searches of the current run.</summary>
-		long BatchProcessingObjectRetrieved { get; }
+		long BatchProcessingObjectRetrieved(out string timeUnit);
 		void Connect(IApplicationContext applicationContext);
 		void Disconnect(IApplicationContext applicationContext);
 		void ResetEvaluation();

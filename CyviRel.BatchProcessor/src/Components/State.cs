@@ -77,6 +77,8 @@ namespace CyviRel.BatchProcessor.Components.State
 		public bool HasRun { get; set; }
 		/// <summary>Objects the run took.</summary>
 		public int Count => analyzedObjects.Count;
+		/// <summary>Objects the run's search took (after its filters).</summary>
+		public int FilteredObjectCount => Count;
 		public int ManagedCount => analyzedObjects.Count(o => !o.Value);
 		public int UnmanagedCount => analyzedObjects.Count(o => o.Value);
 		public DateTime ObjectAnalyzedLastTime { get; private set; }
@@ -198,7 +200,7 @@ namespace CyviRel.BatchProcessor.Components.State
 	}
 
 	/// <summary>The instances' state in the vault's shared named-value storage.</summary>
-	internal static class NvsStorage
+	public static class NvsStorage
 	{
 		public static string Get(Vault vault, string nameSpace, string name)
 		{

@@ -9,7 +9,9 @@ namespace CyviRel.BatchProcessor.Configuration
 	public enum ExecutionModeType
 	{
 		Batch,
-		MONITORING
+		StopWhenComplete = Batch,
+		MONITORING,
+		Monitor = MONITORING
 	}
 
 	/// <summary>How far a suggestion's confidence must reach to be taken.</summary>
@@ -78,5 +80,37 @@ namespace CyviRel.BatchProcessor.Configuration
 	[DataContract]
 	public class CrawlerFilterCriteria
 	{
+	}
+}
+
+namespace CyviRel.BatchProcessor.Configuration
+{
+	/// <summary>The kinds of target an instance searches.</summary>
+	public enum ObjectType
+	{
+		VaultSearch,
+		ExternalRepository
+	}
+
+	/// <summary>A property the scenario fills: how sure a suggestion must be, what to take of several, and the instruction for it.</summary>
+	[System.Runtime.Serialization.DataContract]
+	public class PropertyAndStrategySelection
+	{
+		[System.Runtime.Serialization.DataMember(Name = "property", Order = 1)]
+		[MFPropertyDef]
+		[JsonConfEditor(Label = "Property")]
+		public MFIdentifier Property { get; set; }
+
+		[System.Runtime.Serialization.DataMember(Name = "strategy", Order = 2)]
+		[JsonConfEditor(Label = "Several suggestions", DefaultValue = MultipleSuggestionsStrategy.HighestConfidence)]
+		public MultipleSuggestionsStrategy Strategy { get; set; } = MultipleSuggestionsStrategy.HighestConfidence;
+
+		[System.Runtime.Serialization.DataMember(Name = "threshold", Order = 3)]
+		[JsonConfEditor(Label = "Confidence threshold", DefaultValue = ConfidenceThreshold.Medium)]
+		public ConfidenceThreshold Threshold { get; set; } = ConfidenceThreshold.Medium;
+
+		[System.Runtime.Serialization.DataMember(Name = "instruction", Order = 4)]
+		[MultilineTextEditor(Label = "Instruction")]
+		public string Instruction { get; set; }
 	}
 }

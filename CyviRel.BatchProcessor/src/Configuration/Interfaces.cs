@@ -15,6 +15,8 @@ namespace CyviRel.BatchProcessor.Configuration.Interfaces
 		bool ShowMetricLogs { get; }
 		bool OverwriteValues { get; }
 		bool AllowIncompleteMetadata { get; }
+		CyviRel.AIVaultAppFramework.Logging.MultiInstanceNLogConfiguration InstanceLogConfig { get; }
+		WatchdogConfiguration WatchdogConfiguration { get; }
 	}
 
 	/// <summary>A configured instance (its display name and whether it runs).</summary>
@@ -29,6 +31,7 @@ namespace CyviRel.BatchProcessor.Configuration.Interfaces
 	{
 		IndexingConfiguration VaultConfiguration { get; }
 		List<IndexingConfiguration> ExternalRepositories { get; }
+		IEnumerable<ValidationFinding> RunCustomValidation(CyviRel.Extensibility.Framework.Applications.VaultApplication application, CyviRel.Extensibility.Applications.IOperationContext operationContext);
 	}
 
 	/// <summary>How a text is compared.</summary>
@@ -62,6 +65,21 @@ namespace CyviRel.BatchProcessor.Configuration
 		[System.Runtime.Serialization.DataMember(Name = "searchConditions")]
 		[JsonConfEditor(Label = "Search conditions")]
 		public CyviRel.VAF.Configuration.JsonAdaptor.SearchConditionsJA SearchConditions { get; set; } = new CyviRel.VAF.Configuration.JsonAdaptor.SearchConditionsJA();
+
+		/// <summary>The search conditions' findings: each condition must name what the vault has.</summary>
+		public IEnumerable<ValidationFinding> RunCustomValidation(CyviRel.Extensibility.Framework.Applications.VaultApplication application, CyviRel.Extensibility.Applications.IOperationContext operationContext)
+		{
+			var findings = new List<ValidationFinding>();
+			try
+			{
+				GetSearchConditions(application.ApplicationContext.PermanentVault, false, false);
+			}
+			catch (System.Exception e)
+			{
+				findings.Add(new ValidationFinding(ValidationFindingType.Error, "Filtering Criteria", e.Message));
+			}
+			return findings;
+		}
 
 		/// <summary>The conditions to search the vault with.</summary>
 		public CyviRelAPI.SearchConditions GetSearchConditions(CyviRelAPI.Vault vault, bool processEmptyFiles, bool processMdfs)

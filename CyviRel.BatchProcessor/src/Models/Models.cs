@@ -12,7 +12,9 @@ namespace CyviRel.BatchProcessor.Models
 		Running,
 		Paused,
 		Evaluating,
-		CalculatingEvaluation
+		CalculatingEvaluation,
+		/// <summary>The run stopped on an error.</summary>
+		Error
 	}
 
 	/// <summary>A server node running the application, as the nodes tell each other by broadcast.</summary>

@@ -103,7 +103,7 @@ namespace CyviRel.Extensibility.IntelligenceServices
 
 	/// <summary>A provider's suggestions.</summary>
 	[Serializable]
-	public class MetadataResult
+	public partial class MetadataResult
 	{
 		public List<MetadataSuggestion> Suggestions { get; set; } = new List<MetadataSuggestion>();
 		/// <summary>The same request gets the same result (the host may keep it).</summary>
@@ -112,7 +112,7 @@ namespace CyviRel.Extensibility.IntelligenceServices
 
 	/// <summary>A suggestion of a type (a term of the provider's declaration) and how sure the provider is.</summary>
 	[Serializable]
-	public abstract class MetadataSuggestion
+	public abstract partial class MetadataSuggestion
 	{
 		public string Type { get; set; }
 		/// <summary>0 to 1.</summary>
@@ -135,7 +135,7 @@ namespace CyviRel.Extensibility.IntelligenceServices
 
 	/// <summary>A suggested text.</summary>
 	[Serializable]
-	public class TextValueMetadataSuggestion : MetadataSuggestion
+	public partial class TextValueMetadataSuggestion : MetadataSuggestion
 	{
 		public string DisplayValue { get; set; }
 
@@ -144,7 +144,7 @@ namespace CyviRel.Extensibility.IntelligenceServices
 
 	/// <summary>A suggested object or value-list item of the vault.</summary>
 	[Serializable]
-	public class VaultReferenceMetadataSuggestion : MetadataSuggestion
+	public partial class VaultReferenceMetadataSuggestion : MetadataSuggestion
 	{
 		public ObjID ObjId { get; set; }
 

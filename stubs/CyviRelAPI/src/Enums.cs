@@ -103,6 +103,8 @@ namespace CyviRelAPI
 		MFAppDefNamedValueType = 12,
 		/// <summary>Values the nodes of a vault share (031's instance states).</summary>
 		MFSharedNamedValue = 13,
+		/// <summary>The server's own values (031's mock reads its answers there).</summary>
+		MFSystem = 14,
 	}
 
 	[System.Flags]

@@ -114,6 +114,10 @@ namespace CyviRelAPI
 	{
 		MFBuiltInPropertyDefNameOrTitle = 0,
 		MFBuiltInPropertyDefClass = 100,
+		MFBuiltInPropertyDefLastModified = 21,
+		/// <summary>23 as 031 names it ("Last modified by").</summary>
+		MFBuiltInPropertyDefLastModifiedBy = 23,
+		MFBuiltInPropertyDefWorkflow = 38,
 	}
 
 	public enum MFBuiltInView

@@ -4,7 +4,7 @@ using System;
 
 namespace CyviRelAPI
 {
-	public class VaultExtensionMethodOperations : VaultOperations
+	public partial class VaultExtensionMethodOperations : VaultOperations
 	{
 		public VaultExtensionMethodOperations(Vault vault) : base(vault)
 		{

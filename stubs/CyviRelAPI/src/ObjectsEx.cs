@@ -123,6 +123,7 @@ namespace CyviRelAPI
 				CreatedUtc = record.CreatedUtc,
 				LastModifiedUtc = record.ModifiedUtc,
 				LastAccessedByMeUtc = record.AccessedUtc,
+				Files = record.Files,
 			};
 		}
 

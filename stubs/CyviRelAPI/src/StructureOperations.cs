@@ -37,7 +37,7 @@ namespace CyviRelAPI
 		public int GetObjectClassIDByAlias(string alias) => Store.ClassAliases.TryGetValue(alias, out var id) ? id : -1;
 	}
 
-	public class VaultPropertyDefOperations : VaultOperations
+	public partial class VaultPropertyDefOperations : VaultOperations
 	{
 		public VaultPropertyDefOperations(Vault vault) : base(vault)
 		{

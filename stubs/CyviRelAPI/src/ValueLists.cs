@@ -96,7 +96,7 @@ namespace CyviRelAPI
 		}
 	}
 
-	public class VaultValueListItemOperations : VaultOperations
+	public partial class VaultValueListItemOperations : VaultOperations
 	{
 		public VaultValueListItemOperations(Vault vault) : base(vault)
 		{

@@ -9,6 +9,7 @@ namespace CyviRelAPI
 	{
 		Vault CloneForParallelActivity();
 		void LogOutSilent();
+		VaultValueListItemOperations ValueListItemOperations { get; }
 	}
 
 	public partial class Vault : IVault

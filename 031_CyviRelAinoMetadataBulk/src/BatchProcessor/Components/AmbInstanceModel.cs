@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using BatchProcessor.PageRender.Converters;
-using CyviRel.AinoMetadataBulk.Constants;
 using CyviRel.AinoMetadataBulk.Models;
 using CyviRelAPI;
 using CyviRel.VAF.Configuration;
@@ -117,7 +115,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
         {
             // While evaluating, counts go to the evaluation totals; in any other run state they go
             // to the scenario totals.
-            if (this.AmbState.RunState == RunStateEnum.Evaluating)
+            if (this.AmbState.RunState == RunStateEnum.CalculatingEvaluation)
             {
                 this.AmbState.AmbEvaluationState.IncrementJobTotal(count, Logger);
             }
@@ -129,7 +127,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 
         public virtual void IncrementJobActual(uint count)
         {
-            if (this.AmbState.RunState == RunStateEnum.Evaluating)
+            if (this.AmbState.RunState == RunStateEnum.CalculatingEvaluation)
             {
                 this.AmbState.AmbEvaluationState.IncrementJobActual(count, Logger);
             }

@@ -965,7 +965,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             // vault status report. Every other error is reported as Discarded.
             foreach (var job in jobResults)
             {
-                if (job.ErrorCode == ExtractionErrorCode.NoError)
+                if (job.ErrorCode == ExtractionErrorCode.None)
                 {
                     jobVaultStatuses.Add(ProcessJobResult(vault, instanceModel, data, job, actor, actorWithMetametadata));
                 }
@@ -981,7 +981,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                     {
                         lock (instanceModel.LockObject)
                         {
-                            jobVaultStatuses.Add(new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Discarded });
+                            jobVaultStatuses.Add(new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.NotDeliverable });
                         }
                     }
                 }
@@ -1015,7 +1015,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             {
                 // Modifications is set to the number of jobs the service reports as Completed for
                 // this batch. It is not added to a running total.
-                if (statuses.JobVaultStates.TryGetValue(JobVaultState.Completed, out var val))
+                if (statuses.JobVaultStates.TryGetValue(JobVaultState.Success, out var val))
                 {
                     instanceModel.AmbState.AmbScenarioState.MetadataBatches.Modifications = val;
                 }
@@ -1040,8 +1040,8 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 
             // If there are still active jobs, return one to the queue to try again.
             if (statuses.JobStates.TryGetValue(JobState.Queued, out var remaining) ||
-                statuses.JobStates.TryGetValue(JobState.NotStarted, out remaining) ||
-                statuses.JobStates.TryGetValue(JobState.Started, out remaining) ||
+                statuses.JobStates.TryGetValue(JobState.Pending, out remaining) ||
+                statuses.JobStates.TryGetValue(JobState.InProgress, out remaining) ||
                 statuses.JobVaultStates.TryGetValue(JobVaultState.Pending, out remaining))
             {
                 Application.QueueGetBatchResult(instanceModel.ConcurrentQueueId, data);
@@ -1077,7 +1077,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                     if (objectVersionAndProperties == null)
                     {
                         loggingContext?.Error($"Couldn't get properties from server");
-                        return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Failed };
+                        return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.UnknownFailure };
                     }
 
                     // The remote reference is released in the finally block on every path,
@@ -1097,7 +1097,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                             // is left unchanged.
                             if (instanceModel.CancellationTokenSource.Token.IsCancellationRequested)
                             {
-                                return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Discarded };
+                                return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.NotDeliverable };
                             }
 
                             if (actor != null)
@@ -1113,7 +1113,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                         else
                         {
                             // No suggestions were required.
-                            return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Completed };
+                            return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Success };
                         }
                     }
                     finally
@@ -1125,7 +1125,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                 {
                     instanceModel?.Logger?.Error(ex, $"Failed to get properties.");
                     SendAnalytics(instanceModel.InstanceId, AnalyticsEvents.BatchSingleJobFailed);
-                    return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Discarded };
+                    return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.NotDeliverable };
                 }
             }
         }
@@ -1140,10 +1140,10 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             // Completed.
             if (result != null)
             {
-                return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Completed };
+                return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Success };
             }
 
-            return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Failed };
+            return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.UnknownFailure };
         }
 
         private JobVaultStatus ActWithMetametadata(Vault vault, AmbInstanceModel instanceModel, AmbActorWithMetadata actor, MetadataResult mdrCombined,
@@ -1154,10 +1154,10 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 
             if (result != null)
             {
-                return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Completed };
+                return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Success };
             }
 
-            return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Failed };
+            return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.UnknownFailure };
         }
 
         /// <summary>
@@ -1359,7 +1359,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                 if (InstanceModelManager.GetInstanceModel(entry.Key) is AmbInstanceModel inst)
                 {
                     // Invoke refresh of the queue service using up to date configuration (cache).
-                    _ = inst.ResetMetadataQueueServiceIfNecessary(cachedResolvedConfig);
+                    inst.ResetMetadataQueueServiceIfNecessary(cachedResolvedConfig);
                 }
             }
         }
@@ -1470,7 +1470,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                         if (instance.TryUpdateJobAsync(
                             directive.BatchId,
                             directive.JobId,
-                            JobVaultState.Completed
+                            JobVaultState.Success
                         ).ConfigureAwait(false).GetAwaiter().GetResult())
                         {
                             loggingContext?.Trace($"Successfully reported success to queue.");
@@ -1486,7 +1486,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                         if (instance.TryUpdateJobAsync(
                                 directive.BatchId,
                                 directive.JobId,
-                                JobVaultState.Completed
+                                JobVaultState.Success
                         ).ConfigureAwait(false).GetAwaiter().GetResult())
                         {
                             loggingContext?.Trace($"Successfully reported failure to queue.");
@@ -1589,7 +1589,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                         if (instance.TryUpdateJobAsync(
                             data.BatchId,
                             data.JobId,
-                            JobVaultState.Completed
+                            JobVaultState.Success
                         ).ConfigureAwait(false).GetAwaiter().GetResult())
                         {
                             loggingContext?.Trace($"Successfully reported success to queue.");
@@ -1605,7 +1605,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                         if (instance.TryUpdateJobAsync(
                                 data.BatchId,
                                 data.JobId,
-                                JobVaultState.Completed
+                                JobVaultState.Success
                         ).ConfigureAwait(false).GetAwaiter().GetResult())
                         {
                             loggingContext?.Trace($"Successfully reported failure to queue.");
@@ -1772,7 +1772,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                             id => HasComponent<AmbComponent>(instanceModel.InstanceId),
                             "Starting new scenario.",
                             MessageHelper.BuildScenarioCompletedMessage,
-                            startCommand: true);
+                            startFromBeginning: true);
                         lock (instanceModel.LockObject)
                         {
                             instanceModel.State.RunState = RunStateEnum.Running;

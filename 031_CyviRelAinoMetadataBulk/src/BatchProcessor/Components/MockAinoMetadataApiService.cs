@@ -171,7 +171,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                     JobId = jobStatus.JobId,
                     ObjVer = job.ObjVer,
                     Suggestions = mockJobResults,
-                    ErrorCode = ExtractionErrorCode.NoError
+                    ErrorCode = ExtractionErrorCode.None
                 });
             }
 
@@ -271,7 +271,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                     {
                         if (job.JobId == jobId)
                         {
-                            job.VaultState = JobVaultState.Transferring;
+                            job.VaultState = JobVaultState.Fetched;
                         }
                     }
                 }

@@ -315,6 +315,9 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Configuration
 		[JsonConfEditor(Label = "Use Mock Metadata Queue", DefaultValue = false, Hidden = true, IsRequired = false)]
 		[Security(ChangeBy = SecurityAttribute.UserLevel.MFSystemAdmin)]
 		public bool UseMockBackend { get; set; }
+
+		[JsonIgnore][MFSkip]
+		public WatchdogConfiguration WatchdogConfiguration { get; set; } = new WatchdogConfiguration();
 		
 	}
 }

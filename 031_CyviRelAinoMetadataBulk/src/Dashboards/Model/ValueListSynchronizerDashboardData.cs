@@ -1,6 +1,4 @@
 using System;
-using CyviRel.VAF.Configuration.DashboardBuilding;
-using static CyviRel.AinoMetadataBulk.ValueList.ValueListSynchronizerProcess;
 
 namespace CyviRel.AinoMetadataBulk.Dashboards.Model
 {

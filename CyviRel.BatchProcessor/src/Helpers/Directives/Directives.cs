@@ -116,6 +116,19 @@ namespace CyviRel.BatchProcessor.Helpers.Directives
 		[DataContract]
 		public class PropertyValueWithMetadataJA : PropertyValueJA
 		{
+			[DataMember] public int SetByType { get; set; }
+			[DataMember] public string Reason { get; set; }
+
+			public PropertyValueWithMetadataJA Serialize(CyviRelAPI.PropertyValueWithMetadata value)
+			{
+				Serialize(value.ToPropertyValue());
+				SetByType = (int)(value.Metadata?.SetByType ?? 0);
+				Reason = value.Metadata?.Reason;
+				return this;
+			}
+
+			public new CyviRelAPI.PropertyValueWithMetadata Deserialize() =>
+				new CyviRelAPI.PropertyValueWithMetadata(base.Deserialize(), new CyviRelAPI.TypedValueMetadata { SetByType = (CyviRelAPI.MFPropertySetByType)SetByType, Reason = Reason });
 		}
 	}
 }

@@ -500,6 +500,18 @@ namespace CyviRel.VAF.AppTasks
 
 namespace CyviRel.VAF.AppTasks
 {
+	public static class TaskHelper
+	{
+		/// <summary>The IDs of the vault queue's tasks in the state.</summary>
+		public static Strings GetTaskIDs(Vault vault, string queueId, MFTaskState state)
+		{
+			var ids = new Strings();
+			foreach (var id in TaskManagers.GetTaskIds(vault, queueId, state))
+				ids.Add(-1, id);
+			return ids;
+		}
+	}
+
 	public static class TaskManagers
 	{
 		private static readonly List<TaskManager> managers = new List<TaskManager>();
@@ -508,6 +520,13 @@ namespace CyviRel.VAF.AppTasks
 		{
 			lock (managers)
 				managers.Add(manager);
+		}
+
+		/// <summary>The waiting and running tasks of the vault's queue of that ID.</summary>
+		public static int CountTasks(Vault vault, string queueId)
+		{
+			lock (managers)
+				return managers.Where(m => m.Vault?.GetGUID() == vault.GetGUID() && m.IsQueueRegistered(queueId)).Sum(m => m.CountTasks(queueId));
 		}
 
 		/// <summary>The IDs of the tasks in the state of the vault's queue of that ID (the server's view of its task queues).</summary>

@@ -54,7 +54,7 @@ namespace CyviRel.VAF.Common
 	}
 
 	/// <summary>Exposed to scripts by 022 as a type; no member is called.</summary>
-	public static class MFUtils
+	public static partial class MFUtils
 	{
 	}
 

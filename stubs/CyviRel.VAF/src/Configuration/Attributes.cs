@@ -37,6 +37,8 @@ namespace CyviRel.VAF.Configuration
 
 	public class MultilineTextEditorAttribute : JsonConfEditorAttribute
 	{
+		/// <summary>How many rows the editor shows at most.</summary>
+		public int MaxRowHeight { get; set; }
 	}
 
 	public class JsonConfIntegerEditorAttribute : JsonConfEditorAttribute

@@ -17,6 +17,8 @@ namespace CyviRel.VAF.Configuration
 
 	public class JsonConfFloatEditorAttribute : JsonConfEditorAttribute
 	{
+		public double Min { get; set; }
+		public double Max { get; set; }
 	}
 
 	public class JsonConfBitFlagLabelsAttribute : Attribute

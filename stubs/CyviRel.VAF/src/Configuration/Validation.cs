@@ -15,6 +15,8 @@ namespace CyviRel.VAF.Configuration
 	public enum ValidationFindingType
 	{
 		Info, Warning, Error, Exception, Critical,
+		/// <summary>An error that keeps the configuration from being used at all.</summary>
+		Blocker,
 	}
 
 	public class ValidationFinding
@@ -42,6 +44,9 @@ namespace CyviRel.VAF.Configuration
 
 		public static ValidationFinding FromException(Exception exception, string path) =>
 			new ValidationFinding(ValidationFindingType.Exception, path, exception.Message + "\n\n" + exception.StackTrace);
+
+		/// <summary>The finding's text (its message).</summary>
+		public string Description => Message;
 	}
 
 	/// <summary>The findings of a validation.</summary>

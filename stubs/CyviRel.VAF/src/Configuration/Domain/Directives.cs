@@ -47,6 +47,8 @@ namespace CyviRel.VAF.Configuration.Domain.ClientDirective
 
 	public class UpdateDomain : NodeDirective
 	{
+		/// <summary>The node's new name, where it changes.</summary>
+		public string DisplayName { get; set; }
 	}
 
 	public class RemoveNode : NodeDirective
@@ -97,7 +99,7 @@ namespace CyviRel.VAF.Configuration.Domain
 	/// <summary>What a command sends back to the admin tool.</summary>
 	public class ConfigurationDomainCommandResponse
 	{
-		public List<Directive> Directives { get; } = new List<Directive>();
+		public List<IClientDirective> Directives { get; set; } = new List<IClientDirective>();
 	}
 
 	/// <summary>A call of a vault extension method: its parameters, and where the client's named values go in them.</summary>

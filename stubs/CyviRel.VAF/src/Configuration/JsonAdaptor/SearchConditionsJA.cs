@@ -10,7 +10,7 @@ using System.Runtime.Serialization;
 namespace CyviRel.VAF.Configuration.JsonAdaptor
 {
 	[DataContract]
-	public class SearchConditionsJA
+	public partial class SearchConditionsJA
 	{
 		[DataMember]
 		public List<SearchConditionJA> Conditions { get; set; } = new List<SearchConditionJA>();

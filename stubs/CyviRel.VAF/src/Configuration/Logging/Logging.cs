@@ -25,26 +25,22 @@ namespace CyviRel.VAF.Configuration.Logging
 		string Name { get; }
 		void Log(LogLevel level, Exception exception, params string[] messageParts);
 		ILoggingContext BeginLoggingContext(string context);
+		void Trace(params string[] message);
+		void Trace(Exception exception, params string[] message);
+		void Debug(params string[] message);
+		void Debug(Exception exception, params string[] message);
+		void Info(params string[] message);
+		void Info(Exception exception, params string[] message);
+		void Warn(params string[] message);
+		void Warn(Exception exception, params string[] message);
+		void Error(params string[] message);
+		void Error(Exception exception, params string[] message);
+		void Fatal(params string[] message);
+		void Fatal(Exception exception, params string[] message);
 	}
 
 	public interface ILoggingContext : ILogger, IDisposable
 	{
-	}
-
-	public static class LoggerExtensions
-	{
-		public static void Trace(this ILogger logger, params string[] message) => logger.Log(LogLevel.Trace, null, message);
-		public static void Trace(this ILogger logger, Exception exception, params string[] message) => logger.Log(LogLevel.Trace, exception, message);
-		public static void Debug(this ILogger logger, params string[] message) => logger.Log(LogLevel.Debug, null, message);
-		public static void Debug(this ILogger logger, Exception exception, params string[] message) => logger.Log(LogLevel.Debug, exception, message);
-		public static void Info(this ILogger logger, params string[] message) => logger.Log(LogLevel.Info, null, message);
-		public static void Info(this ILogger logger, Exception exception, params string[] message) => logger.Log(LogLevel.Info, exception, message);
-		public static void Warn(this ILogger logger, params string[] message) => logger.Log(LogLevel.Warn, null, message);
-		public static void Warn(this ILogger logger, Exception exception, params string[] message) => logger.Log(LogLevel.Warn, exception, message);
-		public static void Error(this ILogger logger, params string[] message) => logger.Log(LogLevel.Error, null, message);
-		public static void Error(this ILogger logger, Exception exception, params string[] message) => logger.Log(LogLevel.Error, exception, message);
-		public static void Fatal(this ILogger logger, params string[] message) => logger.Log(LogLevel.Fatal, null, message);
-		public static void Fatal(this ILogger logger, Exception exception, params string[] message) => logger.Log(LogLevel.Fatal, exception, message);
 	}
 
 	/// <summary>One entry as the targets keep it.</summary>
@@ -86,6 +82,19 @@ namespace CyviRel.VAF.Configuration.Logging
 		public ILoggingContext BeginLoggingContext(string context) =>
 			new Logger(Name, InstanceId, this.context == null ? context : this.context + " > " + context);
 
+		public void Trace(params string[] message) => Log(LogLevel.Trace, null, message);
+		public void Trace(Exception exception, params string[] message) => Log(LogLevel.Trace, exception, message);
+		public void Debug(params string[] message) => Log(LogLevel.Debug, null, message);
+		public void Debug(Exception exception, params string[] message) => Log(LogLevel.Debug, exception, message);
+		public void Info(params string[] message) => Log(LogLevel.Info, null, message);
+		public void Info(Exception exception, params string[] message) => Log(LogLevel.Info, exception, message);
+		public void Warn(params string[] message) => Log(LogLevel.Warn, null, message);
+		public void Warn(Exception exception, params string[] message) => Log(LogLevel.Warn, exception, message);
+		public void Error(params string[] message) => Log(LogLevel.Error, null, message);
+		public void Error(Exception exception, params string[] message) => Log(LogLevel.Error, exception, message);
+		public void Fatal(params string[] message) => Log(LogLevel.Fatal, null, message);
+		public void Fatal(Exception exception, params string[] message) => Log(LogLevel.Fatal, exception, message);
+
 		public void Dispose()
 		{
 		}
@@ -104,6 +113,16 @@ namespace CyviRel.VAF.Configuration.Logging
 		{
 			lock (syncRoot)
 				configuration = loggingConfiguration;
+		}
+
+		/// <summary>Empties the targets of the current configuration of the instance's entries.</summary>
+		public static void ClearEntries(string instanceId)
+		{
+			List<ILogTargetConfiguration> targets;
+			lock (syncRoot)
+				targets = configuration?.GetAllLogTargetConfigurations().ToList() ?? new List<ILogTargetConfiguration>();
+			foreach (var target in targets.OfType<LogTargetConfiguration>())
+				target.Remove(e => e.InstanceId == instanceId);
 		}
 
 		internal static void Write(LogEvent entry)
@@ -177,6 +196,13 @@ namespace CyviRel.VAF.Configuration.Logging.Targets
 			}
 		}
 
+		public void Remove(Func<LogEvent, bool> match)
+		{
+			lock (entries)
+				foreach (var entry in entries.Where(match).ToList())
+					entries.Remove(entry);
+		}
+
 		/// <summary>The kept entries, oldest first.</summary>
 		public List<LogEvent> GetEntries()
 		{
@@ -214,5 +240,29 @@ namespace CyviRel.VAF.Configuration.Logging.NLog.Resources
 	[AttributeUsage(AttributeTargets.Class)]
 	public class UsesNLogResourceManagerAttribute : Attribute
 	{
+	}
+}
+
+namespace CyviRel.VAF.Configuration.Logging
+{
+	/// <summary>A logger that writes nothing.</summary>
+	public class NullLogger : ILoggingContext
+	{
+		public string Name => "";
+		public void Log(LogLevel level, Exception exception, params string[] messageParts) { }
+		public ILoggingContext BeginLoggingContext(string context) => this;
+		public void Trace(params string[] message) { }
+		public void Trace(Exception exception, params string[] message) { }
+		public void Debug(params string[] message) { }
+		public void Debug(Exception exception, params string[] message) { }
+		public void Info(params string[] message) { }
+		public void Info(Exception exception, params string[] message) { }
+		public void Warn(params string[] message) { }
+		public void Warn(Exception exception, params string[] message) { }
+		public void Error(params string[] message) { }
+		public void Error(Exception exception, params string[] message) { }
+		public void Fatal(params string[] message) { }
+		public void Fatal(Exception exception, params string[] message) { }
+		public void Dispose() { }
 	}
 }

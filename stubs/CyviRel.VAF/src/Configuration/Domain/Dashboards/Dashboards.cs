@@ -42,7 +42,7 @@ namespace CyviRel.VAF.Configuration.Domain.Dashboards
 		ImageOnly = 2,
 	}
 
-	public static class DashboardHelper
+	public static partial class DashboardHelper
 	{
 		/// <summary>Attributes the admin tool reads from the dashboard's elements.</summary>
 		public static class CustomAttributes
@@ -227,6 +227,8 @@ namespace CyviRel.VAF.Configuration.Domain.Dashboards
 		/// <summary>The configuration tree path the list's items belong to.</summary>
 		public string TreePath { get; set; }
 		public List<DashboardListItem> Items { get; } = new List<DashboardListItem>();
+		/// <summary>The list's commands, shown under its title.</summary>
+		public List<DashboardDomainCommand> Commands { get; } = new List<DashboardDomainCommand>();
 
 		public XmlDocumentFragment Generate(XmlDocument xml)
 		{
@@ -236,6 +238,8 @@ namespace CyviRel.VAF.Configuration.Domain.Dashboards
 				list.SetAttribute("data-tree-path", TreePath);
 			if (Title != null)
 				DashboardHelper.Element(list, "h2", null, Title);
+			foreach (var command in Commands)
+				DashboardHelper.Append(list, command);
 			foreach (var item in Items)
 				DashboardHelper.Append(DashboardHelper.Element(list, "div", "item"), item);
 			return fragment;
