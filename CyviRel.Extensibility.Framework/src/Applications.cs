@@ -30,6 +30,17 @@ namespace CyviRel.Extensibility.Framework.Applications
 		public virtual int SystemUserId => -102;
 	}
 
+	/// <summary>An operation of the application itself, in its permanent vault session.</summary>
+	internal class PermanentVaultOperationContext : IOperationContext
+	{
+		public PermanentVaultOperationContext(Vault vault)
+		{
+			TransactionVault = vault;
+		}
+
+		public Vault TransactionVault { get; }
+	}
+
 	/// <summary>A configured instance of a service: its configuration and status.</summary>
 	public class ConfiguredInstanceData<TConfiguration>
 	{
@@ -299,8 +310,8 @@ namespace CyviRel.Extensibility.Framework.Applications
 			return dashboard.ToString();
 		}
 
-		/// <summary>The instance's dashboard, built again.</summary>
-		protected string RefreshDashboard(string instanceId) => GetDashboardContent(null, instanceId);
+		/// <summary>The instance's dashboard, built again (in the application's own session).</summary>
+		protected string RefreshDashboard(string instanceId) => GetDashboardContent(new PermanentVaultOperationContext(ApplicationContext.PermanentVault), instanceId);
 
 		/// <summary>The instance's dashboard and commands, as the admin tool refreshes its node.</summary>
 		protected string RefreshDashboardAndCommandsImpl(IOperationContext operationContext, string instanceId)

@@ -19,10 +19,20 @@ namespace VaultServer.Mono
 			var apps = Arg("apps");
 			if (apps == null)
 			{
-				Console.Error.WriteLine("Usage: VaultServer.Mono.exe --apps=<folder> [--data=<folder>]");
+				Console.Error.WriteLine("Usage: VaultServer.Mono.exe --apps=<folder> [--data=<folder>] [--onedomain] [--setting=<namespace>:<name>=<value>]...");
 				return 2;
 			}
-			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"));
+			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"))
+			{
+				ApplicationsInServerDomain = args.Contains("--onedomain")
+			};
+			// --setting=namespace:name=value (repeatable): a value of the server's settings (the system administrator's named values).
+			foreach (var setting in args.Where(a => a.StartsWith("--setting=")).Select(a => a.Substring(10)))
+			{
+				var values = new CyviRelAPI.NamedValues();
+				values[setting.Substring(setting.IndexOf(':') + 1, setting.IndexOf('=') - setting.IndexOf(':') - 1)] = setting.Substring(setting.IndexOf('=') + 1);
+				server.Vault.NamedValueStorageOperations.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemAdminConfiguration, setting.Substring(0, setting.IndexOf(':')), values);
+			}
 			server.Start();
 			Console.WriteLine("started");
 			string line;

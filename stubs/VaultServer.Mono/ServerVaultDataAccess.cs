@@ -111,6 +111,7 @@ namespace VaultServer.Mono
 		public void RequestObjectIndexerStateReset(string indexerId) => throw new NotSupportedException();
 		public void RequestRefreshObjectIndexers() => throw new NotSupportedException();
 		public void RequestObjectIndexerRefreshAndReset(List<string> indexerIds) => throw new NotSupportedException();
-		public bool HasIndexingResponsibility() => throw new NotSupportedException();
+		/// <summary>The stand-in is the vault's only server: it has the indexing responsibility (it is the main node).</summary>
+		public bool HasIndexingResponsibility() => true;
 	}
 }
