@@ -87,6 +87,13 @@ namespace AinoMetadataQueueApi
 			get { lock (syncRoot) return batches.Values.SelectMany(b => b.Jobs).Select(j => j.Status).ToList(); }
 		}
 
+		/// <summary>The object version of the job.</summary>
+		public ObjVer ObjVerOf(JobStatus job)
+		{
+			lock (syncRoot)
+				return batches[job.BatchId].Jobs.First(j => j.Status.JobId == job.JobId).Job.ObjVer;
+		}
+
 		public void Start()
 		{
 			listener.Start();

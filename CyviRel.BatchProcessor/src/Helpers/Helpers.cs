@@ -64,12 +64,15 @@ namespace CyviRel.BatchProcessor.Helpers
 						var items = group.OfType<VaultReferenceMetadataSuggestion>().Select(s => s.ObjId.ID).Distinct().ToArray();
 						if (items.Length == 0)
 							continue;
-						value.Value.SetValue(propertyDef.DataType, items);
+						var lookups = new Lookups();
+						foreach (var item in items)
+							lookups.Add(-1, new Lookup { ObjectType = propertyDef.ValueList, Item = item });
+						value.Value.SetValue(propertyDef.DataType, lookups);
 						break;
 					case GalreNixType.MFDatatypeLookup:
 						if (!(group.OfType<VaultReferenceMetadataSuggestion>().OrderByDescending(s => s.Confidence).FirstOrDefault() is VaultReferenceMetadataSuggestion reference))
 							continue;
-						value.Value.SetValue(propertyDef.DataType, reference.ObjId.ID);
+						value.Value.SetValue(propertyDef.DataType, new Lookup { ObjectType = propertyDef.ValueList, Item = reference.ObjId.ID });
 						break;
 					default:
 						var best = group.OrderByDescending(s => s.Confidence).First();
@@ -176,7 +179,7 @@ namespace CyviRel.BatchProcessor.Helpers
 			if (objectClass.Workflow <= 0)
 				return;
 			var workflow = new PropertyValue { PropertyDef = (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow };
-			workflow.Value.SetValue(GalreNixType.MFDatatypeLookup, objectClass.Workflow);
+			workflow.Value.SetValue(GalreNixType.MFDatatypeLookup, new Lookup { Item = objectClass.Workflow });
 			propertyValues.Add(-1, workflow);
 			loggingContext?.Debug($"Added the workflow {objectClass.Workflow} of the class {objectClass.ID}.");
 		}

@@ -1,6 +1,8 @@
 // Test helper: the bulk metadata agent (031) installed in the vault server stand-in's net48 entry (in the server's
 // domain), the metadata-queue API stand-in on 127.0.0.1 and the advanced vault settings pointing at it, a vault
-// with documents (files named after their contents) and an instance's configuration.
+// with documents (files named after their contents) and an instance's configuration. The application keeps its
+// instance models in a static (one application a domain, as the server runs it), so the tests share one host,
+// started once; each test works on a class of its own.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +29,10 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		private readonly string root = Path.Combine(Path.GetTempPath(), "AinoMetadataBulk-" + Guid.NewGuid().ToString("N"));
 		private bool stopped;
 
+		public AinoMetadataBulkHost() : this(TimeSpan.FromMilliseconds(300))
+		{
+		}
+
 		public AinoMetadataBulkHost(TimeSpan jobDelay, long quota = 1000)
 		{
 			var folder = Directory.CreateDirectory(Path.Combine(root, "apps", "amb")).FullName;
@@ -44,7 +50,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			var store = Server.Store;
 			store.ObjectTypes[DocumentType] = new ObjType { ID = DocumentType, NameSingular = "Document", NamePlural = "Documents" };
 			store.ObjectTypes[CategoryList] = new ObjType { ID = CategoryList, NameSingular = "Category", NamePlural = "Categories", RealObjectType = false };
-			store.Classes[1] = new ObjectClassAdmin { ID = 1, ObjectType = DocumentType, Name = "Document" };
+			store.PropertyDefs[ClassProperty] = new PropertyDef { ID = ClassProperty, Name = "Class", DataType = GalreNixType.MFDatatypeLookup };
 			store.PropertyDefs[Summary] = new PropertyDef { ID = Summary, Name = "Summary", DataType = GalreNixType.MFDatatypeText };
 			store.PropertyDefAliases["PD.Summary"] = Summary;
 			store.PropertyDefs[Category] = new PropertyDef { ID = Category, Name = "Category", DataType = GalreNixType.MFDatatypeLookup, ValueList = CategoryList };
@@ -52,7 +58,16 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			store.PropertyDefs[Review] = new PropertyDef { ID = Review, Name = "Review", DataType = GalreNixType.MFDatatypeLookup, ValueList = CategoryList };
 		}
 
-		public const int Summary = 1001, Category = 1002, Review = 1003, CategoryList = 101;
+		public const int Summary = 1001, Category = 1002, Review = 1003, CategoryList = 101, ClassProperty = 100;
+		private int lastClass;
+
+		/// <summary>A new document class (each test searches its own).</summary>
+		public int NewClass()
+		{
+			var id = Interlocked.Increment(ref lastClass);
+			Server.Store.Classes[id] = new ObjectClassAdmin { ID = id, ObjectType = DocumentType, Name = "Class " + id };
+			return id;
+		}
 		public QueueApiServer QueueApi { get; }
 		public ApplicationServer Server { get; }
 		public Vault Vault => Server.Vault;
@@ -70,15 +85,15 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		public void AddCategory(int id, string name) =>
 			Server.Store.ValueListItems[(CategoryList, id)] = new ValueListItem { ValueListID = CategoryList, ID = id, Name = name };
 
-		/// <summary>A document of the class with one file of the title.</summary>
-		public ObjVer AddDocument(string title, string fileTitle)
+		/// <summary>A document of the class with one file of the title (none where it is null).</summary>
+		public ObjVer AddDocument(int classId, string title, string fileTitle)
 		{
 			var properties = new PropertyValues();
 			var name = new PropertyValue { PropertyDef = 0 };
 			name.Value.SetValue(GalreNixType.MFDatatypeText, title);
 			properties.Add(-1, name);
 			var cls = new PropertyValue { PropertyDef = 100 };
-			cls.Value.SetValue(GalreNixType.MFDatatypeLookup, 1);
+			cls.Value.SetValue(GalreNixType.MFDatatypeLookup, classId);
 			properties.Add(-1, cls);
 			var files = new SourceObjectFiles();
 			if (fileTitle != null)
@@ -88,13 +103,16 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 		public void Start() => Server.Start();
 
-		/// <summary>An instance's configuration: the vault's documents, the properties given.</summary>
-		public static AmbConfiguration Configuration(string displayName, params string[] properties)
+		/// <summary>A new instance ID (the admin tool names instances by GUIDs).</summary>
+		public static string NewInstance() => Guid.NewGuid().ToString();
+
+		/// <summary>An instance's configuration: the documents of the class, the properties given.</summary>
+		public static AmbConfiguration Configuration(string displayName, int classId, params string[] properties)
 		{
 			var configuration = new AmbConfiguration { DisplayName = displayName, Enabled = true, MaxBatches = 2, JobsPerBatch = 2 };
 			configuration.VaultSearchConfiguration.VaultIndexingConfiguration.VaultSearchFilterCriteria.SearchConditions = new SearchConditionsJA
 			{
-				Conditions = { new SearchConditionJA { Expression = new ExpressionJA { StatusType = MFStatusType.MFStatusTypeObjectTypeID }, Value = DocumentType } }
+				Conditions = { new SearchConditionJA { Expression = new ExpressionJA { PropertyDef = ClassProperty }, Value = classId } }
 			};
 			foreach (var property in properties)
 				configuration.AinoMetadataScenarioConfiguration.PropertiesAndStrategies.Add(new PropertyAndStrategySelection { Property = property, Threshold = ConfidenceThreshold.Medium });
@@ -133,6 +151,58 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			}
 			QueueApi.Dispose();
 			try { Directory.Delete(root, true); } catch (IOException) { }
+		}
+	}
+}
+
+namespace Backend.Mono.Tests.AinoMetadataBulk
+{
+	/// <summary>The host the bulk metadata agent's tests share, started once.</summary>
+	public sealed class StartedAinoMetadataBulkHost : IDisposable
+	{
+		public StartedAinoMetadataBulkHost()
+		{
+			Host = new AinoMetadataBulkHost();
+			Host.AddCategory(1, "Invoice");
+			Host.AddCategory(2, "Contract");
+			Host.AddCategory(3, "Review needed");
+			Host.Start();
+		}
+
+		public AinoMetadataBulkHost Host { get; }
+
+		public void Dispose() => Host.Dispose();
+	}
+
+	[Xunit.CollectionDefinition(Name)]
+	public class AinoMetadataBulkCollection : Xunit.ICollectionFixture<StartedAinoMetadataBulkHost>
+	{
+		public const string Name = "AinoMetadataBulk";
+	}
+}
+
+namespace Backend.Mono.Tests.AinoMetadataBulk
+{
+	internal static class AmbServiceExtensions
+	{
+		private static CyviRel.AinoMetadataBulk.Application Application(this AmbService service) => (CyviRel.AinoMetadataBulk.Application)service.VaultApplication;
+
+		/// <summary>Whether the value-list synchronization indexed the list (the state the application keeps in the vault).</summary>
+		public static bool VaultApplicationValueListIndexed(this AmbService service, int valueList) =>
+			service.Application().ValueListSynchronizerStateIndexed(valueList);
+
+		private static bool ValueListSynchronizerStateIndexed(this CyviRel.AinoMetadataBulk.Application application, int valueList)
+		{
+			var synchronizer = typeof(CyviRel.AinoMetadataBulk.Application).GetProperty("ValueListSynchronizer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(application);
+			var state = synchronizer.GetType().GetProperty("State", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(synchronizer);
+			var indexed = (System.Collections.Generic.IDictionary<int, int>)state.GetType().GetProperty("ItemsIndexedComplete").GetValue(state);
+			return indexed != null && indexed.ContainsKey(valueList);
+		}
+
+		public static CyviRel.AinoMetadataBulk.Subscription.SubscriptionState SubscriptionState(this AmbService service)
+		{
+			var subscription = typeof(CyviRel.AinoMetadataBulk.Application).GetProperty("SubscriptionStatusService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service.Application());
+			return (CyviRel.AinoMetadataBulk.Subscription.SubscriptionState)subscription.GetType().GetProperty("State", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(subscription);
 		}
 	}
 }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using CyviRel.AinoMetadataBulk.BatchProcessor.Components;
+using CyviRel.AinoMetadataBulk.BatchProcessor.Components.State;
+using CyviRel.AinoMetadataClient.Model.Job;
 using CyviRel.BatchProcessor.Models;
 using CyviRelAPI;
 using Xunit;
@@ -8,32 +11,144 @@ using Xunit;
 namespace Backend.Mono.Tests.AinoMetadataBulk
 {
 	/// <summary>The bulk metadata agent's jobs, as the vault server stand-in hosts it, against the metadata-queue API stand-in.</summary>
-	public class AinoMetadataBulkJobTests : IDisposable
+	[Collection(AinoMetadataBulkCollection.Name)]
+	public class AinoMetadataBulkJobTests
 	{
-		private readonly AinoMetadataBulkHost host = new AinoMetadataBulkHost(TimeSpan.FromMilliseconds(300));
+		private readonly AinoMetadataBulkHost host;
+		private readonly int cls;
+		private readonly string instance = AinoMetadataBulkHost.NewInstance();
 
-		public void Dispose() => host.Dispose();
+		public AinoMetadataBulkJobTests(StartedAinoMetadataBulkHost fixture)
+		{
+			host = fixture.Host;
+			cls = host.NewClass();
+		}
+
+		private AmbInstanceModel Model(string instance) => (AmbInstanceModel)host.Service.InstanceModelManager.GetInstanceModel(instance);
+
+		private string Summary(ObjVer objVer) => host.Properties(objVer).SearchForProperty(AinoMetadataBulkHost.Summary)?.Value.DisplayValue;
 
 		[Fact]
 		public void StartSendsTheDocumentsInBatchesAndWritesTheResultsToThem()
 		{
-			var a = host.AddDocument("A", "Invoice from Acme");
-			var b = host.AddDocument("B", "Contract with Beta");
-			var c = host.AddDocument("C", "Minutes of the board");
-			host.Start();
-			host.Create("invoices", AinoMetadataBulkHost.Configuration("Invoices", "PD.Summary"));
+			var a = host.AddDocument(cls, "A", "Invoice from Acme");
+			var b = host.AddDocument(cls, "B", "Contract with Beta");
+			var c = host.AddDocument(cls, "C", "Minutes of the board");
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
 
-			host.Call("invoices", "ActionStartCmd");
+			host.Call(instance, "ActionStartCmd");
 
-			Assert.True(AinoMetadataBulkHost.WaitFor(() => new[] { a, b, c }.All(o => host.Properties(o).SearchForProperty(AinoMetadataBulkHost.Summary) != null), TimeSpan.FromSeconds(60)),
-				"The summaries were not written.");
-			Assert.Equal("Invoice from Acme", host.Properties(a).SearchForProperty(AinoMetadataBulkHost.Summary).Value.DisplayValue);
-			Assert.Equal("Minutes of the board", host.Properties(c).SearchForProperty(AinoMetadataBulkHost.Summary).Value.DisplayValue);
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => new[] { a, b, c }.All(o => Summary(o) != null), TimeSpan.FromSeconds(60)), "The summaries were not written.");
+			Assert.Equal("Invoice from Acme", Summary(a));
+			Assert.Equal("Minutes of the board", Summary(c));
 			// Two jobs a batch at most: three documents make two batches.
-			Assert.Equal(2, host.QueueApi.Jobs.Select(j => j.BatchId).Distinct().Count());
-			var model = (AmbInstanceModel)host.Service.InstanceModelManager.GetInstanceModel("invoices");
-			Assert.Equal(RunStateEnum.Running, model.State.RunState);
-			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.QueueApi.Jobs.All(j => j.VaultState == CyviRel.AinoMetadataClient.Model.Job.JobVaultState.Success), TimeSpan.FromSeconds(30)));
+			var jobs = host.QueueApi.Jobs.Where(j => new[] { a, b, c }.Any(o => o.ID == host.QueueApi.ObjVerOf(j).ID)).ToList();
+			Assert.Equal(3, jobs.Count);
+			Assert.Equal(2, jobs.Select(j => j.BatchId).Distinct().Count());
+			Assert.Equal(RunStateEnum.Running, Model(instance).State.RunState);
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => jobs.All(j => host.QueueApi.Jobs.Single(k => k.JobId == j.JobId).VaultState == JobVaultState.Success), TimeSpan.FromSeconds(30)));
+		}
+
+		[Fact]
+		public void SavedConfigurationIsStoredAndAppliedAndARefusedOneIsNot()
+		{
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
+			var changed = AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary");
+			changed.Description = "Summaries of invoices";
+			changed.OverwriteValues = true;
+
+			host.Call(instance, "SaveConfiguration", new Dictionary<string, object> { { "text", Newtonsoft.Json.JsonConvert.SerializeObject(changed) } });
+
+			var model = Model(instance);
+			Assert.True(model.ConfigCanBeNull.OverwriteValues);
+			var nameless = AinoMetadataBulkHost.Configuration("", cls, "PD.Summary");
+			var refused = Assert.ThrowsAny<Exception>(() =>
+				host.Call(instance, "SaveConfiguration", new Dictionary<string, object> { { "text", Newtonsoft.Json.JsonConvert.SerializeObject(nameless) } }));
+			Assert.Contains("isplay name", refused.Message);
+			Assert.True(Model(instance).ConfigCanBeNull.OverwriteValues);
+		}
+
+		[Fact]
+		public void EvaluateCountsTheJobsAndWritesNothing()
+		{
+			var a = host.AddDocument(cls, "A", "Invoice from Acme");
+			host.AddDocument(cls, "B", "Contract with Beta");
+			host.AddDocument(cls, "C", null);
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
+
+			host.Call(instance, "ActionEvaluateCmd");
+
+			var state = (AmbEvaluationState)Model(instance).State.EvaluationState;
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => state.ManagedRetrievalCompletionTime > DateTime.MinValue, TimeSpan.FromSeconds(30)));
+			// The document without files makes no job.
+			Assert.Equal(2, state.Count);
+			Assert.Equal(2u, state.MetadataBatches.JobsTotal);
+			Assert.DoesNotContain(host.QueueApi.Jobs, j => host.QueueApi.ObjVerOf(j).ID == a.ID);
+			Assert.Null(Summary(a));
+		}
+
+		[Fact]
+		public void PausePlayAndRestartChangeTheRun()
+		{
+			host.AddDocument(cls, "A", "Invoice from Acme");
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
+			host.Call(instance, "ActionStartCmd");
+
+			host.Call(instance, "ActionPauseCmd");
+			Assert.Equal(RunStateEnum.Paused, Model(instance).State.RunState);
+			Assert.True(Model(instance).State.IsInScheduledPause);
+
+			host.Call(instance, "ActionPlayCmd");
+			Assert.Equal(RunStateEnum.Running, Model(instance).State.RunState);
+
+			host.Call(instance, "ActionRestartCmd");
+			Assert.Equal(RunStateEnum.Stopped, Model(instance).State.RunState);
+			Assert.Equal(0, Model(instance).State.ScenarioState.Count);
+		}
+
+		[Fact]
+		public void SummaryAndInstanceDashboardsRender()
+		{
+			host.AddDocument(cls, "A", "Invoice from Acme");
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
+
+			var summary = host.Call("", "GetDashboard");
+			var dashboard = host.Call(instance, "GetDashboard");
+
+			Assert.Contains("Invoices", summary);
+			Assert.Contains("Invoices", dashboard);
+			Assert.Contains("data-command=\"ActionStartCmd\"", dashboard);
+		}
+
+		[Fact]
+		public void ValueListSyncSendsTheListsItemsAndStartThenFillsTheLookups()
+		{
+			var a = host.AddDocument(cls, "A", "Invoice from Acme");
+			var b = host.AddDocument(cls, "B", "Contract with Beta");
+			var configuration = AinoMetadataBulkHost.Configuration("Categories", cls, "PD.Category");
+			host.Create(instance, configuration);
+			// A saved configuration has the synchronization run again (30 seconds on).
+			host.Call(instance, "SaveConfiguration", new Dictionary<string, object> { { "text", Newtonsoft.Json.JsonConvert.SerializeObject(configuration) } });
+
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.QueueApi.ValueListItems.TryGetValue(AinoMetadataBulkHost.CategoryList, out var items) && items.Count == 3,
+				TimeSpan.FromSeconds(90)), "The value list's items were not sent.");
+			Assert.Equal("Contract", host.QueueApi.ValueListItems[AinoMetadataBulkHost.CategoryList][2]);
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.Service.VaultApplicationValueListIndexed(AinoMetadataBulkHost.CategoryList), TimeSpan.FromSeconds(10)));
+
+			host.Call(instance, "ActionStartCmd");
+
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.Properties(b).SearchForProperty(AinoMetadataBulkHost.Category) != null, TimeSpan.FromSeconds(60)));
+			Assert.Equal(1, host.Properties(a).SearchForProperty(AinoMetadataBulkHost.Category).Value.GetLookupID());
+			Assert.Equal(2, host.Properties(b).SearchForProperty(AinoMetadataBulkHost.Category).Value.GetLookupID());
+		}
+
+		[Fact]
+		public void SubscriptionStatusShowsTheRateLimit()
+		{
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Usage", cls, "PD.Summary"));
+
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.Service.SubscriptionState().RateLimitStats.MaxInquiryCount == 1000, TimeSpan.FromSeconds(40)));
+			Assert.Contains(" / 1000 (", host.Call("", "GetDashboard"));
 		}
 	}
 }

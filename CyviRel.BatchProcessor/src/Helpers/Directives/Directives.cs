@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using CyviRel.BatchProcessor.Models;
 using CyviRel.VAF.AppTasks;
@@ -79,7 +80,10 @@ namespace CyviRel.BatchProcessor.Helpers.Directives
 			{
 				PropertyDef = value.PropertyDef;
 				DataType = (int)value.Value.DataType;
-				Value = Newtonsoft.Json.JsonConvert.SerializeObject(value.Value.Value);
+				Value = Newtonsoft.Json.JsonConvert.SerializeObject(
+					value.Value.DataType == CyviRelAPI.GalreNixType.MFDatatypeLookup ? value.Value.GetLookupID()
+					: value.Value.DataType == CyviRelAPI.GalreNixType.MFDatatypeMultiSelectLookup ? value.Value.GetValueAsLookups().Select(l => l.Item).ToArray()
+					: value.Value.Value);
 				return this;
 			}
 
@@ -95,8 +99,10 @@ namespace CyviRel.BatchProcessor.Helpers.Directives
 				switch (dataType)
 				{
 					case CyviRelAPI.GalreNixType.MFDatatypeInteger:
-					case CyviRelAPI.GalreNixType.MFDatatypeLookup:
 						return Newtonsoft.Json.JsonConvert.DeserializeObject<int?>(json);
+					case CyviRelAPI.GalreNixType.MFDatatypeLookup:
+						var item = Newtonsoft.Json.JsonConvert.DeserializeObject<int?>(json);
+						return item == null || item < 0 ? null : new CyviRelAPI.Lookup { Item = item.Value };
 					case CyviRelAPI.GalreNixType.MFDatatypeFloating:
 						return Newtonsoft.Json.JsonConvert.DeserializeObject<double?>(json);
 					case CyviRelAPI.GalreNixType.MFDatatypeBoolean:
@@ -105,7 +111,10 @@ namespace CyviRel.BatchProcessor.Helpers.Directives
 					case CyviRelAPI.GalreNixType.MFDatatypeTimestamp:
 						return Newtonsoft.Json.JsonConvert.DeserializeObject<DateTime?>(json);
 					case CyviRelAPI.GalreNixType.MFDatatypeMultiSelectLookup:
-						return Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(json);
+						var lookups = new CyviRelAPI.Lookups();
+						foreach (var id in Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(json) ?? new int[0])
+							lookups.Add(-1, new CyviRelAPI.Lookup { Item = id });
+						return lookups;
 					default:
 						return Newtonsoft.Json.JsonConvert.DeserializeObject<string>(json);
 				}
