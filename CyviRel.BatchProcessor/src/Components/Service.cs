@@ -119,6 +119,17 @@ namespace CyviRel.BatchProcessor.Components
 			return base.ExecuteExtensionMethod(operationContext, instance, method, input);
 		}
 
+		/// <summary>A removed instance's run ends: its work is cancelled, its queue stopped and its model dropped.</summary>
+		protected override void OnConfigurationRemove(IOperationContext operationContext, string instanceId)
+		{
+			if (InstanceModelManager.InstanceModels.TryRemove(instanceId, out var model))
+			{
+				model.CancellationTokenSource?.Cancel();
+				InstanceModelManager.UnregisterInstanceConcurrentQueueAsync(model.ConcurrentQueueId).GetAwaiter().GetResult();
+			}
+			base.OnConfigurationRemove(operationContext, instanceId);
+		}
+
 		public override void UnloadComponents(IOperationContext operationContext)
 		{
 			nodeStatusCheck?.Dispose();

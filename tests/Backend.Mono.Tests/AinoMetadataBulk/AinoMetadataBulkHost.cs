@@ -56,9 +56,13 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			store.PropertyDefs[Category] = new PropertyDef { ID = Category, Name = "Category", DataType = GalreNixType.MFDatatypeLookup, ValueList = CategoryList };
 			store.PropertyDefAliases["PD.Category"] = Category;
 			store.PropertyDefs[Review] = new PropertyDef { ID = Review, Name = "Review", DataType = GalreNixType.MFDatatypeLookup, ValueList = CategoryList };
+			store.PropertyDefAliases["PD.Review"] = Review;
+			store.ObjectTypes[RegionList] = new ObjType { ID = RegionList, NameSingular = "Region", NamePlural = "Regions", RealObjectType = false };
+			store.PropertyDefs[Region] = new PropertyDef { ID = Region, Name = "Region", DataType = GalreNixType.MFDatatypeLookup, ValueList = RegionList };
+			store.PropertyDefAliases["PD.Region"] = Region;
 		}
 
-		public const int Summary = 1001, Category = 1002, Review = 1003, CategoryList = 101, ClassProperty = 100;
+		public const int Summary = 1001, Category = 1002, Review = 1003, Region = 1004, CategoryList = 101, RegionList = 102, ClassProperty = 100;
 		private int lastClass;
 
 		/// <summary>A new document class (each test searches its own).</summary>
@@ -73,7 +77,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		public Vault Vault => Server.Vault;
 		public AmbService Service => (AmbService)Server.Host.Applications.Single().Target.Services.OfType<AmbService>().Single();
 
-		private static int FreePort()
+		public static int FreePort()
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
@@ -102,6 +106,21 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		public void Start() => Server.Start();
+
+		/// <summary>Sets (or, with null, removes) one of the AI services' advanced vault settings.</summary>
+		public void SetSetting(string name, string value)
+		{
+			if (value == null)
+			{
+				var names = new Strings();
+				names.Add(-1, name);
+				Vault.NamedValueStorageOperations.RemoveNamedValues(MFNamedValueType.MFSystemAdminConfiguration, "MFServer.AIServices", names);
+				return;
+			}
+			var settings = new NamedValues();
+			settings[name] = value;
+			Vault.NamedValueStorageOperations.SetNamedValues(MFNamedValueType.MFSystemAdminConfiguration, "MFServer.AIServices", settings);
+		}
 
 		/// <summary>A new instance ID (the admin tool names instances by GUIDs).</summary>
 		public static string NewInstance() => Guid.NewGuid().ToString();
