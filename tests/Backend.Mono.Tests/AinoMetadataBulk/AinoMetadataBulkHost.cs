@@ -193,7 +193,8 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		public void Dispose() => Host.Dispose();
 	}
 
-	[Xunit.CollectionDefinition(Name)]
+	// Not run beside the other tests: the host is started with the application host's test switch (one domain) set.
+	[Xunit.CollectionDefinition(Name, DisableParallelization = true)]
 	public class AinoMetadataBulkCollection : Xunit.ICollectionFixture<StartedAinoMetadataBulkHost>
 	{
 		public const string Name = "AinoMetadataBulk";
