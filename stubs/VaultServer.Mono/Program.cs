@@ -39,9 +39,19 @@ namespace VaultServer.Mono
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			{
 				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
+				try
+				{
+					if (parts.Length > 0 && parts[0] != "call" && VaultCommands.TryRun(server, line))
+						continue;
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine("error: " + ex.Message);
+					continue;
+				}
 				if (parts.Length < 5 || parts[0] != "call")
 				{
-					Console.WriteLine("commands: call <application> <extension> <instance|-> <method> [input], quit");
+					Console.WriteLine("commands: call <application> <extension> <instance|-> <method> [input], " + VaultCommands.Help + ", quit");
 					continue;
 				}
 				try
