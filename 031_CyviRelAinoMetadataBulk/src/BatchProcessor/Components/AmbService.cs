@@ -961,8 +961,8 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             var jobVaultStatuses = new List<JobVaultStatus>();
             var jobsReturningObjectNotFound = new List<string>();
 
-            // NoError jobs are applied to the vault. NotFound jobs are only collected and get no
-            // vault status report. Every other error is reported as Discarded.
+            // None (no error) jobs are applied to the vault. NotFound jobs are only collected and get no
+            // vault status report. Every other error is reported as NotDeliverable.
             foreach (var job in jobResults)
             {
                 if (job.ErrorCode == ExtractionErrorCode.None)
@@ -1013,7 +1013,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 
             lock (instanceModel.LockObject)
             {
-                // Modifications is set to the number of jobs the service reports as Completed for
+                // Modifications is set to the number of jobs the service reports as Success for
                 // this batch. It is not added to a running total.
                 if (statuses.JobVaultStates.TryGetValue(JobVaultState.Success, out var val))
                 {
@@ -1052,7 +1052,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 
         /// <summary>
         /// This applies one job's suggestions to its object version and returns the vault state to
-        /// report. Any exception gives Discarded, together with an analytics event.
+        /// report. Any exception gives NotDeliverable, together with an analytics event.
         /// </summary>
         private JobVaultStatus ProcessJobResult(Vault vault, AmbInstanceModel instanceModel, GetBatchResultsDirective data, JobResults job, AmbActor actor,
             AmbActorWithMetadata actorWithMetametadata)
@@ -1136,8 +1136,8 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             loggingContext?.Trace($"Using actor without metametadata.");
             var result = actor.Act(vault, instanceModel, mdrCombined, ovap, loggingContext, batchId, job.JobId);
 
-            // A null result from Act is reported as Failed. Any other result is reported as
-            // Completed.
+            // A null result from Act is reported as UnknownFailure. Any other result is reported as
+            // Success.
             if (result != null)
             {
                 return new JobVaultStatus { JobId = job.JobId, VaultState = JobVaultState.Success };

@@ -257,7 +257,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             if (jobResults.ContainsKey(batchId))
             {
                 // Hands out at most Limit jobs that are still vault-Pending and moves them to
-                // Transferring. A repeated call returns the next set rather than the same jobs. A
+                // Fetched. A repeated call returns the next set rather than the same jobs. A
                 // job comes back again only if ReportJobVaultStatusAsync sets it to Pending.
                 var jobIds = jobStatuses[batchId]
                     .Where(x => x.VaultState == JobVaultState.Pending)
