@@ -30,8 +30,20 @@ namespace CyviRel.BatchProcessor.Components
 		/// <summary>The batch-processor service (made by <see cref="CreateServices"/>).</summary>
 		public BatchProcessorService<TConfiguration> BatchProcessor { get; protected set; }
 
-		/// <summary>This node's status.</summary>
-		public NodeStatus NodeStatus { get; protected set; }
+		private NodeStatus nodeStatus;
+
+		/// <summary>This node's status, with whether each instance's queue is registered here.</summary>
+		public NodeStatus NodeStatus
+		{
+			get
+			{
+				var models = BatchProcessor?.InstanceModelManager?.InstanceModels;
+				if (nodeStatus != null && models != null)
+					nodeStatus.InstanceQueueState = models.ToDictionary(m => m.Key, m => m.Value.AreConcurrentProcessorsRegistered);
+				return nodeStatus;
+			}
+			protected set => nodeStatus = value;
+		}
 
 		/// <summary>The latest status each other node reported, by server GUID.</summary>
 		public Dictionary<string, StatusBroadcastDirective> OtherInstancesStatus { get; } = new Dictionary<string, StatusBroadcastDirective>();

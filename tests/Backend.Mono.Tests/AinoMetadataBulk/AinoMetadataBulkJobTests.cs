@@ -109,15 +109,21 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		[Fact]
 		public void SummaryAndInstanceDashboardsRender()
 		{
-			host.AddDocument(cls, "A", "Invoice from Acme");
-			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
+			var a = host.AddDocument(cls, "A", "Invoice from Acme");
+			var configuration = AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary");
+			configuration.ShowMetricLogs = true;
+			host.Create(instance, configuration);
+			host.Call(instance, "ActionStartCmd");
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => Summary(a) != null, TimeSpan.FromSeconds(30)));
 
 			var summary = host.Call("", "GetDashboard");
 			var dashboard = host.Call(instance, "GetDashboard");
 
 			Assert.Contains("Invoices", summary);
 			Assert.Contains("Invoices", dashboard);
-			Assert.Contains("data-command=\"ActionStartCmd\"", dashboard);
+			Assert.Contains("Processing metadata suggestions", dashboard);
+			// The metrics panel is 021's.
+			Assert.Contains("AmbActor.Rehearse total invokes: 1", dashboard);
 		}
 
 		[Fact]
