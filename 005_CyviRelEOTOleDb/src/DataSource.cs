@@ -7,7 +7,6 @@ using CyviRel.Extensibility.Framework.Applications;
 using CyviRel.Extensibility.Framework.ExternalObjectTypes;
 using CyviRelAPI;
 using CyviRel.VAF.Configuration.Domain;
-using CyviRel.VAF.Configuration.ConfigurableAdminApp;
 using CyviRel.VAF.Configuration.Interfaces.Domain;
 using CyviRel.VAF.Configuration;
 using CyviRel.VAF.Configuration.Logging;

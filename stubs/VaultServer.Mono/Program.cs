@@ -20,11 +20,21 @@ namespace VaultServer.Mono
 			var apps = Arg("apps");
 			if (apps == null)
 			{
-				Console.Error.WriteLine("Usage: VaultServer.Mono.exe --apps=<folder> [--data=<folder>]");
+				Console.Error.WriteLine("Usage: VaultServer.Mono.exe --apps=<folder> [--data=<folder>] [--onedomain] [--setting=<namespace>:<name>=<value>]...");
 				return 2;
 			}
-			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"));
+			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"))
+			{
+				ApplicationsInServerDomain = args.Contains("--onedomain")
+			};
 			var externalObjectType = ExternalObjectTypeServer.FromArguments(server, args);
+			// --setting=namespace:name=value (repeatable): a value of the server's settings (the system administrator's named values).
+			foreach (var setting in args.Where(a => a.StartsWith("--setting=")).Select(a => a.Substring(10)))
+			{
+				var values = new CyviRelAPI.NamedValues();
+				values[setting.Substring(setting.IndexOf(':') + 1, setting.IndexOf('=') - setting.IndexOf(':') - 1)] = setting.Substring(setting.IndexOf('=') + 1);
+				server.Vault.NamedValueStorageOperations.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemAdminConfiguration, setting.Substring(0, setting.IndexOf(':')), values);
+			}
 			server.Start();
 			externalObjectType?.SaveConfiguration();
 			Console.WriteLine("started");
@@ -47,9 +57,19 @@ namespace VaultServer.Mono
 					continue;
 				}
 				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
+				try
+				{
+					if (parts.Length > 0 && parts[0] != "call" && VaultCommands.TryRun(server, line))
+						continue;
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine("error: " + ex.Message);
+					continue;
+				}
 				if (parts.Length < 5 || parts[0] != "call")
 				{
-					Console.WriteLine("commands: call <application> <extension> <instance|-> <method> [input], quit");
+					Console.WriteLine("commands: call <application> <extension> <instance|-> <method> [input], " + VaultCommands.Help + ", quit");
 					continue;
 				}
 				try

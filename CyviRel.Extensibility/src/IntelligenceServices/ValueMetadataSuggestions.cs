@@ -16,6 +16,8 @@ namespace CyviRel.Extensibility.IntelligenceServices
 		public int Value { get; }
 
 		protected override string ValueKey => this.Value.ToString(CultureInfo.InvariantCulture);
+
+		public override object GetValue() => this.Value;
 	}
 
 	/// <summary>A suggested real number.</summary>
@@ -31,6 +33,8 @@ namespace CyviRel.Extensibility.IntelligenceServices
 		public double Value { get; }
 
 		protected override string ValueKey => this.Value.ToString("R", CultureInfo.InvariantCulture);
+
+		public override object GetValue() => this.Value;
 	}
 
 	/// <summary>A suggested date.</summary>
@@ -50,6 +54,8 @@ namespace CyviRel.Extensibility.IntelligenceServices
 		public ushort Day { get; }
 
 		protected override string ValueKey => $"{this.Year:D4}-{this.Month:D2}-{this.Day:D2}";
+
+		public override object GetValue() => new DateTime(this.Year, this.Month, this.Day);
 	}
 
 	/// <summary>A suggested time of day.</summary>
@@ -69,6 +75,8 @@ namespace CyviRel.Extensibility.IntelligenceServices
 		public ushort Second { get; }
 
 		protected override string ValueKey => $"{this.Hour:D2}:{this.Minute:D2}:{this.Second:D2}";
+
+		public override object GetValue() => new TimeSpan(this.Hour, this.Minute, this.Second);
 	}
 
 	/// <summary>A suggested point in time (UTC).</summary>
@@ -84,6 +92,8 @@ namespace CyviRel.Extensibility.IntelligenceServices
 		public DateTime Value { get; }
 
 		protected override string ValueKey => this.Value.ToString("O", CultureInfo.InvariantCulture);
+
+		public override object GetValue() => this.Value;
 	}
 
 	/// <summary>A suggested yes or no.</summary>
@@ -99,5 +109,7 @@ namespace CyviRel.Extensibility.IntelligenceServices
 		public bool Value { get; }
 
 		protected override string ValueKey => this.Value ? "true" : "false";
+
+		public override object GetValue() => this.Value;
 	}
 }

@@ -8,7 +8,6 @@ namespace CyviRelAPI
 	public partial interface IVault
 	{
 		VaultPropertyDefOperations PropertyDefOperations { get; }
-		VaultValueListItemOperations ValueListItemOperations { get; }
 	}
 
 	/// <summary>The structure's items and the users are copied to applications in other application domains.</summary>

@@ -106,6 +106,10 @@ namespace CyviRelAPI
 		MFValueTypeIntelligenceService = 13,
 		/// <summary>The advanced vault settings.</summary>
 		MFNamedValueTypeAdvancedVaultSettings = 14,
+		/// <summary>Values the nodes of a vault share (031's instance states).</summary>
+		MFSharedNamedValue = 15,
+		/// <summary>The server's own values (031's mock reads its answers there).</summary>
+		MFSystem = 16,
 	}
 
 	[System.Flags]

@@ -1,6 +1,13 @@
-// Stand-in for the vault server's COM API (see README): the states of application tasks in the vault's task queues.
+// Stand-in for the vault server's COM API (see README): the enums of the server's background task queues and the
+// states of application tasks in them.
 namespace CyviRelAPI
 {
+	public enum MFTaskQueueProcessingBehavior
+	{
+		MFProcessingBehaviorConcurrent = 1,
+		MFProcessingBehaviorSequential = 2
+	}
+
 	public enum MFTaskState
 	{
 		MFTaskStateWaiting = 1,

@@ -124,7 +124,7 @@ namespace Backend.Mono.Tests.AinoMetadata
 			var request = new AutomaticMetadataRequest
 			{
 				ObjectType = 0,
-				ObjVer = new CyviRel.Common.Types.ObjVer(new CyviRel.Common.Types.ObjID { Type = document.ObjVer.Type, ID = document.ObjVer.ID }, ObjVerVersion.Latest()),
+				ObjVer = new CyviRel.Common.Types.ObjVer(new CyviRel.Common.Types.ObjID { Type = document.ObjVer.Type, ID = document.ObjVer.ID }, CyviRel.Common.Types.ObjVerVersion.Latest()),
 			};
 			var result = IntelligenceHost.GetAutomaticMetadataForFiles(Server.Vault, new CallInformation { UserID = 1 }, request,
 				document.ObjVer, document.Values, new StringCollection { document.File });

@@ -25,9 +25,7 @@ namespace CyviRel.Extensibility.Framework.Applications
 		public override void Initialize(IOperationContext operationContext, IApplicationContext applicationContext)
 		{
 			this.ApplicationContext = applicationContext;
-			CyviRel.VAF.Common.ApplicationDefinition.Name = applicationContext.Name;
-			if (Version.TryParse(applicationContext.ApplicationInfo?.Version ?? "", out var version))
-				CyviRel.VAF.Common.ApplicationDefinition.Version = version;
+			CyviRel.VAF.Common.ApplicationDefinition.Set(applicationContext.Name, applicationContext.Guid, applicationContext.ApplicationInfo?.Version);
 			this.CreateServices(operationContext);
 		}
 
@@ -46,19 +44,27 @@ namespace CyviRel.Extensibility.Framework.Applications
 
 		/// <summary>The host keeps the application as long as it runs: no lease expiry.</summary>
 		public override object InitializeLifetimeService() => null;
+
+		/// <summary>The user the application's changes are made as.</summary>
+		public virtual int SystemUserId => -102;
 	}
 
-	/// <summary>A configured instance of a service: its ID and its configuration.</summary>
+	/// <summary>A configured instance of a service: its ID, its configuration and its status.</summary>
 	public class ConfiguredInstanceData<TConfiguration>
 	{
+		public ConfiguredInstanceData()
+		{
+		}
+
 		public ConfiguredInstanceData(string instanceId, TConfiguration configuration)
 		{
 			this.InstanceId = instanceId;
 			this.Configuration = configuration;
 		}
 
-		public string InstanceId { get; }
-		public TConfiguration Configuration { get; }
+		public string InstanceId { get; set; }
+		public TConfiguration Configuration { get; set; }
+		public CyviRel.VAF.Configuration.Domain.DomainStatusSummary DomainStatusSummary { get; set; }
 	}
 
 	/// <summary>

@@ -16,6 +16,7 @@ namespace CyviRel.AIVaultAppFramework.Analytics
 	public static class AIAnalyticsCategories
 	{
 		public const string AinoMetadata = "VA_AinoMetadata";
+		public const string AinoMetadataBulk = "VA_AinoMetadataBulk";
 	}
 
 	public static class AIAnalyticsProperties

@@ -1,15 +1,17 @@
 // Stand-in for the AI vault-app framework's logging dashboard (see README): the latest log entries of the
-// application (kept by the vault application framework's log manager) as a dashboard section, and the command
-// that answers them.
+// application (kept by the vault application framework's log manager) or of an instance's targets as a dashboard
+// section, and the commands that answer them or clear an instance's log.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Security;
 using CyviRel.Extensibility.Applications;
 using CyviRel.VAF.Configuration.Domain;
 using CyviRel.VAF.Configuration.Interfaces.Domain;
 using CyviRel.VAF.Configuration.Logging;
 using CyviRel.VAF.Configuration.Logging.NLog.Configuration;
+using CyviRel.VAF.Configuration.Logging.Targets;
 using Newtonsoft.Json;
 
 namespace CyviRel.AIVaultAppFramework.Dashboards.Logging
@@ -30,6 +32,19 @@ namespace CyviRel.AIVaultAppFramework.Dashboards.Logging
 			return "<div class=\"logging\"><h3>Logging</h3><table><tr><th>Time</th><th>Level</th><th>Message</th></tr>" +
 				string.Concat(rows) + "</table></div>";
 		}
+
+		/// <summary>The log panel: the latest entries of an instance's targets.</summary>
+		public string GetDashboardContentAsString(IApplicationContext applicationContext, CyviRel.AIVaultAppFramework.Logging.MultiInstanceNLogConfiguration configuration,
+			Func<ILogTargetConfiguration, bool> filter)
+		{
+			var entries = configuration == null
+				? new List<LogEvent>()
+				: configuration.GetAllLogTargetConfigurations().Where(t => filter == null || filter(t)).OfType<LogTargetConfiguration>()
+					.SelectMany(t => t.GetEntries()).OrderByDescending(e => e.Timestamp).ToList();
+			var rows = string.Concat(entries.Select(e =>
+				$"<tr><td>{e.Timestamp:u}</td><td>{e.Level}</td><td>{WebUtility.HtmlEncode(e.Message)}</td></tr>"));
+			return $"<div class=\"log-panel\"><h3>Log</h3>{(entries.Count == 0 ? "<p>No entries.</p>" : $"<table>{rows}</table>")}</div>";
+		}
 	}
 }
 
@@ -39,6 +54,8 @@ namespace CyviRel.AIVaultAppFramework.Dashboards.Logging.Commands
 	public class LoggingDashboardCommandProvider<TConfiguration>
 	{
 		public const string ShowLatestLogEntriesMethod = "Logging.ShowLatestLogEntries";
+		/// <summary>Empties the instance's log.</summary>
+		public const string ClearLogCommand = "ActionClearLogCmd";
 
 		private readonly IService service;
 
@@ -60,6 +77,15 @@ namespace CyviRel.AIVaultAppFramework.Dashboards.Logging.Commands
 						Read = new ExtendedVaultExtensionMethodCall { Method = ShowLatestLogEntriesMethod, Service = this.service.Guid.ToString(), Instance = instance },
 					}),
 				},
+				new ConfigurationDomainCommand
+				{
+					ID = ClearLogCommand,
+					DisplayName = "Clear log",
+					ExtensionMethod = new MethodSourceDefinition(new ExtendedVaultExtensionMethodSource
+					{
+						Read = new ExtendedVaultExtensionMethodCall { Method = ClearLogCommand, Service = this.service.Guid.ToString(), Instance = instance },
+					}),
+				},
 			};
 		}
 
@@ -67,6 +93,12 @@ namespace CyviRel.AIVaultAppFramework.Dashboards.Logging.Commands
 		public bool TryExecuteLoggingExtensionMethod(IOperationContext operationContext, string instance, string method, Dictionary<string, object> inputs, out string result)
 		{
 			result = null;
+			if (method == ClearLogCommand)
+			{
+				LogManager.ClearEntries(instance);
+				result = string.Empty;
+				return true;
+			}
 			if (method != ShowLatestLogEntriesMethod)
 				return false;
 			result = JsonConvert.SerializeObject(LogManager.LatestEntries.AsEnumerable().Reverse().Take(LoggingDashboardRenderer.ListedEntries));

@@ -39,6 +39,8 @@ namespace CyviRel.VAF.Configuration
 	{
 		/// <summary>The longest text the editor takes.</summary>
 		public int MaxLength { get; set; }
+		/// <summary>How many rows the editor shows at most.</summary>
+		public int MaxRowHeight { get; set; }
 	}
 
 	public class JsonConfIntegerEditorAttribute : JsonConfEditorAttribute

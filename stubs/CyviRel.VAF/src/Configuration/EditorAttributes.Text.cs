@@ -6,6 +6,7 @@ namespace CyviRel.VAF.Configuration
 	/// <summary>Edits the member as a multi-line text.</summary>
 	public class TextEditorAttribute : JsonConfEditorAttribute
 	{
+		public int MaxLength { get; set; }
 	}
 
 	/// <summary>The MFIdentifier names a user group.</summary>

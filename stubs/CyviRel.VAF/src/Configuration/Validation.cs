@@ -18,6 +18,8 @@ namespace CyviRel.VAF.Configuration
 		/// <summary>A fact the check found (shown like an info).</summary>
 		Finding,
 		Hint,
+		/// <summary>An error that keeps the configuration from being used at all.</summary>
+		Blocker,
 	}
 
 	public class ValidationFinding
@@ -51,6 +53,9 @@ namespace CyviRel.VAF.Configuration
 
 		public static ValidationFinding FromException(Exception exception, string path) =>
 			new ValidationFinding(ValidationFindingType.Exception, path, exception.Message + "\n\n" + exception.StackTrace);
+
+		/// <summary>The finding's text (its message).</summary>
+		public string Description => Message;
 	}
 
 	/// <summary>The findings of a validation.</summary>
