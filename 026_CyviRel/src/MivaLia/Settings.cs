@@ -40,6 +40,14 @@ namespace MivaLia
             return settings.Accessible;
         }
 
+        /// <summary>Whether printing (and so the PDF a preview shows) is prevented: by the site, or as the vault's configuration says.</summary>
+        public enum PrintSetting
+        {
+            Disabled = 0,
+            Enabled = 1,
+            VaultConfiguration = 2,
+        }
+
         /// <summary>A group of settings read from one registry key (and the global key after it).</summary>
         [Serializable]
         public abstract class RegistrySettings
@@ -68,7 +76,8 @@ namespace MivaLia
                             if (value is string[] lines)
                                 value = string.Join("\0", lines);
                             if (value != null && property.CanWrite)
-                                property.SetValue(this, property.PropertyType == typeof(bool) ? value.ToString() != "0" && !value.ToString().Equals("false", StringComparison.OrdinalIgnoreCase)
+                                property.SetValue(this, property.PropertyType.IsEnum ? Enum.ToObject(property.PropertyType, Convert.ToInt32(value))
+                                    : property.PropertyType == typeof(bool) ? value.ToString() != "0" && !value.ToString().Equals("false", StringComparison.OrdinalIgnoreCase)
                                     : Convert.ChangeType(value, property.PropertyType), null);
                         }
                     }
@@ -91,7 +100,7 @@ namespace MivaLia
             public string WOPISrcDomain { get; set; } = "";
             public string VaultDNSConfig { get; set; } = "";
             public string IpRange { get; set; } = "";
-            public bool PreventPrint { get; set; }
+            public PrintSetting PreventPrint { get; set; }
             public bool MultiServerModeEnabled { get; set; }
             public bool CanShowCookiePolicy { get; set; }
             /// <summary>Whether the vault list offers only the vaults the user can log in to.</summary>
@@ -105,7 +114,7 @@ namespace MivaLia
             public int SessionTimeout { get; set; }
             public int ExportViewMaxLimit { get; set; }
             public bool ShowFileInBrowser { get; set; }
-            public bool PreventPrint { get; set; }
+            public PrintSetting PreventPrint { get; set; }
             public bool WOPIEnabled { get; set; }
             public string WOPIDiscoveryURI { get; set; } = "";
             public bool UseUTCDateTime { get; set; }

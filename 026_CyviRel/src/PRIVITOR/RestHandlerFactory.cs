@@ -218,6 +218,9 @@ namespace PRIVITOR
                 var response = context.Response;
                 var accept = context.Request.AcceptTypes ?? new string[0];
                 bool xml = accept.Any(a => a.Contains("xml")) && !accept.Any(a => a.Contains("json"));
+                // A union (one of several result types) is written as the value it holds.
+                if (result is CyviRel.Web.Service.Structs.Union union)
+                    result = union.Value;
                 if (result is Stream stream)
                 {
                     stream.CopyTo(response.OutputStream);

@@ -70,6 +70,8 @@ namespace CyviRelAPI
 	{
 		MFFileInformationOnServer = 0,
 		MFFileInformationOnServerWithTemporaryFlag = 1,
+		MFFileInformationTypeFile = 0,
+		MFFileInformationTypeRawData = 2,
 	}
 
 	public enum MFExternalDBRefreshType

@@ -31,7 +31,7 @@ namespace CyviRelAPI
 		public FileVer FileVer => new FileVerClass { ID = ID, Version = Version };
 	}
 
-	public class ObjectFiles : VaultCollection<ObjectFile>
+	public partial class ObjectFiles : VaultCollection<ObjectFile>
 	{
 	}
 }

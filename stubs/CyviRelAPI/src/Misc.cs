@@ -58,7 +58,7 @@ namespace CyviRelAPI
 	{
 	}
 
-	public class ObjOrFileVer
+	public class ObjOrFileVer : IObjOrFileVer
 	{
 		public ObjVer ObjVer { get; set; }
 		public FileVer FileVer { get; set; }
@@ -73,7 +73,7 @@ namespace CyviRelAPI
 		public long LogicalSize { get; set; }
 	}
 
-	public class SharedLinkInfo
+	public partial class SharedLinkInfo
 	{
 		public string AccessKey { get; set; }
 		public string Description { get; set; }

@@ -1,6 +1,6 @@
 // Stand-in for the vault server's COM API (see README): more of objects and their versions: what a version tells
 // of itself, operations on many objects at once, history, properties of many objects, permissions, and the
-// server's push channel. Objects here hold properties only: no files, thumbnails or external repositories.
+// server's push channel. Objects here hold properties and files (FileContents.cs): no thumbnails or external repositories.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -123,6 +123,7 @@ namespace CyviRelAPI
 				CreatedUtc = record.CreatedUtc,
 				LastModifiedUtc = record.ModifiedUtc,
 				LastAccessedByMeUtc = record.AccessedUtc,
+				Files = Store.DescribeFiles(record, objVer.Version),
 			};
 		}
 
@@ -413,22 +414,11 @@ namespace CyviRelAPI
 		public long FileSize { get; set; }
 	}
 
-	/// <summary>Files of objects: the objects here hold no files.</summary>
-	public class VaultObjectFileOperations : VaultOperations
+	public partial class VaultObjectFileOperations : VaultOperations
 	{
 		public VaultObjectFileOperations(Vault vault) : base(vault)
 		{
 		}
-
-		public ObjID GetObjIDOfFile(int fileID) => throw NoFile(fileID);
-		public FileDownloadSession DownloadFileInBlocks_Begin(int fileID, int version) => throw NoFile(fileID);
-		public object DownloadFileInBlocks_ReadBlock(int downloadID, int blockSize, long offset) => throw NoFile(downloadID);
-		public int UploadFileBlockBegin() => throw ServerErrors.Error(ServerErrors.AccessDenied, "The vault takes no file uploads.");
-		public void UploadFileBlock(int uploadID, long fileSize, long offset, byte[] block) => throw UploadFileBlockBeginError();
-		public void UploadFileCommit(int uploadID, int fileID, int version, long logicalSize) => throw NoFile(fileID);
-
-		private static Exception NoFile(int fileID) => ServerErrors.Error(ServerErrors.NotFound, $"The file {fileID} was not found.");
-		private static Exception UploadFileBlockBeginError() => ServerErrors.Error(ServerErrors.NotFound, "The upload was not found.");
 	}
 
 	public partial class FileVer

@@ -385,7 +385,7 @@ namespace CyviRelAPI
 		public string WOPIEndPoint { get; set; }
 	}
 
-	public class WOPIOperations
+	public partial class WOPIOperations
 	{
 		/// <summary>The session stored under the key; the stand-in server opens no WOPI sessions, so none is found.</summary>
 		public WOPIUserSession GetWOPIUserSession(string key)

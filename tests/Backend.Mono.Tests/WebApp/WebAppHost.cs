@@ -150,6 +150,44 @@ namespace Backend.Mono.Tests.WebApp
             return string.IsNullOrEmpty(body) ? null : Newtonsoft.Json.Linq.JToken.Parse(body);
         }
 
+        /// <summary>Sends the bytes (none for null) as the content type; the status, the body's bytes and the response's headers.</summary>
+        public (int status, byte[] body, WebHeaderCollection headers) SendBytes(string method, string path, byte[] body, string contentType, WebHeaderCollection headers = null)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(address + path);
+            request.Method = method;
+            request.CookieContainer = cookies;
+            request.AllowAutoRedirect = false;
+            if (headers != null)
+                request.Headers.Add(headers);
+            if (presharedKey != null)
+                request.Headers["X-PresharedKey"] = presharedKey;
+            if (CsrfToken != null)
+                request.Headers["gartano-csrftoken"] = CsrfToken;
+            if (body != null)
+            {
+                request.ContentType = contentType;
+                request.ContentLength = body.Length;
+                using (var stream = request.GetRequestStream())
+                    stream.Write(body, 0, body.Length);
+            }
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                response = (HttpWebResponse)ex.Response;
+            }
+            using (response)
+            using (var stream = response.GetResponseStream())
+            using (var copy = new MemoryStream())
+            {
+                stream.CopyTo(copy);
+                return ((int)response.StatusCode, copy.ToArray(), response.Headers);
+            }
+        }
+
         /// <summary>Logs in as the account and selects the vault.</summary>
         public WebClientSession LogIn(string user = "alice", string password = "secret")
         {

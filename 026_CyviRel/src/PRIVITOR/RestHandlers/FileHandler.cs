@@ -11,6 +11,7 @@ using System.Web;
 using pdftron.PDF;
 using pdftron.Filters;
 using SharedLocations;
+using CyviRel.Web.Service.Utils;
 using ContentDispositionType = CyviRel.Web.Service.Utils.ContentDispositionType;
 using MimeType = CyviRel.Web.Service.Utils.MimeType;
 using MimeMapping = CyviRel.Web.Service.Utils.MimeMapping;
@@ -83,7 +84,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/files/(file)/content", Method = "PUT")]
         public CyviRel.Web.Service.Structs.ObjectVersion ReplaceFile(string typeID, string id, string version, string fileIDstr)
         {
-            var parser = new Utils.IDParser(LogicContext);
+            var parser = Parser;
             CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
             CyviRelAPI.FileVer newFileVersion = Parser.GetFileVer(fileIDstr, "-1");
 
@@ -255,7 +256,7 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.ExtendedObjectVersion AddFile(string typeID, string id, string version,
             List<CyviRel.Web.Service.Structs.UploadInfo> uploadInfos)
         {
-            var parser = new Utils.IDParser(LogicContext);
+            var parser = Parser;
             CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
             CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
                 objVer.IsLatest(), false);
@@ -312,7 +313,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/files", Method = "POST")]
         public CyviRel.Web.Service.Structs.ExtendedObjectVersion AddFile(string typeID, string id, string version)
         {
-            var parser = new Utils.IDParser(LogicContext);
+            var parser = Parser;
             CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
             CyviRelAPI.ObjectVersion objVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer,
                 objVer.IsLatest(), false);
@@ -1819,7 +1820,7 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.ObjectVersion EndUploadSession(string id, string fileParam,
             string version, string size, CyviRel.Web.Service.Structs.ObjVer objVerInfo)
         {
-            var parser = new Utils.IDParser(LogicContext);
+            var parser = Parser;
             CyviRelAPI.ObjVer objVer = objVerInfo.toMFType();
             CyviRelAPI.FileVer fileVer = Parser.GetFileVer(fileParam, version);
             // The size arrives as text and goes through double before long, so a value such as
@@ -2066,7 +2067,7 @@ namespace PRIVITOR.RestHandlers
         public CyviRel.Web.Service.Structs.ObjectVersion ReplaceFile(string typeID, string id, string version, string fileParam,
         CyviRel.Web.Service.Structs.UploadInfo uploadInfo)
         {
-            var parser = new Utils.IDParser(LogicContext);
+            var parser = Parser;
             CyviRelAPI.ObjVer objVer = parser.GetObjVer(typeID, id, version, true);
             String orignalTitle = null;
             CyviRelAPI.ObjectVersion objVersion = null;
@@ -2769,7 +2770,7 @@ namespace PRIVITOR.RestHandlers
             int uploadID = 0;
             long newFileSize = 0;
 
-            var parser = new Utils.IDParser(LogicContext);
+            var parser = Parser;
             uploadID = parser.ParseInteger(id, "Upload ID");
 
             // The size goes through double before long, so a value written with decimals is also

@@ -51,6 +51,12 @@ namespace CyviRel.Web.Service.Structs
         }
 
         public new CyviRelAPI.ObjVer toMFType() => new CyviRelAPI.ObjVerClass { Type = Type, ID = ID, Version = Version, ExternalRepositoryName = ExternalRepositoryName, ExternalRepositoryObjectID = ExternalRepositoryObjectID };
+
+        /// <summary>The object's ID as text (its external repository's ID where it has one).</summary>
+        public string IdAsString() => string.IsNullOrEmpty(ExternalRepositoryObjectID) ? ID.ToString() : ExternalRepositoryObjectID;
+
+        /// <summary>The version as text ("latest" for -1).</summary>
+        public string VersionAsString() => Version == -1 ? "latest" : Version.ToString();
     }
 
     [Serializable]
@@ -74,6 +80,9 @@ namespace CyviRel.Web.Service.Structs
         }
 
         public CyviRelAPI.FileVer toMFType() => new CyviRelAPI.FileVerClass { ID = ID, Version = Version, ExternalRepositoryFileID = ExternalRepositoryFileID, ExternalRepositoryFileVersionID = ExternalRepositoryFileVersionID };
+
+        /// <summary>The file's ID as text (its external repository's ID where it has one).</summary>
+        public string IdAsString() => string.IsNullOrEmpty(ExternalRepositoryFileID) ? ID.ToString() : ExternalRepositoryFileID;
     }
 
     [Serializable]
@@ -99,6 +108,13 @@ namespace CyviRel.Web.Service.Structs
             Size = file.Size;
             FileGUID = file.FileGUID;
         }
+
+        /// <summary>The file's identity: its ID and version.</summary>
+        public CyviRelAPI.FileVer toMFType() => new CyviRelAPI.FileVerClass { ID = ID, Version = Version };
+
+        public string IdAsString() => ID.ToString();
+
+        public string VersionAsString() => Version.ToString();
     }
 
     /// <summary>What an object version tells of itself.</summary>
@@ -175,6 +191,9 @@ namespace CyviRel.Web.Service.Structs
     {
         public PropertyValue[] Properties;
         public ObjectVersionPermissions Permissions;
+        /// <summary>The files a call added, and the names of those it could not add as the object had them already.</summary>
+        public FileVer[] AddedFiles;
+        public string[] DuplicateFilesUploadFailed;
 
         public ExtendedObjectVersion()
         {

@@ -17,7 +17,7 @@ namespace CyviRel.Web.Service.Utils
     }
 
     /// <summary>A content type.</summary>
-    public class MimeType
+    public partial class MimeType
     {
         private readonly string contentType;
 

@@ -1,0 +1,86 @@
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Backend.Mono.Tests.WebApp
+{
+    /// <summary>The file handler's jobs through HTTP against the web host: uploads in chunks, downloads and zips.</summary>
+    [Collection(WebAppCollection.Name)]
+    public class FileJobsTests
+    {
+        private readonly WebAppHost host;
+
+        public FileJobsTests(WebAppHost host)
+        {
+            this.host = host;
+        }
+
+        private static int ObjectID(WebClientSession session, string title) =>
+            (int)session.Json("GET", "/REST/objects?q=" + title)["Items"].Single()["ObjVer"]["ID"];
+
+        private static int Upload(WebClientSession session, string uploadPath, string content)
+        {
+            var (status, body, _) = session.SendBytes("POST", uploadPath, Encoding.UTF8.GetBytes(content), "application/octet-stream");
+            Assert.Equal(200, status);
+            return (int)JObject.Parse(Encoding.UTF8.GetString(body))["UploadID"];
+        }
+
+        [Fact]
+        public void AFileUploadedInTwoChunksIsAddedToTheObjectDownloadedAndZippedWithAnother()
+        {
+            var session = host.NewSession().LogIn();
+            int id = ObjectID(session, "contract");
+            int upload = (int)session.Json("POST", "/REST/files/upload", "{\"Title\":\"notes\",\"Extension\":\"txt\"}")["UploadID"];
+            string chunks = "/REST/files/upload/" + upload + "?resumableChunkSize=6&resumableTotalChunks=2&resumableChunkNumber=";
+            Upload(session, chunks + "1", "first ");
+            Upload(session, chunks + "2", "second");
+            int other = Upload(session, "/REST/files", "other file");
+
+            string files = "/REST/objects/0/" + id + "/latest/files";
+            var added = session.Json("POST", files + "/upload", new JArray(
+                new JObject { ["UploadID"] = upload, ["Title"] = "notes", ["Extension"] = "txt", ["Size"] = 12 },
+                new JObject { ["UploadID"] = other, ["Title"] = "notes", ["Extension"] = "txt", ["Size"] = 10 }).ToString());
+            Assert.False((bool)added["ObjectCheckedOut"]);
+            // The second file of the same name gets a number.
+            Assert.Equal(new[] { "notes", "notes (1)" }, added["Files"].Select(f => (string)f["Title"]));
+            int[] fileIDs = added["AddedFiles"].Select(f => (int)f["ID"]).ToArray();
+
+            var (status, content, headers) = session.SendBytes("GET", files + "/" + fileIDs[0] + "/content", null, null);
+            Assert.Equal(200, status);
+            Assert.Equal("first second", Encoding.UTF8.GetString(content));
+            Assert.Contains("notes.txt", headers["Content-Disposition"]);
+
+            string form = "filesToDownload=" + string.Join(",", fileIDs.Select(f => "0/" + id + "/latest/" + f)) + "&objectsToDownload=&fileName=Both";
+            var (zipStatus, zip, _) = session.SendBytes("POST", "/REST/objects/files;form", Encoding.UTF8.GetBytes(form), "application/x-www-form-urlencoded");
+            Assert.Equal(200, zipStatus);
+            using (var archive = new ZipArchive(new MemoryStream(zip)))
+            {
+                var entries = archive.Entries.OrderBy(e => e.FullName).ToList();
+                Assert.Equal(2, entries.Count);
+                Assert.Equal(new[] { "first second", "other file" }, entries.Select(e => new StreamReader(e.Open()).ReadToEnd()).OrderBy(t => t));
+            }
+        }
+
+        [Fact]
+        public void ReplacingAFileKeepsItsNameAndMakesItsNextVersion()
+        {
+            var session = host.NewSession().LogIn();
+            int id = ObjectID(session, "offer");
+            int upload = Upload(session, "/REST/files", "draft");
+            string files = "/REST/objects/0/" + id + "/latest/files";
+            var file = session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"letter\",\"Extension\":\"txt\",\"Size\":5}]")["Files"].Single();
+
+            var (status, body, _) = session.SendBytes("PUT", files + "/" + (int)file["ID"] + "/content", Encoding.UTF8.GetBytes("final"), "application/octet-stream");
+            Assert.True(status == 200, Encoding.UTF8.GetString(body));
+            var replaced = JObject.Parse(Encoding.UTF8.GetString(body))["Files"].Single();
+            Assert.Equal("letter", (string)replaced["Title"]);
+            Assert.Equal((int)file["Version"] + 1, (int)replaced["Version"]);
+            Assert.Equal("final", Encoding.UTF8.GetString(session.SendBytes("GET", files + "/" + (int)file["ID"] + "/content", null, null).body));
+            // A file the object does not have.
+            Assert.Equal(404, session.SendBytes("GET", files + "/999/content", null, null).status);
+        }
+    }
+}
