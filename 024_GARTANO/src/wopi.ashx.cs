@@ -31,6 +31,7 @@ using FolderContentItems = CyviRel.Web.Service.Structs.FolderContentItems;
 using ExternalView = CyviRel.Web.Service.Structs.ExternalView;
 using WOPIUserSession = CyviRelAPI.WOPIUserSession;
 using Lookup = CyviRelAPI.Lookup;
+using SharedFileInfo = CyviRelAPI.SharedFileInfo;
 
 namespace GARTANO
 {
@@ -970,7 +971,7 @@ namespace GARTANO
                     conInfo.Name = obj.Title;
                     var objtype = structureHandler.GetSingleObjtype(obj.ObjVer.Type.ToString());
                     var perms = objHandler.GetEffectivePermissions(obj.ObjVer.toMFType());
-                    if (!perms.Edit || !objtype.CanHaveFiles || ((obj.ObjectCheckedOut && !obj.ObjectCheckedOutToThisUser) || (obj.ObjectCapabilityFlags & (MFFlagType)MF_ObjectCapabilityFlags.OBJECT_CAPABILITY_FILES) != (MFFlagType)MF_ObjectCapabilityFlags.OBJECT_CAPABILITY_FILES))
+                    if (!perms.CanEdit || !objtype.CanHaveFiles || ((obj.ObjectCheckedOut && !obj.ObjectCheckedOutToThisUser) || (obj.ObjectCapabilityFlags & (MFFlagType)MF_ObjectCapabilityFlags.OBJECT_CAPABILITY_FILES) != (MFFlagType)MF_ObjectCapabilityFlags.OBJECT_CAPABILITY_FILES))
                     {
                         licenseAllowsCreation = false;
                     }

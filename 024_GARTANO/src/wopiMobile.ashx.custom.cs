@@ -685,7 +685,7 @@ namespace GARTANO
                     var EffectivePermissions = objectHandler.GetEffectivePermissions(latestObjVer.toMFType());
 
                     // if user has read but not edit permission, allow opening document, but go into ReadOnly mode
-                    int bitwiseResult1 = (EffectivePermissions.Read == true && EffectivePermissions.Edit == false) ? 1 : 0;
+                    int bitwiseResult1 = (EffectivePermissions.CanRead == true && EffectivePermissions.CanEdit == false) ? 1 : 0;
 
                     if (!logicContext.Vault.WithSessionInfo(s => s.LicenseAllowsModifications) || bitwiseResult1 == 1 || ((int)objVersion.ObjectCapabilityFlags & 1024) != 1024)
                     {
@@ -1390,7 +1390,7 @@ namespace GARTANO
                     ObjectVersion containerObjVer = objectHandler.GetMFDContents(requestData.objVer.toMFType()).Items[0].ObjectVersion;                    
                     containerInfo.Name = containerObjVer.Title;
                     ObjType objtype = structureHandler.GetSingleObjtype(containerObjVer.ObjVer.Type.ToString());
-                    if (!objectHandler.GetEffectivePermissions(containerObjVer.ObjVer.toMFType()).Edit || !objtype.CanHaveFiles || containerObjVer.ObjectCheckedOut && !containerObjVer.ObjectCheckedOutToThisUser || ((int)containerObjVer.ObjectCapabilityFlags & 8192) != 8192)
+                    if (!objectHandler.GetEffectivePermissions(containerObjVer.ObjVer.toMFType()).CanEdit || !objtype.CanHaveFiles || containerObjVer.ObjectCheckedOut && !containerObjVer.ObjectCheckedOutToThisUser || ((int)containerObjVer.ObjectCapabilityFlags & 8192) != 8192)
                     {
                         userCanCreateFile = false;
                     }

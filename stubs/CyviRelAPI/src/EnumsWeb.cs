@@ -116,6 +116,7 @@ namespace CyviRelAPI
 	{
 		MFBuiltInPropertyDefNameOrTitle = 0,
 		MFBuiltInPropertyDefClass = 100,
+		MFBuiltInPropertyDefCreatedBy = 25,
 	}
 
 	public enum MFBuiltInView
@@ -153,6 +154,8 @@ namespace CyviRelAPI
 		MFFolderContentItemTypeTraditionalFolder = 3,
 		MFFolderContentItemTypeObjectVersion = 4,
 		MFFolderContentItemTypeExternalViewFolder = 5,
+		MFFolderContentItemTypeUnknown = 0,
+		MFFolderContentItemTypeExternalView = 5,
 	}
 
 	public enum MFFolderUIStateLocationType

@@ -57,6 +57,7 @@ namespace CyviRelAPI
 	public enum MFSharedLinkType
 	{
 		MFSharedLinkTypeObjectFile = 0,
+		MFSharedLinkTypeCoAuthoring = 1,
 	}
 
 	public partial class VaultStore
@@ -440,7 +441,7 @@ namespace CyviRelAPI
 		/// <summary>Creates the link with a new access key, made by this session's user.</summary>
 		public SharedLinkInfo CreateSharedLink(SharedLinkInfo link)
 		{
-			vault.ObjectOperations.GetObjectInfo(link.ObjVer, false);
+			vault.ObjectOperations.GetObjectInfo(link.ObjVer, link.ObjVer.Version == -1);
 			link.AccessKey = Guid.NewGuid().ToString("N");
 			link.CreatedByUser = vault.SessionInfo.UserID;
 			lock (Store.SyncRoot)
@@ -455,7 +456,7 @@ namespace CyviRelAPI
 	}
 
 	/// <summary>The files of shared links, read and written by their access keys without a login.</summary>
-	public class SharedLinkPublicOperations
+	public partial class SharedLinkPublicOperations
 	{
 		private static VaultStore StoreOf(Guid vaultGuid, string accessKey)
 		{
@@ -507,45 +508,46 @@ namespace CyviRelAPI
 		public SharedLinkPublicOperations SharedLinkPublicOperations => new SharedLinkPublicOperations();
 	}
 
-	/// <summary>The files of shared links that office web clients edit, by the link's access key.</summary>
+	/// <summary>The files office web clients edit, by the WOPI user session's key (its access token).</summary>
 	public partial class WOPIOperations
 	{
-		public FileDownloadSession WOPIDownloadFile_Begin(string accessKey)
+		public FileDownloadSession WOPIDownloadFile_Begin(string accessToken)
 		{
-			var store = VaultStore.OfSharedLink(accessKey);
+			var (store, link) = LinkOf(accessToken);
 			lock (store.SyncRoot)
-				return store.BeginDownload(store.FindFile(store.FindSharedLink(accessKey).FileVer.ID, -1).Content);
+				return store.BeginDownload(store.FindFile(link.FileVer.ID, -1).Content);
 		}
 
-		public byte[] WOPIDownloadFile_ReadBlock(string accessKey, int downloadID, int blockSize, long offset)
+		public byte[] WOPIDownloadFile_ReadBlock(string accessToken, int downloadID, int blockSize, long offset)
 		{
-			var store = VaultStore.OfSharedLink(accessKey);
+			var (store, _) = LinkOf(accessToken);
 			lock (store.SyncRoot)
 				return store.ReadBlock(downloadID, blockSize, offset);
 		}
 
-		public int WOPIUploadFileBlockBegin(string accessKey)
+		public int WOPIUploadFileBlockBegin(string accessToken)
 		{
-			var store = VaultStore.OfSharedLink(accessKey);
+			var (store, _) = LinkOf(accessToken);
 			lock (store.SyncRoot)
 				return store.BeginUpload();
 		}
 
-		public int WOPIUploadFileBlock(string accessKey, int uploadID, long size, long offset, byte[] block)
+		public int WOPIUploadFileBlock(string accessToken, int uploadID, long size, long offset, byte[] block)
 		{
-			var store = VaultStore.OfSharedLink(accessKey);
+			var (store, _) = LinkOf(accessToken);
 			lock (store.SyncRoot)
 				store.WriteBlock(uploadID, size, offset, block);
 			return uploadID;
 		}
 
-		public void WOPIUploadFileCommit(string accessKey, int uploadID)
+		/// <summary>Writes the upload (as long as its blocks reached) to the session's file.</summary>
+		public void WOPIUploadFileCommit(string accessToken, int uploadID)
 		{
-			var store = VaultStore.OfSharedLink(accessKey);
+			var (store, link) = LinkOf(accessToken);
 			lock (store.SyncRoot)
 			{
-				var upload = store.Uploads.TryGetValue(uploadID, out var stream) ? stream.Length : 0;
-				store.WriteSharedFile(store.FindSharedLink(accessKey), store.TakeUpload(uploadID, upload));
+				long size = store.Uploads.TryGetValue(uploadID, out var upload) ? upload.Length : 0;
+				store.WriteSharedFile(link, store.TakeUpload(uploadID, size));
 			}
 		}
 	}
@@ -558,6 +560,182 @@ namespace CyviRelAPI
 			foreach (ObjectVersion version in this)
 				versions.Add(-1, version);
 			return versions;
+		}
+	}
+}
+
+namespace CyviRelAPI
+{
+	/// <summary>A set of capability flags (MF_ObjectCapabilityFlags and others).</summary>
+	[Flags]
+	public enum MFFlagType : uint
+	{
+		None = 0,
+	}
+
+	public enum MF_ObjectCapabilityFlags : uint
+	{
+		OBJECT_CAPABILITY_EDIT = 1024,
+		OBJECT_CAPABILITY_FILES = 8192,
+	}
+
+	public partial class ObjType
+	{
+		/// <summary>Whether objects of the type hold files: only documents (type 0) here.</summary>
+		public bool CanHaveFiles => ID == 0;
+	}
+
+	public partial class ObjectVersion
+	{
+		/// <summary>What may be done with the version: editing, and files where its type holds them.</summary>
+		public MFFlagType ObjectCapabilityFlags => (MFFlagType)(MF_ObjectCapabilityFlags.OBJECT_CAPABILITY_EDIT | (ObjVer.Type == 0 ? MF_ObjectCapabilityFlags.OBJECT_CAPABILITY_FILES : 0));
+	}
+
+	public partial class TypedValue
+	{
+		public void SetValueToLookup(Lookup lookup) => SetValue(GalreNixType.MFDatatypeLookup, lookup);
+	}
+
+	/// <summary>A WOPI lock of the file of a WOPI user session.</summary>
+	public class WOPILock
+	{
+		public string Lock { get; set; }
+	}
+
+	public class WOPIUserSessionClass : WOPIUserSession
+	{
+	}
+
+	public partial interface CyviRelServerApplication
+	{
+		SharedLinkPublicOperations SharedLinkPublicOperations { get; }
+	}
+
+	public partial class SharedLinkPublicOperations
+	{
+		/// <summary>The file of the shared link: its name, when it last changed and its size.</summary>
+		public SharedFileInfo GetSharedLinkInfo(Guid vaultGuid, string accessKey, NamedValues optionalParameters)
+		{
+			var store = StoreOf(vaultGuid, accessKey);
+			lock (store.SyncRoot)
+			{
+				var file = store.FindFile(store.FindSharedLink(accessKey).FileVer.ID, -1);
+				return new SharedFileInfo { Title = file.Title, Extension = file.Extension, ChangeTimeUtc = file.LastWriteTimeUtc, LogicalSize = file.Content.LongLength };
+			}
+		}
+	}
+
+	/// <summary>
+	/// WOPI user sessions' files: the session's key (the access token) names its shared link, whose file has at most
+	/// one WOPI lock; checking the file out and in is done as the session's user.
+	/// </summary>
+	public partial class WOPIOperations
+	{
+		private static WOPIUserSession Session(string accessToken)
+		{
+			lock (InMemoryServer.SyncRoot)
+				return InMemoryServer.WOPISessions.FirstOrDefault(s => s.WOPIUserSessionKey == accessToken)
+					?? throw ServerErrors.Error(ServerErrors.NotFound, "The WOPI user session was not found.");
+		}
+
+		private static (VaultStore store, SharedLinkInfo link) LinkOf(string accessToken)
+		{
+			var session = Session(accessToken);
+			var store = VaultStore.OfSharedLink(session.WOPIAccesskey);
+			lock (store.SyncRoot)
+				return (store, store.FindSharedLink(session.WOPIAccesskey));
+		}
+
+		public WOPILock GetWOPILock(string accessToken)
+		{
+			var (store, link) = LinkOf(accessToken);
+			lock (store.SyncRoot)
+				return new WOPILock { Lock = store.WOPILocks.TryGetValue(link.FileVer.ID, out var value) ? value : null };
+		}
+
+		public void SetWOPILock(string accessToken, string lockValue)
+		{
+			var (store, link) = LinkOf(accessToken);
+			lock (store.SyncRoot)
+				store.WOPILocks[link.FileVer.ID] = lockValue;
+		}
+
+		public void RemoveWOPILock(string accessToken)
+		{
+			var (store, link) = LinkOf(accessToken);
+			lock (store.SyncRoot)
+				store.WOPILocks.Remove(link.FileVer.ID);
+		}
+
+		/// <summary>Checks the file's object out to the session's user; an object checked out already is refused.</summary>
+		public void WOPIFileCheckOut(string accessToken)
+		{
+			var session = Session(accessToken);
+			var (store, link) = LinkOf(accessToken);
+			store.LogIn((int)session.UserID).ObjectOperations.CheckOut(link.ObjVer.ObjID);
+		}
+
+		public void WOPIFileCheckIn(string accessToken)
+		{
+			var session = Session(accessToken);
+			var (store, link) = LinkOf(accessToken);
+			var vault = store.LogIn((int)session.UserID);
+			var latest = vault.ObjectOperations.GetObjectInfo(link.ObjVer, true);
+			if (latest.ObjectCheckedOut)
+				vault.ObjectOperations.CheckIn(latest.ObjVer);
+			EndWOPIUserSession(accessToken);
+		}
+
+		public void EndWOPIUserSession(string accessToken)
+		{
+			lock (InMemoryServer.SyncRoot)
+				InMemoryServer.WOPISessions.RemoveAll(s => s.WOPIUserSessionKey == accessToken);
+		}
+	}
+
+	public partial class VaultStore
+	{
+		/// <summary>The WOPI locks of files, by file ID.</summary>
+		internal Dictionary<int, string> WOPILocks { get; } = new Dictionary<int, string>();
+	}
+}
+
+namespace CyviRelAPI
+{
+	public partial class VaultObjectOperations
+	{
+		/// <summary>Creates the object as <see cref="CreateNewObject"/> does; unless checked in, it stays checked out to this session's user.</summary>
+		public ObjectVersionAndProperties CreateNewObjectEx(int objectType, PropertyValues properties, bool checkIn)
+		{
+			var created = CreateNewObject(objectType, properties);
+			if (checkIn)
+				return created;
+			lock (Store.SyncRoot)
+			{
+				var record = Record(created.VersionData.ObjVer.ObjID);
+				record.CheckedOutTo = vault.SessionInfo.UserID;
+				record.CheckedOutAtUtc = DateTime.UtcNow;
+			}
+			return GetObjectVersionAndProperties(created.VersionData.ObjVer);
+		}
+
+		/// <summary>A version is a single-file object by holding one file: a single-file object of another count is refused.</summary>
+		public ObjectVersion SetSingleFileObject(ObjVer objVer, bool singleFile)
+		{
+			RequireCheckedOut(objVer);
+			var version = GetObjectInfo(objVer, false);
+			if (singleFile && version.Files.Count != 1)
+				throw ServerErrors.Error(ServerErrors.AccessDenied, $"Object {objVer.ObjID} has {version.Files.Count} files: a single-file object has one.");
+			return version;
+		}
+	}
+
+	public partial class VaultClassOperations
+	{
+		public List<ObjectClassAdmin> GetObjectClassesOfType(int objectType)
+		{
+			lock (Store.SyncRoot)
+				return Store.Classes.Values.Where(c => c.ObjectType == objectType).ToList();
 		}
 	}
 }

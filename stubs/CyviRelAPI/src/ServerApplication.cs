@@ -283,8 +283,8 @@ namespace CyviRelAPI
 					: throw ServerErrors.Error(ServerErrors.NotFound, $"The login account '{accountName}' was not found.");
 		}
 
-		/// <summary>What the server supports: only what this stand-in does, so no optional capability.</summary>
-		public ServerVaultCapabilities GetServerCapabilities() => new ServerVaultCapabilities();
+		/// <summary>What the server supports: only what this stand-in does, so of the optional capabilities WOPI operations on shared links.</summary>
+		public ServerVaultCapabilities GetServerCapabilities() => new ServerVaultCapabilities { SharedLinkBasedWOPIOperationSupported = true };
 
 		/// <summary>The stand-in server sends no mail, so it can't deliver a password reset.</summary>
 		public void CreatePasswordResetRequestEx(string accountName, string emailAddress, string responseURI, bool sendEmail, string culture) =>

@@ -7,19 +7,44 @@ namespace PRIVITOR.RestHandlers
     public partial class SessionHandler
     {
         /// <summary>
-        /// Opens a WOPI user session on the server for the session's user and the file the token data names
-        /// (its objVer and fileVer), and returns the session's key, the temporary token.
+        /// Opens a WOPI user session on the server for the session's user and the file the token data names (its
+        /// objVer and fileVer, and the shared link to it, "sharedLink", one being made where none is given), with the
+        /// office client's data ("action" VIEW or EDIT, "actionUrl", "cultureIdentifier", "MainAppURL",
+        /// "WopiEndPoint", "ReturnURI", "isCoauthor", "isSharedFile"), and returns the session's key, the temporary token.
         /// </summary>
         private string CreateWOPIUserSessionToken(JObject objectTokenData)
         {
             var vault = LogicContext.Vault;
+            var objVer = objectTokenData["objVer"]?.ToObject<ObjVer>().toMFType();
+            var fileVer = objectTokenData["fileVer"]?.ToObject<FileVer>().toMFType();
+            string accessKey = (string)objectTokenData["sharedLink"];
+            if (string.IsNullOrEmpty(accessKey) && objVer != null && fileVer != null)
+            {
+                var link = new CyviRelAPI.SharedLinkInfoClass { LinkType = CyviRelAPI.MFSharedLinkType.MFSharedLinkTypeCoAuthoring };
+                link.Set(objVer, fileVer);
+                accessKey = vault.SharedLinkOperations.CreateSharedLink(link).AccessKey;
+            }
+            bool edit = !"VIEW".Equals((string)objectTokenData["action"], System.StringComparison.OrdinalIgnoreCase);
             var session = new CyviRelAPI.WOPIUserSession
             {
                 UserID = (uint)vault.CurrentLoggedInUserID,
                 UserAccountName = vault.SessionInfo.AccountName,
                 CsrfToken = Security.GetSecureToken(),
-                ObjVer = objectTokenData["objVer"]?.ToObject<ObjVer>().toMFType(),
-                FileVer = objectTokenData["fileVer"]?.ToObject<FileVer>().toMFType(),
+                ObjVer = objVer,
+                FileVer = fileVer,
+                WOPIAccesskey = accessKey,
+                ActionType = edit ? CyviRelAPI.MFWOPIActionType.MFWOPIActionTypeEdit : CyviRelAPI.MFWOPIActionType.MFWOPIActionTypeView,
+                IsEditAllowed = edit,
+                IsCoauthor = (bool?)objectTokenData["isCoauthor"] ?? false,
+                IsSharedFile = (bool?)objectTokenData["isSharedFile"] ?? false,
+                WOPIClientAdditionalData = new CyviRelAPI.WOPIClientAdditionalData
+                {
+                    ActionUrl = (string)objectTokenData["actionUrl"],
+                    CultureIdentifier = (string)objectTokenData["cultureIdentifier"],
+                    MainAppURL = (string)objectTokenData["MainAppURL"],
+                    WOPIEndPoint = (string)objectTokenData["WopiEndPoint"],
+                    ReturnURI = (string)objectTokenData["ReturnURI"],
+                },
             };
             return LogicContext.MFilesApplication.WOPIOperations.CreateWOPIUserSession(session);
         }

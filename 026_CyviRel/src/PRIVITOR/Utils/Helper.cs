@@ -2237,7 +2237,7 @@ namespace PRIVITOR.Utils
 
         public static ConnectionData CreateConnectionData(TimeZoneInformation timeZoneInformation, string protocolSequence,
                                                  string networkAddress, string endPoint, bool encryptedConnection,
-                                                 string localComputerName, bool allowAnonymousConnection, bool allowUsingAuthenticationPlugins, string hostname, string clientCulture)
+                                                 string localComputerName, bool allowAnonymousConnection, bool allowUsingAuthenticationPlugins = false, string hostname = "", string clientCulture = "")
         {
             // Create the connection data.
             ConnectionData connectionData = new ConnectionDataClass();

@@ -105,8 +105,12 @@ namespace PRIVITOR.Utils
             /// <summary>A second cleanup of the same key is scheduled too.</summary>
             Allow,
             /// <summary>A key with a cleanup scheduled gets no second one.</summary>
-            Deny,
+            OnlyIfNotScheduled,
+            /// <summary>The key's scheduled cleanup is put off to the new delay.</summary>
+            Reschedule,
         }
+
+        public const int SecondsInWeek = 7 * 24 * 60 * 60;
 
         private static readonly Dictionary<string, Timer> scheduled = new Dictionary<string, Timer>();
 
@@ -115,8 +119,10 @@ namespace PRIVITOR.Utils
             var application = HttpContext.Current.Application;
             lock (scheduled)
             {
-                if (scheduled.ContainsKey(key) && allow == AllowIfScheduled.Deny)
+                if (scheduled.ContainsKey(key) && allow == AllowIfScheduled.OnlyIfNotScheduled)
                     return;
+                if (allow == AllowIfScheduled.Reschedule && scheduled.TryGetValue(key, out var earlier))
+                    earlier.Dispose();
                 Timer timer = null;
                 timer = new Timer(_ =>
                 {

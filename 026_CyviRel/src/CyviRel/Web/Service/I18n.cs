@@ -15,6 +15,9 @@ namespace CyviRel.Web.Service
 
         public static LocalizedResources GetTranslations() => LocalizedResources.For(Thread.CurrentThread.CurrentUICulture);
 
+        /// <summary>The strings of the culture (a name such as "fi-FI"); an unknown name throws.</summary>
+        public static LocalizedResources GetTranslations(string cultureName) => LocalizedResources.For(System.Globalization.CultureInfo.GetCultureInfo(cultureName));
+
         /// <summary>Uses the first of the browser's languages (in order of preference) that is a known culture.</summary>
         public static void SetCurrentUICulture(string[] userLanguages)
         {

@@ -31,6 +31,11 @@ namespace CyviRel.Web.Service.Structs
         public CyviRelAPI.MFFolderContentItemType FolderContentItemType;
         public ObjectVersion ObjectVersion;
         public View View;
+        public ExternalView ExternalView;
+        /// <summary>A property folder: the value the view groups by.</summary>
+        public TypedValue PropertyFolder;
+        /// <summary>A traditional folder: the item of the value list of traditional folders.</summary>
+        public Lookup TraditionalFolder;
         /// <summary>The item's step in a view path ("V" and the view's ID), for a view.</summary>
         public string PathPart;
     }
@@ -48,6 +53,10 @@ namespace CyviRel.Web.Service.Structs
         public string DisplayGrouping;
         public FolderUIState UIState;
         public FolderDef[] FolderDefs;
+        /// <summary>The views of the path, the last one innermost; null where the path holds none.</summary>
+        public List<ViewPathInfo> viewPathInfos;
+        /// <summary>Whether the items are the one object of a multi-file document (the object as a folder of its files).</summary>
+        public bool IsMFDContents;
 
         public FolderContentItems()
         {

@@ -85,11 +85,10 @@ namespace CyviRel.Web.Service.Structs
         public string IdAsString() => string.IsNullOrEmpty(ExternalRepositoryFileID) ? ID.ToString() : ExternalRepositoryFileID;
     }
 
+    /// <summary>A file of an object version: its identity (the file version it derives from) and what it is.</summary>
     [Serializable]
-    public class ObjectFile
+    public class ObjectFile : FileVer
     {
-        public int ID;
-        public int Version;
         public string Title;
         public string Extension;
         public long Size;
@@ -107,12 +106,19 @@ namespace CyviRel.Web.Service.Structs
             Extension = file.Extension;
             Size = file.Size;
             FileGUID = file.FileGUID;
+            ChangeTimeUtc = file.ChangeTimeUtc;
+            LastModified = file.LastWriteTimeUtc;
+            ExternalRepositoryFileID = file.ExternalRepositoryFileID;
+            Name = string.IsNullOrEmpty(Extension) ? Title : Title + "." + Extension;
+            EscapedName = string.Join("_", Name.Split(System.IO.Path.GetInvalidFileNameChars()));
         }
 
-        /// <summary>The file's identity: its ID and version.</summary>
-        public CyviRelAPI.FileVer toMFType() => new CyviRelAPI.FileVerClass { ID = ID, Version = Version };
-
-        public string IdAsString() => ID.ToString();
+        public DateTime ChangeTimeUtc;
+        public DateTime LastModified;
+        /// <summary>The file's name with its extension.</summary>
+        public string Name;
+        /// <summary>The name as a file system takes it: characters a file name can't hold replaced by '_'.</summary>
+        public string EscapedName;
 
         public string VersionAsString() => Version.ToString();
     }
@@ -139,6 +145,9 @@ namespace CyviRel.Web.Service.Structs
         public DateTime CheckedOutAtUtc;
         public ObjectFile[] Files;
         public bool SingleFile;
+        public CyviRelAPI.MFFlagType ObjectCapabilityFlags;
+        /// <summary>The version's own property values, where the call read them (the extended version's Properties).</summary>
+        public PropertyValue[] BaseProperties = new PropertyValue[0];
 
         public ObjectVersion()
         {
@@ -163,6 +172,7 @@ namespace CyviRel.Web.Service.Structs
             CheckedOutAtUtc = version.CheckedOutAtUtc;
             Files = version.Files.Cast<CyviRelAPI.ObjectFile>().Select(f => new ObjectFile(f)).ToArray();
             SingleFile = version.SingleFile;
+            ObjectCapabilityFlags = version.ObjectCapabilityFlags;
         }
 
         public static IEnumerable<ObjectVersion> ParseVersions(IEnumerable<CyviRelAPI.ObjectVersion> versions) => versions.Select(v => new ObjectVersion(v)).ToArray();
@@ -323,6 +333,7 @@ namespace CyviRel.Web.Service.Structs
         public bool HasOwnerType;
         public int TitlePropertyID;
         public Permissions Permission;
+        public bool CanHaveFiles;
 
         public ObjType()
         {
@@ -338,6 +349,7 @@ namespace CyviRel.Web.Service.Structs
             OwnerType = objType.OwnerType;
             HasOwnerType = objType.HasOwnerType;
             TitlePropertyID = objType.TitlePropertyID;
+            CanHaveFiles = objType.CanHaveFiles;
             Permission = new Permissions(objType.AccessControlList, sessionInfo);
         }
     }

@@ -1,0 +1,121 @@
+using System.Linq;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Backend.Mono.Tests.WebApp
+{
+    /// <summary>The WOPI host (wopi.ashx) through HTTP against the web host: an office client's calls on a vault file.</summary>
+    [Collection(WebAppCollection.Name)]
+    public class WopiHostTests
+    {
+        private readonly WebAppHost host;
+
+        public WopiHostTests(WebAppHost host)
+        {
+            this.host = host;
+        }
+
+        /// <summary>The WOPI URL of the "Plan" document's file (added once, holding "draft"), and a token of a new WOPI user session of it.</summary>
+        private (WebClientSession session, string file, string token) OpenPlan(string action)
+        {
+            var session = host.NewSession().LogIn();
+            var plan = session.Json("GET", "/REST/objects?q=plan")["Items"].Single();
+            int id = (int)plan["ObjVer"]["ID"];
+            string files = "/REST/objects/0/" + id + "/latest/files";
+            var file = session.Json("GET", files).FirstOrDefault();
+            if (file == null)
+            {
+                var (_, upload, _) = session.SendBytes("POST", "/REST/files", Encoding.UTF8.GetBytes("draft"), "application/octet-stream");
+                int uploadID = (int)JObject.Parse(Encoding.UTF8.GetString(upload))["UploadID"];
+                file = session.Json("POST", files + "/upload", "[{\"UploadID\":" + uploadID + ",\"Title\":\"plan\",\"Extension\":\"docx\",\"Size\":5}]")["Files"].Single();
+            }
+            var tokenData = new JObject
+            {
+                ["objVer"] = new JObject { ["Type"] = 0, ["ID"] = id, ["Version"] = -1 },
+                ["fileVer"] = new JObject { ["ID"] = (int)file["ID"], ["Version"] = -1 },
+                ["action"] = action,
+            };
+            string token = (string)session.Json("POST", "/REST/session/tempauthenticationtokens", Newtonsoft.Json.JsonConvert.ToString(tokenData.ToString()))["Value"];
+            Assert.False(string.IsNullOrEmpty(token));
+            return (session, "/wopi.ashx/files/" + WebAppHost.VaultGuid + "/0-" + id + "-" + (int)file["ID"], token);
+        }
+
+        private static (int status, string body, WebHeaderCollection headers) Wopi(WebClientSession session, string url, string token, string body = null, params (string, string)[] headers)
+        {
+            var collection = new WebHeaderCollection();
+            foreach (var (name, value) in headers)
+                collection[name] = value;
+            var (status, bytes, responseHeaders) = session.SendBytes(body == null ? "GET" : "POST", url + "?access_token=" + token, body == null ? null : Encoding.UTF8.GetBytes(body),
+                "application/octet-stream", collection);
+            return (status, Encoding.UTF8.GetString(bytes), responseHeaders);
+        }
+
+        [Fact]
+        public void AnOfficeClientReadsLocksWritesAndUnlocksAFile()
+        {
+            var (session, file, token) = OpenPlan("EDIT");
+            var (status, body, _) = Wopi(session, file, token);
+            Assert.Equal(200, status);
+            var info = JObject.Parse(body);
+            Assert.Equal("plan.docx", (string)info["BaseFileName"]);
+            Assert.True((bool)info["UserCanWrite"]);
+            Assert.Equal("draft", Wopi(session, file + "/contents", token).body);
+
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-Lock", "L1")).status);
+            var (putStatus, _, putHeaders) = Wopi(session, file + "/contents", token, "final", ("X-WOPI-Lock", "L1"));
+            Assert.Equal(200, putStatus);
+            Assert.NotNull(putHeaders["X-WOPI-ItemVersion"]);
+            Assert.Equal("final", Wopi(session, file + "/contents", token).body);
+            string[] ids = file.Substring(file.LastIndexOf('/') + 1).Split('-');
+            Assert.Equal("final", Encoding.UTF8.GetString(session.SendBytes("GET", "/REST/objects/0/" + ids[1] + "/latest/files/" + ids[2] + "/content", null, null).body));
+
+            // Another lock: 409 with the current lock.
+            var (conflict, _, conflictHeaders) = Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-Lock", "L2"));
+            Assert.Equal(409, conflict);
+            Assert.Equal("L1", conflictHeaders["X-WOPI-Lock"]);
+
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "UNLOCK"), ("X-WOPI-Lock", "L1")).status);
+            // Unlocking ended the user session: its token is no longer accepted.
+            Assert.Equal(401, Wopi(session, file, token).status);
+        }
+
+        [Fact]
+        public void LocksMustMatchToWriteRefreshRelockAndUnlock()
+        {
+            var (session, file, token) = OpenPlan("EDIT");
+            // Writing over content that has no lock is refused.
+            Assert.Equal(409, Wopi(session, file + "/contents", token, "unlocked write").status);
+            Assert.Equal(409, Wopi(session, file, token, "", ("X-WOPI-Override", "REFRESH_LOCK"), ("X-WOPI-Lock", "A")).status);
+
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-Lock", "A")).status);
+            // The same lock again refreshes it.
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-Lock", "A")).status);
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "REFRESH_LOCK"), ("X-WOPI-Lock", "A")).status);
+            var (relock, _, relockHeaders) = Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-OldLock", "X"), ("X-WOPI-Lock", "B"));
+            Assert.Equal(409, relock);
+            Assert.Equal("A", relockHeaders["X-WOPI-Lock"]);
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-OldLock", "A"), ("X-WOPI-Lock", "B")).status);
+
+            var (put, _, putHeaders) = Wopi(session, file + "/contents", token, "stale", ("X-WOPI-Lock", "A"));
+            Assert.Equal(409, put);
+            Assert.Equal("B", putHeaders["X-WOPI-Lock"]);
+            Assert.Equal(409, Wopi(session, file, token, "", ("X-WOPI-Override", "UNLOCK"), ("X-WOPI-Lock", "A")).status);
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "UNLOCK"), ("X-WOPI-Lock", "B")).status);
+        }
+
+        [Fact]
+        public void OnlyATokenOfAUserSessionOpensTheFileAndAViewTokenMayNotWrite()
+        {
+            var (session, file, token) = OpenPlan("VIEW");
+            Assert.Equal(401, Wopi(session, file, "not-a-token").status);
+            Assert.Equal(401, Wopi(host.NewSession(), file, "").status);
+            var info = JObject.Parse(Wopi(session, file, token).body);
+            Assert.False((bool)info["UserCanWrite"]);
+            Assert.True((bool)info["ReadOnly"]);
+            // A token is made only for a logged-in session.
+            Assert.Equal(401, host.NewSession().Send("POST", "/REST/session/tempauthenticationtokens", "\"{}\"").status);
+        }
+    }
+}
