@@ -4,7 +4,6 @@ namespace GARTANO
     using CyviRel.Web.Service.Utils;
     using CyviRel.Web.Service.Structs;
     using PRIVITOR;
-    using PRIVITOR.RestHandlerSettings;
     using PRIVITOR.Utils;
     using static PRIVITOR.Utils.Extensions;
     using CyviRelAPI;

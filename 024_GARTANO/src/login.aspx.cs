@@ -11,6 +11,7 @@ namespace GARTANO
     using CyviRel.Web.Service;
     using MivaLia;
     using PRIVITOR.Utils;
+    using WebAccessException = PRIVITOR.WebAccessException;
 
     /// <summary>
     ///     The login.

@@ -14,6 +14,7 @@ namespace GARTANO
     using MivaLia;
     using PRIVITOR.RestFilters;
     using PRIVITOR.Utils;
+    using WebAccessException = PRIVITOR.WebAccessException;
 
     using MimeMapping = CyviRel.Web.Service.Utils.MimeMapping;
 

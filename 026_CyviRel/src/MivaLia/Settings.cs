@@ -116,6 +116,8 @@ namespace MivaLia
             public bool ShowFileInBrowser { get; set; }
             public PrintSetting PreventPrint { get; set; }
             public bool WOPIEnabled { get; set; }
+            /// <summary>Whether the vault's administrators may open the site's configuration page.</summary>
+            public bool EnableVaultAccess { get; set; }
             public string WOPIDiscoveryURI { get; set; } = "";
             public bool UseUTCDateTime { get; set; }
             public bool ShowTopMenu { get; set; } = true;

@@ -171,6 +171,9 @@ namespace PRIVITOR
                 }
                 catch (Exception ex)
                 {
+                    // The session's last error, which the login page shows after a failed login.
+                    if (context.Session != null)
+                        context.Session["LastError"] = ex;
                     var error = new RESTError(context.Request.Url.AbsolutePath, context.Request.HttpMethod, ex);
                     WriteError(context, error);
                 }

@@ -739,3 +739,48 @@ namespace CyviRelAPI
 		}
 	}
 }
+
+namespace CyviRelAPI
+{
+	/// <summary>The account the report server is reached with for the vault's reports.</summary>
+	public class ReportAccessCredentials
+	{
+		public bool ExtAccount { get; set; }
+		public string UserName { get; set; } = "";
+		public string Password { get; set; } = "";
+		public string Domain { get; set; } = "";
+	}
+
+	public partial class VaultStore
+	{
+		/// <summary>The vault's report access account: none (an empty name) unless one is set.</summary>
+		public ReportAccessCredentials ReportAccessCredentials { get; set; } = new ReportAccessCredentials();
+	}
+
+	/// <summary>The vault's data sets and reports.</summary>
+	public class VaultDataSetOperations : VaultOperations
+	{
+		public VaultDataSetOperations(Vault vault) : base(vault)
+		{
+		}
+
+		public ReportAccessCredentials GetReportAccessCredentials()
+		{
+			var stored = Store.ReportAccessCredentials;
+			return new ReportAccessCredentials { ExtAccount = stored.ExtAccount, UserName = stored.UserName, Password = stored.Password, Domain = stored.Domain };
+		}
+	}
+
+	public partial class Vault
+	{
+		public VaultDataSetOperations DataSetOperations => new VaultDataSetOperations(this);
+	}
+}
+
+namespace CyviRelAPI
+{
+	public partial class ObjVer
+	{
+		public void SetObjIDAndVersion(ObjID objID, int version) => SetIDs(objID.Type, objID.ID, version);
+	}
+}

@@ -289,6 +289,10 @@ namespace CyviRelAPI
 		/// <summary>The stand-in server sends no mail, so it can't deliver a password reset.</summary>
 		public void CreatePasswordResetRequestEx(string accountName, string emailAddress, string responseURI, bool sendEmail, string culture) =>
 			throw ServerErrors.Error(ServerErrors.AccessDenied, "Password reset by e-mail is not available on this server.");
+
+		/// <summary>Sets a new password by a reset request's hash: the stand-in server makes no reset requests, so none is valid.</summary>
+		public void ResetPasswordEx(string accountName, string expiration, string hash, string newPassword, string vaultGUID) =>
+			throw ServerErrors.Error(ServerErrors.AccessDenied, $"The password reset request of '{accountName}' is not valid.");
 	}
 
 	/// <summary>The optional features of the server and its vaults.</summary>

@@ -26,6 +26,11 @@ namespace PRIVITOR.RestFilters
         /// <summary>
         /// Authenticates the application as a vault application admin.
         /// </summary>
-        ApplicationAdmin
+        ApplicationAdmin,
+
+        /// <summary>
+        /// Authenticates the vault for reading a file.
+        /// </summary>
+        GetFile
     }
 }

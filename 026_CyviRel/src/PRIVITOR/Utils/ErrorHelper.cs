@@ -26,6 +26,8 @@ namespace PRIVITOR.Utils
             return hresult.Replace(line, "").Trim();
         }
 
+        public static string GetShortMessage(Exception exception) => GetShortMessage(exception.Message);
+
         private static string FirstOrDefaultLine(this string[] lines) => lines.Length > 0 ? lines[0] : "";
     }
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="GARTANO.openfile" AutoEventWireup="false" %><%-- Streams the file the query names (docid, fileid, objtype, docver or V); the page has no markup of its own, so that nothing follows the file. --%>
