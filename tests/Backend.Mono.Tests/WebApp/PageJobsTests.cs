@@ -22,7 +22,7 @@ namespace Backend.Mono.Tests.WebApp
         public void EachPageAnswersALoggedInCaller()
         {
             var session = host.NewSession().LogIn();
-            foreach (var page in new[] { "/login.aspx", "/Configuration.aspx", "/ResetPassword.aspx", "/NewPassword.aspx?username=alice&expiration=1&hash=x", "/RedirectLogin.aspx?url=Default.aspx" })
+            foreach (var page in new[] { "/login.aspx", "/Configuration.aspx", "/ResetPassword.aspx", "/NewPassword.aspx?username=alice&expiration=1&hash=x", "/RedirectLogin.aspx?url=Default.aspx", "/WopiEnded.aspx" })
             {
                 var (pageStatus, pageBody) = session.Send("GET", page);
                 Assert.True(pageStatus == 200, page + ": " + pageStatus + " " + pageBody);
