@@ -17,11 +17,11 @@ namespace Backend.Mono.Tests.WebApp
             this.host = host;
         }
 
-        /// <summary>The WOPI URL of the "Plan" document's file (added once, holding "draft"), and a token of a new WOPI user session of it.</summary>
-        private (WebClientSession session, string file, string token) OpenPlan(string action)
+        /// <summary>The WOPI URL of the document's file (added once, holding "draft"), and a token of a new WOPI user session of it.</summary>
+        private (WebClientSession session, string file, string token) OpenPlan(string action, string document = "plan")
         {
             var session = host.NewSession().LogIn();
-            var plan = session.Json("GET", "/REST/objects?q=plan")["Items"].Single();
+            var plan = session.Json("GET", "/REST/objects?q=" + document)["Items"].Single();
             int id = (int)plan["ObjVer"]["ID"];
             string files = "/REST/objects/0/" + id + "/latest/files";
             var file = session.Json("GET", files).FirstOrDefault();
@@ -29,7 +29,7 @@ namespace Backend.Mono.Tests.WebApp
             {
                 var (_, upload, _) = session.SendBytes("POST", "/REST/files", Encoding.UTF8.GetBytes("draft"), "application/octet-stream");
                 int uploadID = (int)JObject.Parse(Encoding.UTF8.GetString(upload))["UploadID"];
-                file = session.Json("POST", files + "/upload", "[{\"UploadID\":" + uploadID + ",\"Title\":\"plan\",\"Extension\":\"docx\",\"Size\":5}]")["Files"].Single();
+                file = session.Json("POST", files + "/upload", "[{\"UploadID\":" + uploadID + ",\"Title\":\"" + document + "\",\"Extension\":\"docx\",\"Size\":5}]")["Files"].Single();
             }
             var tokenData = new JObject
             {
@@ -116,6 +116,28 @@ namespace Backend.Mono.Tests.WebApp
             Assert.True((bool)info["ReadOnly"]);
             // A token is made only for a logged-in session.
             Assert.Equal(401, host.NewSession().Send("POST", "/REST/session/tempauthenticationtokens", "\"{}\"").status);
+        }
+
+        [Fact]
+        public void TheEcosystemBootstrapsAndCreatesChildFilesInTheSessionsDocument()
+        {
+            var (session, file, token) = OpenPlan("EDIT", "agenda");
+            var (status, body, _) = Wopi(session, "/wopi.ashx/wopibootstrapper", token);
+            Assert.Equal(200, status);
+            var bootstrap = JObject.Parse(body)["Bootstrap"];
+            Assert.Equal("alice", (string)bootstrap["SignInName"]);
+            Assert.Contains("/wopi.ashx/ecosystem?access_token=", (string)bootstrap["EcosystemUrl"]);
+
+            string container = "/wopi.ashx/containers/" + WebAppHost.VaultGuid + "/agenda";
+            var created = Wopi(session, container, token, "", ("X-WOPI-Override", "CREATE_CHILD_FILE"), ("X-WOPI-SuggestedTarget", ".docx"));
+            Assert.Equal(200, created.status);
+            Assert.Equal("Document.docx", (string)JObject.Parse(created.body)["Name"]);
+            // A name the document has already gets "_1" before its extension.
+            Assert.Equal("Document_1.docx", (string)JObject.Parse(Wopi(session, container, token, "", ("X-WOPI-Override", "CREATE_CHILD_FILE"), ("X-WOPI-SuggestedTarget", ".docx")).body)["Name"]);
+            string id = file.Substring(file.LastIndexOf('/') + 1).Split('-')[1];
+            var files = session.Json("GET", "/REST/objects/0/" + id + "/latest/files");
+            Assert.Equal(new[] { "agenda", "Document", "Document_1" }, files.Select(f => (string)f["Title"]));
+            Assert.False((bool)session.Json("GET", "/REST/objects?q=agenda")["Items"].Single()["ObjectCheckedOut"]);
         }
     }
 }
