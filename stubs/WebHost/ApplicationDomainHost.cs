@@ -112,7 +112,26 @@ namespace WebHost
 				break;
 			}
 			var worker = new WorkerRequest(request, path, query);
-			HttpRuntime.ProcessRequest(worker);
+			// Each request runs on a thread of its own in the application's domain: Response.End (a redirect, a
+			// transfer) ends a request by aborting its thread, and an abort the framework leaves pending must not reach
+			// a thread that goes on serving (under Mono it surfaced on the caller's next cross-domain call).
+			bool aborted = false;
+			var thread = new Thread(() =>
+			{
+				try
+				{
+					HttpRuntime.ProcessRequest(worker);
+				}
+				catch (ThreadAbortException)
+				{
+					aborted = true;
+					Thread.ResetAbort();
+				}
+			});
+			thread.Start();
+			thread.Join();
+			if (aborted && !worker.Done.WaitOne(0))
+				worker.EndOfRequest();
 			worker.Done.WaitOne();
 			return worker.Response;
 		}

@@ -33,9 +33,9 @@ namespace Backend.Mono.Tests.WebApp
             }
             var tokenData = new JObject
             {
-                ["objVer"] = new JObject { ["Type"] = 0, ["ID"] = id, ["Version"] = -1 },
-                ["fileVer"] = new JObject { ["ID"] = (int)file["ID"], ["Version"] = -1 },
-                ["action"] = action,
+                ["ObjVer"] = new JObject { ["Type"] = 0, ["ID"] = id, ["Version"] = -1 },
+                ["fileObj"] = new JObject { ["ID"] = (int)file["ID"], ["Version"] = -1 },
+                ["Action"] = action,
             };
             string token = (string)session.Json("POST", "/REST/session/tempauthenticationtokens", Newtonsoft.Json.JsonConvert.ToString(tokenData.ToString()))["Value"];
             Assert.False(string.IsNullOrEmpty(token));

@@ -8,15 +8,16 @@ namespace PRIVITOR.RestHandlers
     {
         /// <summary>
         /// Opens a WOPI user session on the server for the session's user and the file the token data names (its
-        /// objVer and fileVer, and the shared link to it, "sharedLink", one being made where none is given), with the
-        /// office client's data ("action" VIEW or EDIT, "actionUrl", "cultureIdentifier", "MainAppURL",
-        /// "WopiEndPoint", "ReturnURI", "isCoauthor", "isSharedFile"), and returns the session's key, the temporary token.
+        /// "ObjVer" and "fileObj", and the shared link to it, "sharedLink", one being made where none is given), with
+        /// the office client's data ("Action" VIEW or EDIT, "actionUrl", "cultureIdentifier", "MainAppURL",
+        /// "WopiEndPoint", "returnURI", "isCoauthor", "isSharedFile": the names wopiMobile reads the same token data
+        /// by), and returns the session's key, the temporary token.
         /// </summary>
         private string CreateWOPIUserSessionToken(JObject objectTokenData)
         {
             var vault = LogicContext.Vault;
-            var objVer = objectTokenData["objVer"]?.ToObject<ObjVer>().toMFType();
-            var fileVer = objectTokenData["fileVer"]?.ToObject<FileVer>().toMFType();
+            var objVer = objectTokenData["ObjVer"]?.ToObject<ObjVer>().toMFType();
+            var fileVer = objectTokenData["fileObj"]?.ToObject<FileVer>().toMFType();
             string accessKey = (string)objectTokenData["sharedLink"];
             if (string.IsNullOrEmpty(accessKey) && objVer != null && fileVer != null)
             {
@@ -24,7 +25,7 @@ namespace PRIVITOR.RestHandlers
                 link.Set(objVer, fileVer);
                 accessKey = vault.SharedLinkOperations.CreateSharedLink(link).AccessKey;
             }
-            bool edit = !"VIEW".Equals((string)objectTokenData["action"], System.StringComparison.OrdinalIgnoreCase);
+            bool edit = !"VIEW".Equals((string)objectTokenData["Action"], System.StringComparison.OrdinalIgnoreCase);
             var session = new CyviRelAPI.WOPIUserSession
             {
                 UserID = (uint)vault.CurrentLoggedInUserID,
@@ -43,7 +44,7 @@ namespace PRIVITOR.RestHandlers
                     CultureIdentifier = (string)objectTokenData["cultureIdentifier"],
                     MainAppURL = (string)objectTokenData["MainAppURL"],
                     WOPIEndPoint = (string)objectTokenData["WopiEndPoint"],
-                    ReturnURI = (string)objectTokenData["ReturnURI"],
+                    ReturnURI = (string)objectTokenData["returnURI"],
                 },
             };
             return LogicContext.MFilesApplication.WOPIOperations.CreateWOPIUserSession(session);
