@@ -70,6 +70,8 @@ namespace CyviRelAPI
 	{
 		MFFileInformationOnServer = 0,
 		MFFileInformationOnServerWithTemporaryFlag = 1,
+		MFFileInformationTypeFile = 0,
+		MFFileInformationTypeRawData = 2,
 	}
 
 	public enum MFExternalDBRefreshType
@@ -117,6 +119,7 @@ namespace CyviRelAPI
 		MFBuiltInPropertyDefLastModified = 21,
 		/// <summary>23 as 031 names it ("Last modified by").</summary>
 		MFBuiltInPropertyDefLastModifiedBy = 23,
+		MFBuiltInPropertyDefCreatedBy = 25,
 		MFBuiltInPropertyDefWorkflow = 38,
 	}
 
@@ -155,6 +158,8 @@ namespace CyviRelAPI
 		MFFolderContentItemTypeTraditionalFolder = 3,
 		MFFolderContentItemTypeObjectVersion = 4,
 		MFFolderContentItemTypeExternalViewFolder = 5,
+		MFFolderContentItemTypeUnknown = 0,
+		MFFolderContentItemTypeExternalView = 5,
 	}
 
 	public enum MFFolderUIStateLocationType

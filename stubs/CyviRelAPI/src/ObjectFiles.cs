@@ -1,20 +1,11 @@
-// Stand-in for the vault server's COM API (see README): the files of the in-memory vault's objects. An object
-// created with source files keeps each file's title, extension and size (the file's content is not kept).
+// Stand-in for the vault server's COM API (see README): an object created with source files, which become its files
+// (their content read from the source path where there is one).
 using System;
 using System.IO;
 using System.Linq;
 
 namespace CyviRelAPI
 {
-	public partial class VaultStore
-	{
-		public partial class ObjectRecord
-		{
-			/// <summary>The object's files (the same for all its versions).</summary>
-			public ObjectFiles Files { get; } = new ObjectFiles();
-		}
-	}
-
 	public class SourceObjectFile
 	{
 		public string Title { get; set; }
@@ -36,15 +27,8 @@ namespace CyviRelAPI
 			{
 				var record = Store.Objects[(created.ObjVer.Type, created.ObjVer.ID)];
 				foreach (SourceObjectFile source in sourceFiles ?? new SourceObjectFiles())
-					record.Files.Add(-1, new ObjectFile
-					{
-						ID = Store.Objects.Values.Sum(o => o.Files.Count) + 1,
-						Version = 1,
-						Title = source.Title,
-						Extension = source.Extension,
-						FileGUID = Guid.NewGuid().ToString("B").ToUpperInvariant(),
-						Size = source.SourceFilePath != null && File.Exists(source.SourceFilePath) ? new FileInfo(source.SourceFilePath).Length : 0
-					});
+					Store.WriteFile(record, 1, Store.NewFile(source.Title, source.Extension),
+						source.SourceFilePath != null && File.Exists(source.SourceFilePath) ? File.ReadAllBytes(source.SourceFilePath) : new byte[0]);
 			}
 			return GetLatestObjectVersionAndProperties(created.ObjVer.ObjID, true);
 		}

@@ -295,12 +295,16 @@ namespace CyviRelAPI
 					: throw ServerErrors.Error(ServerErrors.NotFound, $"The login account '{accountName}' was not found.");
 		}
 
-		/// <summary>What the server supports: only what this stand-in does, so no optional capability.</summary>
-		public ServerVaultCapabilities GetServerCapabilities() => new ServerVaultCapabilities();
+		/// <summary>What the server supports: only what this stand-in does, so of the optional capabilities WOPI operations on shared links.</summary>
+		public ServerVaultCapabilities GetServerCapabilities() => new ServerVaultCapabilities { SharedLinkBasedWOPIOperationSupported = true };
 
 		/// <summary>The stand-in server sends no mail, so it can't deliver a password reset.</summary>
 		public void CreatePasswordResetRequestEx(string accountName, string emailAddress, string responseURI, bool sendEmail, string culture) =>
 			throw ServerErrors.Error(ServerErrors.AccessDenied, "Password reset by e-mail is not available on this server.");
+
+		/// <summary>Sets a new password by a reset request's hash: the stand-in server makes no reset requests, so none is valid.</summary>
+		public void ResetPasswordEx(string accountName, string expiration, string hash, string newPassword, string vaultGUID) =>
+			throw ServerErrors.Error(ServerErrors.AccessDenied, $"The password reset request of '{accountName}' is not valid.");
 	}
 
 	/// <summary>The optional features of the server and its vaults.</summary>
@@ -397,7 +401,7 @@ namespace CyviRelAPI
 		public string WOPIEndPoint { get; set; }
 	}
 
-	public class WOPIOperations
+	public partial class WOPIOperations
 	{
 		/// <summary>The session stored under the key; the stand-in server opens no WOPI sessions, so none is found.</summary>
 		public WOPIUserSession GetWOPIUserSession(string key)

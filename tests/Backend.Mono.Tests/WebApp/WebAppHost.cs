@@ -13,7 +13,7 @@ namespace Backend.Mono.Tests.WebApp
 {
     /// <summary>
     /// The web app (024+026) served by the web host stand-in on 127.0.0.1 at a free port, under Mono, from a vault
-    /// of the in-memory server: two login accounts (alice, its administrator, and bob), a value list, three documents
+    /// of the in-memory server: two login accounts (alice, its administrator, and bob), a value list, six documents
     /// and a token of the SCIM plugin for alice. The site's settings live in a registry of their own (a temporary
     /// folder): the vault's DNS name (SCIM finds the vault by it) and a preshared key every request must carry.
     /// </summary>
@@ -48,7 +48,7 @@ namespace Backend.Mono.Tests.WebApp
             var start = new ProcessStartInfo("mono", string.Join(" ",
                 "\"" + Path.Combine(repository, "stubs", "WebHost", "bin", "Debug", "net48", "WebHost.exe") + "\"", "--port=" + port,
                 "\"--root=" + Path.Combine(repository, "024_GARTANO") + "\"", "--vault=" + VaultGuid + ",Sample", "--user=alice:secret", "--user=bob:pw",
-                "--valuelist=Category", "--document=Contract", "\"--document=Offer letter\"", "--document=Report", "--token=" + ScimToken + ":AAD.SCIM:alice"))
+                "--valuelist=Category", "--document=Contract", "\"--document=Offer letter\"", "--document=Report", "--document=Plan", "--document=Minutes", "--document=Agenda", "--token=" + ScimToken + ":AAD.SCIM:alice"))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -76,6 +76,7 @@ namespace Backend.Mono.Tests.WebApp
                 key.SetValue("VaultDNSConfig", new[] { "127.0.0.1=" + VaultGuid }, RegistryValueKind.MultiString);
                 key.SetValue("PresharedKeyRequired", 1, RegistryValueKind.DWord);
                 key.SetValue("PresharedKey1", PresharedKey);
+                key.SetValue("DisplayForgotPasswordLink", 1, RegistryValueKind.DWord);
             }
         }
 
@@ -148,6 +149,44 @@ namespace Backend.Mono.Tests.WebApp
             var (actual, body) = Send(method, path, json);
             Assert.True(actual == status, $"{method} {path}: {actual} {body}");
             return string.IsNullOrEmpty(body) ? null : Newtonsoft.Json.Linq.JToken.Parse(body);
+        }
+
+        /// <summary>Sends the bytes (none for null) as the content type; the status, the body's bytes and the response's headers.</summary>
+        public (int status, byte[] body, WebHeaderCollection headers) SendBytes(string method, string path, byte[] body, string contentType, WebHeaderCollection headers = null)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(address + path);
+            request.Method = method;
+            request.CookieContainer = cookies;
+            request.AllowAutoRedirect = false;
+            if (headers != null)
+                request.Headers.Add(headers);
+            if (presharedKey != null)
+                request.Headers["X-PresharedKey"] = presharedKey;
+            if (CsrfToken != null)
+                request.Headers["gartano-csrftoken"] = CsrfToken;
+            if (body != null)
+            {
+                request.ContentType = contentType;
+                request.ContentLength = body.Length;
+                using (var stream = request.GetRequestStream())
+                    stream.Write(body, 0, body.Length);
+            }
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                response = (HttpWebResponse)ex.Response;
+            }
+            using (response)
+            using (var stream = response.GetResponseStream())
+            using (var copy = new MemoryStream())
+            {
+                stream.CopyTo(copy);
+                return ((int)response.StatusCode, copy.ToArray(), response.Headers);
+            }
         }
 
         /// <summary>Logs in as the account and selects the vault.</summary>
