@@ -49,9 +49,12 @@ namespace CyviRelAPI
 		public VaultServerAttachments GetVaultServerAttachments()
 		{
 			var attachments = new VaultServerAttachments();
+			// The in-memory vault is up to date on each server at once: its latest timestamp is now.
+			var now = DateTime.UtcNow;
+			var latest = new TimestampClass { Year = (uint)now.Year, Month = (uint)now.Month, Day = (uint)now.Day, Hour = (uint)now.Hour, Minute = (uint)now.Minute, Second = (uint)now.Second, Fraction = (uint)(now.Ticks % TimeSpan.TicksPerSecond * 100) };
 			lock (Store.SyncRoot)
 				foreach (var server in Store.ServerAttachments)
-					attachments.Add(-1, new VaultServerAttachment { HostName = server, IsCurrent = attachments.Count == 0 });
+					attachments.Add(-1, new VaultServerAttachment { ServerID = server, HostName = server, IsCurrent = attachments.Count == 0, LatestTimestamp = latest });
 			return attachments;
 		}
 
