@@ -20,8 +20,8 @@ namespace CyviRel.Common
     }
 
     /// <summary>
-    /// Reads the server's settings from the registry. Where there is no registry (off Windows) no value exists, as on
-    /// a machine without them.
+    /// Reads the server's settings from the registry. Where there is no registry (off Windows, apart from Mono, which
+    /// keeps one in files) no value exists, as on a machine without them.
     /// </summary>
     public static class RegistryHelper
     {
@@ -39,7 +39,7 @@ namespace CyviRel.Common
         /// <summary>The value under the key of the root, or null where the key or the value does not exist.</summary>
         public static RegValue ReadRegValue(UIntPtr root, enumRegistryAccessFlags flags, string subKey, string valueName)
         {
-            if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows) || root != HKEY_LOCAL_MACHINE)
+            if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows) && Type.GetType("Mono.Runtime") == null || root != HKEY_LOCAL_MACHINE)
                 return null;
             using (var key = Registry.LocalMachine.OpenSubKey(subKey))
             {

@@ -10,7 +10,8 @@ namespace VaultServer.Mono
 	public static class Program
 	{
 		/// <summary>
-		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs). Commands on standard
+		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs), the GroundLink options
+		/// of <see cref="GroundLinkSetup.Apply"/>. Commands on standard
 		/// input: "call application-guid extension-guid instance method [input]" ("-" for no instance), "quit".
 		/// </summary>
 		public static int Main(string[] args)
@@ -23,6 +24,7 @@ namespace VaultServer.Mono
 				return 2;
 			}
 			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"));
+			GroundLinkSetup.Apply(server, Arg, args.Contains("--groundlink-proxy"));
 			server.Start();
 			Console.WriteLine("started");
 			string line;

@@ -35,6 +35,9 @@ namespace VaultServer.Mono
 
 		public bool ApplicationRestartRequested { get; private set; }
 
+		/// <summary>What the server does when told that the vault's structure changed.</summary>
+		public Action VaultStructureChanged { get; set; }
+
 		/// <summary>The host lives as long as the server: no lease expiry for the domains that hold it.</summary>
 		public override object InitializeLifetimeService() => null;
 
@@ -107,7 +110,8 @@ namespace VaultServer.Mono
 		public string GetTextContentForObjFileVer(CallInformation caller, ObjFileVer objFileVer, int maxLength, bool unpackContainerFiles) => throw new NotSupportedException();
 		public DetectedLanguage DetectTextLanguageForFile(string text) => throw new NotSupportedException();
 		public void GetLicenseDetails(out bool isServerLicense, out bool isLoadBalancingEnabled, out string serialNumber, out string licenseCode) => throw new NotSupportedException();
-		public void NotifyVaultStructureChange() => throw new NotSupportedException();
+		/// <summary>The server rebuilds the vault's structure and has the host reinitialize its applications.</summary>
+		public void NotifyVaultStructureChange() => this.VaultStructureChanged?.Invoke();
 		public void RequestObjectIndexerStateReset(string indexerId) => throw new NotSupportedException();
 		public void RequestRefreshObjectIndexers() => throw new NotSupportedException();
 		public void RequestObjectIndexerRefreshAndReset(List<string> indexerIds) => throw new NotSupportedException();

@@ -1,7 +1,10 @@
-// Test data: a vault application with one service whose extension method "Echo" answers and "Fail" throws.
+// Test data: a vault application with one service whose extension method "Echo" answers and "Fail" throws; its
+// proxied form adds an external object type service with no connections, which lets a GroundLink proxy relay it.
 using System;
 using System.Collections.Generic;
 using CyviRel.Extensibility.Applications;
+using CyviRel.Extensibility.ExternalObjectTypes;
+using CyviRel.Extensibility.GroundLink;
 
 namespace SampleVaultApplication
 {
@@ -15,6 +18,44 @@ namespace SampleVaultApplication
 		}
 
 		public override IEnumerable<IService> Services => this.service == null ? null : new IService[] { this.service };
+	}
+
+	/// <summary>The sample application as a GroundLink proxy relays it: configurable in another vault, with object types.</summary>
+	public class ProxiedSampleApplication : SampleApplication, IAlternateVaultConfigurable
+	{
+		private readonly ObjectTypeService objectTypes = new ObjectTypeService();
+
+		public override IEnumerable<IService> Services => base.Services == null ? null : new List<IService>(base.Services) { this.objectTypes };
+
+		public bool IsAlternateVaultConfigurable => true;
+
+		public void SetConfigurationVault(CyviRelAPI.Vault configurationVault)
+		{
+		}
+	}
+
+	public class ObjectTypeService : MarshalByRefObject, IExternalObjectTypeService, IServiceCustomCommands
+	{
+		public static readonly Guid ServiceGuid = new Guid("8c2d4e6f-1a3b-4c5d-8e7f-9a0b1c2d3e4f");
+
+		public Guid Guid => ServiceGuid;
+		public string Name => "Sample object types";
+		public UserLevel SetupUserLevel => UserLevel.AllUsers;
+		public IEnumerable<string> GetConnectionIds(IOperationContext operationContext, bool configuredConnectionsOnly) => new string[0];
+		public IEnumerable<int> GetConfiguredObjectTypeIds() => new int[0];
+		public IExternalObjectTypeConnection OpenConnection(IOperationContext operationContext, long objectTypeId, string connectionString, bool placeholderOnly = false) =>
+			throw new NotSupportedException("No connections.");
+
+		public void GetConfigurationInfo(IOperationContext operationContext, long objectType, out string domainId, out string message)
+		{
+			domainId = null;
+			message = "No connections.";
+		}
+
+		public string GetDomainId(string instanceId) => null;
+		public string GetInitialPageToOpen() => null;
+		public List<object> GetServiceSubDomainCommandsAsObjects(string instance) => new List<object>();
+		public override object InitializeLifetimeService() => null;
 	}
 
 	public class EchoService : MarshalByRefObject, IService, IExtensionMethodTarget

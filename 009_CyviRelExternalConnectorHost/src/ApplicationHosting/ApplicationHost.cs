@@ -1782,7 +1782,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
 
         private void CopyCloudAssembliesIntoUse(VaultApplicationInfo appInfo)
         {
-            FileDownloadInfo fdi = FileDownloadInfo.CloudAgent;
+            FileDownloadInfo fdi = FileDownloadInfo.Extensibility;
             CopyCloudVersionIntoUse(appInfo, fdi);
         }
 

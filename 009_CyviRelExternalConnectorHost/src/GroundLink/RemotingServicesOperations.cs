@@ -17,9 +17,11 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
 
         public virtual void MarshalObject(MarshalByRefObject obj, string uri)
         {
-            // Marshaling is skipped when unit tests are running.
+            // Marshaling is skipped when unit tests are running. .NET publishes a name under the process's identity
+            // ("/<identity>/<name>"), where GroundLink's other side asks for it; Mono publishes it as given, so there
+            // the identity is put in front of the name.
             if (UnitTestStatus.NotTesting)
-                RemotingServices.Marshal(obj, uri);
+                RemotingServices.Marshal(obj, IsMono ? this.GetServerIdentity() + "/" + uri : uri);
         }
 
         public virtual void RegisterChannel(IChannel channel, bool ensureSecurity)
@@ -44,11 +46,16 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
                 else
                 {
                     var dummy = new DummyMarshalByRef();
-                    this.MarshalObject(dummy, "dummy.rem");
+                    // Mono keeps a given name as it is: there the identity is the folder of a name it generates
+                    // ("<identity>/<n>.rem").
+                    if (IsMono)
+                        RemotingServices.Marshal(dummy);
+                    else
+                        this.MarshalObject(dummy, "dummy.rem");
 
                     // The identity is the second segment of the URI that remoting assigns to the
                     // marshaled object.
-                    var urlParts = RemotingServices.GetObjectUri(dummy).Split('/');
+                    var urlParts = ("/" + RemotingServices.GetObjectUri(dummy).TrimStart('/')).Split('/');
 
                     // Without enough segments the identity stays null, and the lookup is tried
                     // again on the next call.
@@ -78,6 +85,8 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
         }
 
         private static string serverIdentity = null;
+
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
         #endregion
     }

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 
 namespace CyviRelAPI
 {
-	public partial class NamedValues
+	/// <summary>As a COM object of the API, named values cross application domains by reference.</summary>
+	public partial class NamedValues : System.MarshalByRefObject
 	{
 		private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 

@@ -83,7 +83,8 @@ namespace CyviRelAPI
 	}
 
 	/// <summary>The base of the operation groups: each works on the store of the session it came from.</summary>
-	public abstract class VaultOperations
+	/// <summary>As a COM object of the API, an operations object crosses application domains by reference.</summary>
+	public abstract class VaultOperations : MarshalByRefObject
 	{
 		protected readonly Vault vault;
 

@@ -6,8 +6,9 @@ namespace CyviRelAPI
 {
 	/// <summary>
 	/// A COM-style collection: indexes start at 1, and <see cref="Add"/> with index -1 (or another index outside the collection) appends.
+	/// As a COM object of the API, it crosses application domains by reference.
 	/// </summary>
-	public abstract class VaultCollection<T> : IEnumerable<T>
+	public abstract class VaultCollection<T> : System.MarshalByRefObject, IEnumerable<T>
 	{
 		protected readonly List<T> items = new List<T>();
 

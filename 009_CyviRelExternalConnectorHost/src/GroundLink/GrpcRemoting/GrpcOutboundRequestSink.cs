@@ -99,7 +99,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
 		private string ResolveMethodCallRequestUri( IMethodCallMessage msg )
 		{
 			this.Channel.Parse( msg.Uri, out string objectUri );
-			return objectUri ?? msg.Uri;
+			// An object's URI under Mono is not rooted ("<identity>/<n>.rem", where .NET has "/<identity>/<n>.rem").
+			var uri = objectUri ?? msg.Uri;
+			return uri.StartsWith( "/" ) ? uri : "/" + uri;
 		}
 		
 		private string ResolveConnectionIdFromRequestUri( string requestUri )
