@@ -368,8 +368,12 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             catch (Exception ex)
             {
                 // On failure CloudAgent stays null, so OnDisconnected logs this as a failed
-                // connect and schedules a retry.
-                this.channel?.Connection?.Close(ex);
+                // connect and schedules a retry. A connect refused before the channel had a
+                // connection closes none, so OnDisconnected is called here.
+                if (this.channel?.Connection != null)
+                    this.channel.Connection.Close(ex);
+                else
+                    this.OnDisconnected(this, new GrpcConnectionEventArgs(null, ex));
                 return;
             }
 
