@@ -2,11 +2,16 @@
 // GroundLink mode. The ground side is a vault the server marks as a GroundLink proxy; each agent's settings are the
 // configuration the administrator saved in the vault (its named values), which the in-memory vault holds only once
 // given at the start. The cloud agent mode itself is the server's registry value, set outside this program.
+using System;
 using System.IO;
+using System.Linq;
 using CyviRel.Common;
 using CyviRel.ExternalConnectorHost.GroundLink;
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
+using CyviRel.ExternalConnectorHost.GroundLink.Configuration;
 using CyviRel.ExternalConnectorHost.GroundLink.GroundAgent;
+using CyviRel.Extensibility.Applications;
+using CyviRel.VAF.Configuration.AdminConfigurations;
 using CyviRel.VAF.Configuration;
 using CyviRelAPI;
 
@@ -30,6 +35,17 @@ namespace VaultServer.Mono
 				Save(server.Vault, new CloudAgentSettingsHelper(), File.ReadAllText(cloudAgent));
 			if (arg("groundagent") is string groundAgent)
 				Save(server.Vault, new GroundAgentSettingsHelper(), File.ReadAllText(groundAgent));
+		}
+
+		/// <summary>
+		/// The dashboard of an agent's configuration domain (its node's ID is the agent's application GUID), as the admin
+		/// tool shows it, on one line.
+		/// </summary>
+		public static string Dashboard(ApplicationServer server, Guid application)
+		{
+			var node = server.Host.Applications.SelectMany(a => a.Target.Services ?? new IService[0]).OfType<IConfigurationDomainNode>()
+				.First(n => n.GetID() == application.ToString("D"));
+			return node.GetDashboardContent(new ImlConfigurationRequestContext(server.Vault)).Replace("\r", "").Replace("\n", " ");
 		}
 
 		/// <summary>Keeps the configuration where the agent's settings helper reads it, as the admin tool saves it.</summary>

@@ -12,7 +12,8 @@ namespace VaultServer.Mono
 		/// <summary>
 		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs), the GroundLink options
 		/// of <see cref="GroundLinkSetup.Apply"/>. Commands on standard
-		/// input: "call application-guid extension-guid instance method [input]" ("-" for no instance), "quit".
+		/// input: "call application-guid extension-guid instance method [input]" ("-" for no instance), "dashboard
+		/// application-guid" (a GroundLink agent's), "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -31,6 +32,18 @@ namespace VaultServer.Mono
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			{
 				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
+				if (parts.Length == 2 && parts[0] == "dashboard")
+				{
+					try
+					{
+						Console.WriteLine(GroundLinkSetup.Dashboard(server, Guid.Parse(parts[1])));
+					}
+					catch (Exception ex)
+					{
+						Console.WriteLine("error: " + ex.Message);
+					}
+					continue;
+				}
 				if (parts.Length < 5 || parts[0] != "call")
 				{
 					Console.WriteLine("commands: call <application> <extension> <instance|-> <method> [input], quit");

@@ -52,6 +52,13 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			return lines.TryTake(out var line, 30000) ? line : throw new TimeoutException(method);
 		}
 
+		/// <summary>The dashboard of a GroundLink agent's configuration domain.</summary>
+		public string Dashboard(Guid application)
+		{
+			process.StandardInput.WriteLine($"dashboard {application}");
+			return lines.TryTake(out var line, 30000) ? line : throw new TimeoutException("dashboard");
+		}
+
 		public void Dispose()
 		{
 			process.StandardInput.WriteLine("quit");
@@ -133,10 +140,14 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		[Fact]
 		public void GroundAgentConnectsWithTheSharedSecretAndTheCloudAgentKeepsItsApplication()
 		{
-			using (StartCloudAgent())
+			using (var cloud = StartCloudAgent())
 			using (var ground = StartGroundAgent("secret"))
 			{
 				Assert.True((bool)WaitForStatus(ground, s => (bool)s["IsConnected"])["IsConnected"]);
+				// The cloud agent's dashboard: its vault, and no ground vault with services (none is relayed here).
+				var dashboard = cloud.Dashboard(CloudAgent);
+				Assert.Contains($"Vault GUID</td><td>{CloudVault}</td>", dashboard);
+				Assert.Contains("No ground vault has connected.", dashboard);
 
 				// The ground agent pings the cloud agent each second, asking whether it still knows the application: one
 				// that it did not know, or a ping that failed, would close the connection.
