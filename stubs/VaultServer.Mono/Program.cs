@@ -10,9 +10,10 @@ namespace VaultServer.Mono
 	public static class Program
 	{
 		/// <summary>
-		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs). Commands on standard
-		/// input: "call application-guid extension-guid instance method [input]" ("-" for no instance), "sync file
-		/// destination" (the file metadata writer, 011, for a new document), "quit".
+		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs), the GroundLink options
+		/// of <see cref="GroundLinkSetup.Apply"/>. Commands on standard input: "call application-guid extension-guid
+		/// instance method [input]" ("-" for no instance), "sync file destination" (the file metadata writer, 011, for a
+		/// new document), "dashboard application-guid" (a GroundLink agent's), "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -35,6 +36,7 @@ namespace VaultServer.Mono
 				values[setting.Substring(setting.IndexOf(':') + 1, setting.IndexOf('=') - setting.IndexOf(':') - 1)] = setting.Substring(setting.IndexOf('=') + 1);
 				server.Vault.NamedValueStorageOperations.SetNamedValues(CyviRelAPI.MFNamedValueType.MFSystemAdminConfiguration, setting.Substring(0, setting.IndexOf(':')), values);
 			}
+			GroundLinkSetup.Apply(server, Arg, args.Contains("--groundlink-proxy"));
 			server.Start();
 			externalObjectType?.SaveConfiguration();
 			Console.WriteLine("started");
@@ -57,6 +59,18 @@ namespace VaultServer.Mono
 					continue;
 				}
 				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
+				if (parts.Length == 2 && parts[0] == "dashboard")
+				{
+					try
+					{
+						Console.WriteLine(GroundLinkSetup.Dashboard(server, Guid.Parse(parts[1])));
+					}
+					catch (Exception ex)
+					{
+						Console.WriteLine("error: " + ex.Message);
+					}
+					continue;
+				}
 				try
 				{
 					if (parts.Length > 0 && parts[0] != "call" && VaultCommands.TryRun(server, line))

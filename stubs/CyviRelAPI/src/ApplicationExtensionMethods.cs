@@ -36,7 +36,7 @@ namespace CyviRelAPI
 
 		/// <summary>The current server's identity (the server attachment marked current).</summary>
 		public CloudManagementApiConfiguration GetCloudManagementApiConfiguration() =>
-			new CloudManagementApiConfiguration { ServerGUID = vault.GetVaultServerAttachments().FirstOrDefault(a => a.IsCurrent)?.ServerID };
+			new CloudManagementApiConfiguration { ServerGUID = vault.GetVaultServerAttachments().Cast<VaultServerAttachment>().FirstOrDefault(a => a.IsCurrent)?.ServerID };
 	}
 
 	public partial class Vault
