@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using System.Linq;
 using CyviRel.Common;
+using CyviRel.ExternalConnectorHost.ApplicationHosting;
 using CyviRel.ExternalConnectorHost.GroundLink;
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
 using CyviRel.ExternalConnectorHost.GroundLink.Configuration;
@@ -31,6 +32,8 @@ namespace VaultServer.Mono
 			FlaggedFeatures.Server.F1942_EOT = true;
 			// The cloud agent asks for this when a ground application registers or a service is forgotten.
 			server.DataAccess.VaultStructureChanged = () => server.Host.NotifyMetadataStructureChange(server.Vault);
+			// The ground agent opens the cloud vault's sessions on the cloud vault server.
+			VaultServerEndpoint.Start();
 			if (arg("cloudagent") is string cloudAgent)
 				Save(server.Vault, new CloudAgentSettingsHelper(), File.ReadAllText(cloudAgent));
 			if (arg("groundagent") is string groundAgent)
@@ -47,6 +50,18 @@ namespace VaultServer.Mono
 				.First(n => n.GetID() == application.ToString("D"));
 			return node.GetDashboardContent(new ImlConfigurationRequestContext(server.Vault)).Replace("\r", "").Replace("\n", " ");
 		}
+
+		/// <summary>
+		/// The cloud agent's relayed external object type services, handed on as the server hands a service to its
+		/// external object type host once its licence allows the intelligent metadata layer (the stand-in's refuses):
+		/// each one's configuration info for the object type, as the host asks it, on one line ("service: message").
+		/// </summary>
+		public static string RelayedObjectTypes(ApplicationServer server, long objectType) =>
+			string.Join("; ", server.Host.Applications.SelectMany(a => a.Target.Services ?? new IService[0]).OfType<GroundLinkObjectTypeService>().Select(service =>
+			{
+				service.GetConfigurationInfo(new OperationContext { TransactionVault = server.Vault }, objectType, out var domainId, out var message);
+				return service.Name + ": " + message;
+			}));
 
 		/// <summary>Keeps the configuration where the agent's settings helper reads it, as the admin tool saves it.</summary>
 		private static void Save<TSettings>(Vault vault, SettingsHelper<TSettings> helper, string json) where TSettings : class, new() =>

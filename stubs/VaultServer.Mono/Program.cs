@@ -13,7 +13,8 @@ namespace VaultServer.Mono
 		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs), the GroundLink options
 		/// of <see cref="GroundLinkSetup.Apply"/>. Commands on standard input: "call application-guid extension-guid
 		/// instance method [input]" ("-" for no instance), "sync file destination" (the file metadata writer, 011, for a
-		/// new document), "dashboard application-guid" (a GroundLink agent's), "quit".
+		/// new document), "dashboard application-guid" (a GroundLink agent's),
+		/// "relayed-eot object-type" (the cloud agent's relayed external object type services), "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -59,11 +60,11 @@ namespace VaultServer.Mono
 					continue;
 				}
 				var parts = line.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries);
-				if (parts.Length == 2 && parts[0] == "dashboard")
+				if (parts.Length == 2 && parts[0] == "dashboard" || parts.Length == 2 && parts[0] == "relayed-eot")
 				{
 					try
 					{
-						Console.WriteLine(GroundLinkSetup.Dashboard(server, Guid.Parse(parts[1])));
+						Console.WriteLine(parts[0] == "dashboard" ? GroundLinkSetup.Dashboard(server, Guid.Parse(parts[1])) : GroundLinkSetup.RelayedObjectTypes(server, long.Parse(parts[1])));
 					}
 					catch (Exception ex)
 					{

@@ -19,8 +19,11 @@ namespace CyviRelAPI
 			var id = System.Convert.ToBase64String(sessionID);
 			Vault session;
 			lock (InMemoryServer.SyncRoot)
-				if (!InMemoryServer.Sessions.TryGetValue(id, out session))
-					throw new System.UnauthorizedAccessException("The vault session does not exist.");
+				InMemoryServer.Sessions.TryGetValue(id, out session);
+			// A session of another process's server: the vault server at the address and endpoint, where one is reachable.
+			if (session == null)
+				return InMemoryServer.ConnectToServer?.Invoke(sessionID, protocolSequence, networkAddress, endpoint)
+					?? throw new System.UnauthorizedAccessException("The vault session does not exist.");
 			var vault = session.Store.LogIn(session.SessionInfo.UserID);
 			vault.RestoreSession(id);
 			return vault;

@@ -126,5 +126,12 @@ namespace CyviRelAPI
 			_ = session.LoginSessionID; // registers the session
 			return session;
 		}
+
+		/// <summary>
+		/// Opens a session of another process's vault server by its ID (session ID, protocol sequence, network
+		/// address, endpoint), as the vault API does over the network; set by the host that starts, or null (sessions of
+		/// this process only).
+		/// </summary>
+		public static Func<byte[], string, string, string, Vault> ConnectToServer { get; set; }
 	}
 }

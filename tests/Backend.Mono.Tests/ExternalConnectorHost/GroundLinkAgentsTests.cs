@@ -59,6 +59,13 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			return lines.TryTake(out var line, 30000) ? line : throw new TimeoutException("dashboard");
 		}
 
+		/// <summary>The cloud agent's relayed external object type services, asked for the object type's configuration.</summary>
+		public string RelayedObjectTypes(long objectType)
+		{
+			process.StandardInput.WriteLine($"relayed-eot {objectType}");
+			return lines.TryTake(out var line, 30000) ? line : throw new TimeoutException("relayed-eot");
+		}
+
 		public void Dispose()
 		{
 			process.StandardInput.WriteLine("quit");
@@ -114,13 +121,15 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		private VaultServerRun StartCloudAgent() =>
 			new VaultServerRun(Path.Combine(root, "registry"), $"--apps={root}/cloudapps", $"--data={root}/clouddata", $"--vault={CloudVault}", $"--cloudagent={root}/cloud.json");
 
-		private VaultServerRun StartGroundAgent(string secret)
+		/// <param name="oneDomain">The applications in the server's domain, where the cloud vault's session that the
+		/// ground agent opens on the cloud vault server can be handed to them (see README).</param>
+		private VaultServerRun StartGroundAgent(string secret, bool oneDomain = false)
 		{
 			var name = "ground-" + Guid.NewGuid().ToString("N");
 			File.WriteAllText(Path.Combine(root, name + ".json"),
 				"{ \"Enabled\": true, \"ConfigurationPassword\": \"admin\", \"Channel\": { \"NetworkAddress\": \"127.0.0.1\", \"Endpoint\": " + port + ", " +
 				$"\"Secure\": false, \"SharedSecret\": \"{secret}\", \"VaultGuid\": \"{CloudVault}\", \"ReconnectIntervalSeconds\": 1, \"KeepAliveIntervalSeconds\": 1 }} }}");
-			return new VaultServerRun(Path.Combine(root, "registry"), $"--apps={root}/groundapps", $"--data={root}/{name}", "--groundlink-proxy", $"--groundagent={root}/{name}.json");
+			return new VaultServerRun(Path.Combine(root, "registry"), $"--apps={root}/groundapps", $"--data={root}/{name}", "--groundlink-proxy", $"--groundagent={root}/{name}.json", oneDomain ? "--onedomain" : "");
 		}
 
 		/// <summary>The ground agent's status of the sample application, once it satisfies the condition.</summary>
@@ -159,6 +168,46 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			var trace = ReadCloudTrace();
 			Assert.Contains("A new remote application registered.", trace);
 			Assert.Contains("Remote Application: Sample {0b5f7d8e-31a4-4c55-8a0e-6f2c9d41b7e3}", trace);
+		}
+
+		/// <summary>The cloud agent's list of the ground applications' services, once one is relayed.</summary>
+		private static JObject WaitForRelayedService(VaultServerRun cloud)
+		{
+			var deadline = DateTime.Now.AddSeconds(40);
+			JArray services;
+			while ((services = JArray.Parse(cloud.Call(CloudAgent, "GetStatusInfoForRemoteServices"))).Count == 0 && DateTime.Now < deadline)
+				Thread.Sleep(500);
+			return (JObject)services.Single();
+		}
+
+		[Fact]
+		public void CloudAgentListsTheGroundApplicationsRelayedServiceAndTheServerLicenceRefusesIt()
+		{
+			using (var cloud = StartCloudAgent())
+			using (StartGroundAgent("secret", oneDomain: true))
+			{
+				var service = WaitForRelayedService(cloud);
+				Assert.Equal("Sample", (string)service["ApplicationName"]);
+				Assert.Equal("Sample object types", (string)service["Name"]);
+				Assert.Equal(ObjectTypeService.ServiceGuid, (Guid)service["Guid"]);
+				Assert.True((bool)service["IsConnected"]);
+				// The cloud agent's dashboard lists the ground vault's service, which the server's licence does not allow.
+				var dashboard = cloud.Dashboard(CloudAgent);
+				Assert.Contains("<h2>Services of Sample</h2><div class=\"item\"><div class=\"panel\"><h3>Sample object types</h3>" +
+					"<div class=\"status\" data-status=\"Error\"><span>Not allowed by the server licence</span>", dashboard);
+			}
+		}
+
+		[Fact]
+		public void RelayedExternalObjectTypeCallIsAnsweredByTheGroundApplication()
+		{
+			using (var cloud = StartCloudAgent())
+			using (StartGroundAgent("secret", oneDomain: true))
+			{
+				WaitForRelayedService(cloud);
+				// The sample application's object type service answers that it has no connections.
+				Assert.Equal("Sample object types: No connections.", cloud.RelayedObjectTypes(101));
+			}
 		}
 
 		[Fact]

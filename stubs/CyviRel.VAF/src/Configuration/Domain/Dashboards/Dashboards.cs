@@ -125,7 +125,7 @@ namespace CyviRel.VAF.Configuration.Domain.Dashboards
 		public new XmlDocumentFragment Generate(XmlDocument xml)
 		{
 			var fragment = xml.CreateDocumentFragment();
-			DashboardHelper.Append(DashboardHelper.Element(fragment, "div"), (DashboardContentCollection)this);
+			DashboardHelper.Element(fragment, "div").AppendChild(base.Generate(xml));
 			return fragment;
 		}
 	}
