@@ -211,6 +211,22 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		}
 
 		[Fact]
+		public void GroundAgentsDashboardShowsTheCloudVaultAndItsApplicationConnected()
+		{
+			using (StartCloudAgent())
+			using (var ground = StartGroundAgent("secret", oneDomain: true))
+			{
+				// The cloud vault's name comes with the relay of the application's services.
+				var deadline = DateTime.Now.AddSeconds(40);
+				string dashboard;
+				while (!(dashboard = ground.Dashboard(GroundAgent)).Contains("(Sample) at") && DateTime.Now < deadline)
+					Thread.Sleep(500);
+				Assert.True(dashboard.Contains($"<p>Connected to vault {CloudVault} (Sample) at 127.0.0.1.</p>"), dashboard);
+				Assert.Contains("<h3>Sample</h3><div class=\"status\" data-status=\"Ok\"><span></span></div><div class=\"content\"><div><p>Connected since ", dashboard);
+			}
+		}
+
+		[Fact]
 		public void WrongSharedSecretIsRefusedAndTheStatusSaysSo()
 		{
 			using (StartCloudAgent())
