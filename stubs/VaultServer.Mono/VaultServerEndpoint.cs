@@ -21,12 +21,12 @@ namespace VaultServer.Mono
 
 		/// <summary>
 		/// Offers this server's sessions to remoting channels that reach this process, and opens other servers' sessions
-		/// at the protocol sequence, address and endpoint that the caller names.
+		/// at the protocol sequence, address and endpoint that the caller names (none named: this process's only).
 		/// </summary>
 		public static void Start()
 		{
 			RemotingServices.Marshal(new VaultServerEndpoint(), ObjectUri);
-			InMemoryServer.ConnectToServer = (sessionID, protocolSequence, networkAddress, endpoint) =>
+			InMemoryServer.ConnectToServer = (sessionID, protocolSequence, networkAddress, endpoint) => networkAddress == null ? null :
 				((VaultServerEndpoint)Activator.GetObject(typeof(VaultServerEndpoint), $"{protocolSequence}://{networkAddress}:{endpoint}/{ObjectUri}"))
 					.ConnectWithExistingVaultSession(sessionID);
 		}
