@@ -34,28 +34,13 @@ namespace VaultServer.Mono
 		public ApplicationHost Host { get; } = new ApplicationHost();
 		public List<IServiceHost> ServiceHosts { get; private set; }
 
-		/// <summary>
-		/// Whether the applications run in the server's own application domain (as the host runs them under test):
-		/// the vault API stand-in's objects live in this domain only, so applications that work on the vault need it.
-		/// </summary>
-		public bool ApplicationsInServerDomain { get; set; }
-
 		public void Start()
 		{
 			this.Host.Start(this.Vault, new CallInformation[0], this.DataAccess, null);
 			// The server dispatches an application's calls of the vault's application extension methods to the host.
 			this.Store.ApplicationExtensionMethodDispatcher = (vault, application, extension, instance, method, input) =>
 				this.Host.ExecuteExtensionMethod(vault, Guid.Parse(application), extension, instance, method, input);
-			var testing = CyviRel.ExternalConnectorHost.UnitTestStatus.Testing;
-			CyviRel.ExternalConnectorHost.UnitTestStatus.Testing = testing || this.ApplicationsInServerDomain;
-			try
-			{
-				this.Host.InitializeApplications(this.ReadApplications(), this.Vault);
-			}
-			finally
-			{
-				CyviRel.ExternalConnectorHost.UnitTestStatus.Testing = testing;
-			}
+			this.Host.InitializeApplications(this.ReadApplications(), this.Vault);
 			// The stand-in's licence side refuses: no licence for the intelligent metadata layer.
 			this.ServiceHosts = this.Host.UpdateServiceHosts(this.Vault, new ServiceHostInitializationContext());
 		}

@@ -21,13 +21,10 @@ namespace VaultServer.Mono
 			var apps = Arg("apps");
 			if (apps == null)
 			{
-				Console.Error.WriteLine("Usage: VaultServer.Mono.exe --apps=<folder> [--data=<folder>] [--onedomain] [--setting=<namespace>:<name>=<value>]...");
+				Console.Error.WriteLine("Usage: VaultServer.Mono.exe --apps=<folder> [--data=<folder>] [--setting=<namespace>:<name>=<value>]...");
 				return 2;
 			}
-			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"))
-			{
-				ApplicationsInServerDomain = args.Contains("--onedomain")
-			};
+			var server = new ApplicationServer(apps, Arg("data") ?? Path.Combine(Path.GetTempPath(), "VaultServer.Mono"));
 			var externalObjectType = ExternalObjectTypeServer.FromArguments(server, args);
 			// --setting=namespace:name=value (repeatable): a value of the server's settings (the system administrator's named values).
 			foreach (var setting in args.Where(a => a.StartsWith("--setting=")).Select(a => a.Substring(10)))

@@ -33,7 +33,8 @@ namespace CyviRelAPI
 
 	public partial class SessionInfo
 	{
-		public string VaultGUID => vault?.GetGUID();
+		// Virtual, so that a call after '?.' (a direct call otherwise, which Mono makes without the proxy) reaches an object in another application domain.
+		public virtual string VaultGUID => vault?.GetGUID();
 	}
 
 	public partial class LoginAccount
@@ -43,6 +44,7 @@ namespace CyviRelAPI
 	}
 
 	/// <summary>A property definition with its administrative data.</summary>
+	[System.Serializable]
 	public class PropertyDefAdmin
 	{
 		public PropertyDef PropertyDef { get; set; }
@@ -50,6 +52,7 @@ namespace CyviRelAPI
 	}
 
 	/// <summary>Aliases, separated by ";".</summary>
+	[System.Serializable]
 	public class SemanticAliases
 	{
 		public string Value { get; set; } = "";

@@ -2,14 +2,17 @@
 // versions.
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public class ObjIDClass : ObjID
 	{
 	}
 
+	[System.Serializable]
 	public class ObjVerClass : ObjVer
 	{
 	}
 
+	[System.Serializable]
 	public partial class FileVer
 	{
 		public int ID { get; set; }
@@ -17,10 +20,12 @@ namespace CyviRelAPI
 		public int Version { get; set; }
 	}
 
+	[System.Serializable]
 	public class FileVerClass : FileVer
 	{
 	}
 
+	[System.Serializable]
 	public partial class ObjectFile
 	{
 		public int ID { get; set; }

@@ -11,7 +11,8 @@ namespace CyviRelAPI
 		public VaultExtensionAuthenticationOperations ExtensionAuthenticationOperations => new VaultExtensionAuthenticationOperations(this);
 
 		/// <summary>The version of the server (this stand-in's assembly version).</summary>
-		public ServerVersion GetServerVersionOfVault() => new ServerVersion { Display = typeof(Vault).Assembly.GetName().Version.ToString() };
+		// Virtual, so that a call after '?.' (a direct call otherwise, which Mono makes without the proxy) reaches an object in another application domain.
+		public virtual ServerVersion GetServerVersionOfVault() => new ServerVersion { Display = typeof(Vault).Assembly.GetName().Version.ToString() };
 
 		/// <summary>Throws where the vault object is not connected to a vault.</summary>
 		public void TestConnectionToVault() => _ = Store;
@@ -50,6 +51,7 @@ namespace CyviRelAPI
 		}
 	}
 
+	[System.Serializable]
 	public class ServerVersion
 	{
 		public string Display { get; set; }

@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public class Lookup
 	{
 		public int Item { get; set; }
@@ -27,6 +28,7 @@ namespace CyviRelAPI
 		public override string ToString() => string.IsNullOrEmpty(DisplayValue) ? Item.ToString(CultureInfo.InvariantCulture) : DisplayValue;
 	}
 
+	[System.Serializable]
 	public class LookupClass : Lookup
 	{
 	}
@@ -64,6 +66,7 @@ namespace CyviRelAPI
 	{
 	}
 
+	[System.Serializable]
 	public class TimestampClass : Timestamp
 	{
 	}
@@ -123,7 +126,8 @@ namespace CyviRelAPI
 	public partial class PropertyValues
 	{
 		/// <summary>The value of the property definition, or null.</summary>
-		public PropertyValue SearchForProperty(int propertyDef) => Find(propertyDef);
+		// Virtual, so that a call after '?.' (a direct call otherwise, which Mono makes without the proxy) reaches an object in another application domain.
+		public virtual PropertyValue SearchForProperty(int propertyDef) => Find(propertyDef);
 
 		/// <summary>The 1-based index of the property's value; -1 where there is none.</summary>
 		public int IndexOf(int propertyDef)

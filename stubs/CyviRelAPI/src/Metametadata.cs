@@ -8,17 +8,20 @@ namespace CyviRelAPI
 		MFOwnerPropSet_OverridesForcedSetByAppPropsOnly = 1
 	}
 
+	[System.Serializable]
 	public class TypedValueMetadata
 	{
 		public MFPropertySetByType SetByType { get; set; }
 		public string Reason { get; set; }
 	}
 
+	[System.Serializable]
 	public class LookupWithMetadata : Lookup
 	{
 		public TypedValueMetadata Metadata { get; set; }
 	}
 
+	[System.Serializable]
 	public class PropertyValueWithMetadata
 	{
 		public PropertyValueWithMetadata()
@@ -51,6 +54,7 @@ namespace CyviRelAPI
 	}
 
 	/// <summary>A version written with values that carry metadata: the version and those values.</summary>
+	[System.Serializable]
 	public class ObjectVersionAndPropertiesWithMetadata
 	{
 		public ObjectVersionAndProperties ObjectVersionAndProperties { get; set; }

@@ -6,6 +6,7 @@ using System.Globalization;
 
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public class Workflow
 	{
 		public int ID { get; set; }
@@ -17,6 +18,7 @@ namespace CyviRelAPI
 	{
 	}
 
+	[System.Serializable]
 	public class State
 	{
 		public int ID { get; set; }

@@ -1,6 +1,7 @@
 // Stand-in for the vault server's COM API (see README): object and version identities.
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public partial class ObjID
 	{
 		public int Type { get; set; }
@@ -13,6 +14,7 @@ namespace CyviRelAPI
 		public void SetIDs(int objType, int id) { Type = objType; ID = id; }
 	}
 
+	[System.Serializable]
 	public partial class ObjVer
 	{
 		public int Type { get; set; }

@@ -6,6 +6,7 @@ using System.Linq;
 namespace CyviRelAPI
 {
 	/// <summary>A version's identity with an external repository's version.</summary>
+	[System.Serializable]
 	public class ObjVerVersion
 	{
 		public MFObjVerVersionType Type { get; set; }
@@ -15,6 +16,7 @@ namespace CyviRelAPI
 		public string ExternalRepositoryVersionSortKeyAsString { get; set; }
 	}
 
+	[System.Serializable]
 	public class ObjVerVersionClass : ObjVerVersion
 	{
 	}

@@ -323,6 +323,7 @@ namespace CyviRelAPI
 		public AccessControlList GenerateAutomaticPermissionsFromPropertyValues(PropertyValues values) => null;
 	}
 
+	[System.Serializable]
 	public partial class ObjectClass
 	{
 		public int ID { get; set; }

@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public partial class TypedValue
 	{
 		public GalreNixType DataType { get; private set; }
@@ -27,6 +28,7 @@ namespace CyviRelAPI
 		}
 	}
 
+	[System.Serializable]
 	public partial class PropertyValue
 	{
 		public int PropertyDef { get; set; }
@@ -35,6 +37,7 @@ namespace CyviRelAPI
 		public PropertyValue Clone() => new PropertyValueClass { PropertyDef = PropertyDef, TypedValue = TypedValue.Clone() };
 	}
 
+	[System.Serializable]
 	public class PropertyValueClass : PropertyValue
 	{
 	}

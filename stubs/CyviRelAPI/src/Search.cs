@@ -4,6 +4,7 @@ using System.Globalization;
 
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public partial class Expression
 	{
 		public MFExpressionType Type { get; private set; }
@@ -23,6 +24,7 @@ namespace CyviRelAPI
 		}
 	}
 
+	[System.Serializable]
 	public partial class SearchCondition
 	{
 		public Expression Expression { get; set; } = new Expression();
@@ -79,6 +81,7 @@ namespace CyviRelAPI
 	{
 	}
 
+	[System.Serializable]
 	public partial class ObjectVersion
 	{
 		public ObjVer ObjVer { get; set; }
@@ -86,6 +89,7 @@ namespace CyviRelAPI
 		public int CheckedOutTo { get; set; }
 	}
 
+	[System.Serializable]
 	public partial class ObjectVersionAndProperties
 	{
 		public ObjVer ObjVer => VersionData.ObjVer;

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace CyviRelAPI
 {
+	[System.Serializable]
 	public class Timestamp
 	{
 		public uint Year { get; set; }
@@ -18,6 +19,7 @@ namespace CyviRelAPI
 		public uint Fraction { get; set; }
 	}
 
+	[System.Serializable]
 	public class VaultServerAttachment
 	{
 		public string ServerID { get; set; }

@@ -10,6 +10,7 @@ namespace CyviRelAPI
 		public bool RealObjectType { get; set; } = true;
 	}
 
+	[System.Serializable]
 	public class ObjectClassAdmin
 	{
 		public int ID { get; set; }
@@ -35,7 +36,8 @@ namespace CyviRelAPI
 		public MFUserAccountVaultRole VaultRoles { get; set; }
 	}
 
-	public partial class SessionInfo
+	/// <summary>As a COM object of the API, a session's information crosses application domains by reference.</summary>
+	public partial class SessionInfo : System.MarshalByRefObject
 	{
 		public int UserID { get; set; }
 		public string AccountName { get; set; }
@@ -47,6 +49,7 @@ namespace CyviRelAPI
 namespace CyviRelAPI
 {
 	/// <summary>A login account of the server, which vault users are joined to by login name.</summary>
+	[System.Serializable]
 	public partial class LoginAccount
 	{
 		public string AccountName { get; set; }

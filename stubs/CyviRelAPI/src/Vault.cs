@@ -22,7 +22,8 @@ namespace CyviRelAPI
 		/// <summary>The in-memory vault this session works on (the server's side of the stand-in).</summary>
 		public VaultStore Store => store ?? throw new InvalidOperationException("The vault object is not connected to a vault.");
 
-		public SessionInfo SessionInfo { get; private set; }
+		// Virtual, so that a call after '?.' (a direct call otherwise, which Mono makes without the proxy) reaches an object in another application domain.
+		public virtual SessionInfo SessionInfo { get; private set; }
 
 		public VaultObjectOperations ObjectOperations => new VaultObjectOperations(this);
 		public VaultObjectPropertyOperations ObjectPropertyOperations => new VaultObjectPropertyOperations(this);
@@ -41,7 +42,8 @@ namespace CyviRelAPI
 			SessionInfo = vault.SessionInfo;
 		}
 
-		public string GetGUID() => Store.GUID;
+		// Virtual, so that a call after '?.' (a direct call otherwise, which Mono makes without the proxy) reaches an object in another application domain.
+		public virtual string GetGUID() => Store.GUID;
 
 		public VaultManagementOperationsAccess ManagementOperationsAccess => new VaultManagementOperationsAccess(this);
 		public VaultNotificationOperations NotificationOperations => new VaultNotificationOperations(this);

@@ -1,5 +1,5 @@
-// Test helper: the bulk metadata agent (031) installed in the vault server stand-in's net48 entry (in the server's
-// domain), the metadata-queue API stand-in on 127.0.0.1 and the advanced vault settings pointing at it, a vault
+// Test helper: the bulk metadata agent (031) installed in the vault server stand-in's net48 entry (in a domain of
+// its own), the metadata-queue API stand-in on 127.0.0.1 and the advanced vault settings pointing at it, a vault
 // with documents (files named after their contents) and an instance's configuration. The application keeps its
 // instance models in a static (one application a domain, as the server runs it), so the tests share one host,
 // started once; each test works on a class of its own.
@@ -41,7 +41,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 				$"<publisher>Test</publisher><assembly>{typeof(Application).Assembly.Location}</assembly><class>{typeof(Application).FullName}</class></application>");
 			QueueApi = new QueueApiServer(FreePort(), new[] { ApiKey }, quota, jobDelay);
 			QueueApi.Start();
-			Server = new ApplicationServer(Path.Combine(root, "apps"), Path.Combine(root, "data")) { ApplicationsInServerDomain = true };
+			Server = new ApplicationServer(Path.Combine(root, "apps"), Path.Combine(root, "data"));
 			var settings = new NamedValues();
 			settings["AinoApiKey"] = ApiKey;
 			settings["AinoMetadataBulkUri"] = QueueApi.Endpoint;
@@ -75,7 +75,22 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		public QueueApiServer QueueApi { get; }
 		public ApplicationServer Server { get; }
 		public Vault Vault => Server.Vault;
-		public AmbService Service => (AmbService)Server.Host.Applications.Single().Target.Services.OfType<AmbService>().Single();
+		/// <summary>The application's service, read in the application's domain (see <see cref="InApplication"/>).</summary>
+		public static AmbService Service => (AmbService)((Application)AmbInstanceModelManager.GetInstance().Application).BatchProcessor;
+
+		/// <summary>The instance's model, read in the application's domain (see <see cref="InApplication"/>).</summary>
+		public static AmbInstanceModel Model(string instance) => (AmbInstanceModel)AmbInstanceModelManager.GetInstance().GetInstanceModel(instance);
+
+		/// <summary>
+		/// What the read (a lambda that captures nothing) gives for the argument, read in the application's own domain,
+		/// where the application keeps its instance models; the result crosses back by value.
+		/// </summary>
+		public T InApplication<T>(Func<string, T> read, string argument = null)
+		{
+			var domain = Server.Host.GetRemoteDomainByApplicationGuid(Application.AppGuid).AppDomain;
+			var reader = (ApplicationDomainReader)domain.CreateInstanceFromAndUnwrap(typeof(ApplicationDomainReader).Assembly.Location, typeof(ApplicationDomainReader).FullName);
+			return reader.Read(read, argument);
+		}
 
 		public static int FreePort()
 		{
@@ -193,8 +208,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		public void Dispose() => Host.Dispose();
 	}
 
-	// Not run beside the other tests: the host is started with the application host's test switch (one domain) set.
-	[Xunit.CollectionDefinition(Name, DisableParallelization = true)]
+	[Xunit.CollectionDefinition(Name)]
 	public class AinoMetadataBulkCollection : Xunit.ICollectionFixture<StartedAinoMetadataBulkHost>
 	{
 		public const string Name = "AinoMetadataBulk";
@@ -203,6 +217,12 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 namespace Backend.Mono.Tests.AinoMetadataBulk
 {
+	/// <summary>Runs a read in the application's domain.</summary>
+	public sealed class ApplicationDomainReader : MarshalByRefObject
+	{
+		public T Read<T>(Func<string, T> read, string argument) => read(argument);
+	}
+
 	internal static class AmbServiceExtensions
 	{
 		private static CyviRel.AinoMetadataBulk.Application Application(this AmbService service) => (CyviRel.AinoMetadataBulk.Application)service.VaultApplication;

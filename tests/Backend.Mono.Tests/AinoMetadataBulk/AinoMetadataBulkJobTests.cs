@@ -24,7 +24,9 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			cls = host.NewClass();
 		}
 
-		private AmbInstanceModel Model(string instance) => (AmbInstanceModel)host.Service.InstanceModelManager.GetInstanceModel(instance);
+		private static AmbInstanceModel Model(string instance) => AinoMetadataBulkHost.Model(instance);
+
+		private static AmbEvaluationState Evaluation(string instance) => (AmbEvaluationState)Model(instance).State.EvaluationState;
 
 		private string Summary(ObjVer objVer) => host.Properties(objVer).SearchForProperty(AinoMetadataBulkHost.Summary)?.Value.DisplayValue;
 
@@ -45,7 +47,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			var jobs = host.QueueApi.Jobs.Where(j => new[] { a, b, c }.Any(o => o.ID == host.QueueApi.ObjVerOf(j).ID)).ToList();
 			Assert.Equal(3, jobs.Count);
 			Assert.Equal(2, jobs.Select(j => j.BatchId).Distinct().Count());
-			Assert.Equal(RunStateEnum.Running, Model(instance).State.RunState);
+			Assert.Equal(RunStateEnum.Running, host.InApplication(i => Model(i).State.RunState, instance));
 			Assert.True(AinoMetadataBulkHost.WaitFor(() => jobs.All(j => host.QueueApi.Jobs.Single(k => k.JobId == j.JobId).VaultState == JobVaultState.Success), TimeSpan.FromSeconds(30)));
 		}
 
@@ -59,13 +61,12 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 			host.Call(instance, "SaveConfiguration", new Dictionary<string, object> { { "text", Newtonsoft.Json.JsonConvert.SerializeObject(changed) } });
 
-			var model = Model(instance);
-			Assert.True(model.ConfigCanBeNull.OverwriteValues);
+			Assert.True(host.InApplication(i => Model(i).ConfigCanBeNull.OverwriteValues, instance));
 			var nameless = AinoMetadataBulkHost.Configuration("", cls, "PD.Summary");
 			var refused = Assert.ThrowsAny<Exception>(() =>
 				host.Call(instance, "SaveConfiguration", new Dictionary<string, object> { { "text", Newtonsoft.Json.JsonConvert.SerializeObject(nameless) } }));
 			Assert.Contains("isplay name", refused.Message);
-			Assert.True(Model(instance).ConfigCanBeNull.OverwriteValues);
+			Assert.True(host.InApplication(i => Model(i).ConfigCanBeNull.OverwriteValues, instance));
 		}
 
 		[Fact]
@@ -78,11 +79,10 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 			host.Call(instance, "ActionEvaluateCmd");
 
-			var state = (AmbEvaluationState)Model(instance).State.EvaluationState;
-			Assert.True(AinoMetadataBulkHost.WaitFor(() => state.ManagedRetrievalCompletionTime > DateTime.MinValue, TimeSpan.FromSeconds(30)));
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.InApplication(i => Evaluation(i).ManagedRetrievalCompletionTime, instance) > DateTime.MinValue, TimeSpan.FromSeconds(30)));
 			// The document without files makes no job.
-			Assert.Equal(2, state.Count);
-			Assert.Equal(2u, state.MetadataBatches.JobsTotal);
+			Assert.Equal(2, host.InApplication(i => Evaluation(i).Count, instance));
+			Assert.Equal(2u, host.InApplication(i => Evaluation(i).MetadataBatches.JobsTotal, instance));
 			Assert.DoesNotContain(host.QueueApi.Jobs, j => host.QueueApi.ObjVerOf(j).ID == a.ID);
 			Assert.Null(Summary(a));
 		}
@@ -95,15 +95,15 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			host.Call(instance, "ActionStartCmd");
 
 			host.Call(instance, "ActionPauseCmd");
-			Assert.Equal(RunStateEnum.Paused, Model(instance).State.RunState);
-			Assert.True(Model(instance).State.IsInScheduledPause);
+			Assert.Equal(RunStateEnum.Paused, host.InApplication(i => Model(i).State.RunState, instance));
+			Assert.True(host.InApplication(i => Model(i).State.IsInScheduledPause, instance));
 
 			host.Call(instance, "ActionPlayCmd");
-			Assert.Equal(RunStateEnum.Running, Model(instance).State.RunState);
+			Assert.Equal(RunStateEnum.Running, host.InApplication(i => Model(i).State.RunState, instance));
 
 			host.Call(instance, "ActionRestartCmd");
-			Assert.Equal(RunStateEnum.Stopped, Model(instance).State.RunState);
-			Assert.Equal(0, Model(instance).State.ScenarioState.Count);
+			Assert.Equal(RunStateEnum.Stopped, host.InApplication(i => Model(i).State.RunState, instance));
+			Assert.Equal(0, host.InApplication(i => Model(i).State.ScenarioState.Count, instance));
 		}
 
 		[Fact]
@@ -139,7 +139,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.QueueApi.ValueListItems.TryGetValue(AinoMetadataBulkHost.CategoryList, out var items) && items.Count == 3,
 				TimeSpan.FromSeconds(90)), "The value list's items were not sent.");
 			Assert.Equal("Contract", host.QueueApi.ValueListItems[AinoMetadataBulkHost.CategoryList][2]);
-			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.Service.VaultApplicationValueListIndexed(AinoMetadataBulkHost.CategoryList), TimeSpan.FromSeconds(10)));
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.InApplication(_ => AinoMetadataBulkHost.Service.VaultApplicationValueListIndexed(AinoMetadataBulkHost.CategoryList)), TimeSpan.FromSeconds(10)));
 
 			host.Call(instance, "ActionStartCmd");
 
@@ -153,7 +153,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		{
 			host.Create(instance, AinoMetadataBulkHost.Configuration("Usage", cls, "PD.Summary"));
 
-			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.Service.SubscriptionState().RateLimitStats.MaxInquiryCount == 1000, TimeSpan.FromSeconds(40)));
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.InApplication(_ => AinoMetadataBulkHost.Service.SubscriptionState().RateLimitStats.MaxInquiryCount) == 1000, TimeSpan.FromSeconds(40)));
 			Assert.Contains(" / 1000 (", host.Call("", "GetDashboard"));
 		}
 	}

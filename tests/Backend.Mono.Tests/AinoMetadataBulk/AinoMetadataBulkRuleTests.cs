@@ -26,7 +26,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			cls = host.NewClass();
 		}
 
-		private AmbInstanceModel Model() => (AmbInstanceModel)host.Service.InstanceModelManager.GetInstanceModel(instance);
+		private static AmbInstanceModel Model(string instance) => AinoMetadataBulkHost.Model(instance);
 
 		[Fact]
 		public void ConfigurationsBreakingARuleAreRefused()
@@ -52,7 +52,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 			{
 				host.SetSetting("AinoApiKey", AinoMetadataBulkHost.ApiKey);
 			}
-			Assert.Null(host.Service.InstanceModelManager.GetInstanceModel(instance));
+			Assert.True(host.InApplication(i => Model(i) == null, instance));
 		}
 
 		[Fact]
@@ -66,10 +66,10 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 			host.Call(instance, "ActionStartCmd");
 
-			Assert.True(AinoMetadataBulkHost.WaitFor(() => Model().AmbState.AmbScenarioState.MetadataBatches.JobsActual == 5, TimeSpan.FromSeconds(30)));
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.InApplication(i => Model(i).AmbState.AmbScenarioState.MetadataBatches.JobsActual, instance) == 5, TimeSpan.FromSeconds(30)));
 			var jobs = host.QueueApi.Jobs.Where(j => documents.Any(d => d.ID == host.QueueApi.ObjVerOf(j).ID)).ToList();
 			Assert.Single(jobs.Select(j => j.BatchId).Distinct());
-			Assert.Single(Model().AmbState.AmbScenarioState.MetadataBatches.BatchesLocal);
+			Assert.Equal(1, host.InApplication(i => Model(i).AmbState.AmbScenarioState.MetadataBatches.BatchesLocal.Count, instance));
 		}
 
 		[Fact]
@@ -128,7 +128,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 				var refused = Assert.ThrowsAny<Exception>(() => host.Call(instance, "ActionStartCmd"));
 
 				Assert.Contains("not yet synchronized", refused.Message);
-				Assert.NotEqual(CyviRel.BatchProcessor.Models.RunStateEnum.Running, Model().State.RunState);
+				Assert.NotEqual(CyviRel.BatchProcessor.Models.RunStateEnum.Running, host.InApplication(i => Model(i).State.RunState, instance));
 			}
 			finally
 			{
@@ -154,7 +154,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 					host.Call(instance, "ActionStartCmd");
 
-					Assert.True(AinoMetadataBulkHost.WaitFor(() => Model().AmbState.AmbScenarioState.MetadataBatches.JobsActual == 2, TimeSpan.FromSeconds(30)));
+					Assert.True(AinoMetadataBulkHost.WaitFor(() => host.InApplication(i => Model(i).AmbState.AmbScenarioState.MetadataBatches.JobsActual, instance) == 2, TimeSpan.FromSeconds(30)));
 					Assert.Equal(2, limited.Jobs.Count);
 					Assert.True(AinoMetadataBulkHost.WaitFor(() => documents.Count(d => host.Properties(d).SearchForProperty(AinoMetadataBulkHost.Summary) != null) == 2, TimeSpan.FromSeconds(30)));
 				}

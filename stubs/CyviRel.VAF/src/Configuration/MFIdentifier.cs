@@ -29,21 +29,35 @@ namespace CyviRel.VAF.Configuration
 		{
 			int id = -1;
 			bool isId = !(Value is string s) || int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out _);
-			var store = vault.Store;
-			var (items, aliases) =
-				type == typeof(ObjType) ? ((ICollection<int>)store.ObjectTypes.Keys, store.ObjectTypeAliases)
-				: type == typeof(ObjectClassAdmin) ? ((ICollection<int>)store.Classes.Keys, store.ClassAliases)
-				: type == typeof(PropertyDef) ? ((ICollection<int>)store.PropertyDefs.Keys, store.PropertyDefAliases)
+			// Through the vault's API, which reaches the vault from the application's own domain.
+			var (byAlias, get) =
+				type == typeof(ObjType) ? ((Func<string, int>)vault.ObjectTypeOperations.GetObjectTypeIDByAlias, (Func<int, object>)vault.ObjectTypeOperations.GetObjectType)
+				: type == typeof(ObjectClassAdmin) ? ((Func<string, int>)vault.ClassOperations.GetObjectClassIDByAlias, (Func<int, object>)vault.ClassOperations.GetObjectClassAdmin)
+				: type == typeof(PropertyDef) ? ((Func<string, int>)vault.PropertyDefOperations.GetPropertyDefIDByAlias, (Func<int, object>)vault.PropertyDefOperations.GetPropertyDef)
 				: throw new NotSupportedException($"Identifiers of {type.FullName} are not supported.");
 			if (isId && Value != null)
 				id = Convert.ToInt32(Value, CultureInfo.InvariantCulture);
-			else if (Value != null && aliases.TryGetValue((string)Value, out var aliased))
-				id = aliased;
-			IsResolved = id >= 0 && items.Contains(id);
+			else if (Value != null)
+				id = byAlias((string)Value);
+			IsResolved = id >= 0 && Exists(get, id);
 			ID = IsResolved ? id : -1;
 			if (!IsResolved && throwIfNotFound)
 				throw new ArgumentException($"'{Value}' names no {type.Name} in the vault.");
 			return this;
+		}
+
+		/// <summary>Whether the vault holds the item (reading a missing one throws).</summary>
+		private static bool Exists(Func<int, object> get, int id)
+		{
+			try
+			{
+				get(id);
+				return true;
+			}
+			catch (ArgumentException)
+			{
+				return false;
+			}
 		}
 
 		public override string ToString() => Convert.ToString(Value, CultureInfo.InvariantCulture);

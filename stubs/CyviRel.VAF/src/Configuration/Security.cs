@@ -6,6 +6,7 @@ using CyviRel.VAF.Configuration.JsonEditor;
 using CyviRelAPI;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Linq;
 using System.Reflection;
 
 namespace CyviRel.VAF.Configuration
@@ -15,10 +16,20 @@ namespace CyviRel.VAF.Configuration
 		/// <summary>A system administrator's login account, a vault user with full control, or a vault member.</summary>
 		public static SecurityAttribute.UserLevel Of(IConfigurationRequestContext context)
 		{
+			// Through the vault's API, which reaches the vault from the application's own domain.
 			var vault = context.Vault;
-			if (!vault.Store.Users.TryGetValue(context.CurrentUserID, out var user))
+			var user = vault.UserOperations.GetUserAccounts().FirstOrDefault(u => u.ID == context.CurrentUserID);
+			if (user == null)
 				return SecurityAttribute.UserLevel.User;
-			if (vault.Store.LoginAccounts.TryGetValue(user.LoginName, out var login) && login.ServerRole.HasFlag(MFLoginServerRole.MFLoginServerRoleSystemAdministrator))
+			LoginAccount login = null;
+			try
+			{
+				login = vault.UserOperations.GetLoginAccountOfUser(user.ID);
+			}
+			catch (ArgumentException)
+			{
+			}
+			if (login != null && login.ServerRole.HasFlag(MFLoginServerRole.MFLoginServerRoleSystemAdministrator))
 				return SecurityAttribute.UserLevel.SystemAdmin;
 			return user.VaultRoles.HasFlag(MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
 				? SecurityAttribute.UserLevel.VaultAdmin : SecurityAttribute.UserLevel.User;
