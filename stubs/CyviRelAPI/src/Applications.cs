@@ -11,7 +11,7 @@ namespace CyviRelAPI
 		Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection);
 	}
 
-	public partial class CyviRelServerApplicationClass : CyviRelServerApplication
+	public partial class CyviRelServerApplicationClass : System.MarshalByRefObject, CyviRelServerApplication
 	{
 		/// <summary>A new vault object on a session that is open (InMemoryServer.Sessions); the connection arguments are not needed in-process.</summary>
 		public Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection)

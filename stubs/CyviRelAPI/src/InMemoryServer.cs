@@ -129,9 +129,14 @@ namespace CyviRelAPI
 
 		/// <summary>
 		/// Opens a session of another process's vault server by its ID (session ID, protocol sequence, network
-		/// address, endpoint), as the vault API does over the network; set by the host that starts, or null (sessions of
-		/// this process only).
+		/// address, endpoint), as the vault API does over the network; null: sessions of this process only. In each
+		/// application domain, by default the vault server's application object that the server offers as
+		/// "VaultServer.rem" at that address, over the .NET remoting channel of the protocol that this domain has
+		/// registered (Activator.GetObject, which netstandard2.0 does not name; none where the runtime has no remoting).
 		/// </summary>
-		public static Func<byte[], string, string, string, Vault> ConnectToServer { get; set; }
+		public static Func<byte[], string, string, string, Vault> ConnectToServer { get; set; } = (sessionID, protocolSequence, networkAddress, endpoint) =>
+			networkAddress != null && typeof(Activator).GetMethod("GetObject", new[] { typeof(Type), typeof(string) }) is System.Reflection.MethodInfo getObject ?
+				((CyviRelServerApplicationClass)getObject.Invoke(null, new object[] { typeof(CyviRelServerApplicationClass), $"{protocolSequence}://{networkAddress}:{endpoint}/VaultServer.rem" }))
+					.ConnectWithExistingVaultSession(sessionID, null, null, null, false) : null;
 	}
 }

@@ -121,15 +121,13 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		private VaultServerRun StartCloudAgent() =>
 			new VaultServerRun(Path.Combine(root, "registry"), $"--apps={root}/cloudapps", $"--data={root}/clouddata", $"--vault={CloudVault}", $"--cloudagent={root}/cloud.json");
 
-		/// <param name="oneDomain">The applications in the server's domain, where the cloud vault's session that the
-		/// ground agent opens on the cloud vault server can be handed to them (see README).</param>
-		private VaultServerRun StartGroundAgent(string secret, bool oneDomain = false)
+		private VaultServerRun StartGroundAgent(string secret)
 		{
 			var name = "ground-" + Guid.NewGuid().ToString("N");
 			File.WriteAllText(Path.Combine(root, name + ".json"),
 				"{ \"Enabled\": true, \"ConfigurationPassword\": \"admin\", \"Channel\": { \"NetworkAddress\": \"127.0.0.1\", \"Endpoint\": " + port + ", " +
 				$"\"Secure\": false, \"SharedSecret\": \"{secret}\", \"VaultGuid\": \"{CloudVault}\", \"ReconnectIntervalSeconds\": 1, \"KeepAliveIntervalSeconds\": 1 }} }}");
-			return new VaultServerRun(Path.Combine(root, "registry"), $"--apps={root}/groundapps", $"--data={root}/{name}", "--groundlink-proxy", $"--groundagent={root}/{name}.json", oneDomain ? "--onedomain" : "");
+			return new VaultServerRun(Path.Combine(root, "registry"), $"--apps={root}/groundapps", $"--data={root}/{name}", "--groundlink-proxy", $"--groundagent={root}/{name}.json");
 		}
 
 		/// <summary>The ground agent's status of the sample application, once it satisfies the condition.</summary>
@@ -184,7 +182,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		public void CloudAgentListsTheGroundApplicationsRelayedServiceAndTheServerLicenceRefusesIt()
 		{
 			using (var cloud = StartCloudAgent())
-			using (StartGroundAgent("secret", oneDomain: true))
+			using (StartGroundAgent("secret"))
 			{
 				var service = WaitForRelayedService(cloud);
 				Assert.Equal("Sample", (string)service["ApplicationName"]);
@@ -202,7 +200,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		public void RelayedExternalObjectTypeCallIsAnsweredByTheGroundApplication()
 		{
 			using (var cloud = StartCloudAgent())
-			using (StartGroundAgent("secret", oneDomain: true))
+			using (StartGroundAgent("secret"))
 			{
 				WaitForRelayedService(cloud);
 				// The sample application's object type service answers that it has no connections.
@@ -214,7 +212,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		public void GroundAgentsDashboardShowsTheCloudVaultAndItsApplicationConnected()
 		{
 			using (StartCloudAgent())
-			using (var ground = StartGroundAgent("secret", oneDomain: true))
+			using (var ground = StartGroundAgent("secret"))
 			{
 				// The cloud vault's name comes with the relay of the application's services.
 				var deadline = DateTime.Now.AddSeconds(40);

@@ -165,7 +165,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             this.proxyConnOps = proxyConnOps;
         }
 
-        public GroundLinkStatusInfo GetStatus()
+        // Virtual for Mono's proxies: the call after '?.' (the ground agent's dashboard) reaches the application's
+        // domain through remoting only as a virtual call.
+        public virtual GroundLinkStatusInfo GetStatus()
         {
             return this.statusManager.GetStatus();
         }
