@@ -11,7 +11,7 @@ namespace CyviRelAPI
 		Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection);
 	}
 
-	public partial class CyviRelServerApplicationClass : CyviRelServerApplication
+	public partial class CyviRelServerApplicationClass : System.MarshalByRefObject, CyviRelServerApplication
 	{
 		/// <summary>A new vault object on a session that is open (InMemoryServer.Sessions); the connection arguments are not needed in-process.</summary>
 		public Vault ConnectWithExistingVaultSession(byte[] sessionID, string protocolSequence, string networkAddress, string endpoint, bool encryptedConnection)
@@ -19,8 +19,11 @@ namespace CyviRelAPI
 			var id = System.Convert.ToBase64String(sessionID);
 			Vault session;
 			lock (InMemoryServer.SyncRoot)
-				if (!InMemoryServer.Sessions.TryGetValue(id, out session))
-					throw new System.UnauthorizedAccessException("The vault session does not exist.");
+				InMemoryServer.Sessions.TryGetValue(id, out session);
+			// A session of another process's server: the vault server at the address and endpoint, where one is reachable.
+			if (session == null)
+				return InMemoryServer.ConnectToServer?.Invoke(sessionID, protocolSequence, networkAddress, endpoint)
+					?? throw new System.UnauthorizedAccessException("The vault session does not exist.");
 			var vault = session.Store.LogIn(session.SessionInfo.UserID);
 			vault.RestoreSession(id);
 			return vault;

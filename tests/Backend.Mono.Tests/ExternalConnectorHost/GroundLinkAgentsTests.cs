@@ -59,6 +59,13 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			return lines.TryTake(out var line, 30000) ? line : throw new TimeoutException("dashboard");
 		}
 
+		/// <summary>The cloud agent's relayed external object type services, asked for the object type's configuration.</summary>
+		public string RelayedObjectTypes(long objectType)
+		{
+			process.StandardInput.WriteLine($"relayed-eot {objectType}");
+			return lines.TryTake(out var line, 30000) ? line : throw new TimeoutException("relayed-eot");
+		}
+
 		public void Dispose()
 		{
 			process.StandardInput.WriteLine("quit");
@@ -159,6 +166,62 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			var trace = ReadCloudTrace();
 			Assert.Contains("A new remote application registered.", trace);
 			Assert.Contains("Remote Application: Sample {0b5f7d8e-31a4-4c55-8a0e-6f2c9d41b7e3}", trace);
+		}
+
+		/// <summary>The cloud agent's list of the ground applications' services, once one is relayed.</summary>
+		private static JObject WaitForRelayedService(VaultServerRun cloud)
+		{
+			var deadline = DateTime.Now.AddSeconds(40);
+			JArray services;
+			while ((services = JArray.Parse(cloud.Call(CloudAgent, "GetStatusInfoForRemoteServices"))).Count == 0 && DateTime.Now < deadline)
+				Thread.Sleep(500);
+			return (JObject)services.Single();
+		}
+
+		[Fact]
+		public void CloudAgentListsTheGroundApplicationsRelayedServiceAndTheServerLicenceRefusesIt()
+		{
+			using (var cloud = StartCloudAgent())
+			using (StartGroundAgent("secret"))
+			{
+				var service = WaitForRelayedService(cloud);
+				Assert.Equal("Sample", (string)service["ApplicationName"]);
+				Assert.Equal("Sample object types", (string)service["Name"]);
+				Assert.Equal(ObjectTypeService.ServiceGuid, (Guid)service["Guid"]);
+				Assert.True((bool)service["IsConnected"]);
+				// The cloud agent's dashboard lists the ground vault's service, which the server's licence does not allow.
+				var dashboard = cloud.Dashboard(CloudAgent);
+				Assert.Contains("<h2>Services of Sample</h2><div class=\"item\"><div class=\"panel\"><h3>Sample object types</h3>" +
+					"<div class=\"status\" data-status=\"Error\"><span>Not allowed by the server licence</span>", dashboard);
+			}
+		}
+
+		[Fact]
+		public void RelayedExternalObjectTypeCallIsAnsweredByTheGroundApplication()
+		{
+			using (var cloud = StartCloudAgent())
+			using (StartGroundAgent("secret"))
+			{
+				WaitForRelayedService(cloud);
+				// The sample application's object type service answers that it has no connections.
+				Assert.Equal("Sample object types: No connections.", cloud.RelayedObjectTypes(101));
+			}
+		}
+
+		[Fact]
+		public void GroundAgentsDashboardShowsTheCloudVaultAndItsApplicationConnected()
+		{
+			using (StartCloudAgent())
+			using (var ground = StartGroundAgent("secret"))
+			{
+				// The cloud vault's name comes with the relay of the application's services.
+				var deadline = DateTime.Now.AddSeconds(40);
+				string dashboard;
+				while (!(dashboard = ground.Dashboard(GroundAgent)).Contains("(Sample) at") && DateTime.Now < deadline)
+					Thread.Sleep(500);
+				Assert.True(dashboard.Contains($"<p>Connected to vault {CloudVault} (Sample) at 127.0.0.1.</p>"), dashboard);
+				Assert.Contains("<h3>Sample</h3><div class=\"status\" data-status=\"Ok\"><span></span></div><div class=\"content\"><div><p>Connected since ", dashboard);
+			}
 		}
 
 		[Fact]
