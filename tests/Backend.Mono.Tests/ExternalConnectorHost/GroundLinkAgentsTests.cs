@@ -242,10 +242,14 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		[Fact]
 		public void CloudAgentMarksTheApplicationOfAGroundAgentThatStoppedDisconnected()
 		{
-			using (StartCloudAgent())
+			using (var cloud = StartCloudAgent())
 			{
 				using (var ground = StartGroundAgent("secret"))
+				{
 					Assert.True((bool)WaitForStatus(ground, s => (bool)s["IsConnected"])["IsConnected"]);
+					// Registered on the cloud side (its service listed) before the ground agent stops.
+					WaitForRelayedService(cloud);
+				}
 				Thread.Sleep(2000);
 			}
 			// Marked when the ground agent's connection closed, before the cloud agent itself stopped.
