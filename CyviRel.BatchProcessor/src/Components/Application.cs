@@ -58,12 +58,10 @@ namespace CyviRel.BatchProcessor.Components
 		/// <summary>Makes the task manager, then (<see cref="VaultApplication.CreateServices"/>) <see cref="BatchProcessor"/> and the application's other services.</summary>
 		public override void Initialize(IOperationContext operationContext, IApplicationContext applicationContext)
 		{
-			ApplicationContext = applicationContext;
-			CyviRel.VAF.Common.ApplicationDefinition.Set(applicationContext.Name, applicationContext.Guid, applicationContext.ApplicationInfo?.Version);
 			logger = LogManager.GetLogger(GetType().FullName);
 			taskManager = new TaskManager(applicationContext.PermanentVault);
 			taskManager.RegisterQueuesAndProcessors(this);
-			CreateServices(operationContext);
+			base.Initialize(operationContext, applicationContext);
 			BatchProcessor.Start(operationContext);
 			logger.Info($"{applicationContext.Name} initialized.");
 		}

@@ -15,17 +15,19 @@ namespace CyviRel.AIVaultAppFramework.Analytics
 	/// <summary>Sends the application's analytics events of a category through the connector host's analytics relay.</summary>
 	public class AnalyticsService
 	{
+		private readonly IAnalyticsService sender;
+
 		public AnalyticsService(IApplicationContext applicationContext, string category)
 		{
 			ApplicationContext = applicationContext;
 			Category = category;
+			sender = new ExternalConnectorHostAnalyticsService(applicationContext);
 		}
 
 		public IApplicationContext ApplicationContext { get; }
 		public string Category { get; }
 
-		public AnalyticsEventBuilder CreateEvent(string name) =>
-			AnalyticsEventBuilder.CreateBuilder(new ExternalConnectorHostAnalyticsService(ApplicationContext), name, Category, null);
+		public AnalyticsEventBuilder CreateEvent(string name) => AnalyticsEventBuilder.CreateBuilder(sender, name, Category, null);
 	}
 
 	public static class AnalyticsExtensions
