@@ -131,18 +131,21 @@ namespace VaultServer.Mono
 			}
 		}
 
-		/// <summary>A change of the object with the external ID: its new values by column name.</summary>
+		/// <summary>A change of the object with the external ID: its new values by column name (the others stay as known).</summary>
 		public void Update(string externalId, JObject values)
 		{
 			var connection = this.DataSource.OpenExternalConnection(this.DataSource.ServiceGuid, this.ConnectionString);
 			try
 			{
-				var (definitions, columnValues) = this.ValuesOf(connection, this.ColumnsWith("update"), values);
-				var previous = this.Items.TryGetValue(externalId, out var item)
+				this.Items.TryGetValue(externalId, out var item);
+				var (definitions, columnValues) = this.ValuesOf(connection, this.ColumnsWith("update"), values, item);
+				var previous = item != null
 					? definitions.Select(d => new ColumnValue { Ordinal = d.Ordinal, Definition = d, Value = item[d.Name] }).ToList()
 					: new List<ColumnValue>();
 				connection.UpdateItem(externalId, definitions, columnValues, previous, true);
 				connection.UpdateItem(externalId, definitions, columnValues, previous, false);
+				if (item != null)
+					columnValues.ForEach(v => item[v.Definition.Name] = v.Value);
 			}
 			finally
 			{
@@ -167,11 +170,15 @@ namespace VaultServer.Mono
 			}
 		}
 
-		/// <summary>The columns written and their values (those the input names), in the columns' order.</summary>
-		private (List<ColumnDefinition>, List<ColumnValue>) ValuesOf(ExternalObjectTypeConnection connection, IEnumerable<string> written, JObject values)
+		/// <summary>
+		/// The columns written and their values, in the columns' order: those the input names, the others the item's
+		/// known values (none for a new item).
+		/// </summary>
+		private (List<ColumnDefinition>, List<ColumnValue>) ValuesOf(ExternalObjectTypeConnection connection, IEnumerable<string> written, JObject values, Dictionary<string, object> known = null)
 		{
 			var definitions = connection.GetAvailableColumnsList().Where(c => written.Contains(c.Name)).ToList();
-			var columnValues = definitions.Select(d => new ColumnValue { Ordinal = d.Ordinal, Definition = d, Value = (values[d.Name] as JValue)?.Value }).ToList();
+			var columnValues = definitions.Select(d => new ColumnValue { Ordinal = d.Ordinal, Definition = d,
+				Value = values.ContainsKey(d.Name) ? (values[d.Name] as JValue)?.Value : known?[d.Name] }).ToList();
 			return (definitions, columnValues);
 		}
 

@@ -99,11 +99,18 @@ namespace Backend.Mono.Tests.EotOleDb
 		[Fact]
 		public void InsertUpdateAndDeleteFromTheVaultSideReachTheTable()
 		{
-			var eot = Start();
+			// Both mapped columns updatable: an update that names one keeps the other's value.
+			var eot = Start(config =>
+			{
+				config["columnMapping"][1]["update"] = true;
+				config["customConfiguration"]["update"] = "UPDATE customers SET name = ?, city = ? WHERE id = CAST(? AS integer)";
+			});
+			eot.Refresh(false).ToList();
 			Assert.Equal("3", eot.Insert(JObject.Parse("{ 'name': 'Initech', 'city': 'Austin' }")));
 			eot.Update("1", JObject.Parse("{ 'city': 'Bergen' }"));
+			eot.Update("1", JObject.Parse("{ 'name': 'Acme AS' }"));
 			eot.Delete("2");
-			Assert.Equal("1|Acme|Bergen\n3|Initech|Austin", database.Sql("SELECT id, name, city FROM customers ORDER BY id"));
+			Assert.Equal("1|Acme AS|Bergen\n3|Initech|Austin", database.Sql("SELECT id, name, city FROM customers ORDER BY id"));
 			Assert.Equal("2", database.Sql("SELECT id FROM deleted_customers"));
 		}
 
