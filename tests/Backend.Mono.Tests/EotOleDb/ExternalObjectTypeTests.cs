@@ -143,6 +143,11 @@ namespace Backend.Mono.Tests.EotOleDb
 			config["customConfiguration"]["optional"]["selectDeleted"] = "SELECT id FROM deleted_customers WHERE deleted > ? AND deleted < ?";
 			Assert.Equal(new[] { "UPDATE statement:", "INSERT statement:", "DELETE statement:", "SELECT Deleted statement:" }, Errors(eot.Call("ValidateConfiguration", config.ToString())));
 
+			// The host refuses an update through such a statement, saying why.
+			eot.Configuration["customConfiguration"]["update"] = config["customConfiguration"]["update"];
+			eot.SaveConfiguration();
+			Assert.Contains("UPDATE statement", Assert.Throws<ArgumentException>(() => eot.Update("1", JObject.Parse("{ 'city': 'Bergen' }"))).Message);
+
 			// A disabled configuration reports them as warnings.
 			config["enabled"] = false;
 			Assert.Empty(Errors(eot.Call("ValidateConfiguration", config.ToString())));
