@@ -214,12 +214,14 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			using (StartCloudAgent())
 			using (var ground = StartGroundAgent("secret"))
 			{
-				// The cloud vault's name comes with the relay of the application's services.
+				// The cloud vault's name and GUID come with the relay of the application's services.
 				var deadline = DateTime.Now.AddSeconds(40);
 				string dashboard;
-				while (!(dashboard = ground.Dashboard(GroundAgent)).Contains("(Sample) at") && DateTime.Now < deadline)
+				while (!(dashboard = ground.Dashboard(GroundAgent)).Contains($"({CloudVault}) at") && DateTime.Now < deadline)
 					Thread.Sleep(500);
-				Assert.True(dashboard.Contains($"<p>Connected to vault {CloudVault} (Sample) at 127.0.0.1.</p>"), dashboard);
+				Assert.True(dashboard.Contains($"<p>Connected to vault Sample ({CloudVault}) at 127.0.0.1.</p>"), dashboard);
+				var status = WaitForStatus(ground, s => true);
+				Assert.Equal(("Sample", CloudVault), ((string)status["VaultName"], (string)status["VaultGuid"]));
 				Assert.Contains("<h3>Sample</h3><div class=\"status\" data-status=\"Ok\"><span></span></div><div class=\"content\"><div><p>Connected since ", dashboard);
 			}
 		}

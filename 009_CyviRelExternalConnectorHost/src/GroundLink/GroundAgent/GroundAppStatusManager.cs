@@ -67,7 +67,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 			}
 		}
 
-		public virtual void SetRemoteVaultInfo(string guid, string name)
+		public virtual void SetRemoteVaultInfo(string name, string guid)
 		{
 			using (this.statusLock.Write())
 			{
