@@ -6,7 +6,6 @@ using System;
 using System.IO;
 using System.Linq;
 using CyviRel.Common;
-using CyviRel.ExternalConnectorHost.ApplicationHosting;
 using CyviRel.ExternalConnectorHost.GroundLink;
 using CyviRel.ExternalConnectorHost.GroundLink.CloudAgent;
 using CyviRel.ExternalConnectorHost.GroundLink.Configuration;
@@ -52,14 +51,14 @@ namespace VaultServer.Mono
 		}
 
 		/// <summary>
-		/// The cloud agent's relayed external object type services, handed on as the server hands a service to its
-		/// external object type host once its licence allows the intelligent metadata layer (the stand-in's refuses):
-		/// each one's configuration info for the object type, as the host asks it, on one line ("service: message").
+		/// The cloud agent's relayed external object type services, each one's configuration info for the object type as
+		/// the server asks its external object type host for a plugin's (the host the cloud agent mode creates, to which
+		/// the cloud agent hands its relayed services), on one line ("service: message").
 		/// </summary>
 		public static string RelayedObjectTypes(ApplicationServer server, long objectType) =>
 			string.Join("; ", server.Host.Applications.SelectMany(a => a.Target.Services ?? new IService[0]).OfType<GroundLinkObjectTypeService>().Select(service =>
 			{
-				service.GetConfigurationInfo(new OperationContext { TransactionVault = server.Vault }, objectType, out var domainId, out var message);
+				server.Host.ExternalObjectTypeHost.GetPluginConnectionInfo(service.Guid, objectType, out var domainId, out var message);
 				return service.Name + ": " + message;
 			}));
 

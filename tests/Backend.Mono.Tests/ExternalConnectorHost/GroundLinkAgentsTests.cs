@@ -203,7 +203,8 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			using (StartGroundAgent("secret"))
 			{
 				WaitForRelayedService(cloud);
-				// The sample application's object type service answers that it has no connections.
+				// Asked through the external object type host, the sample application's object type service answers that it
+				// has no connections.
 				Assert.Equal("Sample object types: No connections.", cloud.RelayedObjectTypes(101));
 			}
 		}
