@@ -80,17 +80,16 @@ namespace CyviRel.ExternalConnectorHost.IntelligenceServiceHosting
 				string displayValue;
 				switch (suggestion)
 				{
-					case TextValueMetadataSuggestion text:
-						displayValue = text.DisplayValue;
-						value = new MetadataSuggestionMapper(callInfo, propertyDef, objectType, false, this.host.ApplicationHost, this.provider.FullNameAndId)
-							.GetTypedValue(new TextPropertyValue { PropertyName = suggestion.Type, Value = text.DisplayValue, DisplayValue = text.DisplayValue });
-						break;
 					case VaultReferenceMetadataSuggestion reference:
-						displayValue = reference.ObjId.ToString();
-						value = new TypedValue(DataType.Lookup, new Lookup { ObjID = reference.ObjId });
+						displayValue = this.host.ServerVaultDataAccess.Vault.ValueListItemOperations.GetValueListItemByID(reference.ObjId.Type, reference.ObjId.ID).Name;
+						value = new TypedValue(DataType.Lookup, new Lookup { ObjID = reference.ObjId, Name = displayValue });
 						break;
 					default:
-						continue;
+						// A text, number, date, time, timestamp or yes/no: its text, read as a value of the property.
+						displayValue = suggestion.ValueText;
+						value = new MetadataSuggestionMapper(callInfo, propertyDef, objectType, false, this.host.ApplicationHost, this.provider.FullNameAndId)
+							.GetTypedValue(new TextPropertyValue { PropertyName = suggestion.Type, Value = displayValue, DisplayValue = displayValue });
+						break;
 				}
 				if (value != null)
 					result.Add(new PropertyValueSuggestion(displayValue, new CyviRel.Common.Types.PropertyValue(propertyDef, value), suggestion.Confidence, false, this.provider.FullNameAndId));

@@ -40,6 +40,12 @@ namespace CyviRel.ExternalConnectorHost.IntelligenceServiceHosting
 					return new TypedValue(DataType.MultiLineText, text);
 				case DataType.Integer when int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number):
 					return new TypedValue(number);
+				case DataType.Real when double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var real):
+					return new TypedValue(DataType.Real, real);
+				case DataType.Date when DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date):
+					return new TypedValue(DataType.Date, date.Date);
+				case DataType.Time when DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault, out var clock):
+					return new TypedValue(DataType.Time, clock);
 				case DataType.Boolean when bool.TryParse(text, out var flag):
 					return new TypedValue(flag);
 				case DataType.Timestamp when DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out var time):

@@ -11,6 +11,9 @@ namespace CyviRel.Common.Types
 		String = Text,
 		Unicode = Text,
 		Integer = 2,
+		Real = 3,
+		Date = 5,
+		Time = 6,
 		Timestamp = 7,
 		Boolean = 8,
 		Lookup = 9,
@@ -24,6 +27,7 @@ namespace CyviRel.Common.Types
 	{
 		public string Text { get; set; }
 		public int Integer { get; set; }
+		public double Real { get; set; }
 		public bool Boolean { get; set; }
 		public DateTime Timestamp { get; set; }
 		public Lookup Lookup { get; set; }
@@ -37,7 +41,7 @@ namespace CyviRel.Common.Types
 		{
 		}
 
-		/// <summary>A text, timestamp or lookup value of the given type (text types take a string, timestamps a DateTime, lookups a <see cref="Lookup"/>).</summary>
+		/// <summary>A text, real, date, time, timestamp or lookup value of the given type (text types take a string, reals a double, dates, times and timestamps a DateTime, lookups a <see cref="Lookup"/>).</summary>
 		public TypedValue(DataType dataType, object value)
 		{
 			this.DataType = dataType;
@@ -45,6 +49,7 @@ namespace CyviRel.Common.Types
 			{
 				case string text: this.Value.Text = text; break;
 				case DateTime time: this.Value.Timestamp = time; break;
+				case double real: this.Value.Real = real; break;
 				case Lookup lookup: this.Value.Lookup = lookup; break;
 				case null: break;
 				default: throw new ArgumentException($"A {value.GetType().Name} is not a value of the type {dataType}.", nameof(value));

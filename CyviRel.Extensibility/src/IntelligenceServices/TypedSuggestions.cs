@@ -30,6 +30,9 @@ namespace CyviRel.Extensibility.IntelligenceServices
 		/// <summary>Whether the other suggestion is of the same type and value.</summary>
 		public bool ValueEquals(MetadataSuggestion other) => SuggestionValueComparer.Equals(this, other);
 
+		/// <summary>The suggested value as text (invariant: a date as 2025-05-31, a time as 14:30:00, a timestamp round-trip).</summary>
+		public string ValueText => this.ValueKey;
+
 		/// <summary>The suggested value as a typed value of the vault takes it.</summary>
 		public abstract object GetValue();
 	}

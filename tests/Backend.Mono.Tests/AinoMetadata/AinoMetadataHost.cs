@@ -54,6 +54,8 @@ namespace Backend.Mono.Tests.AinoMetadata
 			store.PropertyDefs[CustomerProperty] = new CyviRelAPI.PropertyDef { ID = CustomerProperty, Name = "Customer", DataType = GalreNixType.MFDatatypeLookup, ValueList = 100 };
 			store.PropertyDefs[InvoiceNumberProperty] = new CyviRelAPI.PropertyDef { ID = InvoiceNumberProperty, Name = "Invoice number", DataType = GalreNixType.MFDatatypeText };
 			store.PropertyDefs[DocumentTypeProperty] = new CyviRelAPI.PropertyDef { ID = DocumentTypeProperty, Name = "Document type", DataType = GalreNixType.MFDatatypeLookup, ValueList = 101 };
+			foreach (var (id, name, type) in TypedProperties)
+				store.PropertyDefs[id] = new CyviRelAPI.PropertyDef { ID = id, Name = name, DataType = type };
 
 			var appInfo = new VaultApplicationInfo(Guid.NewGuid(), "Aino Metadata", "25.12.1", "Metadata suggestions", "Test", false,
 				typeof(AinoMetadataApplication).Assembly.Location, typeof(AinoMetadataApplication).FullName, root, root, null,
@@ -70,6 +72,12 @@ namespace Backend.Mono.Tests.AinoMetadata
 		}
 
 		public const int CustomerProperty = 1020, InvoiceNumberProperty = 1021, DocumentTypeProperty = 1022;
+		/// <summary>Properties of the other data types, each suggested from "Name: value" in a file.</summary>
+		public static readonly (int Id, string Name, GalreNixType Type)[] TypedProperties =
+		{
+			(1023, "Pages", GalreNixType.MFDatatypeInteger), (1024, "Total", GalreNixType.MFDatatypeFloating), (1025, "Due date", GalreNixType.MFDatatypeDate),
+			(1026, "Start time", GalreNixType.MFDatatypeTime), (1027, "Paid", GalreNixType.MFDatatypeBoolean),
+		};
 		public ApplicationServer Server { get; }
 		public LlmCloudServer Llm { get; }
 		public IApplicationContext Context { get; }
@@ -83,7 +91,7 @@ namespace Backend.Mono.Tests.AinoMetadata
 
 		/// <summary>
 		/// Suggestions of three terms: the customer (value list), the invoice number (text, asked only of invoices)
-		/// and the document type, which is the classification property.
+		/// and the document type, which is the classification property; and a term for each of the typed properties.
 		/// </summary>
 		public IntelligenceServiceConfiguration<AinoMetadataConfiguration> Configuration(string classProperty = null)
 		{
@@ -91,6 +99,8 @@ namespace Backend.Mono.Tests.AinoMetadata
 			configuration.Declaration.Enabled = true;
 			foreach (var (term, property) in new[] { ("Customer", CustomerProperty), ("InvoiceNumber", InvoiceNumberProperty), ("Class", DocumentTypeProperty) })
 				configuration.Declaration.Suggestions.Add(new MetadataSuggestionDeclaration { Term = term, Property = property });
+			foreach (var (id, name, _) in TypedProperties)
+				configuration.Declaration.Suggestions.Add(new MetadataSuggestionDeclaration { Term = name.Replace(" ", ""), Property = id });
 			var custom = configuration.CustomConfiguration;
 			custom.Endpoint = Llm.Endpoint;
 			custom.ApiKey = ApiKey;
@@ -102,6 +112,8 @@ namespace Backend.Mono.Tests.AinoMetadata
 				Instruction = "The invoice's number.",
 				ClassRestrictions = { DocumentTypes["Invoice"] },
 			});
+			foreach (var (id, name, _) in TypedProperties)
+				custom.AdditionalPropertyConfigurations.Add(new PropertyConfiguration { Property = id, Instruction = $"The {name.ToLowerInvariant()}." });
 			return configuration;
 		}
 

@@ -44,8 +44,25 @@ namespace Backend.Mono.Tests.AinoMetadata
 			var customer = Assert.Single(suggestions[AinoMetadataHost.CustomerProperty]);
 			Assert.Equal(DataType.Lookup, customer.Value.DataType);
 			Assert.Equal(host.Customers["Acme"], customer.Value.Value.Lookup.ObjID.ID);
+			Assert.Equal("Acme", customer.DisplayValue);
 			var number = Assert.Single(suggestions[AinoMetadataHost.InvoiceNumberProperty]);
 			Assert.Equal("INV-1001", number.Value.Value.Text);
+		}
+
+		[Fact]
+		public void SuggestionsOfIntegerRealDateTimeAndYesNoPropertiesComeBackThroughTheHost()
+		{
+			var report = host.CreateDocument("Report\nPages: 3\nTotal: 120.5\nDue date: 2025-05-31\nStart time: 14:30\nPaid: yes\n");
+
+			var suggestions = host.Suggest(report);
+
+			var values = AinoMetadataHost.TypedProperties.Select(p => Assert.Single(suggestions[p.Id]).Value).ToArray();
+			Assert.Equal(new[] { DataType.Integer, DataType.Real, DataType.Date, DataType.Time, DataType.Boolean }, values.Select(v => v.DataType).ToArray());
+			Assert.Equal(3, values[0].Value.Integer);
+			Assert.Equal(120.5, values[1].Value.Real);
+			Assert.Equal(new DateTime(2025, 5, 31), values[2].Value.Timestamp);
+			Assert.Equal(new TimeSpan(14, 30, 0), values[3].Value.Timestamp.TimeOfDay);
+			Assert.True(values[4].Value.Boolean);
 		}
 
 		[Fact]
