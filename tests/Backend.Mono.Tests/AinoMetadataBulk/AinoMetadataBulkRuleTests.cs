@@ -56,6 +56,25 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
+		public void ARefusedApiKeyIsReportedAndTheHostStays()
+		{
+			// A host of its own: the subscription's status is asked with the key the application started with.
+			using (var refused = new AinoMetadataBulkHost())
+			{
+				refused.SetSetting("AinoApiKey", "key-refused");
+				refused.Start();
+				var configuration = AinoMetadataBulkHost.Configuration("Refused", refused.NewClass(), "PD.Summary");
+				refused.Create(instance, configuration);
+
+				var error = Assert.ThrowsAny<Exception>(() => refused.Call(instance, "SaveConfiguration",
+					new Dictionary<string, object> { { "text", Newtonsoft.Json.JsonConvert.SerializeObject(configuration) } }));
+
+				Assert.Contains("unauthorized", error.Message);
+				Assert.Contains("Unable to retrieve", refused.Call("", "GetDashboard"));
+			}
+		}
+
+		[Fact]
 		public void AtMostMaxBatchesAreMadeAndFurtherJobsJoinThem()
 		{
 			var documents = Enumerable.Range(1, 5).Select(i => host.AddDocument(cls, "D" + i, "Note " + i)).ToList();

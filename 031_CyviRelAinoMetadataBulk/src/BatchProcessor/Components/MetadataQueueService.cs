@@ -331,7 +331,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 
 		#region Rate limit and value lists
 
-		/// <summary>The subscription's rate-limit status; a refused login answers 401.</summary>
+		/// <summary>The subscription's rate-limit status; null where the service can't be asked (unreachable, or the login refused).</summary>
 		public async Task<GetRateLimitStatusResponse> IsRateLimitedAsync(CancellationTokenSource cancellationTokenSource, ILogger logger)
 		{
 			if (client == null)
@@ -340,9 +340,10 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 			{
 				return await client.GetRateLimitStatusAsync(new GetRateLimitStatusRequest { VaultApplicationVersion = Version }, cancellationTokenSource.Token);
 			}
-			catch (HttpClientException e) when (e.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+			catch (Exception e)
 			{
-				return new GetRateLimitStatusResponse { Success = false, HttpStatusCode = 401, Message = e.Message };
+				logger?.Warn(e, "Getting the rate-limit status failed.");
+				return null;
 			}
 		}
 
