@@ -70,7 +70,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
-		public void EvaluateCountsTheJobsAndWritesNothing()
+		public void EvaluateCountsTheJobsWritesNothingAndCompletes()
 		{
 			var a = host.AddDocument(cls, "A", "Invoice from Acme");
 			host.AddDocument(cls, "B", "Contract with Beta");
@@ -79,12 +79,17 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 			host.Call(instance, "ActionEvaluateCmd");
 
-			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.InApplication(i => Evaluation(i).ManagedRetrievalCompletionTime, instance) > DateTime.MinValue, TimeSpan.FromSeconds(30)));
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => host.InApplication(i => Evaluation(i).CompletionTime, instance) > DateTime.MinValue, TimeSpan.FromSeconds(30)), "The evaluation did not complete.");
 			// The document without files makes no job.
 			Assert.Equal(2, host.InApplication(i => Evaluation(i).Count, instance));
 			Assert.Equal(2u, host.InApplication(i => Evaluation(i).MetadataBatches.JobsTotal, instance));
 			Assert.DoesNotContain(host.QueueApi.Jobs, j => host.QueueApi.ObjVerOf(j).ID == a.ID);
 			Assert.Null(Summary(a));
+			// The evaluation's run ends: its panel shows what it found and Start is offered.
+			Assert.Equal(RunStateEnum.Stopped, host.InApplication(i => Model(i).State.RunState, instance));
+			var dashboard = host.Call(instance, "GetDashboard");
+			Assert.Contains("Evaluation completed (2 found)", dashboard);
+			Assert.Contains("data-command=\"ActionStartCmd\"", dashboard);
 		}
 
 		[Fact]

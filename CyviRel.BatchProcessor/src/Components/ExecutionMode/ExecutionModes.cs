@@ -184,6 +184,13 @@ namespace CyviRel.BatchProcessor.Components.ExecutionMode
 				runState.TargetStates.UpdateServerWithLocalEntries();
 				runState.HasRun = true;
 				instanceModel.HasChangedAfterLastMessage = true;
+				if (isEvaluation)
+				{
+					// The evaluation only estimates: its search's end completes it, and the instance stops (Start is offered again).
+					runState.CompletionTime = DateTime.UtcNow;
+					instanceModel.State.RunState = RunStateEnum.Stopped;
+					instanceModel.SaveRunState();
+				}
 			}
 			instanceModel.Logger?.Info($"Search of the vault complete: {runState.Count} objects.");
 			if (isEvaluation)
