@@ -235,13 +235,13 @@ namespace CyviRelAPI
 		{
 			var record = Objects.TryGetValue((link.ObjVer.Type, link.ObjVer.ID), out var found) ? found
 				: throw ServerErrors.Error(ServerErrors.NotFound, $"The object {link.ObjVer.ID} of the shared link was not found.");
+			var file = FilesOf(record, record.Versions.Count).FirstOrDefault(f => f.ID == link.FileVer.ID)
+				?? throw ServerErrors.Error(ServerErrors.NotFound, $"The file {link.FileVer.ID} of the shared link was not found.");
 			if (record.CheckedOutTo == 0)
 			{
 				record.Versions.Add(record.Versions.Last().Clone());
 				record.ModifiedUtc = DateTime.UtcNow;
 			}
-			var file = FilesOf(record, record.Versions.Count).FirstOrDefault(f => f.ID == link.FileVer.ID)
-				?? throw ServerErrors.Error(ServerErrors.NotFound, $"The file {link.FileVer.ID} of the shared link was not found.");
 			WriteFile(record, record.Versions.Count, file, content);
 		}
 
@@ -438,10 +438,11 @@ namespace CyviRelAPI
 		{
 		}
 
-		/// <summary>Creates the link with a new access key, made by this session's user.</summary>
+		/// <summary>Creates the link to a file of the object with a new access key, made by this session's user.</summary>
 		public SharedLinkInfo CreateSharedLink(SharedLinkInfo link)
 		{
-			vault.ObjectOperations.GetObjectInfo(link.ObjVer, link.ObjVer.Version == -1);
+			if (!vault.ObjectOperations.GetObjectInfo(link.ObjVer, link.ObjVer.Version == -1).Files.Any(f => f.ID == link.FileVer.ID))
+				throw ServerErrors.Error(ServerErrors.NotFound, $"The file {link.FileVer.ID} is not a file of object {link.ObjVer.ID}.");
 			link.AccessKey = Guid.NewGuid().ToString("N");
 			link.CreatedByUser = vault.SessionInfo.UserID;
 			lock (Store.SyncRoot)
@@ -540,10 +541,12 @@ namespace CyviRelAPI
 			return uploadID;
 		}
 
-		/// <summary>Writes the upload (as long as its blocks reached) to the session's file.</summary>
+		/// <summary>Writes the upload (as long as its blocks reached) to the session's file; a session that may not edit is refused.</summary>
 		public void WOPIUploadFileCommit(string accessToken, int uploadID)
 		{
 			var (store, link) = LinkOf(accessToken);
+			if (!Session(accessToken).IsEditAllowed)
+				throw new UnauthorizedAccessException("The WOPI user session may only view its file.");
 			lock (store.SyncRoot)
 			{
 				long size = store.Uploads.TryGetValue(uploadID, out var upload) ? upload.Length : 0;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Backend.Mono.Tests.WebApp
 {
-    /// <summary>The WOPI host (wopi.ashx) through HTTP against the web host: an office client's calls on a vault file.</summary>
+    /// <summary>The WOPI hosts (wopi.ashx, and wopiMobile.ashx of the mobile clients) through HTTP against the web host: an office client's calls on a vault file.</summary>
     [Collection(WebAppCollection.Name)]
     public class WopiHostTests
     {
@@ -17,8 +17,11 @@ namespace Backend.Mono.Tests.WebApp
             this.host = host;
         }
 
-        /// <summary>The WOPI URL of the document's file (added once, holding "draft"), and a token of a new WOPI user session of it.</summary>
-        private (WebClientSession session, string file, string token) OpenPlan(string action, string document = "plan")
+        /// <summary>
+        /// The WOPI URL of the document's file (added once, holding "draft"), and a token of a new WOPI user session of it
+        /// (mobile: a token the site keeps, which wopiMobile.ashx reads, and that host's URL).
+        /// </summary>
+        private (WebClientSession session, string file, string token) OpenPlan(string action, string document = "plan", bool mobile = false)
         {
             var session = host.NewSession().LogIn();
             var plan = session.Json("GET", "/REST/objects?q=" + document)["Items"].Single();
@@ -37,9 +40,11 @@ namespace Backend.Mono.Tests.WebApp
                 ["fileObj"] = new JObject { ["ID"] = (int)file["ID"], ["Version"] = -1 },
                 ["Action"] = action,
             };
+            if (mobile)
+                tokenData["UseInternalStore"] = true;
             string token = (string)session.Json("POST", "/REST/session/tempauthenticationtokens", Newtonsoft.Json.JsonConvert.ToString(tokenData.ToString()))["Value"];
             Assert.False(string.IsNullOrEmpty(token));
-            return (session, "/wopi.ashx/files/" + WebAppHost.VaultGuid + "/0-" + id + "-" + (int)file["ID"], token);
+            return (session, (mobile ? "/wopiMobile.ashx" : "/wopi.ashx") + "/files/" + WebAppHost.VaultGuid + "/0-" + id + "-" + (int)file["ID"], token);
         }
 
         private static (int status, string body, WebHeaderCollection headers) Wopi(WebClientSession session, string url, string token, string body = null, params (string, string)[] headers)
@@ -82,6 +87,27 @@ namespace Backend.Mono.Tests.WebApp
         }
 
         [Fact]
+        public void AMobileOfficeClientReadsLocksWritesAndUnlocksAFile()
+        {
+            var (session, file, token) = OpenPlan("EDIT", "memo", mobile: true);
+            var (status, body, _) = Wopi(session, file, token);
+            Assert.Equal(200, status);
+            Assert.Equal("memo.docx", (string)JObject.Parse(body)["BaseFileName"]);
+            Assert.Equal("draft", Wopi(session, file + "/contents", token).body);
+
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-Lock", "M1")).status);
+            Assert.True((bool)session.Json("GET", "/REST/objects?q=memo")["Items"].Single()["ObjectCheckedOutToThisUser"]);
+            Assert.Equal(200, Wopi(session, file + "/contents", token, "final", ("X-WOPI-Lock", "M1")).status);
+            Assert.Equal("final", Wopi(session, file + "/contents", token).body);
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "UNLOCK"), ("X-WOPI-Lock", "M1")).status);
+            // Unlocking checked the document in, with the new content.
+            var memo = session.Json("GET", "/REST/objects?q=memo")["Items"].Single();
+            Assert.False((bool)memo["ObjectCheckedOut"]);
+            string[] ids = file.Substring(file.LastIndexOf('/') + 1).Split('-');
+            Assert.Equal("final", Encoding.UTF8.GetString(session.SendBytes("GET", "/REST/objects/0/" + ids[1] + "/latest/files/" + ids[2] + "/content", null, null).body));
+        }
+
+        [Fact]
         public void LocksMustMatchToWriteRefreshRelockAndUnlock()
         {
             var (session, file, token) = OpenPlan("EDIT");
@@ -114,8 +140,20 @@ namespace Backend.Mono.Tests.WebApp
             var info = JObject.Parse(Wopi(session, file, token).body);
             Assert.False((bool)info["UserCanWrite"]);
             Assert.True((bool)info["ReadOnly"]);
-            // A token is made only for a logged-in session.
+            // The server refuses a write through a view-only session, even a locked one: the file stays as it was.
+            string[] ids = file.Substring(file.LastIndexOf('/') + 1).Split('-');
+            string content = "/REST/objects/0/" + ids[1] + "/latest/files/" + ids[2] + "/content";
+            byte[] before = session.SendBytes("GET", content, null, null).body;
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "LOCK"), ("X-WOPI-Lock", "V1")).status);
+            Assert.Equal(404, Wopi(session, file + "/contents", token, "viewer's write", ("X-WOPI-Lock", "V1")).status);
+            Assert.Equal(before, session.SendBytes("GET", content, null, null).body);
+            Assert.Equal(200, Wopi(session, file, token, "", ("X-WOPI-Override", "UNLOCK"), ("X-WOPI-Lock", "V1")).status);
+
+            // A token is made only for a logged-in session, and only for a file of the object it names.
             Assert.Equal(401, host.NewSession().Send("POST", "/REST/session/tempauthenticationtokens", "\"{}\"").status);
+            int other = (int)session.Json("GET", "/REST/objects?q=report")["Items"].Single()["ObjVer"]["ID"];
+            string otherFile = "{\"ObjVer\":{\"Type\":0,\"ID\":" + other + ",\"Version\":-1},\"fileObj\":{\"ID\":" + ids[2] + ",\"Version\":-1},\"Action\":\"EDIT\"}";
+            Assert.Equal("", (string)session.Json("POST", "/REST/session/tempauthenticationtokens", Newtonsoft.Json.JsonConvert.ToString(otherFile))["Value"]);
         }
 
         [Fact]
