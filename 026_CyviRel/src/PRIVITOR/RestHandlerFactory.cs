@@ -162,7 +162,7 @@ namespace PRIVITOR
                     {
                         release();
                     }
-                    if (!Method.Attribute.RawOutput)
+                    if (!Method.Attribute.RawOutput && Method.MethodInfo.ReturnType != typeof(void))
                         Write(context, result);
                 }
                 catch (System.Threading.ThreadAbortException)

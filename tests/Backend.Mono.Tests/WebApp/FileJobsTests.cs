@@ -54,8 +54,10 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Contains("notes.txt", headers["Content-Disposition"]);
 
             string form = "filesToDownload=" + string.Join(",", fileIDs.Select(f => "0/" + id + "/latest/" + f)) + "&objectsToDownload=&fileName=Both";
-            var (zipStatus, zip, _) = session.SendBytes("POST", "/REST/objects/files;form", Encoding.UTF8.GetBytes(form), "application/x-www-form-urlencoded");
+            var (zipStatus, zip, zipHeaders) = session.SendBytes("POST", "/REST/objects/files;form", Encoding.UTF8.GetBytes(form), "application/x-www-form-urlencoded");
             Assert.Equal(200, zipStatus);
+            // The zip alone: no JSON result follows it.
+            Assert.Equal("application/zip", zipHeaders["Content-Type"]);
             using (var archive = new ZipArchive(new MemoryStream(zip)))
             {
                 var entries = archive.Entries.OrderBy(e => e.FullName).ToList();
