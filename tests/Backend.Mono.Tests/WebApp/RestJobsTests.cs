@@ -77,10 +77,12 @@ namespace Backend.Mono.Tests.WebApp
 
             // The export answers the objects' chosen properties as CSV.
             var offer = session.Json("GET", "/REST/objects?q=LETTER")["Items"].Single()["ObjVer"];
-            var (status, csv) = session.Send("POST", "/REST/views/exportdatatofile", "timeZoneOffset=0&isPerformSearch=false&PropertyDefIds=%5B0%5D" +
-                "&propertyColumnIDs=%5B0%5D&PropertyNames=" + System.Uri.EscapeDataString("[\"Name\"]") + "&ObjectsDetails=" + System.Uri.EscapeDataString(new JArray(offer).ToString()),
+            var (status, bytes, headers) = session.SendBytes("POST", "/REST/views/exportdatatofile", System.Text.Encoding.UTF8.GetBytes("timeZoneOffset=0&isPerformSearch=false&PropertyDefIds=%5B0%5D" +
+                "&propertyColumnIDs=%5B0%5D&PropertyNames=" + System.Uri.EscapeDataString("[\"Name\"]") + "&ObjectsDetails=" + System.Uri.EscapeDataString(new JArray(offer).ToString())),
                 "application/x-www-form-urlencoded");
             Assert.Equal(200, status);
+            Assert.False(string.IsNullOrEmpty(headers["Content-Type"]));
+            string csv = System.Text.Encoding.UTF8.GetString(bytes);
             Assert.Equal(new[] { "sep=,", "Name", "Offer letter" }, csv.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None).Take(3));
 
             var view = session.Json("PUT", "/REST/views?p0%5E=Off", "{\"Name\":\"Offers\",\"Common\":false,\"SearchIn\":\"\"}");

@@ -33,11 +33,11 @@ namespace CyviRel.Web.Service.Utils
     {
         private const string Unknown = "application/octet-stream";
 
-        /// <summary>The content type of files with the extension; where the extension is not known, the given type (null: a type whose text is null).</summary>
+        /// <summary>The content type of files with the extension; where the extension is not known, the given type (null: the platform's).</summary>
         public static MimeType GetMimeMappingOr(string extension, string defaultType)
         {
             string type = System.Web.MimeMapping.GetMimeMapping("file" + (extension ?? "").Trim());
-            if (type == Unknown && defaultType != Unknown)
+            if (type == Unknown && defaultType != null)
                 type = defaultType;
             return new MimeType(type);
         }
