@@ -52,6 +52,10 @@ namespace Backend.Mono.Tests.WebApp
             var (redirect, _, headers) = host.NewSession().SendBytes("GET", "/openfile.aspx?docid=" + id + "&fileid=" + file, null, null);
             Assert.Equal(302, redirect);
             Assert.Contains("login.aspx", headers["Location"]);
+            // A file the document doesn't have: sent to the error page.
+            var (unknown, _, unknownHeaders) = session.SendBytes("GET", "/openfile.aspx?docid=" + id + "&fileid=999", null, null);
+            Assert.Equal(302, unknown);
+            Assert.Equal(200, session.Send("GET", new System.Uri(unknownHeaders["Location"]).PathAndQuery).status);
         }
 
         [Fact]
