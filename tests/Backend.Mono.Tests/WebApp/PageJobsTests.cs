@@ -73,6 +73,8 @@ namespace Backend.Mono.Tests.WebApp
         [Fact]
         public void ANewPasswordNeedsBothFieldsEqualAndAValidResetRequest()
         {
+            // The reset page as the first request of a new session (its setting read from the site's registry).
+            Assert.Equal(200, host.NewSession().Send("GET", "/ResetPassword.aspx").status);
             var session = host.NewSession();
             string page = "/NewPassword.aspx?username=bob&expiration=1&hash=not-issued";
             string form = session.Send("GET", page).body;

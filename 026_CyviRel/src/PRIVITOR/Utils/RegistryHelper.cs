@@ -71,9 +71,11 @@ namespace PRIVITOR.Utils
             return sub == null ? null : new RegKey(sub);
         }
 
-        public void Close() => key.Close();
+        // Mono's registry closes every open key of a path when one of them is closed (Windows only the handle): the key
+        // is flushed instead, so that the keys others hold open (Options keeps its keys) still read.
+        public void Close() => key.Flush();
 
-        public void Dispose() => key.Dispose();
+        public void Dispose() => key.Flush();
     }
 
     public class RegValue
