@@ -52,6 +52,10 @@ namespace Backend.Mono.Tests.WebApp
             var (redirect, _, headers) = host.NewSession().SendBytes("GET", "/openfile.aspx?docid=" + id + "&fileid=" + file, null, null);
             Assert.Equal(302, redirect);
             Assert.Contains("login.aspx", headers["Location"]);
+            // A file the document doesn't have: sent to the error page.
+            var (unknown, _, unknownHeaders) = session.SendBytes("GET", "/openfile.aspx?docid=" + id + "&fileid=999", null, null);
+            Assert.Equal(302, unknown);
+            Assert.Equal(200, session.Send("GET", new System.Uri(unknownHeaders["Location"]).PathAndQuery).status);
         }
 
         [Fact]
@@ -69,6 +73,8 @@ namespace Backend.Mono.Tests.WebApp
         [Fact]
         public void ANewPasswordNeedsBothFieldsEqualAndAValidResetRequest()
         {
+            // The reset page as the first request of a new session (its setting read from the site's registry).
+            Assert.Equal(200, host.NewSession().Send("GET", "/ResetPassword.aspx").status);
             var session = host.NewSession();
             string page = "/NewPassword.aspx?username=bob&expiration=1&hash=not-issued";
             string form = session.Send("GET", page).body;
