@@ -53,7 +53,11 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             RemotingServices.Marshal(new GroundLinkTarget(), "GroundLinkTarget.rem");
 
             Client = new GrpcClientChannel { Logger = new GroundLinkLogger() };
-            Client.SetTimeouts(1000, 5000, 10000, new Dictionary<string, int> { { "GroundLinkTarget.Slow()", 300 } });
+            // The ground agent's default timeouts (TimeoutSettings: quick 15 s, default 60 s). Connect waits the quick
+            // timeout for the server's response headers; a request sent before they come, as a client that stopped
+            // waiting sends it, meets the server's header write ("Only one write can be pending at a time") and the
+            // connection closes: with a short wait on a loaded machine every call of the class failed.
+            Client.SetTimeouts(15000, 60000, 600000, new Dictionary<string, int> { { "GroundLinkTarget.Slow()", 300 } });
             ChannelServices.RegisterChannel(Client, false);
             Client.Connect(new GrpcClientChannelSettings { NetworkAddress = "127.0.0.1", Endpoint = port, Secure = false, SharedSecret = "shared secret" });
         }
