@@ -3,6 +3,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# Mono frees an unloaded application domain's memory while code of other domains may still reach it (seen as SIGSEGVs,
+# on arm64, in Roslyn or the runtime after a vault application's domain was unloaded; its crash reporter then hangs):
+# unloaded domains are kept.
+export MONO_DEBUG=dont-free-domains
 dotnet restore Backend.sln
 dotnet build Backend.sln --no-restore -c Debug
 
