@@ -10,16 +10,12 @@ using CyviRelAPI;
 
 namespace CyviRel.BatchProcessor.Components
 {
-	/// <summary>
-	/// Applies an instance's suggestions to an object: rehearses them (the scenario's filter, then the values they
-	/// make) and writes the values: the object is checked out, its properties set (all of them where values are
-	/// overwritten, else only the new ones) and checked in; on a failure the check-out is undone.
-	/// </summary>
-	public abstract class Actor
+	/// <summary>What both actors hold: the instance, the application, the cached workflows, the suggestions' mapping and the scenario's filter.</summary>
+	public abstract class ActorBase
 	{
 		protected readonly SuggestionMappingHelper suggestionMappingHelper;
 
-		protected Actor(IInstanceModel instanceModel, IBatchProcessorApplication application,
+		protected ActorBase(IInstanceModel instanceModel, IBatchProcessorApplication application,
 			Dictionary<int, PropertyDef> cachedPropertyDefs, Dictionary<int, int[]> cachedClassWorkflows)
 		{
 			InstanceModel = instanceModel;
@@ -34,6 +30,20 @@ namespace CyviRel.BatchProcessor.Components
 
 		/// <summary>The suggestions the scenario takes.</summary>
 		protected abstract MetadataResult FilterSuggestionsByScenario(Vault vault, MetadataResult metadataResult, ObjectVersionAndProperties ovaps, IBatchConfiguration config);
+	}
+
+	/// <summary>
+	/// Applies an instance's suggestions to an object: rehearses them (the scenario's filter, then the values they
+	/// make) and writes the values: the object is checked out, its properties set (all of them where values are
+	/// overwritten, else only the new ones) and checked in; on a failure the check-out is undone.
+	/// </summary>
+	public abstract class Actor : ActorBase
+	{
+		protected Actor(IInstanceModel instanceModel, IBatchProcessorApplication application,
+			Dictionary<int, PropertyDef> cachedPropertyDefs, Dictionary<int, int[]> cachedClassWorkflows)
+			: base(instanceModel, application, cachedPropertyDefs, cachedClassWorkflows)
+		{
+		}
 
 		/// <summary>The property values the suggestions would set on the object (nothing is written).</summary>
 		public PropertyValues Rehearse(Vault vault, IInstanceModel instanceModel, MetadataResult metadataResult,
@@ -108,24 +118,13 @@ namespace CyviRel.BatchProcessor.Components
 	/// The actor whose values carry metadata (who set them and why): the values are written as the plain actor
 	/// writes them, and the metadata comes back with the version written.
 	/// </summary>
-	public abstract class ActorWithMetametadata
+	public abstract class ActorWithMetametadata : ActorBase
 	{
-		protected readonly SuggestionMappingHelper suggestionMappingHelper;
-
 		protected ActorWithMetametadata(IInstanceModel instanceModel, IBatchProcessorApplication application,
 			Dictionary<int, PropertyDef> cachedPropertyDefs, Dictionary<int, int[]> cachedClassWorkflows)
+			: base(instanceModel, application, cachedPropertyDefs, cachedClassWorkflows)
 		{
-			InstanceModel = instanceModel;
-			Application = application;
-			CachedClassWorkflows = cachedClassWorkflows ?? new Dictionary<int, int[]>();
-			suggestionMappingHelper = new SuggestionMappingHelper(cachedPropertyDefs);
 		}
-
-		public IInstanceModel InstanceModel { get; }
-		public IBatchProcessorApplication Application { get; }
-		public Dictionary<int, int[]> CachedClassWorkflows { get; }
-
-		protected abstract MetadataResult FilterSuggestionsByScenario(Vault vault, MetadataResult metadataResult, ObjectVersionAndProperties ovaps, IBatchConfiguration config);
 
 		/// <summary>The values (with the metadata that they were set by the application) the suggestions would set.</summary>
 		public PropertyValueWithMetadataArray Rehearse(Vault vault, IInstanceModel instanceModel, MetadataResult metadataResult,
