@@ -123,7 +123,11 @@ namespace VaultServer.Mono
 				var (definitions, columnValues) = this.ValuesOf(connection, this.ColumnsWith("insert"), values);
 				var title = values.Value<string>(this.ColumnOf("NameOrTitle") ?? "");
 				connection.InsertItem(definitions, columnValues, title, true);
-				return connection.InsertItem(definitions, columnValues, title, false);
+				var id = connection.InsertItem(definitions, columnValues, title, false);
+				// The new item as the vault keeps it: the values it was created with, by column name as a refresh reads them.
+				if (id != null)
+					this.Items[id] = connection.GetAvailableColumnsList().ToDictionary(c => c.Name, c => columnValues.FirstOrDefault(v => v.Ordinal == c.Ordinal)?.Value);
+				return id;
 			}
 			finally
 			{

@@ -99,7 +99,7 @@ namespace Backend.Mono.Tests.EotOleDb
 		[Fact]
 		public void InsertUpdateAndDeleteFromTheVaultSideReachTheTable()
 		{
-			// Both mapped columns updatable: an update that names one keeps the other's value.
+			// Both mapped columns updatable: an update that names one keeps the other's value, also of an item inserted since the refresh.
 			var eot = Start(config =>
 			{
 				config["columnMapping"][1]["update"] = true;
@@ -109,8 +109,9 @@ namespace Backend.Mono.Tests.EotOleDb
 			Assert.Equal("3", eot.Insert(JObject.Parse("{ 'name': 'Initech', 'city': 'Austin' }")));
 			eot.Update("1", JObject.Parse("{ 'city': 'Bergen' }"));
 			eot.Update("1", JObject.Parse("{ 'name': 'Acme AS' }"));
+			eot.Update("3", JObject.Parse("{ 'city': 'Dallas' }"));
 			eot.Delete("2");
-			Assert.Equal("1|Acme AS|Bergen\n3|Initech|Austin", database.Sql("SELECT id, name, city FROM customers ORDER BY id"));
+			Assert.Equal("1|Acme AS|Bergen\n3|Initech|Dallas", database.Sql("SELECT id, name, city FROM customers ORDER BY id"));
 			Assert.Equal("2", database.Sql("SELECT id FROM deleted_customers"));
 		}
 
