@@ -93,7 +93,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
-		public void PausePlayAndRestartChangeTheRun()
+		public void PausePlayStopStartAndRestartChangeTheRun()
 		{
 			host.AddDocument(cls, "A", "Invoice from Acme");
 			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
@@ -105,6 +105,13 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 
 			host.Call(instance, "ActionPlayCmd");
 			Assert.Equal(RunStateEnum.Running, host.InApplication(i => Model(i).State.RunState, instance));
+
+			// Stopped, the panel offers Start, and Start runs the scenario again.
+			host.Call(instance, "ActionStopScenarioCmd");
+			Assert.Equal(RunStateEnum.Stopped, host.InApplication(i => Model(i).State.RunState, instance));
+			var b = host.AddDocument(cls, "B", "Contract with Beta");
+			host.Call(instance, "ActionStartCmd");
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => Summary(b) != null, TimeSpan.FromSeconds(60)), "Start after Stop did not run.");
 
 			host.Call(instance, "ActionRestartCmd");
 			Assert.Equal(RunStateEnum.Stopped, host.InApplication(i => Model(i).State.RunState, instance));

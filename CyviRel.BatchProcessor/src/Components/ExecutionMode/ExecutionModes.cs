@@ -99,6 +99,8 @@ namespace CyviRel.BatchProcessor.Components.ExecutionMode
 				instanceModel.CancellationTokenSource?.Cancel();
 				instanceModel.State.RunState = RunStateEnum.Stopped;
 				instanceModel.State.IsInScheduledPause = false;
+				// Unstarted again: Start (which starts only a scenario without a start time) runs it anew.
+				instanceModel.State.ScenarioState.StartTime = default;
 				instanceModel.SaveRunState();
 			}
 			application.BroadcastCancelToken(instanceModel.InstanceId);
