@@ -138,6 +138,7 @@ namespace Backend.Mono.Tests.WebApp
 
             var carol = scim.Json("POST", "/REST/scim/Users", "{\"userName\":\"carol@example.com\",\"name\":{\"formatted\":\"Carol\"}}", 201);
             int id = (int)carol["id"];
+            Assert.Equal(carol.ToString(), scim.Json("GET", "/REST/scim/Users/" + id).ToString());
             Assert.Equal(409, scim.Send("POST", "/REST/scim/Users", "{\"userName\":\"carol@example.com\"}").status);
             Assert.Equal(400, scim.Send("POST", "/REST/scim/Users", "{\"userName\":\"nodomain\"}").status);
             Assert.Equal(id, (int)scim.Json("GET", "/REST/scim/Users?filter=userName%20eq%20%22CAROL@example.com%22")["Resources"].Single()["id"]);

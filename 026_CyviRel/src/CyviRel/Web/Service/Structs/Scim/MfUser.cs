@@ -125,21 +125,21 @@ namespace CyviRel.Web.Service.Structs.Scim
 			if (replace || email != null)
 				Email = email;
 			if (replace || user.externalId != null)
-				ExternalId = user.externalId;
+				ExternalId = user.externalId ?? LoginName;
 			if (user.active.HasValue)
 				Enabled = user.active.Value;
 			else if (replace)
 				Enabled = true;
 		}
 
-		/// <summary>Clears the attribute of the path (name, name.formatted, displayName, emails, externalId); false for another path.</summary>
+		/// <summary>Clears the attribute of the path (name, name.formatted, displayName, emails; externalId falls back to the user name); false for another path.</summary>
 		public bool RemoveField(string path)
 		{
 			switch (path)
 			{
 				case "name": case "name.formatted": case "displayname": FullName = null; return true;
 				case "emails": case "emails.value": Email = null; return true;
-				case "externalid": ExternalId = null; return true;
+				case "externalid": ExternalId = LoginName; return true;
 				default: return false;
 			}
 		}
