@@ -476,6 +476,9 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                         // The reference is released and cleared before the domain is unloaded. The
                         // current domain is never unloaded.
                         app.Instance = null;
+                        // So are the domain's own references: a reference's finalizer that unregistered its sponsor
+                        // while the domain was being unloaded crashed Mono.
+                        app.Domain.Dispose();
 
                         if (app.Domain.AppDomain != AppDomain.CurrentDomain)
                             AppDomain.Unload(app.Domain.AppDomain);
@@ -691,6 +694,10 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                         this.AddServiceHost(OIServiceHost);
                     }
                 }
+
+                // The hosts keep their own references to the services they use: these are released now, not by
+                // their finalizers, which could run while the application's domain is being unloaded.
+                serviceInfos.ForEach(serviceInfo => serviceInfo.Item2.Release());
 
                 // The live list is returned. A later AddServiceHost replaces it with a new list
                 // rather than changing this one.
@@ -1206,6 +1213,8 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                             if(this.ExternalObjectTypeHost != null)
                                 this.ExternalObjectTypeHost.CreateDataSourceFromService(vault, service, foundApp.VaultApplicationInfo);
                         }
+                        // As in UpdateServiceHosts, the hosts keep references of their own.
+                        services.ForEach(service => service.Release());
                     }
                 }
             }

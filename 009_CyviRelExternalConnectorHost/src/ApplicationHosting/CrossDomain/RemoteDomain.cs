@@ -60,10 +60,14 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain
 
 		protected virtual void Dispose(bool isDisposing)
 		{
-			// The sponsor is a managed object, so it is released only on explicit Dispose and not
-			// from the finalizer.
+			// The sponsors are managed objects, so they are released only on explicit Dispose (before the domain
+			// is unloaded) and not from the finalizer.
 			if (isDisposing)
+			{
 				this.SponsorForTestingCbn?.Dispose();
+				this.AssemblyResolver.Release();
+				this.Host.Release();
+			}
 		}
 
 		#endregion
