@@ -33,9 +33,11 @@ namespace Backend.Tests.ClearScriptV8
 			}
 		}
 
+		/// <summary>Waits up to 30 s: the pool fills on the thread pool, which a loaded run (two cores, the other test
+		/// classes in parallel) can keep busy for seconds.</summary>
 		private static void WaitFor(Func<bool> condition)
 		{
-			for (int i = 0; i < 200 && !condition(); i++)
+			for (int i = 0; i < 3000 && !condition(); i++)
 				Thread.Sleep(10);
 			Assert.True(condition());
 		}
