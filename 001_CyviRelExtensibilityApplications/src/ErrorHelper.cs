@@ -82,9 +82,9 @@ namespace CyviRel.Extensibility.Applications
 
 		public static bool TryGetMFilesError(this Exception ex, out int errorCode)
 		{
-			// Matching only needs the base bits set, so other facilities with those bits also
-			// match; the low 16 bits are the code, for example 0x8004000A gives 10.
-			if ((BaseCode & ex.HResult) == BaseCode)
+			// Matching compares the severity bit and the whole facility field; the low 16 bits
+			// are the code, for example 0x8004000A gives 10.
+			if ((unchecked((uint)ex.HResult) & 0x87FF0000u) == BaseCode)
 			{
 				errorCode = 0xFFFF & ex.HResult;
 				return true;
@@ -104,7 +104,7 @@ namespace CyviRel.Extensibility.Applications
 			// Win32 code 0x35.
 			const int BaseCode = unchecked((int)(Severity | (WindowsCodeFacility << 16)));
 
-			if ((BaseCode & ex.HResult) == BaseCode)
+			if ((ex.HResult & unchecked((int)0x87FF0000)) == BaseCode)
 			{
 				errorCode = 0xFFFF & ex.HResult;
 				return true;
