@@ -78,8 +78,15 @@ namespace CyviRel.ClientLib.PInvoke
 			this.ulVersion = SecBuffer.SECBUFFER_VERSION;
 			this.cBuffers = 1;
 
-			using (var buffer = new SecBuffer(type, bufferSize))
+			var buffer = new SecBuffer(type, bufferSize);
+			try
+			{
 				this.pBuffers = buffer.IntoIntPtr();
+			}
+			finally
+			{
+				buffer.Dispose();
+			}
 		}
 
 		public SecBufferDesc(SecBufferType type, byte[] data)
@@ -87,8 +94,15 @@ namespace CyviRel.ClientLib.PInvoke
 			this.ulVersion = SecBuffer.SECBUFFER_VERSION;
 			this.cBuffers = 1;
 
-			using (var buffer = new SecBuffer(type, data))
+			var buffer = new SecBuffer(type, data);
+			try
+			{
 				this.pBuffers = buffer.IntoIntPtr();
+			}
+			finally
+			{
+				buffer.Dispose();
+			}
 		}
 
 		public SecBufferRef GetBuffer()
