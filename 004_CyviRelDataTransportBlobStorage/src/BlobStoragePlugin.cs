@@ -202,7 +202,7 @@ namespace CyviRel.DataTransport.BlobStorage
 							var directoryName = directory.Prefix.TrimEnd('/');
 							result.Add(directoryName.Replace(localBlobFolder, ""));
 						}
-						else
+						else if (readyFileBlob != null)
 						{
 							// If an ignore file for another system is found, it's time to check whether all registered systems have imported the package.
 							this.CheckAndPerformCleanup(readyFileBlob, registeredImporters, directory);
@@ -314,7 +314,7 @@ namespace CyviRel.DataTransport.BlobStorage
 				{
 					var faulted = filesToDownload.Count(task => task.IsFaulted);
 					var cancelled = filesToDownload.Count(task => task.IsCanceled);
-					var retryLimitExceeded = filesToDownload.Count(task => task.IsCompleted && !task.Result.TransferSuccessful);
+					var retryLimitExceeded = filesToDownload.Count(task => task.Status == TaskStatus.RanToCompletion && !task.Result.TransferSuccessful);
 
 					this.LogMessageIfDebugEnabled
 						(string.Format("All downloads complete. Faulted: {0}, Cacnelled: {1}, ", faulted, cancelled) +
@@ -375,6 +375,8 @@ namespace CyviRel.DataTransport.BlobStorage
 							}
 							catch { }
 						}
+
+						throw;
 					}
 				}
 
@@ -454,7 +456,7 @@ namespace CyviRel.DataTransport.BlobStorage
 			{
 				var faulted = filesToDownload.Count(task => task.IsFaulted);
 				var cancelled = filesToDownload.Count(task => task.IsCanceled);
-				var retryLimitExceeded = filesToDownload.Count(task => task.IsCompleted && !task.Result.TransferSuccessful);
+				var retryLimitExceeded = filesToDownload.Count(task => task.Status == TaskStatus.RanToCompletion && !task.Result.TransferSuccessful);
 
 				this.LogMessageIfDebugEnabled
 					(string.Format("All file downloads complete. Faulted: {0}, Cancelled: {1}, ", faulted, cancelled) +
@@ -468,7 +470,7 @@ namespace CyviRel.DataTransport.BlobStorage
 						DeleteLocalFiles(filesToDownload
 							.Where(
 								t =>
-								t.IsCompleted &&
+								t.Status == TaskStatus.RanToCompletion &&
 								t.Result.TransferSuccessful &&
 								!string.IsNullOrEmpty(t.Result.File))
 							.Select(t => t.Result.File)
@@ -888,6 +890,10 @@ namespace CyviRel.DataTransport.BlobStorage
 				foreach (var localFolder in this.BlobLocalFolders)
 				{
 					uploadTasks.AddRange(this.UploadMarkerFileToDirectory(markerFileName, directories, maxConcurrentUploads, localFolder));
+					foreach (var directory in directories)
+					{
+						sourceMarkerFiles.Add(this.PluginOptions.Container.GetBlockBlobReference(localFolder + directory + "/" + markerFileName));
+					}
 				}
 
 				try
@@ -1127,6 +1133,7 @@ namespace CyviRel.DataTransport.BlobStorage
 				{
 					// Transfer completed so we have to stop the timeout task.
 					taskCanceller.Cancel();
+					await actualTransferTask;
 				}
 			}
 			this.LogMessageIfDebugEnabled(string.Format(
