@@ -249,7 +249,7 @@ namespace CyviRel.EOT.OleDb
                  {
                     // New version of the configuration format
                     retVal.AuthenticationData = JSONSerializer.DeserializeObject<Extensibility.Authentication.AuthenticationData>(
-                        config);
+                        Base64.Decode(config));
                 }
                 catch (Exception)
                 {
