@@ -183,7 +183,7 @@ namespace CyviRel.EOT.OleDb
                         var columnDefinition = new ColumnDefinition
                         {
                             Name = columnName,
-                            Ordinal = dr.GetOrdinal(columnName),
+                            Ordinal = i,
                             Type = type
                         };
 
