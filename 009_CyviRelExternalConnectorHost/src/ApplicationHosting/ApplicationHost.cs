@@ -326,13 +326,15 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                         LoggingHelper.VerbosityLevel.Information,
                         string.Format("Initializing application '{0}' ({1})", appInfo.Name, appInfo.Guid));
 
+                    AppDomain domain = AppDomain.CurrentDomain;
+                    RemoteDomain remoteDomain = null;
                     try
                     {
                         appInfo.PermanentVault = this.permanentVault;
                         appInfo.ServerAccess = new ServerAccess(this.ServerVaultDataAccess, this, appInfo);
 
                         // Create the next application domain for running the application in.
-                        AppDomain domain = AppDomain.CurrentDomain;
+                        domain = AppDomain.CurrentDomain;
 
                         // Each application gets its own AppDomain with its own folder as
                         // ApplicationBase. The built-in agent applications, and every application
@@ -387,7 +389,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
 
                         OperationContext context = new OperationContext() { TransactionVault = systemAdminVault };
 
-                        RemoteDomain remoteDomain = RemoteDomain.ConstructRemoteDomain(domain, assemblyResolver, remoteHost);
+                        remoteDomain = RemoteDomain.ConstructRemoteDomain(domain, assemblyResolver, remoteHost);
 
                         // Initialize the instance of the application.
                         // If this is the ground client and NOT the app def agent, check for the ground link app def and replace it if it has a newer version i.e. ground link update has been performed.
@@ -440,6 +442,21 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                     {
                         this.Log(LoggingHelper.VerbosityLevel.Error, $"Error when initializing application '{appInfo.Name}': {ex.Message}\n{ex.StackTrace}");
                         this.ErrorReporter.ReportError(appInfo.Name, ex);
+
+                        // Release the separate domain created for the failed application.
+                        if (domain != AppDomain.CurrentDomain)
+                        {
+                            try
+                            {
+                                // As at uninitialization, the domain's references are released before it is unloaded.
+                                remoteDomain?.Dispose();
+                                AppDomain.Unload(domain);
+                            }
+                            catch (Exception unloadEx)
+                            {
+                                this.Log(LoggingHelper.VerbosityLevel.Error, $"Error when unloading domain of application '{appInfo.Name}': {unloadEx.Message}");
+                            }
+                        }
                     }
                 }
 
