@@ -115,8 +115,8 @@ namespace CyviRel.ExternalConnectorHost.ExternalObjectTypeHosting
                 items = new List<DataItem>();
             }
 
-            // moreItems is not reset, so MoveNext after this can fetch from the connection if its
-            // last batch said more.
+            // moreItems is reset, so MoveNext after this does not fetch from the connection.
+            moreItems = false;
             itemPosition = 0;
             if (item != null)
             {
