@@ -128,8 +128,8 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
             if (lease == null)
                 throw new ArgumentNullException(nameof(lease));
 
-            // Renewal is only allowed on an active lease; any other state throws.
-            if (lease.CurrentState != LeaseState.Active)
+            // Renewal is only allowed on an active or renewing lease; any other state throws.
+            if (lease.CurrentState != LeaseState.Active && lease.CurrentState != LeaseState.Renewing)
                 throw new InvalidOperationException();
 
             lock(this.sponsoredObjs)
