@@ -35,7 +35,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 		public IServerVaultDataAccess ServerVaultDataAccess { get; set; }
 
 		private readonly object cachedValueLock = new object();
-		private readonly ConcurrentDictionary<AuthenticationReason, AuthenticationInfoCollection> supportedAuthentications = new ConcurrentDictionary<AuthenticationReason, AuthenticationInfoCollection>();
+		private readonly ConcurrentDictionary<Tuple<string, AuthenticationReason>, AuthenticationInfoCollection> supportedAuthentications = new ConcurrentDictionary<Tuple<string, AuthenticationReason>, AuthenticationInfoCollection>();
 		private UserLevel? cachedUserLevelInfo;
 		/// <summary>
 		/// Starts empty, so GetConfiguredObjectTypeIds returns an empty list before the first
@@ -309,15 +309,15 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
 			if(!(this.RemoteService is IAuthenticationDataSupport))
 				return new AuthenticationInfoCollection();
 
-			// Cached per reason only, not per instanceId, so the first instance asked decides the
-			// result for every instance with that reason. GetOrAdd lets concurrent callers race
+			// Cached per instanceId and reason. GetOrAdd lets concurrent callers race
 			// harmlessly.
-			if(!this.supportedAuthentications.TryGetValue(reason, out var set))
+			var key = Tuple.Create(instanceId, reason);
+			if(!this.supportedAuthentications.TryGetValue(key, out var set))
 			{
 				set = ((this.RemoteService) as IAuthenticationDataSupport).GetSupportedAuthentications(operationContext, instanceId, reason);
 
 				// It does not matter what happens to our addition. We are caching the EOT value anyway.
-				supportedAuthentications.GetOrAdd(reason, set);
+				supportedAuthentications.GetOrAdd(key, set);
 			}
 
 			return set;
