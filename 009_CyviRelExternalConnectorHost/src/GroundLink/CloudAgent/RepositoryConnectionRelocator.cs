@@ -583,7 +583,8 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.CloudAgent
             }
 
             // Populate view model.
-            var html = template.Replace(@"""%VIEWMODEL%""", JsonConvert.SerializeObject(vm, Formatting.Indented));
+            var html = template.Replace(@"""%VIEWMODEL%""", JsonConvert.SerializeObject(vm, Formatting.Indented,
+                new JsonSerializerSettings() { StringEscapeHandling = StringEscapeHandling.EscapeHtml }));
 
             return html;
         }
