@@ -63,9 +63,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
         /// <param name="action">Optional action</param>
         public virtual void Immediate(Action action = null)
         {
-            // Goes through Schedule, so a null action throws ArgumentNullException despite the
-            // optional parameter.
-            Schedule(action, -1);
+            // Goes through Schedule; a null action is replaced by a no-op so pending callbacks are
+            // still cancelled.
+            Schedule(action ?? (() => { }), -1);
         }
 
         /// <summary>
