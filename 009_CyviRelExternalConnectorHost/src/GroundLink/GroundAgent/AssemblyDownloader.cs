@@ -247,7 +247,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 
         private Assembly CurrentDomainAssemblyResolve(object sender, ResolveEventArgs args)
         {
-            return Assembly.Load(args.Name);
+            return AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.FullName == args.Name);
         }
     }
 }
