@@ -39,7 +39,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
             // otherwise only the new server is noted.
             if (options.Enabled && serversWereAlreadyEnabled)
             {
-                if (this.name != name || !OptionsEqual(this.options))
+                if (this.name != name || !OptionsEqual(options))
                 {
                     // The provider has been reinitialized with a new name
                     // or new log options. Restart the log.
