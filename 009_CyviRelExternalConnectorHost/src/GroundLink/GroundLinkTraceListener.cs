@@ -182,9 +182,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
 
             var parts = name.Split(new[] { '_' } );
 
-            // Exactly three underscore-separated parts are required, so a base name that itself
-            // contains an underscore is rejected here.
-            if (parts.Length != 3)
+            // At least three underscore-separated parts are required; a base name that itself
+            // contains an underscore yields more parts and is accepted.
+            if (parts.Length < 3)
                 throw new ArgumentException("fileName");
             
             var firstUnderscore = name.LastIndexOf('_');
