@@ -423,7 +423,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
 		protected int defaultTimeout = 60000;
 		protected int extendedTimeout = 600000;
 												 
-		protected Dictionary<string, int> methodTimeouts;
+		protected Dictionary<string, int> methodTimeouts = new Dictionary<string, int>();
 
 		public virtual int GetTimeout(string methodName = null)
 		{
