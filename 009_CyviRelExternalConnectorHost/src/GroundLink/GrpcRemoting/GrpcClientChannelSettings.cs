@@ -42,7 +42,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
 			Label = "$$GroundLinkClientChannel_SharedSecret__Label",
 			HelpText = "$$GroundLinkClientChannel_SharedSecret__HelpText",
 			IsRequired = true)]
-		[Security(IsPassword = false)]
+		[Security(IsPassword = true)]
 		public string SharedSecret { get; set; }
 
 		[DataMember]
