@@ -39,7 +39,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
 		{
 			get
 			{
-				if ( !this.headerTaskSource.Task.IsCompleted )
+				if ( this.headerTaskSource.Task.Status != TaskStatus.RanToCompletion )
 				{
 					return null;
 				}
@@ -154,9 +154,16 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
 
 			connection.ResponseHeadersAsync.ContinueWith( t =>
 				{
-					var metadata = t.Result.ToDecodedDictionary();
-					MaxMessageSize = metadata.GetMaxMessageSize();
-					headerTaskSource.SetResult( metadata );
+					try
+					{
+						var metadata = t.Result.ToDecodedDictionary();
+						MaxMessageSize = metadata.GetMaxMessageSize();
+						headerTaskSource.SetResult( metadata );
+					}
+					catch ( Exception ex )
+					{
+						headerTaskSource.TrySetException( ex );
+					}
 				} );
 		}
 
