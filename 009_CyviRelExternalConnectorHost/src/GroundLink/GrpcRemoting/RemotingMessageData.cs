@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Collections;
+using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Runtime.Remoting;
+using System.Runtime.Serialization;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Serialization.Formatters.Binary;
 using Google.Protobuf;
@@ -20,6 +24,28 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
         private static BinaryFormatter Serializer
         {
             get { return new BinaryFormatter(); }
+        }
+
+        /// <summary>
+        /// Restricts header deserialization to the types used in transport headers.
+        /// </summary>
+        private sealed class HeadersBinder : SerializationBinder
+        {
+            private static readonly Type[] AllowedTypes =
+            {
+                typeof(TransportHeaders), typeof(ArrayList), typeof(DictionaryEntry), typeof(string),
+                typeof(Hashtable), typeof(CaseInsensitiveComparer), typeof(CaseInsensitiveHashCodeProvider), typeof(CompareInfo),
+                typeof(bool), typeof(int), typeof(long), typeof(TimeSpan), typeof(DateTime),
+                typeof(RemotingMessageType), typeof(IPAddress)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = System.Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !AllowedTypes.Contains(type))
+                    throw new SerializationException("Type not allowed in headers: " + typeName);
+                return type;
+            }
         }
 
 
@@ -432,7 +458,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GrpcRemoting
                 headerData.WriteTo(stream);
                 stream.Position = 0;
 
-                return (ITransportHeaders)Serializer.Deserialize(stream);
+                BinaryFormatter formatter = Serializer;
+                formatter.Binder = new HeadersBinder();
+                return (ITransportHeaders)formatter.Deserialize(stream);
             }
         }
 
