@@ -363,7 +363,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
                 // The entry is removed only if it still holds this object, so a working vault
                 // cached meanwhile by another thread is kept.
                 lock (cachedVaultsBySessId)
-                    if (cachedVaultsBySessId[sessId] == vault)
+                    if (cachedVaultsBySessId.TryGetValue(sessId, out var current) && current == vault)
                         cachedVaultsBySessId.Remove(sessId);
 
                 return false;
