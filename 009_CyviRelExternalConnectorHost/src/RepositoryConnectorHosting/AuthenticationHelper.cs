@@ -215,7 +215,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 				}
 
 				// We need it for the next attempt
-				if (!mustFailIndexOperation)
+				if (mustFailIndexOperation)
 				{
 					effectiveUser.DropAuthenticationSource(AuthenticationSourceKind.AskUser);
 				}
