@@ -417,7 +417,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
                     // The existing connection is read before it is replaced, so its handlers and
                     // logging can be torn down below.
                     var connectionExisting = this.connectionHandles.TryGetValue(connectionId, out currentConnection);
-                    if (recreate)
+                    if (recreate && newConnection != null)
                     {
                         if (connectionExisting)
                         {
