@@ -209,9 +209,8 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 
             if (this.Stream != null)
             {
-                // Closed is raised without a null check, so Close throws if no handler is
-                // attached.
-                Closed(this, new EventArgs());
+                // Closed is raised only when a handler is attached.
+                Closed?.Invoke(this, new EventArgs());
             }
         }
 
