@@ -1464,6 +1464,15 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
             });
         }
 
+        // Gets the current timestamp at the crawler level, taking <see cref="indexingLock"/>.
+        private LogicalTimestamp GetLogicalTimestampTs()
+        {
+            lock (indexingLock)
+            {
+                return GetLogicalTimestampNts();
+            }
+        }
+
         // Starts a crawler task when <see cref="indexingLock"/> is held.
         private bool ResetCrawlerTaskNts(IndexingRequest expectedRequest)
         {
@@ -1775,7 +1784,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
                     }
 
                     var errorCollector = new IndexingErrors(this.ErrorLimitInOneBatch, this.IndexerOptions.ErrorReportingLevel);
-                    results = this.ConvertToIndexerResults(nonDeletedIDs, nonDeletedData, GetLogicalTimestampNts(), customParameters, errorCollector, ErrorHelper.OnError.Continue);
+                    results = this.ConvertToIndexerResults(nonDeletedIDs, nonDeletedData, GetLogicalTimestampTs(), customParameters, errorCollector, ErrorHelper.OnError.Continue);
                 }
                 else if (indexingRequest.ControlFlags.AcceptDestructions)
                 {
@@ -1792,7 +1801,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
                     }
                     {
                         var errorCollector = new IndexingErrors(this.ErrorLimitInOneBatch, this.IndexerOptions.ErrorReportingLevel);
-                        results = ConvertToRemovedIndexerResults(indexingRequest, deleted, GetLogicalTimestampNts(), customParameters, errorCollector);
+                        results = ConvertToRemovedIndexerResults(indexingRequest, deleted, GetLogicalTimestampTs(), customParameters, errorCollector);
                     }
                 }
             }
@@ -1804,7 +1813,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
             var resultObject = new IndexingResults<TResultObject>
             {
                 Results = results,
-                LastSeenVersion = this.GetLogicalTimestampNts(),
+                LastSeenVersion = this.GetLogicalTimestampTs(),
                 DataAvailability = IndexerDataAvailability.Available
             };
 
