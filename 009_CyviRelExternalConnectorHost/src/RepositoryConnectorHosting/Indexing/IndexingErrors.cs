@@ -49,10 +49,10 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
 				return false;
             }
             // Not-found errors are kept only when the reporting level is All; otherwise dropped,
-            // which also stops AddErrors.
+            // without stopping AddErrors.
             if ( ErrorHelper.HasException<NotFoundException>( error ) && ReportingLevel > ErrorReportingLevel.All )
             {
-                return false;
+                return true;
             }
 			// Stored cleaned so the exception can cross the application domain boundary.
 			errors.Add( CrossDomainException.Clean( error ) );
