@@ -382,7 +382,9 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 			{
 				Validation.AssertValidity(view);
 
-				// Views without object data, or whose type is not mapped, add no subjects.
+				mappingContext.CollectSubjects(view.Permissions);
+
+				// Views without object data, or whose type is not mapped, add no object subjects.
 				if (view.ObjectData == null ||
 					!context.MappedDeclaration.TryResolveObjectType(
 					view.ObjectData.ObjectVersionInfo.Type, out var _
@@ -856,9 +858,8 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 							)
 						)
 						{
-							// The yield is not followed by continue, so after the null is produced
-							// mapping goes on with a null declaration.
-							yield return null;
+							// An unmapped type with no wildcard mapping produces no update.
+							continue;
 						}
 
 						var mfilesPropertyList = MapExternalPropertiesToMFilesProperties(
