@@ -17,7 +17,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
         /// <summary>
         /// Whether the filter has options.
         /// </summary>
-        public bool Enabled => excludedExtensions.Count > 0;
+        public bool Enabled => excludedExtensions.Count > 0 || (this.Whitelist != null && this.Whitelist.Count > 0);
 
         public ObjectTypeFilteringOptions(
             IEnumerable<ObjectFilteringOption> filters,
@@ -60,8 +60,8 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
                     return true;
             }
 
-            // Without an allow list, a null extension throws here.
-            return this.excludedExtensions.Contains(extension.ToLowerInvariant());
+            // Without an allow list, a null extension is not on the exclusion list.
+            return this.excludedExtensions.Contains(extension?.ToLowerInvariant());
         }
     }
 }
