@@ -643,7 +643,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 					// A null result means plain-text extraction was not possible. The code then
 					// falls back to a raw download and sets the ref flag to false.
 					if (fileContent != null)
-						return new DownloadSession(context, StopToken, fileContent, this.objectTracker);
+						return new DownloadSession(context.Detach(), StopToken, fileContent, this.objectTracker);
 					return null;
 				},
 				(context, downloadSession) => downloadSession);
@@ -1743,7 +1743,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 
 		private bool CanGetPropertiesLocally(IList<int> propertyIds)
 		{
-			return propertyIds != null && propertyIds.All(id => id == 102); 
+			return propertyIds != null && propertyIds.Count > 0 && propertyIds.All(id => id == 102); 
 		}
 
 		private bool CanGetPropertiesLocallyOnly(ObjectDataRequestFlags requiredData, ObjectDataRequestFlags optionalData, IList<int> propertyIds)
