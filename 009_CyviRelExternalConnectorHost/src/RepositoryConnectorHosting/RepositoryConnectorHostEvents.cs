@@ -134,15 +134,14 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
                 }
                 else if (affectedObject.Successful)
                 {
-                    // Branch order matters. A current version with no original is new. Otherwise
-                    // the original is dereferenced, so a successful result with neither identity
-                    // set reaches IsLatest on null. Identities are compared by reference unless
-                    // the type overloads !=.
+                    // Branch order matters. A current version with no original is new. The
+                    // original is only dereferenced when both identities are set. Identities are
+                    // compared by reference unless the type overloads !=.
                     if (affectedObject.CurrentObjectVersionIdentity != null && affectedObject.OriginalObjectVersionIdentity == null)
                     {
                         newObjects.Add(affectedObject);
                     }
-                    else if (!affectedObject.OriginalObjectVersionIdentity.IsLatest && affectedObject.CurrentObjectVersionIdentity != affectedObject.OriginalObjectVersionIdentity)
+                    else if (affectedObject.CurrentObjectVersionIdentity != null && !affectedObject.OriginalObjectVersionIdentity.IsLatest && affectedObject.CurrentObjectVersionIdentity != affectedObject.OriginalObjectVersionIdentity)
                     {
                         staleObjectsAccessed.Add(affectedObject);
                     }
