@@ -77,9 +77,9 @@ namespace CyviRel.Common.Settings
                         {
                             localCacheForVault[nvType].Add(nvNamespace, namedValues.GetNamedValues(nvType, nvNamespace));
                         }
-                        // A key missing from the namespace yields a null value, and ToString on it
-                        // throws.
-                        settings = localCacheForVault[nvType][nvNamespace].get_Value(nvKey).ToString();
+                        // A key missing from the namespace yields a null value, which leaves the
+                        // settings unset.
+                        settings = localCacheForVault[nvType][nvNamespace].get_Value(nvKey)?.ToString();
                     }
                     if (settings != null)
                     {
@@ -128,7 +128,7 @@ namespace CyviRel.Common.Settings
 
                         namedValues = vault.NamedValueStorageOperations;
 
-                        settings = namedValues.GetNamedValues(nvType, nvNamespace).get_Value(nvKey).ToString();
+                        settings = namedValues.GetNamedValues(nvType, nvNamespace).get_Value(nvKey)?.ToString();
                     }
 
                 }
