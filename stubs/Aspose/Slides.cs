@@ -162,6 +162,8 @@ namespace Aspose.Slides
 
 		public IPortion this[int index] => Items[index];
 
+		public void RemoveAt(int index) => paragraph.Elements<A.Run>().ElementAt(index).Remove();
+
 		public IEnumerator<IPortion> GetEnumerator() => Items.GetEnumerator();
 
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
