@@ -63,7 +63,7 @@ namespace CyviRel.FileMetadataSync.FileFormats
         public Powerpoint(){}
 
         /// <summary>
-        /// Stops after the first hyperlink found, so large files are not scanned fully.
+        /// Stops after the first property reference found, so large files are not scanned fully.
         /// </summary>
         public bool ContainsCyviRelProperties(string srcFile)
         {
@@ -337,7 +337,7 @@ namespace CyviRel.FileMetadataSync.FileFormats
                                 {
                                     // Follow-on paragraphs are recognised only by the hyperlink on
                                     // their first portion.
-                                    IHyperlink nextparahl = i >= tf.Paragraphs.Count ? null : tf.Paragraphs[i].Portions[0].PortionFormat.HyperlinkClick;
+                                    IHyperlink nextparahl = i >= tf.Paragraphs.Count || !tf.Paragraphs[i].Portions.Any() ? null : tf.Paragraphs[i].Portions[0].PortionFormat.HyperlinkClick;
                                     if (nextparahl != null && nextparahl.ExternalUrl != null && nextparahl.ExternalUrl.Equals(hl.ExternalUrl))
                                     {
                                         // Handle any rows with the same property that might be there already (only if the first row already had been updated)
@@ -345,7 +345,7 @@ namespace CyviRel.FileMetadataSync.FileFormats
                                         {
                                             tf.Paragraphs.RemoveAt(i);
                                             hasChanges = true;
-                                            nextparahl = i >= tf.Paragraphs.Count ? null : tf.Paragraphs[i].Portions[0].PortionFormat.HyperlinkClick;
+                                            nextparahl = i >= tf.Paragraphs.Count || !tf.Paragraphs[i].Portions.Any() ? null : tf.Paragraphs[i].Portions[0].PortionFormat.HyperlinkClick;
                                             if (nextparahl == null || nextparahl.ExternalUrl == null || !nextparahl.ExternalUrl.Equals(hl.ExternalUrl))
                                             {
                                                 break;
@@ -357,8 +357,13 @@ namespace CyviRel.FileMetadataSync.FileFormats
                                     for (int j = 1; j < properties.Count(); j++)
                                     {
                                         // Cloning keeps the original paragraph's formatting and
-                                        // hyperlink; only the first portion's text is replaced.
+                                        // hyperlink; portions before the linked one are dropped so the
+                                        // linked portion comes first, and only its text is replaced.
                                         var parac = new Paragraph(paragraph);
+                                        while (!hl.ExternalUrl.Equals(parac.Portions[0].PortionFormat.HyperlinkClick?.ExternalUrl))
+                                        {
+                                            parac.Portions.RemoveAt(0);
+                                        }
                                         parac.Portions[0].Text = properties[j].Length > 0 ? properties[j] : " "; // Using whitespace if the actual value is ""
                                         tf.Paragraphs.Insert(i, parac);
                                         hasChanges = true;
@@ -458,7 +463,7 @@ namespace CyviRel.FileMetadataSync.FileFormats
                             returnValue.Add(hlCont.HyperlinkClick);
                         }
 
-                        if (stopAtFirst)
+                        if (stopAtFirst && returnValue.Count > 0)
                         {
                             return returnValue;
                         }
@@ -479,7 +484,7 @@ namespace CyviRel.FileMetadataSync.FileFormats
                             returnValue.Add(hlCont.HyperlinkClick);
                         }
 
-                        if (stopAtFirst)
+                        if (stopAtFirst && returnValue.Count > 0)
                         {
                             return returnValue;
                         }
