@@ -352,17 +352,23 @@ namespace CyviRel.FileMetadataSync.FileFormats
                         string formatted = string.Format("{0:dd.MM.yyyy H:mm:ss}", objectValueToSet);
                         string converted = Convert.ToString(objectValueToSet, options.PreconversionCulture);
 
-                        // Log debug information
-                        Word.WriteEventLog(
-                            "Metadata sync DateTime Debug Info:\n" +
-                            string.Format("- Original value: {0:o} (ISO 8601)\n", objectValueToSet) +
-                            "- Format used: \"dd.MM.yyyy H:mm:ss\"\n" +
-                            "- Formatted result: " + formatted + "\n" +
-                            "- Culture used for conversion: " + (options.PreconversionCulture?.Name ?? "null") + "\n" +
-                            "- Converted to string: " + converted + "\n" +
-                            string.Format("- Hour Adjustment: {0}", options.HourAdjustment),
+                        // Log debug information; a failed log write does not stop the update.
+                        try
+                        {
+                            Word.WriteEventLog(
+                                "Metadata sync DateTime Debug Info:\n" +
+                                string.Format("- Original value: {0:o} (ISO 8601)\n", objectValueToSet) +
+                                "- Format used: \"dd.MM.yyyy H:mm:ss\"\n" +
+                                "- Formatted result: " + formatted + "\n" +
+                                "- Culture used for conversion: " + (options.PreconversionCulture?.Name ?? "null") + "\n" +
+                                "- Converted to string: " + converted + "\n" +
+                                string.Format("- Hour Adjustment: {0}", options.HourAdjustment),
 
-                            EventLogEntryType.Information);
+                                EventLogEntryType.Information);
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                     else
                     {
