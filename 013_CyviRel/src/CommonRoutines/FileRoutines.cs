@@ -173,7 +173,7 @@ namespace CommonRoutines
         FileApiWrapper.CreateDirectory(dir);
         return true;
       }
-      // The first pass walks up from dir until FindFirstFileW finds an existing entry. Each miss
+      // The first pass walks up from dir until FindFirstFileW finds an existing entry or nothing is left. Each miss
       // cuts the last segment but leaves its separator, which TrimEnd removes at the top of the
       // next round. Any existing entry ends the walk, whether it is a file or a folder.
       var test = dir;
@@ -188,6 +188,8 @@ namespace CommonRoutines
         {
           while ((test.Length > 0) && (test[test.Length - 1] != '\\'))
             test = test.Remove(test.Length - 1);
+          if (test.Length == 0)
+            dirCheck = true;
         }
         else
         {
