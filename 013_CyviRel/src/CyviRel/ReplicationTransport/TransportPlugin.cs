@@ -59,7 +59,7 @@ namespace CyviRel.ReplicationTransport
 			// leaves no usable transport behind.
 			Dispose();
 			TransportPlugin newPlugin = Create(localDirectory, transportConfiguration);
-			newPlugin.Logger.Error("Transport plugin initialized.");
+			if (newPlugin.HasLogger) newPlugin.Logger.Error("Transport plugin initialized.");
 			return newPlugin;
 		}
 
