@@ -142,8 +142,9 @@ namespace StreamSplitter
         outputStream = MD5Stream.Wrap(OpenFileStream(streamHandle), CryptoStreamMode.Write, MD5Stream.StreamOwnership.TakeOwnership);
 
         // Continue writing to the next file:
-        outputStream.Write(buffer, offset + (splitSize - bytesWritten), (count - splitSize + bytesWritten));
-        bytesWritten = count - splitSize + bytesWritten;
+        int written = splitSize - bytesWritten;
+        bytesWritten = 0;
+        Write(buffer, offset + written, count - written);
       }
     }
 
