@@ -123,7 +123,7 @@ namespace CyviRel.ClientLib
 		/// Matches the first name=value pair only, so cookie attributes after ';' are ignored. For
 		/// example "sid=abc; Path=/" yields name "sid" and value "abc".
 		/// </summary>
-		static readonly Regex CookieParser = new Regex(@"(?<name>\w+)[=](?<value>[^;]+)", RegexOptions.Compiled);
+		static readonly Regex CookieParser = new Regex(@"(?<name>[^=;\s]+)[=](?<value>[^;]+)", RegexOptions.Compiled);
 
 		// Cookie that has been received from the server, concise
 		// version of Grpc.Core.Metadata.Entry
