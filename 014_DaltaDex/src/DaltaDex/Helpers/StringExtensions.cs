@@ -40,9 +40,9 @@ namespace DaltaDex.Helpers
         public static string UrlDecode(this string str)
         {
             var output = str.Replace('-', '+').Replace('_', '/').Replace("%3D", "");
-            // Padding is computed from the input length: a length of 6 gives 4-2=2, so "==" is
+            // Padding is computed from the length after stripping: a length of 6 gives 4-2=2, so "==" is
             // added. A length divisible by 4 gives 4, and nothing is added.
-            var mod4 = 4 - str.Length % 4;
+            var mod4 = 4 - output.Length % 4;
 
             if (mod4 < 4)
                 output += new string('=', mod4);
