@@ -17,7 +17,12 @@ namespace DaltaDex
         internal static string defaultPort = "7768";
         public static void Main(string[] args)
         {
-            var loggerFact = new LoggerFactory();
+            using var loggerFact = LoggerFactory.Create(builder =>
+            {
+                builder.AddConsole();
+                if (OperatingSystem.IsWindows())
+                    builder.AddEventLog();
+            });
             ILogger log = loggerFact.CreateLogger("WOPIServiceMain");
             try
             {
