@@ -41,7 +41,7 @@ namespace DaltaDex
                 // because the WOPI controller disables CORS.
                 options.AddPolicy("CorsPolicy",
                     builder => builder.AllowAnyOrigin()
-                    .WithHeaders("Content-Type,Accept")
+                    .WithHeaders("Content-Type", "Accept")
                     .WithMethods("GET"));
             });
 
