@@ -81,7 +81,7 @@ namespace CyviRel.DataTransport.Interface
                     // The stream goes to recovery only when the attempts are used up or the
                     // position moved. A failure that left the position unchanged just sleeps and
                     // tries again.
-                    if (attempt >= RetryAttempts || position != Position)
+                    if (attempt >= RetryAttempts || position == null || position != Position)
                     {
                         // Rewinding to the recorded position lets a partial read or write be
                         // repeated from its start.
@@ -119,7 +119,7 @@ namespace CyviRel.DataTransport.Interface
                 }
                 catch (IOException e)
                 {
-                    if (attempt >= RetryAttempts || position != Position)
+                    if (attempt >= RetryAttempts || position == null || position != Position)
                     {
                         if (attempt < RetryAttempts && position != null)
                         {
