@@ -17,10 +17,15 @@ namespace CyviRel.ClientLib.PInvoke
         {
             this.ulVersion = SecBuffer.SECBUFFER_VERSION;
             this.cBuffers = 1;
-            using (SecBuffer sb = new SecBuffer(type,
-                bufferSize))
+            SecBuffer sb = new SecBuffer(type,
+                bufferSize);
+            try
             {
                 this.pBuffers = sb.IntoIntPtr();
+            }
+            finally
+            {
+                sb.Dispose();
             }
         }
 
@@ -29,10 +34,15 @@ namespace CyviRel.ClientLib.PInvoke
         {
             this.ulVersion = SecBuffer.SECBUFFER_VERSION;
             this.cBuffers = 1;
-            using (SecBuffer sb = new SecBuffer(type,
-                data))
+            SecBuffer sb = new SecBuffer(type,
+                data);
+            try
             {
                 this.pBuffers = sb.IntoIntPtr();
+            }
+            finally
+            {
+                sb.Dispose();
             }
         }
 
