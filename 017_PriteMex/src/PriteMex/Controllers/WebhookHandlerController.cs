@@ -110,7 +110,7 @@ namespace PriteMex.Controllers
                     {
                         if (!string.IsNullOrWhiteSpace(headerToForward.Key))
                         {
-                            httpContext.Response.Headers.Add(headerToForward.Key, headerToForward.Value.Data.Text);
+                            httpContext.Response.Headers.Append(headerToForward.Key, headerToForward.Value.Data.Text);
                         }
                         if (headerToForward.Key.Equals("Content-Type", StringComparison.InvariantCultureIgnoreCase))
                         {
