@@ -18,7 +18,16 @@ namespace PriteMex
         /// <param name="args"></param>
         public static void Main(string[] args)
         {
-            ILogger logger = new LoggerFactory().CreateLogger("WebhookServiceServiceMain");
+            using ILoggerFactory loggerFactory = LoggerFactory.Create(logging =>
+            {
+                logging.AddConsole();
+                if (OperatingSystem.IsWindows())
+                    logging.AddEventLog(new EventLogSettings
+                    {
+                        SourceName = "CyviRel Webhook Service",
+                    });
+            });
+            ILogger logger = loggerFactory.CreateLogger("WebhookServiceServiceMain");
             try
             {
                 CreateHostBuilder(args).Build().Run();
@@ -27,7 +36,8 @@ namespace PriteMex
             {
                 //Catch unhandled exceptions in the Main method
 
-                logger.LogError("The M-Files Webhook Service stopped due to uncaught exception.", ex);
+                logger.LogError(ex, "The M-Files Webhook Service stopped due to uncaught exception.");
+                Environment.ExitCode = 1;
             }
         }
 
