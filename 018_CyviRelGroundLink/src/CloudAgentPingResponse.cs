@@ -79,12 +79,13 @@ namespace CyviRel.GroundLink
       {
          Created = this.Created,
          RemoteApplicationFound = this.RemoteApplicationFound,
-         VaultServerAttachments = VaultServerAttachments?.Select(a => a.Clone()).ToArray()
+         VaultServerAttachments = VaultServerAttachments?.Select(a => a.Clone()).ToArray(),
+         RepositoryAvailability = RepositoryAvailability != null ? new Dictionary<string, bool>(RepositoryAvailability, RepositoryAvailability.Comparer) : null
       };
 
       /// <summary>
-      /// Clone copies Created, RemoteApplicationFound and VaultServerAttachments only;
-      /// RepositoryAvailability and the obsolete ServerAttachments are left null in the copy.
+      /// Clone copies Created, RemoteApplicationFound, VaultServerAttachments and RepositoryAvailability;
+      /// the obsolete ServerAttachments is left null in the copy.
       /// Attachments are cloned one by one, so the copy shares no attachment objects.
       /// </summary>
       public DateTime Created { get; set; } = System.DateTime.Now;
