@@ -71,7 +71,14 @@ namespace VAF.ClearScriptV8.Script.Modules
 			// The continuation runs even when the delay is cancelled; RunCallback checks for
 			// cancellation.
 			Task.Delay(delayMs, source.Token).ContinueWith((t) => {
-				RunCallback(scheduledCallback);
+				try
+				{
+					RunCallback(scheduledCallback);
+				}
+				catch (Exception ex)
+				{
+					this.CompletionSource?.TrySetException(ex);
+				}
 			});
 
 			// Registered after the delay starts, so a very short delay may run before this line
@@ -138,7 +145,8 @@ namespace VAF.ClearScriptV8.Script.Modules
 		{
 			if (this.CompletionSource != null)
 			{
-				// Blocks until scriptComplete runs; the token is not observed here.
+				// Blocks until scriptComplete runs or the token is cancelled.
+				Task.WaitAny(new Task[] { this.CompletionSource.Task }, token);
 				this.CompletionSource.Task.GetAwaiter().GetResult();
 			}
 		}
@@ -154,6 +162,8 @@ namespace VAF.ClearScriptV8.Script.Modules
 		{
 			if (this.isDisposed == false)
 			{
+				this.isDisposed = true;
+				this.cancelSource.Cancel();
 				this.cancelSource.Dispose();
 				this.scheduledCallbacksById?.Clear();
 			}
