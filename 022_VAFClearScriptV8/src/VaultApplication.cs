@@ -258,7 +258,7 @@ namespace VAF.ClearScriptV8
 
 			// Task/promise conversion lets the script await FindAsync, and lets the returned
 			// promise be awaited as a Task from .NET.
-			var engine = new V8ScriptEngine( V8ScriptEngineFlags.EnableTaskPromiseConversion );
+			using var engine = new V8ScriptEngine( V8ScriptEngineFlags.EnableTaskPromiseConversion );
 			// Provide access to vault
 			engine.AddHostObject( "vault", PermanentVault );
 			engine.AddHostType( "MFiles", typeof( MFConstructors ) );
