@@ -475,7 +475,8 @@ namespace GARTANO
             var error = Server.GetLastError();
       
             error = error.InnerException as WebAccessException ?? error;
-            Session["LastError"] = error;
+            if (Context.Session != null)
+                Context.Session["LastError"] = error;
       
             uint code = 0;
       
@@ -510,9 +511,9 @@ namespace GARTANO
             {
                 Helper.WriteToApplicationLog("Uncaught exception in M-Files Web:\n\n" + error, EventLogEntryType.Warning);
                 Server.ClearError();
-                if (Session != null)
+                if (Context.Session != null)
                 {
-                    Session.Abandon();
+                    Context.Session.Abandon();
                 }
           
                 HttpContext.Current.Request.Cookies.Clear();
@@ -528,7 +529,8 @@ namespace GARTANO
                 try
                 {
                     logicContext.Session["LastError"] = error;
-                    Session["error"] = error;
+                    if (Context.Session != null)
+                        Context.Session["error"] = error;
                     if (error is WebAccessException)
                     {
                         Context.ClearError();
@@ -539,7 +541,8 @@ namespace GARTANO
          
             if (error.InnerException is UnauthorizedAccessException)
             {
-                Session["error"] = error.InnerException;
+                if (Context.Session != null)
+                    Context.Session["error"] = error.InnerException;
                 Helper.WriteToApplicationLog("Exception in M-Files Web:\n\n" + error, EventLogEntryType.Information);
                 Response.Redirect("~/login.aspx?autherror=true", false);
             }
@@ -822,7 +825,10 @@ namespace GARTANO
                 {
                     HttpContext.Current.Request.Headers.Add("X-Access-Token", actualtoken);
                 }
-                isdesktopwopiclient = true;
+                if (connectingToken != null || !isDesktopClient)
+                {
+                    isdesktopwopiclient = true;
+                }
             }
             return isdesktopwopiclient;
         }
@@ -888,7 +894,7 @@ namespace GARTANO
                     isdesktopwopiclient = true;
                 }
             }
-            if (actualtoken != null)
+            if (isdesktopwopiclient && !string.IsNullOrEmpty(actualtoken))
             {
                 HttpContext.Current.Request.Headers.Add("X-Access-Token", actualtoken);
                 isdesktopwopiclient = true;
