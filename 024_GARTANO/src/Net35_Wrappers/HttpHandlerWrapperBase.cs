@@ -11,6 +11,7 @@ namespace GARTANO.Net35_Wrappers
   public abstract class HttpHandlerWrapperBase : IHttpHandler
   {
     private readonly IHttpHandler wrappedHandler;
+    private readonly IHttpHandlerFactory wrappedFactory;
 
     /// <summary>
     /// Loads and instantiates the wrapped handler; a failure leaves the wrapper without a handler.
@@ -26,7 +27,9 @@ namespace GARTANO.Net35_Wrappers
 
         Assembly asmbly = Assembly.Load(match.Groups["assembly"].Value);
 
-        wrappedHandler = (IHttpHandler)asmbly.CreateInstance(match.Groups["typename"].Value);
+        object instance = asmbly.CreateInstance(match.Groups["typename"].Value);
+        wrappedFactory = instance as IHttpHandlerFactory;
+        wrappedHandler = (wrappedFactory != null) ? null : (IHttpHandler)instance;
       }
       catch
       {
@@ -45,6 +48,18 @@ namespace GARTANO.Net35_Wrappers
       if (wrappedHandler != null)
       {
         wrappedHandler.ProcessRequest(context);
+      }
+      else if (wrappedFactory != null)
+      {
+        IHttpHandler handler = wrappedFactory.GetHandler(context, context.Request.RequestType, context.Request.RawUrl, context.Request.PhysicalPath);
+        try
+        {
+          handler.ProcessRequest(context);
+        }
+        finally
+        {
+          wrappedFactory.ReleaseHandler(handler);
+        }
       }
     }
   }
