@@ -16,15 +16,18 @@ namespace GARTANO
     public class WopiEnded : Page
     {
         /// <summary>
-        /// Static, so one instance is shared by all requests and pages of this type; WopiTitle
-        /// reuses whatever the last request stored here.
+        /// Per page instance, so each request has its own context; WopiTitle reuses what
+        /// Page_Load stored here.
         /// </summary>
-        public static LogicContext m_logicContext;
+        public LogicContext m_logicContext;
+
+        private static HttpApplicationState s_applicationState;
 
         protected void Page_Load(object sender, EventArgs e)
         {
             try
             {
+                s_applicationState = Application;
                 // With shared-link WOPI support only the browser cookies need clearing; otherwise
                 // the token data lives in application state and is cleaned up from there.
                 if (Helper.IsSharedLinkBasedWOPIOperationSupported(Context))
@@ -136,7 +139,8 @@ namespace GARTANO
                 Helper.log($"WopiEnded > SessionRemovedCallback Enter");
                 var sessionKey = (string)value;
                 //  Remove key from Application cache
-                HttpContext.Current.Application.Remove(sessionKey);
+                var application = HttpContext.Current?.Application ?? s_applicationState;
+                application.Remove(sessionKey);
                 Helper.log($"WopiEnded > SessionRemovedCallback > key : {sessionKey}");
             }
             catch (Exception e)
@@ -146,7 +150,7 @@ namespace GARTANO
         }
 
         /// <summary>
-        /// Acquires the shared context lazily if Page_Load did not set it.
+        /// Acquires the context lazily if Page_Load did not set it.
         /// </summary>
         protected string WopiTitle()
         {
