@@ -339,6 +339,21 @@ namespace GARTANO
         }
 
         /// <summary>
+        /// Whether the one-time token's application-state entry names this access token.
+        /// </summary>
+        private static bool IsOneTimeTokenOf(string oneTimeToken, string accessToken)
+        {
+            try
+            {
+                return (string)JObject.Parse(HttpContext.Current.Application[oneTimeToken] as string ?? "{}")["token"] == accessToken;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         ///     . If we have some trouble the response is HTTP 400
         /// </summary>
         /// <param name="success">P.1: if true, the page is successfully prepared</param>
@@ -355,7 +370,7 @@ namespace GARTANO
                 // A one-time token is removed from application state on first successful use so it
                 // cannot open the page again.
                 var token = Helper.GetRequestHeaderValue(HttpContext.Current.Request.Headers, "X-One-Time-Token");
-                if (!string.IsNullOrEmpty(token))
+                if (!string.IsNullOrEmpty(token) && IsOneTimeTokenOf(token, m_accessToken))
                 {
                     HttpContext.Current.Application.Remove(token);
 
