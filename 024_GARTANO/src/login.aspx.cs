@@ -80,7 +80,7 @@ namespace GARTANO
         /// <summary>
         ///     Gets LogicContext.
         /// </summary>
-        public static LogicContext LogicContext;
+        public LogicContext LogicContext;
 
         /// <summary>
         ///     Gets or sets gartano_csrf_token.
@@ -399,12 +399,13 @@ namespace GARTANO
         {
             try
             {
-                if (LogicContext.IsLoggedOnToApplication)
+                var logicContext = LogicContext.Acquire(System.Web.HttpContext.Current);
+                if (logicContext.IsLoggedOnToApplication)
                 {
-                    LogicContext.MFilesApplication.Disconnect();
+                    logicContext.MFilesApplication.Disconnect();
                 }
 
-                LogicContext.LoadDefaultSessionSettings();
+                logicContext.LoadDefaultSessionSettings();
             }
             catch
             {
