@@ -422,6 +422,10 @@ namespace GARTANO
                     Helper.WriteToApplicationLog(Helper.FormatExceptionDetailsForEventLog(ex, string.Empty, string.Empty), EventLogEntryType.Warning, true, string.Empty);
                     Response.Redirect("~/errorpage.aspx");
                 }
+                else
+                {
+                    throw;
+                }
             }
             finally
             {
