@@ -2188,12 +2188,15 @@ namespace GARTANO
                     
                     foreach (ObjectClass objectClass in availableClasses)
                     {
-                        if (defaultSet && objectClass.ID == itemForProperty100 || objectClass.DefaultClass)
+                        if (defaultSet ? objectClass.ID == itemForProperty100 : objectClass.DefaultClass)
                         {
                             selectedClass = objectClass;
                             break;
                         }
                     }     
+
+                    if (selectedClass == null)
+                        selectedClass = availableClasses.FirstOrDefault(c => c.DefaultClass);
 
                     // In case the [Class] property is not found from the View properties
                     if (!defaultSet)
