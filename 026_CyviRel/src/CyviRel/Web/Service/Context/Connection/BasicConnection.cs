@@ -21,6 +21,7 @@ namespace CyviRel.Web.Service.Context.Connection
         private Authenticator authenticator;
         private CombinedAuthenticationResult authenticationResult;
         private string lastVaultGuid;
+        private bool anonymousLogin = true;
         /// <summary>
         /// Vaults are cached by GUID, compared without regard to case.
         /// </summary>
@@ -114,8 +115,8 @@ namespace CyviRel.Web.Service.Context.Connection
 
                 if (this.Vault != null)
                 {
-                    // Uses lastVaultGuid, the most recently logged-in GUID, which may differ from
-                    // the cached vault that GetActiveVault last returned.
+                    // Uses lastVaultGuid, the GUID of the vault most recently logged in to or
+                    // returned by GetActiveVault.
                     authentication.VaultGuid = this.lastVaultGuid;
                 }
 
@@ -132,6 +133,7 @@ namespace CyviRel.Web.Service.Context.Connection
         public MFServerConnection Connect(Authentication auth, SystemLevelSettings settings, bool anonymousLogin = true)
         {
             this.originalAuthentication = auth;
+            this.anonymousLogin = anonymousLogin;
 
             // ForceMFilesUserLogin is ignored on the configuration page so Windows login stays
             // possible there. This reads HttpContext.Current, so it must run on a request thread.
@@ -183,10 +185,9 @@ namespace CyviRel.Web.Service.Context.Connection
             // Changes the connection data of the application to use the new hostname.
             if (this.Application != null)
             {
-                var connectionData = Helper.CreateConnectionData(null, null, "", "", false, "", true, true, this.hostname, "");
-                // This reconnect omits the domain and passes anonymousLogin as true, unlike
-                // Connect.
-                authenticationResult = authenticator.Connect(originalAuthentication.Username, originalAuthentication.Password, connectionData);
+                var connectionData = Helper.CreateConnectionData(null, null, "", "", false, "", this.anonymousLogin, true, this.hostname, "");
+                // This reconnect reuses the domain and the anonymousLogin value given to Connect.
+                authenticationResult = authenticator.Connect(originalAuthentication.Username, originalAuthentication.Password, originalAuthentication.Domain, connectionData);
             }
 
             // Changes the connection data of the vault to use the new hostname.
@@ -229,15 +230,14 @@ namespace CyviRel.Web.Service.Context.Connection
         {
             Vault cached;
             this.activeVault.TryGetValue(guid, out cached);
-            // A cached vault that is no longer logged in is reopened. TryAdd does not overwrite an
-            // existing entry, so the stale vault stays in the dictionary while the new one is
-            // returned.
+            // A cached vault that is no longer logged in is reopened, and the new vault replaces
+            // the stale entry in the dictionary.
             if (cached == null || !cached.LoggedIn)
             {
                 try
                 {
                     cached = this.GetVault(guid);
-                    this.activeVault.TryAdd(guid, cached);
+                    this.activeVault[guid] = cached;
                     this.lastVaultGuid = guid;
                 }
                 catch (Exception e)
@@ -249,6 +249,7 @@ namespace CyviRel.Web.Service.Context.Connection
                 }
             }
             this.Vault = cached;
+            this.lastVaultGuid = guid;
 
             return cached;
         }
