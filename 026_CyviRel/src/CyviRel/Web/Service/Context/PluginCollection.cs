@@ -213,14 +213,17 @@ namespace CyviRel.Web.Service.Context
         public PluginInstance this[string key]
         {
             // Plugins are loaded on first access and then reused from interfacesByName. The
-            // dictionary is not synchronized, and the collection is shared through the cache.
+            // dictionary is locked on access, since the collection is shared through the cache.
             get
             {
-                if (!interfacesByName.ContainsKey(key))
+                lock (interfacesByName)
                 {
-                    interfacesByName[key] = LoadPlugin( pluginsByName[key] );
+                    if (!interfacesByName.ContainsKey(key))
+                    {
+                        interfacesByName[key] = LoadPlugin( pluginsByName[key] );
+                    }
+                    return interfacesByName[key];
                 }
-                return interfacesByName[key];
             }
         }
 
