@@ -328,8 +328,9 @@ namespace CyviRel.Web.Service.Registry
                 element[innerPath] = new JObject();
             }
             element[innerPath][path] = value ?? string.Empty;
-            // This assignment requires jsonObj["UserSettings"] to already exist. If it is missing,
-            // the indexer returns null and this line throws.
+            // A missing UserSettings object is created before the assignment.
+            if (jsonObj["UserSettings"] == null)
+                jsonObj["UserSettings"] = new JObject();
             jsonObj["UserSettings"]["TemplateDialog"] = element;
             string finalvalue = JsonConvert.SerializeObject(jsonObj, Formatting.Indented);
             return finalvalue;
