@@ -92,13 +92,14 @@ namespace CyviRel.Web.Service.Registry
             if (origin == "PromotionPromptSettings" || origin == "PromotionBannerSettings")
             {
                 string updateValue = origin == "PromotionBannerSettings" ? "PromotionBannerSettings" : "PromotionPromptSettings";
-                // When UserSettings itself is missing, the new object is never attached to
-                // jsonObj, so the dismissal is not in the returned JSON.
+                // When UserSettings itself is missing, a new object is created and attached to
+                // jsonObj, so the dismissal is in the returned JSON.
                 if ((element == null) || (element.SelectToken(updateValue) == null))
                 {
                     if (element == null)
                     {
                         element = new JObject();
+                        jsonObj["UserSettings"] = element;
                     }
                     element[updateValue] = new JObject();
                 }
