@@ -25,7 +25,7 @@ namespace CyviRel.Web.Service.Structs.SFFederatedSearch
 
 		/// <summary>
 		/// Builds the search URL template from the base URL and the format string, with the user
-		/// field placed in the user placeholder. Any extra query string is appended with an escaped
+		/// field placed in the user placeholder. Any extra query string is appended with an
 		/// ampersand.
 		/// </summary>
 		public SFSearchUrl(string baseUrl, int maxTotalResults, string userFiledinSearchParam, string queryString, string type= "application/rss+xml")
@@ -35,7 +35,7 @@ namespace CyviRel.Web.Service.Structs.SFFederatedSearch
 			this.UrlTemplate = baseUrl + string.Format(SFConfiguration.URL_SEARCHQUERYPARAM, userFiledinSearchParam);
 
 			if(!string.IsNullOrEmpty(queryString))
-				this.UrlTemplate += "&amp;" + queryString;
+				this.UrlTemplate += "&" + queryString;
 
 		}
 
