@@ -335,7 +335,7 @@ namespace CyviRel.Web.Service.Structs
                     bool foundLabel = false;
 
                     // search for the translation in the registry
-                    foreach (string translationLabel in translatedLabelSections.Where(translationLabel => translationLabel.StartsWith(cultureInfo)))
+                    foreach (string translationLabel in translatedLabelSections.Where(translationLabel => translationLabel.StartsWith(cultureInfo + "=", StringComparison.OrdinalIgnoreCase)))
                     {
                         // Skips the culture name plus the '=' sign, e.g. "fi-FI=Haku" with culture
                         // "fi-FI" gives "Haku".
