@@ -178,6 +178,7 @@ namespace CyviRel.Web.Service.Structs
                                     if (r[x] != "")
                                         info.RegistryWords.Add(r[x]);
                                 }
+                                info.SearchKeywords = String.Join(",", info.RegistryWords);
                             }
                             else
                             {
