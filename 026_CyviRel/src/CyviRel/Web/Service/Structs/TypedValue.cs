@@ -58,9 +58,8 @@ namespace CyviRel.Web.Service.Structs
                 System.Globalization.CultureInfo MyCultureInfo = System.Threading.Thread.CurrentThread.CurrentUICulture;
                 double val = (double)value.Value;
 				Value = value.Value;
-                // "G17" gives round-trippable precision, so 0.1 displays as 0.10000000000000001
-                // and not 0.1.
-                DisplayValue = val.ToString("G17", MyCultureInfo);
+                // The general format shows the value as entered, so 0.1 displays as 0.1.
+                DisplayValue = val.ToString(MyCultureInfo);
                 // The sorting key drops the sign, so -5 and 5 get the same key "5".
                 if (val < 0)
                 {
