@@ -28,6 +28,7 @@ namespace MivaLia
         private static string[] persistedPropertyKeys = new string[] { "timezoneOffset" };
 
         // if this is true, it means that we are doing an embed authentication based log in 
+        [ThreadStatic]
         private static bool isEmbedAuthentication = false;
 
         private HttpApplicationState m_Application;
@@ -355,6 +356,7 @@ namespace MivaLia
         public static LogicContext Acquire(System.Web.HttpContext context)
         {
             var logicContext = new LogicContext(context);
+            isEmbedAuthentication = false;
 
             // See if the authentication token can set using one of the
             // supported methods (in order of precedence)
