@@ -58,7 +58,7 @@ namespace MivaLia
         {
             // The session path is recorded only when "Server" was found in a registry key, so
             // until then this returns the global key path.
-            get { return GetRegistrykeyPath("Server", PRIVITOR.Utils.Helper.GetGlobalKey(m_logicContext.MFilesVersion)); }
+            get { return GetRegistrykeyPath("Server", PRIVITOR.Utils.Helper.GetGlobalKey(m_logicContext != null ? m_logicContext.MFilesVersion : LogicContext.GetMFilesVersion(HttpContext.Current.Application))); }
         }
 
         public string ProductName
@@ -123,7 +123,7 @@ namespace MivaLia
 
         public bool IncludeVersionInPageTitle
         {
-            get { return !GetRegistryValue("IncludeVersionInPageTitle", true); }
+            get { return GetRegistryValue("IncludeVersionInPageTitle", true); }
         }
 
         public string AutoLoginUsername
@@ -357,6 +357,8 @@ namespace MivaLia
 
             CyviRelServerApplication mfServerApp = new CyviRelServerApplication();
             mfServerApp.ConnectWithoutLoginEx3(connectionData);
+            try
+            {
 
             // Get the value.
             ClientSettingsByTypeRequest securdityandCorsRequest = new ClientSettingsByTypeRequest
@@ -379,11 +381,17 @@ namespace MivaLia
                     _securityandCorsSetting["AllowedCrossOriginHeaders"] = securityandCors.CrossOriginHeaders.ToString();
                 if (!string.IsNullOrEmpty(securityandCors.CrossOriginMethods))
                     _securityandCorsSetting["AllowedCrossOriginMethods"] = securityandCors.CrossOriginMethods.ToString();
-                // The server flag is stored inverted, as the text "True" or "False".
-                _securityandCorsSetting["PreventXFS"] = (!securityandCors.PreventXFS).ToString();
+                // The server flag is stored as the text "True" or "False".
+                _securityandCorsSetting["PreventXFS"] = securityandCors.PreventXFS.ToString();
                 if (!string.IsNullOrEmpty(securityandCors.AllowedCrossFrameSites))
                     _securityandCorsSetting["AllowCrossFrameSites"] = securityandCors.AllowedCrossFrameSites.Replace(";", ",");
                
+            }
+
+            }
+            finally
+            {
+                mfServerApp.Disconnect();
             }
 
             return _securityandCorsSetting;
