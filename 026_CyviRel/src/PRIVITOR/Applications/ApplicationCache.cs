@@ -22,7 +22,7 @@ namespace PRIVITOR.Applications
         }
 
         /// <summary>
-        /// Single shared instance; the dictionary itself takes no lock.
+        /// Single shared instance; access to the dictionary is guarded by a lock on it.
         /// </summary>
         private static readonly ApplicationCache instance = new ApplicationCache();
 
@@ -40,6 +40,8 @@ namespace PRIVITOR.Applications
         /// <seealso cref="ApplicationProvider"/>
         public VaultApplications GetApplications(LogicContext logicContext,bool forceOsRead )
         {
+            lock (this.applicationsByVault)
+            {
             // The vault GUID is the cache key, so every vault keeps its own set of providers; with
             // forceOsRead the entry is rebuilt and replaced.
             if (forceOsRead ||  !this.applicationsByVault.ContainsKey(logicContext.Vault.GetGUID()))
@@ -53,6 +55,7 @@ namespace PRIVITOR.Applications
             }
 
             return this.applicationsByVault[logicContext.Vault.GetGUID()];
+            }
         }
 
         /// <summary>
@@ -65,7 +68,8 @@ namespace PRIVITOR.Applications
         {
             // Throws KeyNotFoundException if GetApplications has not yet been called for this
             // vault, since nothing here creates the entry.
-            var vaultApplications =  this.applicationsByVault[ logicContext.Vault.GetGUID()];
+            VaultApplications vaultApplications;
+            lock (this.applicationsByVault) { vaultApplications =  this.applicationsByVault[ logicContext.Vault.GetGUID()]; }
             // An unknown GUID triggers a full reload of the vault's applications before giving up,
             // so newly assigned applications are picked up.
             if (!vaultApplications.Providers.ContainsKey(appGUID))
