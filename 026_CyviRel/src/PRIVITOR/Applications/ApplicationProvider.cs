@@ -103,6 +103,8 @@ namespace PRIVITOR.Applications
         {
             // Copy the stream.
             var resStream = this.GetResource(resource);
+            if (resStream == null)
+                throw new NotFoundException(string.Format("Resource '{0}' not found in application", resource));
             // The resource stream is closed only after the copy succeeds; an exception while
             // copying leaves it open.
             resStream.CopyTo(stream);
