@@ -141,7 +141,7 @@ namespace PRIVITOR.Applications
             // Construct the application providers for everything.
             //
             var allAppPaths = Enumerable.Empty<string>().Union(downloadedApps).Union(AppsFromConfigSection.Select(app => app.ApplicationPath).ToList()).ToList();
-            var providers   = allAppPaths.Select(path => ApplicationProvider.GetProvider(path));
+            var providers   = allAppPaths.Select(path => ApplicationProvider.GetProvider(path)).ToList();
 
             // Providers are cleared only after all providers are built, so a failure while
             // building leaves the previous set in place.
