@@ -68,39 +68,50 @@ namespace PRIVITOR.Applications
         public override Stream GetResource(string resource)
         {
             // Open the archive for reading.
-            var zipFile = ZipFile.OpenRead(path);
-            var resourcePath = NormalizeResourcePath(resource);
+            using (var zipFile = ZipFile.OpenRead(path))
+            {
+                var resourcePath = NormalizeResourcePath(resource);
 
-            // Find the relative (inside vendor page application) path resource.
-            var zipResource = zipFile.Entries.FirstOrDefault(e => string.Equals(e.FullName, commonPath + resourcePath, StringComparison.OrdinalIgnoreCase));
-            if (zipResource == null)
-                throw new FileNotFoundException("Resource '" + resource + "' not found in the ZIP archive.");
+                // Find the relative (inside vendor page application) path resource.
+                var zipResource = zipFile.Entries.FirstOrDefault(e => string.Equals(e.FullName, commonPath + resourcePath, StringComparison.OrdinalIgnoreCase));
+                if (zipResource == null)
+                    throw new FileNotFoundException("Resource '" + resource + "' not found in the ZIP archive.");
 
-            return zipResource.Open();
+                var memory = new MemoryStream();
+                using (var entryStream = zipResource.Open())
+                    entryStream.CopyTo(memory);
+                memory.Position = 0;
+                return memory;
+            }
         }
 
         public override DateTime GetResourceModifiedTime(string resource)
         {
-            var zipFile = ZipFile.OpenRead(path);
-            var resourcePath = NormalizeResourcePath(resource);
+            using (var zipFile = ZipFile.OpenRead(path))
+            {
+                var resourcePath = NormalizeResourcePath(resource);
 
-            var zipResource = zipFile.Entries.FirstOrDefault(e => string.Equals(e.FullName, commonPath + resourcePath, StringComparison.OrdinalIgnoreCase));
-            if (zipResource == null)
-                return DateTime.UtcNow;
+                var zipResource = zipFile.Entries.FirstOrDefault(e => string.Equals(e.FullName, commonPath + resourcePath, StringComparison.OrdinalIgnoreCase));
+                if (zipResource == null)
+                    return DateTime.UtcNow;
 
-            return zipResource.LastWriteTime.UtcDateTime;
+                return zipResource.LastWriteTime.UtcDateTime;
+            }
         }
 
         public override void WriteTo(string resource, Stream stream)
         {
-            var zipFile = ZipFile.OpenRead(path);
-            var resourcePath = NormalizeResourcePath(resource);
+            using (var zipFile = ZipFile.OpenRead(path))
+            {
+                var resourcePath = NormalizeResourcePath(resource);
 
-            var zipResource = zipFile.Entries.FirstOrDefault(e => string.Equals(e.FullName, commonPath + resourcePath, StringComparison.OrdinalIgnoreCase));
-            // A missing resource writes nothing to the stream rather than throwing as GetResource
-            // does.
-            if (zipResource != null)
-                zipResource.Open().CopyTo(stream);
+                var zipResource = zipFile.Entries.FirstOrDefault(e => string.Equals(e.FullName, commonPath + resourcePath, StringComparison.OrdinalIgnoreCase));
+                // A missing resource writes nothing to the stream rather than throwing as GetResource
+                // does.
+                if (zipResource != null)
+                    using (var entryStream = zipResource.Open())
+                        entryStream.CopyTo(stream);
+            }
         }
     }
 }
