@@ -130,7 +130,7 @@ namespace PRIVITOR.RestHandlers
             {
                 // Update the metadata card of the object and return the new object properties
                 var objectID = property.ObjVer.ID;
-                int k = objectsUpdateInfo.MultipleObjectInfo.FindIndex(x => x.ObjVer.ID == objectID);
+                int k = objectsUpdateInfo.MultipleObjectInfo.IndexOf(property);
                 var mfilesObjVer = property.ObjVer.toMFType();
                 CyviRelAPI.ObjectVersionAndProperties objectVersionAndProperties = null;
                 CyviRelAPI.ObjectVersionAndProperties tempObjectVersion = null; 
@@ -146,16 +146,8 @@ namespace PRIVITOR.RestHandlers
                 }
                 else
                 {
-                    // A failed fetch falls back to whatever batch result was looked at, which may
-                    // be null or belong to another object.
-                    try
-                    {
-                        objectVersionAndProperties = LogicContext.Vault.ObjectOperations.GetObjectVersionAndProperties(mfilesObjVer,false);
-                    }
-                    catch
-                    {
-                        objectVersionAndProperties = tempObjectVersion;
-                    }
+                    // A failed fetch is passed on to the caller.
+                    objectVersionAndProperties = LogicContext.Vault.ObjectOperations.GetObjectVersionAndProperties(mfilesObjVer,false);
                 }
 
                 // Without a NamedACL in the request there is nothing to apply, so the version is
@@ -179,15 +171,19 @@ namespace PRIVITOR.RestHandlers
                 }
                 objectVersions[k] = ExtendedObjectVersion.CreateAndFillMissingExtensionsFromServer(objectVersion, objectVersionAndProperties.Properties, GetParameter("include", ""), LogicContext);
             }
-            // When none of the external items needed a change, their current latest versions are
-            // still returned. This keeps every input slot populated.
-            if (filesPropertiesToUpdate.Count == 0 && filesNewObjectUpdateInfo.MultipleObjectInfo.Count>0)
+            // External items that needed no change still return their current latest versions.
+            // This keeps every input slot populated.
+            if (filesNewObjectUpdateInfo.MultipleObjectInfo.Count>0)
             {
                 foreach (ObjectVersionPropertiesInfo property in filesNewObjectUpdateInfo.MultipleObjectInfo)
                 {
                     string externalObjectID = property.ObjVer.ExternalRepositoryObjectID.ToString();
                     string externalRepository = property.ObjVer.ExternalRepositoryName.ToString();
                     int index = objectsUpdateInfo.MultipleObjectInfo.FindIndex(x => x.ObjVer.ExternalRepositoryName == externalRepository && x.ObjVer.ExternalRepositoryObjectID == externalObjectID);
+                    if (objectVersions[index] != null)
+                    {
+                        continue;
+                    }
                     var mfilesObjVer = property.ObjVer.toMFType(); 
                     var objectVersionAndProperties = LogicContext.Vault.ObjectOperations.GetLatestObjectVersionAndProperties(mfilesObjVer.ObjID, true, false);
                     objectVersions[index] = ExtendedObjectVersion.CreateAndFillMissingExtensionsFromServer(objectVersionAndProperties, GetParameter("include", ""), LogicContext);
