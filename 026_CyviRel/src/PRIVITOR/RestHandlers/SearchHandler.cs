@@ -1143,6 +1143,11 @@ namespace PRIVITOR.RestHandlers
                     }
                 }
 
+                if (searchParams.ItemPerPage == 0)
+                {
+                    // No page size given: return all results on a single page.
+                    searchParams.ItemPerPage = Math.Max(1, searchResults.Items.Count());
+                }
                 int lastPage = (searchResults.Items.Count() - 1) / searchParams.ItemPerPage + 1;
                 int feedPos = 0;
 
