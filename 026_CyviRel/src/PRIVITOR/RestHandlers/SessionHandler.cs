@@ -124,7 +124,7 @@ namespace PRIVITOR.RestHandlers
 
             MivaLia.Options options = new MivaLia.Options(this.LogicContext);
 
-            if (userName.Equals(body.Username) && options.IsAutoLoginEnabled == true && encryptedPassword.Equals(body.Password) && body.Password.Length > 0)
+            if (body != null && userName.Equals(body.Username) && options.IsAutoLoginEnabled == true && encryptedPassword.Equals(body.Password) && body.Password.Length > 0)
                 body.Password = PRIVITOR.Utils.Security.Decrypt(encryptedPassword);
 
             this.LogicContext.LogIn(body);
@@ -567,6 +567,15 @@ namespace PRIVITOR.RestHandlers
                 {
                     // Ditto.
                     role = 0;
+                }
+
+                try
+                {
+                    if (vault != this.LogicContext.Connection.Vault)
+                        vault.LogOutSilent();
+                }
+                catch
+                {
                 }
 
                 if ((role & CyviRelAPI.MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl)
