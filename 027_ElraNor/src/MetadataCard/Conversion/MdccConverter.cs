@@ -736,7 +736,7 @@ namespace ElraNor.MetadataCard.Conversion
 				//  External Content Type.
 				lookup.Item.Reference = ident;
 			}
-			else if (ident?.SetAsID() == true)
+			else if (valueList.HasValue && ident?.SetAsID() == true)
 			{
 				//  May or may not be a value list item.
 				lookup.Item.Reference = new MFIdentifier($"({valueList}-{ident.UnsafeID})");
