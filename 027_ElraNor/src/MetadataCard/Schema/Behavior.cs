@@ -152,7 +152,7 @@ namespace ElraNor.MetadataCard.Schema
 		[CyviRel.VAF.Configuration.MFStructureReferenceAttribute(
 		 IsRequired = true,
 		 ChildRestrictReferenceTypes = new[] {
-			  CyviRel.VAF.Configuration.MFStructureReferenceAttribute.MFStructureReferenceType.ObjType},
+			  CyviRel.VAF.Configuration.MFStructureReferenceAttribute.MFStructureReferenceType.PropertyDef},
 		 HelpText = "$$cMDCBehaviorPlaceholder_pProperty"
 		)]
 		public PropertyValueSetter Property
