@@ -174,7 +174,7 @@ namespace ElraNor.Schema.VaultSettings.Client.ClassicWeb
 		/// Vault Settings Manager field "enableValueListFilterByProperty".
 		/// </summary>
 		[DataMember(Name = "enableValueListFilterByProperty", EmitDefaultValue = false, Order = 99)]
-		[JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Client_ClassicWeb_EnableValueListFilterByProperty", ShowWhen = ".parent._children{ .key === 'enableValueListFilterByProperty' && .value === true }", DefaultValue = false)]
+		[JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "Client_ClassicWeb_EnableValueListFilterByProperty", DefaultValue = false)]
 		[JsonMapping("RegistryJson", "$.Web.EnableValueListFilterByProperty")]
 		public System.Nullable<System.Boolean> EnableValueListFilterByProperty { get; set; }
 
