@@ -40,7 +40,7 @@ namespace ElraNor.Schema.VaultSettings.ExternalConnections.Whitelisting.Provider
         /// </summary>
         [DataMember(Name = "value", Order = 99, EmitDefaultValue = false)]
         [JsonConfEditor(Label = "$$$__Label", ChildName = "$$$__ChildLabel", HelpText = "$$$__HelpText", ResourceIdPrefix = "ExternalConnections_Whitelisting_Providers_Settings_Value")]
-        [JsonMapping("ServerJson", "$.MFServer.ExternalConnectionWhiteList.Providers[*].AllowedConfigurationValues[*].Value")]
+        [JsonMapping("ServerJson", "$.MFServer.ExternalConnectionWhiteList.Providers[*].AllowedConfigurationValues[*].Value[*]")]
         public List<String> Value { get; private set; } = new List<string>();
 
 	   /// <summary>
