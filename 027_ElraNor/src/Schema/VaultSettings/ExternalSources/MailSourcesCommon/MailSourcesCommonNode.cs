@@ -36,11 +36,11 @@ namespace ElraNor.Schema.VaultSettings.ExternalSources.MailSourcesCommon
 		public string GoogleServerName { get; set; }
 
 		/// <summary>
-		/// The default value includes ":993", and a colon is not a character the mask allows.
+		/// The default value includes ":993", and the mask allows an optional ":port" suffix.
 		/// </summary>
 		[DataMember(EmitDefaultValue = false, Name = "googleImap4ServerName", Order = 99)]
 		[JsonMapping("ServerJson", "$.MFServer.ExternalSources.MailSourcesCommon.GoogleImap4ServerName", JsonListMappingMode.None)]
-		[JsonConfEditor(DefaultValue = "imap.gmail.com:993", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "ExternalSources_MailSourcesCommon_GoogleImap4ServerName", RegExMask = "(?:[a-z0-9](?:[a-z0-9-]{0,61}[a-z0-9])?\\.)+[a-z0-9][a-z0-9-]{0,61}[a-z0-9]")]
+		[JsonConfEditor(DefaultValue = "imap.gmail.com:993", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "ExternalSources_MailSourcesCommon_GoogleImap4ServerName", RegExMask = "(?:[a-z0-9](?:[a-z0-9-]{0,61}[a-z0-9])?\\.)+[a-z0-9][a-z0-9-]{0,61}[a-z0-9](?::[0-9]{1,5})?")]
 		public string GoogleImap4ServerName { get; set; }
 
 		[DataMember(EmitDefaultValue = false, Name = "mailServiceTimeout", Order = 99)]
