@@ -155,7 +155,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Faceting
         [JsonMapping("FacetJson", "$.facetSources[*].exclude.ids")]
         [JsonConfEditor(Label = "$$$__Label", HelpText = "$$$__HelpText", ShowWhen = ".parent{ ._children {.key == 'excludeValueIDs' && ( .value || .value === '' || .value === false || .value === 0 || .value.length === 0 ) } && ._children{.key == 'type' && .value == 'VL' }  || ._children{.key == 'type' && .value == 'PD' } }", ResourceIdPrefix = "Search_Facets_ExcludeValueIDs")]
         [DataMember(Name = "excludeValueIDs", EmitDefaultValue = false, Order = 99)]
-        public List<int> ExcludeValueIDs { get; }
+        public List<int> ExcludeValueIDs { get; set; }
 
         /// <summary>
         /// A fresh GUID per instance; ClearOnCopy keeps copied facets from sharing one.
