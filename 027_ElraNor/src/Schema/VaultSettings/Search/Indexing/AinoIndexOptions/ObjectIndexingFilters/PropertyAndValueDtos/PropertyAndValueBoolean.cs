@@ -19,7 +19,7 @@ namespace ElraNor.Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ObjectIn
         /// </summary>
         [Security(ChangeBy = SecurityAttribute.UserLevel.Admin)]
         [MFPropertyDef(Required = false, ObjectType = typeof(bool), Datatypes = new[] { GalreNixType.MFDatatypeBoolean })]
-        [MFStructureReference(RestrictReferenceTypes = new MFStructureReferenceAttribute.MFStructureReferenceType[] { MFStructureReferenceAttribute.MFStructureReferenceType.Objecttype, MFStructureReferenceAttribute.MFStructureReferenceType.ValueList }, Label = "Property", HelpText = "Select which property you want to use in filtering.")]
+        [MFStructureReference(RestrictReferenceTypes = new MFStructureReferenceAttribute.MFStructureReferenceType[] { MFStructureReferenceAttribute.MFStructureReferenceType.PropertyDef, MFStructureReferenceAttribute.MFStructureReferenceType.BuiltInPropertyDef }, Label = "Property", HelpText = "Select which property you want to use in filtering.")]
         [DataMember(Name = "propertyIdentifierBoolean", EmitDefaultValue = false, Order = 1)]
         [JsonMapping("IndexJson", "$.Indices[*].ObjectIndexingFilters[*].PropertyIdentifierBoolean")]
         public MFIdentifier PropertyIdentifier { get; set; }
