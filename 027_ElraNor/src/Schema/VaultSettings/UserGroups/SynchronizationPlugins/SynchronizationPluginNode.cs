@@ -33,21 +33,21 @@ namespace ElraNor.Schema.VaultSettings.UserGroups.SynchronizationPlugins
         /// Azure AD node to be used for Synchronization.
         /// </summary>
         [DataMember(Order = 3)]
-        [JsonConfEditor(Hidden = true, ShowWhen = ".parent._children{.key == 'PluginType' && .value == 'AzureAd' }", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "UserGroups_SynchronizationPlugins_AzureAd")]
+        [JsonConfEditor(Hidden = true, ShowWhen = ".parent._children{.key == 'pluginType' && .value == 'AzureAd' }", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "UserGroups_SynchronizationPlugins_AzureAd")]
         public AzureAdConfiguration AzureAdConfiguration { get; set; }
 
         /// <summary>
         /// Okta node to be used for Synchronization.
         /// </summary>
         [DataMember(Order = 4)]
-        [JsonConfEditor(Hidden = true, ShowWhen = ".parent._children{.key == 'PluginType' && .value == 'Okta' }", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "UserGroups_SynchronizationPlugins_Okta")]
+        [JsonConfEditor(Hidden = true, ShowWhen = ".parent._children{.key == 'pluginType' && .value == 'Okta' }", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "UserGroups_SynchronizationPlugins_Okta")]
         public OktaConfiguration OktaConfiguration { get; set; }
 
         /// <summary>
         /// Ldap node to be used for Synchronization.
         /// </summary>
         [DataMember(Order = 5)]
-        [JsonConfEditor(Hidden = true, ShowWhen = ".parent._children{.key == 'PluginType' && .value == 'Ldap' }", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "UserGroups_SynchronizationPlugins_Ldap")]
+        [JsonConfEditor(Hidden = true, ShowWhen = ".parent._children{.key == 'pluginType' && .value == 'Ldap' }", Label = "$$$__Label", HelpText = "$$$__HelpText", ResourceIdPrefix = "UserGroups_SynchronizationPlugins_Ldap")]
         public LdapConfiguration LdapConfiguration { get; set; }
     }
 }
