@@ -235,7 +235,7 @@ namespace CyviRel.AinoMetadata
                                 // The comparison is ">=", so on equal confidence a later
                                 // suggestion replaces an earlier one. Example: 0.90 then 0.90
                                 // keeps the second.
-                                if (suggestion.Confidence >= bestConfidence)
+                                if (suggestion.Confidence >= Math.Max(bestConfidence, this.smartClassifierConfidence))
                                 {
                                     bestSuggestion = temp;
                                     bestConfidence = temp.Confidence;
