@@ -177,7 +177,10 @@ namespace CyviRel.AinoMetadata.Dashboard
 
 				// The returned list should be immutable because Blazor server
 				// may render the data concurrently.
-				return requestHistoryData.ToImmutableList();
+				lock (dataStoreLock)
+				{
+					return requestHistoryData.ToImmutableList();
+				}
 			}
 		}
 
@@ -186,15 +189,14 @@ namespace CyviRel.AinoMetadata.Dashboard
 		/// </summary>
 		public void AddRequestHistory(ExtractMetadataResult item)
         {
-            requestHistoryData.Add(item);
-
-            // This removes from the front, which holds the oldest entries only while the list is
-            // in insertion order.
-            while (requestHistoryData.Count > QueueLength)
-                requestHistoryData.RemoveAt(0);
-
 			lock (dataStoreLock)
 			{
+				requestHistoryData.Add(item);
+
+				// This removes the entry with the oldest timestamp, whatever the list order.
+				while (requestHistoryData.Count > QueueLength)
+					requestHistoryData.Remove(requestHistoryData.OrderBy(x => x.Timestamp).First());
+
 				pendingRequestHistoryUpdates.Add(item);
 			}
 			
