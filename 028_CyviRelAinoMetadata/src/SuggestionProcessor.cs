@@ -141,13 +141,13 @@ namespace CyviRel.AinoMetadata
                     else if (suggestion.DataType == PropertyDataType.Lookup || suggestion.DataType == PropertyDataType.MultiValueLookup)
                     {
                         // Matches when any selected lookup has the same value list and item. A
-                        // lookup suggestion without ValueListId throws here, because .Value is
-                        // read on an empty nullable.
+                        // lookup suggestion without ValueListId never matches here.
                         comparison = existingProperty
                             .Value
                             .GetValueAsLookups()
                             .Cast<Lookup>()
-                            .Any(x => x.ObjectType == suggestion.ValueListId.Value
+                            .Any(x => suggestion.ValueListId.HasValue
+                                    && x.ObjectType == suggestion.ValueListId.Value
                                     && suggestion.ValueListItemId.HasValue
                                     && x.Item == suggestion.ValueListItemId.Value);
                     }
