@@ -168,9 +168,11 @@ public class AmbMonitoringModeComponent : MonitoringModeComponent<AmbInstanceMod
     var scenarioState = state.AmbScenarioState;
 
     // Fire-and-forget: the search runs in the background so the caller's cycle and its locks
-    // return right away. Errors inside this task are never observed here.
+    // return right away. Errors inside this task are logged here.
     _ = Task.Run(async () =>
     {
+      try
+      {
       lock (instanceModel.LockObject)
       {
         // Stays false until the search below finishes, so callers can tell a search is in
@@ -191,8 +193,8 @@ public class AmbMonitoringModeComponent : MonitoringModeComponent<AmbInstanceMod
           }
 
           // Once the history holds the configured number of runs, the oldest kept run time becomes
-          // a watchdog entry. With an amount of 3 and three runs stored, index 0 is taken, which
-          // is the oldest of the three.
+          // a watchdog entry. With an amount of 3 and three runs stored, the last index is taken,
+          // which is the oldest of the three.
           if (!scenarioState.ContainsWatchdogEntry &&
               scenarioState.LastRuns.Count >= (instanceModel.ConfigCanBeNull?.WatchdogConfiguration
                                                  .SearchNewObjectLastRunsAmount ??
@@ -200,10 +202,7 @@ public class AmbMonitoringModeComponent : MonitoringModeComponent<AmbInstanceMod
           {
             // we are about to run for the Xth time, so add the watchdog entry
             scenarioState.WatchDogs.Insert(0,
-              scenarioState.LastRuns[scenarioState.LastRuns.Count -
-                                     (instanceModel.ConfigCanBeNull?.WatchdogConfiguration
-                                        .SearchNewObjectLastRunsAmount ??
-                                      WatchdogConfiguration.DefaultSearchLastRuns)]);
+              scenarioState.LastRuns[scenarioState.LastRuns.Count - 1]);
           }
         }
 
@@ -224,6 +223,11 @@ public class AmbMonitoringModeComponent : MonitoringModeComponent<AmbInstanceMod
         searchParams.SkipAddingAnalyzed, searchParams.CheckDuplicates, searchParams.ProcessEmptyFiles,
         searchParams.ProcessMdfs, ManagedObjectUtilities.ProcessObjectVersions, AnalyzeOrEstimateObjectVersions,
         lastSearchDate);
+      }
+      catch (Exception ex)
+      {
+        instanceModel.Logger?.Warn($"Monitoring search failed: {ex}");
+      }
 
       lock (instanceModel.LockObject)
       {
