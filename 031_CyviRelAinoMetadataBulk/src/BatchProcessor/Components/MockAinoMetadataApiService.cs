@@ -251,10 +251,9 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             }
 
             var batchId = Guid.Parse(request.BatchId);
-            // Existence is decided by jobResults, but the lookup reads jobStatuses. After
-            // CancelBatchAsync removes only the statuses, the ContainsKey check still passes and
-            // the indexer throws KeyNotFoundException.
-            if (jobResults.ContainsKey(batchId))
+            // Existence requires entries in both jobResults and jobStatuses, because
+            // CancelBatchAsync removes only the statuses.
+            if (jobResults.ContainsKey(batchId) && jobStatuses.ContainsKey(batchId))
             {
                 // Hands out at most Limit jobs that are still vault-Pending and moves them to
                 // Fetched. A repeated call returns the next set rather than the same jobs. A
@@ -305,9 +304,9 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
             var result = new GetBatchStatusResponse();
 
             // BatchSize counts results, while the state counts come from jobStatuses.
-            // PopulateJobStates reads jobStatuses[batchId] directly, so a cancelled batch throws
-            // here too.
-            if (jobResults.ContainsKey(batchId))
+            // PopulateJobStates reads jobStatuses[batchId] directly, so a cancelled batch is
+            // reported as not existing.
+            if (jobResults.ContainsKey(batchId) && jobStatuses.ContainsKey(batchId))
             {
                 result.HttpStatusCode = 200;
                 result.Success = true;
