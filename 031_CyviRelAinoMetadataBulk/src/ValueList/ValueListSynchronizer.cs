@@ -267,9 +267,21 @@ namespace CyviRel.AinoMetadataBulk.ValueList
 
                 foreach (var def in ambConfig.AinoMetadataScenarioConfiguration.PropertiesAndStrategies)
                 {
-                    // Unlike the loop in GatherAndTransmitDataAsync, a property that fails to
-                    // resolve here is not caught and aborts the whole call.
-                    var propDef = MFIdentifierHelper.ResolvePropertyDef(def.Property, vault, logger);
+                    // As in the loop in GatherAndTransmitDataAsync, a property that fails to
+                    // resolve here is logged and skipped.
+                    CyviRelAPI.PropertyDef propDef;
+                    try
+                    {
+                        propDef = MFIdentifierHelper.ResolvePropertyDef(def.Property, vault, logger);
+                    }
+                    catch (Exception e)
+                    {
+                        logger.Warn(e,
+                            $"Value list synchronizer skipping property " +
+                            $"(ID={def.Property.UnsafeID}) " +
+                            $"as it is not able to be retrieved from the vault.");
+                        continue;
+                    }
                     result[propDef.ID] = def;
                 }
             }
