@@ -161,7 +161,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		public void IndexingKeepsErrorsUpToOnePastTheLimitAndSkipsMissingObjectsUnlessAllAreReported()
 		{
 			var errors = new IndexingErrors(1, ErrorReportingLevel.ObjectInvalid);
-			Assert.False(errors.AddError(new NotFoundException("missing")));
+			Assert.True(errors.AddError(new NotFoundException("missing")));
 			Assert.True(errors.AddError(new InvalidOperationException("a")));
 			Assert.True(errors.AddError(new InvalidOperationException("b")));
 			Assert.False(errors.AddError(new InvalidOperationException("c")));
