@@ -94,6 +94,13 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			Assert.Equal(Enumerable.Range(0, 7), ReadAll(new DataItemCache(source)));
 			Assert.Equal(new[] { 3, 3, 3 }, source.BatchSizes);
 
+			// One item set after an unfinished enumeration is the whole data set: nothing more is fetched.
+			var cache = new DataItemCache(source);
+			cache.MoveFirst();
+			Assert.True(cache.SetOneItem(new DataItem()));
+			Assert.False(cache.MoveNext());
+			Assert.Equal(4, source.BatchSizes.Count);
+
 			// No declared size (or one below 1) takes batches of 100; an empty source ends at once.
 			var undeclared = new NumberSource(150, 0);
 			Assert.Equal(150, ReadAll(new DataItemCache(undeclared)).Count);
