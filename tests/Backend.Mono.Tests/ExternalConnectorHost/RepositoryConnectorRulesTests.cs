@@ -57,6 +57,10 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			var whitelisted = new ObjectTypeFilteringOptions(new ObjectFilteringOption[0], new[] { new ObjectFilteringOption { Extension = "pdf" } });
 			Assert.False(whitelisted.ShouldExcludeByExtension("PDF"));
 			Assert.True(whitelisted.ShouldExcludeByExtension("docx"));
+
+			// An allow list alone enables the filter; an object without an extension is checked like any other.
+			Assert.True(whitelisted.Enabled);
+			Assert.False(excluded.ShouldExcludeByExtension(null));
 		}
 
 		/// <summary>A crawler over numbered objects whose position is the number of objects it has returned.</summary>
