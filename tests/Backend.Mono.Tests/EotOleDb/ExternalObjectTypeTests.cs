@@ -84,6 +84,21 @@ namespace Backend.Mono.Tests.EotOleDb
 		}
 
 		[Fact]
+		public void ColumnsOfTheSameNameKeepTheirOwnPositions()
+		{
+			Start(config => config["customConfiguration"]["select"] = "SELECT id, name, city, modified, city AS name FROM customers ORDER BY id");
+			var connection = server.Host.ExternalObjectTypeHost.GetExternalObjectTypeDS(101, ConnectionString).OpenExternalConnection(Guid.Empty, ConnectionString);
+			try
+			{
+				Assert.Equal(new[] { 0, 1, 2, 3, 4 }, connection.GetAvailableColumnsList().Select(c => c.Ordinal));
+			}
+			finally
+			{
+				connection.CloseExternalConnection();
+			}
+		}
+
+		[Fact]
 		public void DeltaGivesTheRowsChangedSinceTheLastRefreshAndDropsTheDeleted()
 		{
 			var eot = Start();
