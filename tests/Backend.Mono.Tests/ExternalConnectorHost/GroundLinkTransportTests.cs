@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Lifetime;
 using System.Threading;
 using CyviRel.Common.Types;
 using CyviRel.ExternalConnectorHost.GroundLink;
@@ -21,6 +22,17 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
         public byte[] Echo(byte[] data) => data;
         public void Slow() => Thread.Sleep(3000);
         public override object InitializeLifetimeService() => null;
+    }
+
+    /// <summary>An object whose lease runs out after half a second unless a sponsor renews it.</summary>
+    public class ShortLeaseTarget : MarshalByRefObject
+    {
+        public override object InitializeLifetimeService()
+        {
+            var lease = (ILease)base.InitializeLifetimeService();
+            lease.InitialLeaseTime = TimeSpan.FromMilliseconds(500);
+            return lease;
+        }
     }
 
     /// <summary>
@@ -129,6 +141,19 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             var builder = new GroundLinkMessageBuilder();
             builder.ProcessMessageReceived(connection.Sent[0], out _);
             Assert.Throws<InvalidDataException>(() => builder.ProcessMessageReceived(connection.Sent[2], out _));
+        }
+
+        [Fact]
+        public void SponsoredObjectOutlivesItsLease()
+        {
+            // The lease manager asks the sponsor for a renewal while the lease is Renewing.
+            var pollTime = LifetimeServices.LeaseManagerPollTime;
+            LifetimeServices.LeaseManagerPollTime = TimeSpan.FromMilliseconds(100);
+            var target = new ShortLeaseTarget();
+            new CancelableServerSideSponsor().Register(target);
+            Thread.Sleep(2000);
+            LifetimeServices.LeaseManagerPollTime = pollTime;
+            Assert.Equal(LeaseState.Active, ((ILease)target.GetLifetimeService()).CurrentState);
         }
 
         /// <summary>A connection whose other side takes split and compressed messages, keeping what is sent.</summary>
