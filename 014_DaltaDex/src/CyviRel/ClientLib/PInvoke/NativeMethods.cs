@@ -126,12 +126,17 @@ namespace CyviRel.ClientLib.PInvoke
             // accepts only that count.
             this.ulVersion = SecBuffer.SECBUFFER_VERSION;
             this.cBuffers = 1;
-            using (SecBuffer secBuffer = new SecBuffer(type, bufferSize))
+            SecBuffer secBuffer = new SecBuffer(type, bufferSize);
+            try
             {
-                // Dispose at the end of the using frees nothing, because IntoIntPtr has already
+                // Dispose in the finally frees nothing, because IntoIntPtr has already
                 // cleared pvBuffer. Ownership passes to pBuffers and is released by this
                 // descriptor's Dispose.
                 this.pBuffers = secBuffer.IntoIntPtr();
+            }
+            finally
+            {
+                secBuffer.Dispose();
             }
         }
 
@@ -147,9 +152,14 @@ namespace CyviRel.ClientLib.PInvoke
 
             // The data is copied into unmanaged memory. Passing a null array throws
             // ArgumentNullException or NullReferenceException from the SecBuffer constructor.
-            using (SecBuffer secBuffer = new SecBuffer(type, data))
+            SecBuffer secBuffer = new SecBuffer(type, data);
+            try
             {
                 this.pBuffers = secBuffer.IntoIntPtr();
+            }
+            finally
+            {
+                secBuffer.Dispose();
             }
         }
 
