@@ -248,5 +248,19 @@ namespace Backend.Tests.DaltaDex
 			var internalZone = JsonDocument.Parse(await Http.GetStringAsync($"discoveryurl?discoveryURL={Uri.EscapeDataString(editor.Url + "/hosting/discovery")}&isInternalURL=true")).RootElement;
 			Assert.Equal("https://office.internal/we/edit.aspx?IsLicensedUser=1", Assert.Single(internalZone.EnumerateObject()).Value.GetString());
 		}
+
+		[Fact]
+		public async Task ABrowsersPreflightForTheDiscoveryUrlMaySendContentType()
+		{
+			var preflight = new HttpRequestMessage(HttpMethod.Options, "discoveryurl");
+			preflight.Headers.Add("Origin", "https://client.example");
+			preflight.Headers.Add("Access-Control-Request-Method", "GET");
+			preflight.Headers.Add("Access-Control-Request-Headers", "content-type");
+
+			var response = await Http.SendAsync(preflight);
+
+			var allowed = response.Headers.GetValues("Access-Control-Allow-Headers").SelectMany(value => value.Split(',')).Select(name => name.Trim());
+			Assert.Contains("Content-Type", allowed, StringComparer.OrdinalIgnoreCase);
+		}
 	}
 }
