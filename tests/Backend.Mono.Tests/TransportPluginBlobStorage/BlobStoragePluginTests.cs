@@ -42,6 +42,23 @@ namespace Backend.Mono.Tests.TransportPluginBlobStorage
         }
 
         [Fact]
+        public void WithoutTheReadyCheckADirectoryThatHasAnIgnoreFileButNoReadyFileIsSkipped()
+        {
+            var configuration = "BlobStorage{" + azurite.PluginOptions("plugin-b", out _) + "}";
+            var package = Path.Combine(FileTree.NewFolder(), "pkg2");
+            FileTree.Write(package, ("a.ebin", 10));
+            var options = new TransportOptions { CheckReadyFileExistence = false };
+            new TransportInitializer().Initialize(package, configuration).UploadDirectory(options);
+
+            var downloader = new TransportInitializer().Initialize(FileTree.NewFolder(), configuration);
+            downloader.FinalizeDownload("Imported_test", "pkg2");
+            options.IgnoreFileName = "Imported_test";
+            options.CheckIgnoreFileExistence = true;
+
+            Assert.Empty(downloader.DownloadDirectories(options));
+        }
+
+        [Fact]
         public void AnUnknownPluginIsRefused()
         {
             var error = Assert.Throws<ApplicationException>(() => new TransportInitializer().Initialize(FileTree.NewFolder(), "NoSuchTransport{x}"));
