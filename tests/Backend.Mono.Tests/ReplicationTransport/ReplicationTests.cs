@@ -6,6 +6,7 @@ using System.Threading;
 using CyviRel.Common;
 using CyviRel.IntermediateReplication;
 using CyviRel.ReplicationTransport;
+using StreamSplitter;
 using Xunit;
 
 namespace Backend.Mono.Tests.ReplicationTransport
@@ -67,6 +68,16 @@ namespace Backend.Mono.Tests.ReplicationTransport
             transport.ProcessPackagesFinalize(imported, connection);
             Assert.False(File.Exists(Path.Combine(imported, "TransportSignal")));
             Assert.Equal(0, transport.GetExternalDirectories(connection, VaultGuid).Count);
+        }
+
+        [Fact]
+        public void AWriteLongerThanAFragmentFillsEachFragmentToItsSize()
+        {
+            var folder = FileTree.NewFolder();
+            var split = new SplitStream(100, "MFREPacket", folder);
+            split.Write(new byte[250], 0, 250);
+            split.Close();
+            Assert.Equal(new long[] { 100, 100, 50 }, Enumerable.Range(0, 3).Select(i => new FileInfo(Path.Combine(folder, "MFREPacket" + i + ".ebin")).Length));
         }
 
         [Fact]
