@@ -1667,12 +1667,14 @@ namespace GARTANO
                     ObjectClass objClass = null;
                     foreach(var oCls in objTypeClasses)
                     {
-                        if(hasClassProp && oCls.ID == classId || oCls.DefaultClass)
+                        if(hasClassProp ? oCls.ID == classId : oCls.DefaultClass)
                         {
                             objClass = oCls;
                             break;
                         }
                     }
+                    if(objClass == null)
+                        objClass = objTypeClasses.FirstOrDefault(c => c.DefaultClass);
                     if(!hasClassProp)
                     {
                         CyviRelAPI.PropertyValue classProp = new PropertyValueClass();
