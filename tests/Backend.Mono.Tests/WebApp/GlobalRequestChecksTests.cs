@@ -52,6 +52,10 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Equal(404, status);
             Assert.Contains("\"Status\":404", body);
             Assert.Equal(405, session.Send("DELETE", "/REST/server/version").status);
+            // A page that does not exist fails before session state is acquired; the site's error handling still sends the caller on.
+            var (pageStatus, _, pageHeaders) = session.SendBytes("GET", "/nosuch.aspx", null, null);
+            Assert.Equal(302, pageStatus);
+            Assert.Contains("login.aspx?error=true", pageHeaders["Location"]);
         }
     }
 }
