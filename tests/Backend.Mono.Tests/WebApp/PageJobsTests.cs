@@ -56,6 +56,10 @@ namespace Backend.Mono.Tests.WebApp
             var (unknown, _, unknownHeaders) = session.SendBytes("GET", "/openfile.aspx?docid=" + id + "&fileid=999", null, null);
             Assert.Equal(302, unknown);
             Assert.Equal(200, session.Send("GET", new System.Uri(unknownHeaders["Location"]).PathAndQuery).status);
+            // A link cut short: sent to the error, not answered with an empty page.
+            var (cut, _, cutHeaders) = session.SendBytes("GET", "/openfile.aspx?V=m-files/show", null, null);
+            Assert.Equal(302, cut);
+            Assert.Contains("login.aspx?error=true", cutHeaders["Location"]);
         }
 
         [Fact]
