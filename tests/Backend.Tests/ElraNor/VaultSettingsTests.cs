@@ -132,6 +132,15 @@ namespace Backend.Tests.ElraNor
 		}
 
 		[Fact]
+		public void PluginSectionsShowForThePluginTypeChosen()
+		{
+			var plugin = JObject.Parse(vault.Request(1, "VaultSettings", "GetConfigurationSchema")).SelectToken("properties.userGroups.properties.groupSynchronization.properties");
+			Assert.NotNull(plugin["pluginType"]);
+			foreach (var section in new[] { "AzureAdConfiguration", "OktaConfiguration", "LdapConfiguration" })
+				Assert.Contains(".key == 'pluginType'", (string)plugin[section]["showWhen"]);
+		}
+
+		[Fact]
 		public void LicensedSchemaMembersFollowTheLicencesTakenInUse()
 		{
 			string[] EventLogMembers() => JObject.Parse(vault.Request(1, "VaultSettings", "GetConfigurationSchema"))
