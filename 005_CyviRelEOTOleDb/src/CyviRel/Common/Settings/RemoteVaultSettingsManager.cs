@@ -99,9 +99,8 @@ namespace CyviRel.Common.Settings
 							neededValues[nvt].Add(namesp,
 								nvsVnvs.GetNamedValues(nvt, namesp));
 						}
-						// Throws if the key is absent from the namespace; the finally block still
-						// releases the COM object.
-						jsonString = neededValues[nvt][namesp][key].ToString();
+						// A key absent from the namespace gives null, which leaves the group unset.
+						jsonString = neededValues[nvt][namesp][key]?.ToString();
 					}
 					// A null ToString result leaves that group's cache entry unchanged.
 					if (jsonString != null)
@@ -155,9 +154,8 @@ namespace CyviRel.Common.Settings
 
 						// and get the values
 						nvsVnvs = vault.NamedValueStorageOperations;
-						// Throws if the key is missing; the finally block still releases the COM
-						// object.
-						jsonString = nvsVnvs.GetNamedValues(nvt, namesp)[key].ToString();
+						// A missing key gives null, which leaves the cache untouched.
+						jsonString = nvsVnvs.GetNamedValues(nvt, namesp)[key]?.ToString();
 					}
 				}
 
