@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using CyviRelAPI;
 using Microsoft.ClearScript;
 using Microsoft.ClearScript.JavaScript;
 using VAF.ClearScriptV8.Conf;
 using VAF.ClearScriptV8.Script;
+using VAF.ClearScriptV8.Script.Modules;
 using Xunit;
 
 namespace Backend.Tests.ClearScriptV8
@@ -70,6 +72,18 @@ namespace Backend.Tests.ClearScriptV8
 
 			Assert.Equal(2, builder.Built.Count);
 			Assert.All(builder.Built, e => Assert.True(e.Ran && e.Disposed));
+		}
+
+		[Fact]
+		public void WaitForAsyncCompletionEndsWhenTheRunsTimeoutCancels()
+		{
+			using var module = new AsyncModule();
+			((Action)module.GetExports()["requestAsyncCompletion"])();
+
+			var wait = Task.Run(() => module.WaitForScriptCompletion(new CancellationToken(true)));
+
+			Assert.True(wait.ContinueWith(_ => { }).Wait(TimeSpan.FromSeconds(30)));
+			Assert.IsAssignableFrom<OperationCanceledException>(wait.Exception?.GetBaseException());
 		}
 
 		[Fact]
