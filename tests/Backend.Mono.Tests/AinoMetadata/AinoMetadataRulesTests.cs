@@ -60,5 +60,18 @@ namespace Backend.Mono.Tests.AinoMetadata
 			// A multi-value property takes both.
 			Assert.Equal(new[] { true, true }, Facts(Suggestion(1, PropertyDataType.MultiValueLookup, 0.9, 1), Suggestion(1, PropertyDataType.MultiValueLookup, 0.95, 2)));
 		}
+
+		[Fact]
+		public void ALookupSuggestedByTextOnlyIsNotTheValueTheObjectHas()
+		{
+			var values = new CyviRelAPI.PropertyValuesClass();
+			var value = new CyviRelAPI.PropertyValueClass { PropertyDef = 1 };
+			value.TypedValue.SetValue(CyviRelAPI.GalreNixType.MFDatatypeLookup, new CyviRelAPI.LookupClass { ObjectType = 100, Item = 1 });
+			values.Add(-1, value);
+			var processor = new SuggestionProcessor(LogManager.GetLogger<AinoMetadataRulesTests>(), new IntelligenceServiceDeclaration(), null, 0.8);
+
+			Assert.True(processor.CheckPropertyExistsWithSameValue(Suggestion(1, PropertyDataType.Lookup, 0.9, 1), values));
+			Assert.False(processor.CheckPropertyExistsWithSameValue(new PropertySuggestion { Id = 1, DataType = PropertyDataType.Lookup, TextData = "Acme" }, values));
+		}
 	}
 }
