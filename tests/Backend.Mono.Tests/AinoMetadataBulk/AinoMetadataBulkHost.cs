@@ -231,9 +231,16 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		public static bool VaultApplicationValueListIndexed(this AmbService service, int valueList) =>
 			service.Application().ValueListSynchronizerStateIndexed(valueList);
 
+		/// <summary>How many of the configuration's properties the value-list synchronization takes.</summary>
+		public static int ValueListPropertiesTaken(this AmbService service, AmbConfiguration configuration) =>
+			service.Application().ValueListSynchronizer().GetConfiguredValueListProperties(new[] { configuration }).Count();
+
+		private static CyviRel.AinoMetadataBulk.ValueList.ValueListSynchronizer ValueListSynchronizer(this CyviRel.AinoMetadataBulk.Application application) =>
+			(CyviRel.AinoMetadataBulk.ValueList.ValueListSynchronizer)typeof(CyviRel.AinoMetadataBulk.Application).GetProperty("ValueListSynchronizer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(application);
+
 		private static bool ValueListSynchronizerStateIndexed(this CyviRel.AinoMetadataBulk.Application application, int valueList)
 		{
-			var synchronizer = typeof(CyviRel.AinoMetadataBulk.Application).GetProperty("ValueListSynchronizer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(application);
+			var synchronizer = application.ValueListSynchronizer();
 			var state = synchronizer.GetType().GetProperty("State", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(synchronizer);
 			var indexed = (System.Collections.Generic.IDictionary<int, int>)state.GetType().GetProperty("ItemsIndexedComplete").GetValue(state);
 			return indexed != null && indexed.ContainsKey(valueList);

@@ -157,6 +157,13 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
+		public void AConfiguredPropertyTheVaultNoLongerHasIsLeftOutOfTheValueListSync()
+		{
+			Assert.Equal(1, host.InApplication(_ => AinoMetadataBulkHost.Service.ValueListPropertiesTaken(
+				AinoMetadataBulkHost.Configuration("Gone", 0, "PD.Gone", "PD.Category"))));
+		}
+
+		[Fact]
 		public void JobsRefusedForTheQuotaAreRetriedAndThenLeft()
 		{
 			var documents = Enumerable.Range(1, 3).Select(i => host.AddDocument(cls, "Q" + i, "Quota " + i)).ToList();
