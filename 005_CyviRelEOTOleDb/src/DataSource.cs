@@ -324,7 +324,7 @@ namespace CyviRel.EOT.OleDb
             {
                 // The preview reads at most 10 items, and the row loop below uses the same limit.
                 // GetItemCount is a separate call that counts the full set.
-                data = connection.GetFirstItems(10, out var errorage);
+                data = connection.GetFirstItems(10, out var moreAvailable);
                 rowCount = connection.GetItemCount();
                 connection.CloseConnection();
             }
