@@ -808,7 +808,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                     method));
             }
 
-            // #11201 - Restrict number of connections when AddConfiguration is called.
+            // Restrict number of connections when AddConfiguration is called.
             if (target is CyviRel.Extensibility.ExternalRepositories.IRepositoryConnectorService && method == "AddConfiguration")
             {
                 if (this.settingsManager == null)
@@ -829,11 +829,10 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
                 if (this.GetAllDefinedRepositoryConnections(vault).Count() >= maxNumberOfConnections)
                     throw new Exception(ErrorStrings.MaxNumberOfConnectionsReached);
             }
-            // #11201 - End
 
             string str = target.ExecuteExtensionMethod(operationContext, instance, method, input);
 
-            // #11202 -- Only send analytics for relevant events not from the black list
+            // Only send analytics for relevant events not from the black list
             if (this.CanVaultAppMethodBeSent(appInfo.VaultApplicationInfo.Guid, appInfo.VaultApplicationInfo.Name, method))
             {
                 // Capture analytics for this action.
@@ -890,7 +889,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting
             if (string.IsNullOrEmpty(vaultAppName) || string.IsNullOrEmpty(method))
                 return false;
 
-            // #12150 - Only keep reporting from trusted vault apps.
+            // Only keep reporting from trusted vault apps.
             bool isTrustedVaultApp = TrustedVaultAppHelper.TrustedVaultApps.Contains(vaultAppGuid);
             // Only applications on the known list report analytics. Method names are upper-cased
             // before the blacklist check, so that check ignores case.

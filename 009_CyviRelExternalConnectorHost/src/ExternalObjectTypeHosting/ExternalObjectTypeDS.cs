@@ -136,7 +136,7 @@ namespace CyviRel.ExternalConnectorHost.ExternalObjectTypeHosting
           .OpenConnection(
             new OperationContext()
             {
-              TransactionVault = ApplicationHost.ServerVaultDataAccess.Vault // GH2125 find the remote vault of this service to re-use it in the remote service call context
+              TransactionVault = ApplicationHost.ServerVaultDataAccess.Vault // find the remote vault of this service to re-use it in the remote service call context
             },
             instanceId, 
             null );
@@ -147,7 +147,7 @@ namespace CyviRel.ExternalConnectorHost.ExternalObjectTypeHosting
         service.OpenConnection(         
           new OperationContext()
           {
-            TransactionVault = ApplicationHost.ServerVaultDataAccess.Vault // GH2125 find the remote vault of this service to re-use it in the remote service call context
+            TransactionVault = ApplicationHost.ServerVaultDataAccess.Vault // find the remote vault of this service to re-use it in the remote service call context
           }, ObjectTypeId, externalAuthenticationProperties, false) );
     }
 
@@ -156,7 +156,7 @@ namespace CyviRel.ExternalConnectorHost.ExternalObjectTypeHosting
       GetBaseService().GetConfigurationInfo(
         new OperationContext()
         {
-          TransactionVault = ApplicationHost.ServerVaultDataAccess.Vault // GH2125 find the remote vault of this service to re-use it in the remote service call context
+          TransactionVault = ApplicationHost.ServerVaultDataAccess.Vault // find the remote vault of this service to re-use it in the remote service call context
         }, ObjectTypeId, out var identifier, out var _ );
       // Keeps the text after the last '.'. With no '.', LastIndexOf gives -1, so the whole
       // identifier is kept. "a.b.c" gives "c".
