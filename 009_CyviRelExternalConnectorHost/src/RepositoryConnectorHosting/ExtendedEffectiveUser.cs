@@ -38,8 +38,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
         {
             get
             {
-                bool isAuthenticationRequired = this.PluginInfos != null && this.PluginInfos.Count > 0;
-                return isAuthenticationRequired;
+                return this.PluginInfos != null && this.PluginInfos.Count > 0;
             }
         }
 

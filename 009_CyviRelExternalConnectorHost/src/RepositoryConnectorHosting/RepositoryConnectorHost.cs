@@ -48,8 +48,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting
 				throw new ArgumentException(ErrorStrings.UseCyviRelACLs);
 
 			var nacl = context.ServerAccess.GetNaclAsAccessControlList(aclOptions.NamedAclId.Value);
-			var result = context.ServerAccess.CheckObjectAccess(ctx.CallInformation, nacl, requiredAccess);
-			return result;
+			return context.ServerAccess.CheckObjectAccess(ctx.CallInformation, nacl, requiredAccess);
 		}
 
 		public IServerVaultDataAccess ServerVaultDataAccess

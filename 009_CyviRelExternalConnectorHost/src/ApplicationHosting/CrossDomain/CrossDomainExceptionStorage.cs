@@ -141,8 +141,7 @@ namespace CyviRel.ExternalConnectorHost.ApplicationHosting.CrossDomain
 			{
 				// A binder fallback to CrossDomainException makes unknown types deserialize as
 				// that type instead of failing.
-				var exception = (Exception)formatter.Deserialize(buffer);
-				return exception;
+				return (Exception)formatter.Deserialize(buffer);
 			}
 		}
 	}

@@ -869,8 +869,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing
                                                     .ToList();
 
             // Finally, combine all the results obtained so far.
-            var result = mappedObjectDataByIdentity.Values.Concat(resultResponses);
-            return result;
+            return mappedObjectDataByIdentity.Values.Concat(resultResponses);
         }
             
         // Resumes or restarts the indexing process.

@@ -366,8 +366,7 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting.Indexing.Fold
 				// In minimize mode the folder's object data is required, but no object parts are
 				// requested.
 				folderRequest.SetObjectDataRequest(!minimizeObjectDiscoveryWork ? RequestPartUsage.Optional : RequestPartUsage.Required, objectRequest);
-				Extensibility.ExternalRepositories.FolderContents contents = FolderSourceHelper.GetFolderContentsAndCheckAccess(CallContext.Background, folder, contentsRequest, objectRequest, folderRequest, context);
-				return contents;
+				return FolderSourceHelper.GetFolderContentsAndCheckAccess(CallContext.Background, folder, contentsRequest, objectRequest, folderRequest, context);
 			});
 		}
 
