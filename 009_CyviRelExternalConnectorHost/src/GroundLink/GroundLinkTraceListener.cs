@@ -187,11 +187,11 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
             if (parts.Length < 3)
                 throw new ArgumentException("fileName");
             
-            var firstUnderscore = name.LastIndexOf('_');
+            var lastUnderscore = name.LastIndexOf('_');
 
             // Takes the text after the last underscore; for example "trace_20240101_3" yields 3,
             // and non-numeric text throws FormatException.
-            return int.Parse(name.Substring(firstUnderscore + 1));
+            return int.Parse(name.Substring(lastUnderscore + 1));
         }
 
         /// <returns>
