@@ -41,7 +41,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
             // flags. A missing property or one that is not bool hides the member.
             bool value = false;
             var property = typeof(Settings).GetProperty(this.Feature, BindingFlags.Public | BindingFlags.Static);
-            if ((object)property != null && property.PropertyType == typeof(bool))
+            if (property != null && property.PropertyType == typeof(bool))
             {
                 value = (bool)property.GetValue(null, null);
             }
