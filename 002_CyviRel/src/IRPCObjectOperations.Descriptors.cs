@@ -6,7 +6,7 @@ using tasks = global::System.Threading.Tasks;
 
 namespace CyviRel {
 
-  // The rest of the service that .cs, .2 and .3 use: its name, method descriptors, server base class
+  // The rest of the service that the BindService pieces and ClientCalls use: its name, method descriptors, server base class
   // and client constructors. The 119 descriptors are made by one helper rather than written out
   // with a marshaller each as grpc_csharp_plugin does; the wire form is the same.
   public static partial class IRPCObjectOperations
