@@ -43,10 +43,10 @@ namespace DaltaDex.BL.Services
                     // If none matches, actions from all zones are kept.
                     if (netZoneElements.AsQueryable().Count() > 1)
                     {
-                        var checK = isInternalURL ? "internal-http" : "external-http";
+                        var zoneName = isInternalURL ? "internal-http" : "external-http";
                         foreach (var item in netZoneElements.AsEnumerable())
                         {
-                            if (item.Attribute("name").Value.Contains(checK, StringComparison.InvariantCultureIgnoreCase))
+                            if (item.Attribute("name").Value.Contains(zoneName, StringComparison.InvariantCultureIgnoreCase))
                             {
                                 allActions = item.Descendants("action");
                             }
@@ -87,11 +87,11 @@ namespace DaltaDex.BL.Services
                         // entry, so view-only formats are left out.
                         foreach (var exViewActionItem in exViewActionItemList)
                         {
-                            string key2 = $"{exViewActionItem.Ext}-{exViewActionItem.ActionName.ToUpperInvariant()}";
-                            if (supportedActionsAndUrlSource.ContainsKey(exViewActionItem.Ext + "-EDIT") && !supportedActionsAndUrlSource.ContainsKey(key2))
+                            string viewKey = $"{exViewActionItem.Ext}-{exViewActionItem.ActionName.ToUpperInvariant()}";
+                            if (supportedActionsAndUrlSource.ContainsKey(exViewActionItem.Ext + "-EDIT") && !supportedActionsAndUrlSource.ContainsKey(viewKey))
                             {
-                                string urlSource2 = stripDefaultsAndAssignRequiredPlaceholder(exViewActionItem.UrlSrc);
-                                supportedActionsAndUrlSource.Add(key2, urlSource2);
+                                string viewUrlSource = stripDefaultsAndAssignRequiredPlaceholder(exViewActionItem.UrlSrc);
+                                supportedActionsAndUrlSource.Add(viewKey, viewUrlSource);
                             }
                         }
 
@@ -100,12 +100,12 @@ namespace DaltaDex.BL.Services
                         foreach (var wopiTestExViewAndGetInfoActions in WOPITestExViewAndGetInfoActions)
                         {
                             string name = wopiTestExViewAndGetInfoActions.ActionName.ToUpperInvariant();
-                            string key3 = $"{wopiTestExViewAndGetInfoActions.Ext}-{name}";
+                            string testKey = $"{wopiTestExViewAndGetInfoActions.Ext}-{name}";
 
-                            if (!supportedActionsAndUrlSource.ContainsKey(key3))
+                            if (!supportedActionsAndUrlSource.ContainsKey(testKey))
                             {
-                                string urlSource3 = stripDefaultsAndAssignRequiredPlaceholder(wopiTestExViewAndGetInfoActions.UrlSrc);
-                                supportedActionsAndUrlSource.Add(key3, urlSource3);
+                                string testUrlSource = stripDefaultsAndAssignRequiredPlaceholder(wopiTestExViewAndGetInfoActions.UrlSrc);
+                                supportedActionsAndUrlSource.Add(testKey, testUrlSource);
                             }
                         }
                     }

@@ -514,10 +514,10 @@ namespace DaltaDex.BL.Services
 
 
         /// <summary>
-        /// Lists child containers and files of the container bound to the token. continerid is the
+        /// Lists child containers and files of the container bound to the token. containerid is the
         /// parent path that child paths are appended to.
         /// </summary>
-        public static DaltaDex.BL.Models.ContainerOperationResponse GetContainerContent(DaltaDex.BL.Models.ContainerRequest request, string continerid)
+        public static DaltaDex.BL.Models.ContainerOperationResponse GetContainerContent(DaltaDex.BL.Models.ContainerRequest request, string containerid)
         {
 
             DaltaDex.BL.Models.ContainerOperationResponse containerOperationResponse = new DaltaDex.BL.Models.ContainerOperationResponse();
@@ -535,8 +535,8 @@ namespace DaltaDex.BL.Services
             {
                 // A child id is the parent id plus "/type;id". For example, "/V14" with type 0 and
                 // id 5 gives "/V14/0;5".
-                string child_continerid = $"{continerid}/{child_container.ObjId.Type};{child_container.ObjId.ItemId.InternalId}";
-                string ContainerPathServerFormat = child_continerid.ToContainerPathUrlFormat();
+                string child_containerid = $"{containerid}/{child_container.ObjId.Type};{child_container.ObjId.ItemId.InternalId}";
+                string ContainerPathServerFormat = child_containerid.ToContainerPathUrlFormat();
                 // Each child carries its own container access token in its URL.
                 string child_container_url = $"{request.AbsoluteUrlRoot}containers/{System.Web.HttpUtility.UrlEncode(ContainerPathServerFormat)}?access_token={child_container.ContainerAccessToken.UrlEncode()}";
 
