@@ -74,7 +74,7 @@ namespace CyviRel.DataTransport
                 // plug-in library must contain exactly one transport class.
                 var transport = transportPlugin
                     .GetTypes()
-                    .SingleOrDefault(obj => obj.GetInterfaces().Contains(typeof(IDirectoryTransport)));
+                    .SingleOrDefault(type => type.GetInterfaces().Contains(typeof(IDirectoryTransport)));
 
                 if (transport != null)
                 {
@@ -108,15 +108,15 @@ namespace CyviRel.DataTransport
 
         private void CreateEventLogErrorEntry(string message)
         {
-            var source = "Application";
-            var log = "M-Files Transport Plugin";
+            var logName = "Application";
+            var sourceName = "M-Files Transport Plugin";
 
-            // The value in "log" is registered as an event source under the Application log.
+            // The value in "sourceName" is registered as an event source under the Application log.
             // Creating a source normally needs administrative rights.
-            if (!EventLog.SourceExists(log))
-                EventLog.CreateEventSource(log, source);
+            if (!EventLog.SourceExists(sourceName))
+                EventLog.CreateEventSource(sourceName, logName);
 
-            EventLog.WriteEntry(log, message, EventLogEntryType.Error);
+            EventLog.WriteEntry(sourceName, message, EventLogEntryType.Error);
         }
     }
 }
