@@ -120,9 +120,7 @@ namespace PriteMex.Controllers
                 }
 
 
-                var actionResult = File(responseBody.ToByteArray(), retContentType);
-
-                return actionResult;
+                return File(responseBody.ToByteArray(), retContentType);
 
             }
             catch (Exception ex)

@@ -19,8 +19,7 @@ namespace PriteMex.BL.Common
 
         private static CyviRelClient InitCyviRelClient()
         {
-            CyviRelClient cyvirelClient = new CyviRelClient(Settings.GRPCHostUrl, false, null);
-            return cyvirelClient;
+            return new CyviRelClient(Settings.GRPCHostUrl, false, null);
         }
     }
 }
