@@ -103,11 +103,11 @@ namespace DaltaDex.BL.Services
 
             log.LogInformation($"<ReturnLockMismatch> <X-WOPI-Lock> : <{existingLock}>");
 
-            httpContext.Response.Headers["X-WOPI-Lock"] = existingLock;
+            httpContext.Response.Headers[Headers.Lock] = existingLock;
 
             if (!string.IsNullOrEmpty(reason))
             {
-                httpContext.Response.Headers["X-WOPI-LockFailureReason"] = reason;
+                httpContext.Response.Headers[Headers.LockFailureReason] = reason;
             }
 
             SetCurrentHttpResponseStatus(409, "Lock mismatch/Locked by another interface", httpContext);
@@ -157,7 +157,7 @@ namespace DaltaDex.BL.Services
             changeTime = changeTime.Year == 1970 ? DateTime.UtcNow : changeTime;
             // The version is whole or fractional milliseconds since 1970-01-01. For example,
             // 1970-01-01 00:00:01 gives "1000".
-            request.HttpContextObject.Response.Headers["X-WOPI-ItemVersion"] = ((changeTime - new DateTime(1970, 1, 1)).TotalMilliseconds).ToString();
+            request.HttpContextObject.Response.Headers[Headers.ItemVersion] = ((changeTime - new DateTime(1970, 1, 1)).TotalMilliseconds).ToString();
         }
 
         public static Grpc.Core.Metadata GetGRPCSessionMetadataHeader(string sessionId)

@@ -20,12 +20,12 @@ namespace DaltaDex.BL.Services
         #region Functions
         public static void HandleLock(WOPIRequest request)
         {
-            switch (Utilities.GetRequestHeaderValue("X-WOPI-Override", request.HttpContextObject))
+            switch (Utilities.GetRequestHeaderValue(Headers.Override, request.HttpContextObject))
             {
-                case "LOCK":
+                case LockTypes.LOCK:
                     // A LOCK that carries an old lock header is a request to swap locks, not to
                     // take a new one.
-                    if (Utilities.GetRequestHeaderValue("X-WOPI-OldLock", request.HttpContextObject) != null)
+                    if (Utilities.GetRequestHeaderValue(Headers.OldLock, request.HttpContextObject) != null)
                     {
                         UnlockAndRelock(request);
                     }
@@ -35,18 +35,18 @@ namespace DaltaDex.BL.Services
                     }
 
                     break;
-                case "UNLOCK":
+                case LockTypes.UNLOCK:
                     UnLock(request);
                     break;
                 // GET_LOCK and any unknown override are only logged, so no status or headers are
                 // set for them here.
-                case "GET_LOCK":
+                case LockTypes.GET_LOCK:
                     log.LogInformation($"<HandleLock> <GET_LOCK> <Not Implemented> <Access Token> : <{request.AccessToken.ToPartiallyMasked()}>");
                     break;
-                case "REFRESH_LOCK":
+                case LockTypes.REFRESH_LOCK:
                     RefreshLock(request);
                     break;
-                case "PUT_RELATIVE":
+                case LockTypes.PUT_RELATIVE:
                     ReturnUnsupported(request.HttpContextObject);
                     break;
                 default:
@@ -61,7 +61,7 @@ namespace DaltaDex.BL.Services
         /// </summary>
         private static void Lock(WOPIRequest request)
         {
-            var lockFromRequest = Utilities.GetRequestHeaderValue("X-WOPI-Lock", request.HttpContextObject);
+            var lockFromRequest = Utilities.GetRequestHeaderValue(Headers.Lock, request.HttpContextObject);
             log.LogInformation($"<HandleLockRequest> <LOCK> <lock from request> : <{lockFromRequest}>");
             var lockFromStore = GetLock(request);
 
@@ -92,7 +92,7 @@ namespace DaltaDex.BL.Services
         /// </summary>
         private static void UnLock(WOPIRequest request)
         {
-            var lockFromRequest = Utilities.GetRequestHeaderValue("X-WOPI-Lock", request.HttpContextObject);
+            var lockFromRequest = Utilities.GetRequestHeaderValue(Headers.Lock, request.HttpContextObject);
             log.LogInformation($"<HandleLockRequest> <UNLOCK> <X-WOPI-Lock header> : <{lockFromRequest}>");
             var lockFromStore = GetLock(request);
 
@@ -142,7 +142,7 @@ namespace DaltaDex.BL.Services
 
         private static void RefreshLock(WOPIRequest request)
         {
-            var lockFromRequest = Utilities.GetRequestHeaderValue("X-WOPI-Lock", request.HttpContextObject);
+            var lockFromRequest = Utilities.GetRequestHeaderValue(Headers.Lock, request.HttpContextObject);
             log.LogInformation($"<HandleLockRequest> <REFRESHLOCK> <lock from request> : <{lockFromRequest}>");
             var lockFromStore = GetLock(request);
 
@@ -177,8 +177,8 @@ namespace DaltaDex.BL.Services
         private static void UnlockAndRelock(WOPIRequest request)
         {
 
-            var lockFromRequest = Utilities.GetRequestHeaderValue("X-WOPI-Lock", request.HttpContextObject);
-            var oldLockFromRequest = Utilities.GetRequestHeaderValue("X-WOPI-OldLock", request.HttpContextObject);
+            var lockFromRequest = Utilities.GetRequestHeaderValue(Headers.Lock, request.HttpContextObject);
+            var oldLockFromRequest = Utilities.GetRequestHeaderValue(Headers.OldLock, request.HttpContextObject);
 
             log.LogInformation($"<HandleLockRequest> <UNLOCKANDRELOCK> <Access token> : <{request.AccessToken.ToPartiallyMasked()}>");
             log.LogInformation($"<HandleLockRequest> <UNLOCKANDRELOCK> <OldLock> : <{oldLockFromRequest}>");

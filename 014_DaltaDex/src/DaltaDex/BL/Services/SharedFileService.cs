@@ -275,7 +275,7 @@ namespace DaltaDex.BL.Services
             // Then request coming to service of PutFile, and its having (contentLength = 0), then we considered it as fileUnknow
             CyviRel.GetWOPIFileInfoResponse wlentry = GetWOPIFileInformation(request);
 
-            string inputLockValue = Utilities.GetRequestHeaderValue("X-WOPI-Lock", request.HttpContextObject);
+            string inputLockValue = Utilities.GetRequestHeaderValue(Common.Headers.Lock, request.HttpContextObject);
             log.LogInformation($"<PutFile> <lock value in request header> : <{inputLockValue}>");
             
             string existingLockValue = GetLock(request);
