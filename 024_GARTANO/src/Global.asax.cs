@@ -179,7 +179,7 @@ namespace GARTANO
             try
             {   
                 RequestHeaders.AllowWrites(Request);
-                // GARTANO-1758: Bypass BeginRequest when called to handle reverse proxy request.
+                // Bypass BeginRequest when called to handle reverse proxy request.
                 if (IsReverseProxyRequest(HttpContext.Current))
                 {
                     return;
@@ -340,7 +340,7 @@ namespace GARTANO
                         }
                     }
 
-                    //GARTANO-632-Vulnerability: SessionUser CSRF
+                    //Vulnerability: SessionUser CSRF
                     //CSRF tokens validation for all dynamic methods(for all other than GET methods)
                     string currentHttpMethod = HttpContext.Current.Request.HttpMethod;
                     if (!String.IsNullOrEmpty(HttpContext.Current.Request["_method"]))
@@ -409,7 +409,7 @@ namespace GARTANO
             {
                 var isReverseProxyEnabled = "false";
 
-                // GARTANO-1758: Reverse proxy REST request should not be handled in this pipeline.
+                // Reverse proxy REST request should not be handled in this pipeline.
                 var processedHeader = Helper.GetRequestHeaderValue(context.Request.Headers, "x-mfproxy-processed");
                 if (!context.Request.AppRelativeCurrentExecutionFilePath.ToLower().Replace("~/", "").Contains("rest") && string.IsNullOrEmpty(processedHeader))
                 {

@@ -100,13 +100,13 @@ namespace GARTANO.ReportAuthentication
                     return new NetworkCredential(userName, password, domain);
                 }
 
-                // P.4: Windows AD False If unable to get any credential, try the authentication token if .  [ MPSO-1258 ]
+                // P.4: Windows AD False If unable to get any credential, try the authentication token if .
                 if (logicContext.CurrentAuthenticationToken.GetMFAuthType() == MFAuthType.MFAuthTypeSpecificWindowsUser)
                 {
                     return null;
                 }
 
-                // P.5:  unable to get any credentials so just return null, ie use default credentials. [ MPSO-1258 ]
+                // P.5:  unable to get any credentials so just return null, ie use default credentials.
                 return null;
             }
         }

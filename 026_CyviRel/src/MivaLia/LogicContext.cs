@@ -1473,7 +1473,7 @@ namespace MivaLia
                     // vault information may not be provided in every request. Use it only when the
                     // request does provide it. Otherwise, continue to use the one from the session.
 
-                    // HFS - 6861 - use the request parameter for active vault, this is hopefully more resilient.
+                    // use the request parameter for active vault, this is hopefully more resilient.
                     var activeVault = Helper.GetRequestParameter(HttpContext, "X-Active-Vault", "active-vault");
                     // A request that carries a GUID in X-Active-Vault chooses the vault for this
                     // request. Anything else falls back to the connection's current vault.
