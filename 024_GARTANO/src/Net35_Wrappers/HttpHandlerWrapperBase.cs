@@ -25,9 +25,9 @@ namespace GARTANO.Net35_Wrappers
         Regex re = new Regex("^(?<typename>[^,]+),(?<assembly>.*)$", RegexOptions.IgnoreCase);
         Match match = re.Match(handler);
 
-        Assembly asmbly = Assembly.Load(match.Groups["assembly"].Value);
+        Assembly assembly = Assembly.Load(match.Groups["assembly"].Value);
 
-        object instance = asmbly.CreateInstance(match.Groups["typename"].Value);
+        object instance = assembly.CreateInstance(match.Groups["typename"].Value);
         wrappedFactory = instance as IHttpHandlerFactory;
         wrappedHandler = (wrappedFactory != null) ? null : (IHttpHandler)instance;
       }
