@@ -779,15 +779,15 @@ namespace GARTANO
                     HttpCookieCollection cookies = HttpContext.Current.Request.Cookies;
                     bool validAFT = false;
 
-                    string afkKey = sessionID + "AFT_KEY";
-                    string afkValue = sessionID + "AFT_Value";
-                    string afkCookieName = HttpContext.Current.Application[afkKey] as string ?? string.Empty;
-                    string afkCookieValue = HttpContext.Current.Application[afkValue] as string ?? string.Empty;
-                    Helper.log($"IsTokenClientForDesktop: {Environment.NewLine}    sessionID: {sessionID.ToPartiallyMasked()}{Environment.NewLine}    AppState AFTKEY key: '{afkKey.ToPartiallyMasked(15, 7)}' => '{afkCookieName.ToPartiallyMasked()}'{Environment.NewLine}    AppState AFTKEY value: '{afkValue.ToPartiallyMasked(15, 7)}' => '{afkCookieValue.ToPartiallyMasked()}'");
+                    string aftKey = sessionID + "AFT_KEY";
+                    string aftValue = sessionID + "AFT_Value";
+                    string aftCookieName = HttpContext.Current.Application[aftKey] as string ?? string.Empty;
+                    string aftCookieValue = HttpContext.Current.Application[aftValue] as string ?? string.Empty;
+                    Helper.log($"IsTokenClientForDesktop: {Environment.NewLine}    sessionID: {sessionID.ToPartiallyMasked()}{Environment.NewLine}    AppState AFTKEY key: '{aftKey.ToPartiallyMasked(15, 7)}' => '{aftCookieName.ToPartiallyMasked()}'{Environment.NewLine}    AppState AFTKEY value: '{aftValue.ToPartiallyMasked(15, 7)}' => '{aftCookieValue.ToPartiallyMasked()}'");
 
-                    HttpCookie cookie = cookies[afkCookieName];
+                    HttpCookie cookie = cookies[aftCookieName];
 
-                    if (cookie != null && cookie.Value == afkCookieValue)
+                    if (cookie != null && cookie.Value == aftCookieValue)
                     {
                         Helper.log("Application_BeginRequest > AFT cookie is valid");
                         validAFT = true;
@@ -795,7 +795,7 @@ namespace GARTANO
                     }
                     else
                     {
-                        Helper.log($"IsTokenClientForDesktop >  afkKey '{afkCookieName.ToPartiallyMasked()}' not found from cookies");
+                        Helper.log($"IsTokenClientForDesktop >  afkKey '{aftCookieName.ToPartiallyMasked()}' not found from cookies");
                     }
 
                     if (!validAFT)
@@ -857,13 +857,13 @@ namespace GARTANO
                     Helper.log($"IsTokenClientForDesktop > WopiHost contains valid User session Token.");
                     var cookie = cookies[HttpUtility.UrlEncode(selectparam)];
                     
-                    CyviRelAPI.WOPIUserSession sessinptkn = serverApplication.WOPIOperations.GetWOPIUserSession(HttpUtility.UrlDecode(cookie.Value));
+                    CyviRelAPI.WOPIUserSession wopiUserSession = serverApplication.WOPIOperations.GetWOPIUserSession(HttpUtility.UrlDecode(cookie.Value));
                     
                     actualtoken = HttpUtility.UrlDecode(cookie.Value);
 
                     HttpCookie aft = cookies[cookie.Value];
 
-                    if (aft != null && aft.Value == sessinptkn.CsrfToken)
+                    if (aft != null && aft.Value == wopiUserSession.CsrfToken)
                     {
                         Helper.log("IsTokenClientForDesktop > AFT cookie is valid");
                         isdesktopwopiclient = true;
@@ -885,9 +885,9 @@ namespace GARTANO
                 if (!string.IsNullOrEmpty(actualtoken))
                 {
                     HttpContext.Current.Request.Headers.Add("X-One-Time-Token", otatToken);
-                    CyviRelAPI.WOPIUserSession sessinptkn = serverApplication.WOPIOperations.GetWOPIUserSession(actualtoken);
+                    CyviRelAPI.WOPIUserSession wopiUserSession = serverApplication.WOPIOperations.GetWOPIUserSession(actualtoken);
                     string sha256hash = Helper.ComputeSha256Hash(actualtoken);
-                    Helper.SetCookiesForWOPI(HttpUtility.UrlEncode(actualtoken), sessinptkn.CsrfToken);
+                    Helper.SetCookiesForWOPI(HttpUtility.UrlEncode(actualtoken), wopiUserSession.CsrfToken);
                     Helper.SetCookiesForWOPI(HttpUtility.UrlEncode(sha256hash), HttpUtility.UrlEncode(actualtoken));
                     HttpContext.Current.Response.Redirect("~/WopiHost.aspx?select=" + HttpUtility.UrlEncode(sha256hash), false);
                     HttpContext.Current.ApplicationInstance.CompleteRequest();
