@@ -79,13 +79,13 @@ namespace PRIVITOR.RestHandlers
                     // external.
                     if (pv != null && pv.TypedValue.GetLookupID() != -107)
                     {
-                        var abc = clonedVault.ExternalObjectOperations.PromoteObject(eachPropertieToUpdate.ObjVer, eachPropertieToUpdate.PropertyValuesToSet, MFACLEnforcingMode.MFACLEnforcingModeUseDefaults, null);
-                        objectVersions[index] = ExtendedObjectVersion.CreateAndFillMissingExtensionsFromServer(abc.VersionData, abc.Properties, GetParameter("include", ""), LogicContext);
+                        var updated = clonedVault.ExternalObjectOperations.PromoteObject(eachPropertieToUpdate.ObjVer, eachPropertieToUpdate.PropertyValuesToSet, MFACLEnforcingMode.MFACLEnforcingModeUseDefaults, null);
+                        objectVersions[index] = ExtendedObjectVersion.CreateAndFillMissingExtensionsFromServer(updated.VersionData, updated.Properties, GetParameter("include", ""), LogicContext);
                     }
                     else
                     {
-                        var abc = clonedVault.ObjectPropertyOperations.SetProperties(eachPropertieToUpdate.ObjVer, eachPropertieToUpdate.PropertyValuesToSet);
-                        objectVersions[index] = ExtendedObjectVersion.CreateAndFillMissingExtensionsFromServer(abc.VersionData, abc.Properties, GetParameter("include", ""), LogicContext);
+                        var updated = clonedVault.ObjectPropertyOperations.SetProperties(eachPropertieToUpdate.ObjVer, eachPropertieToUpdate.PropertyValuesToSet);
+                        objectVersions[index] = ExtendedObjectVersion.CreateAndFillMissingExtensionsFromServer(updated.VersionData, updated.Properties, GetParameter("include", ""), LogicContext);
                     }
                 }
 
@@ -121,11 +121,11 @@ namespace PRIVITOR.RestHandlers
 
 
             CyviRelAPI.ObjectVersion objectVersion = null;
-            // COM collections are 1-based. index2 walks the batch results in order and advances
+            // COM collections are 1-based. batchIndex walks the batch results in order and advances
             // only when the current result's ID matches this object. Objects left out as unchanged
             // therefore fall through to a separate fetch. This relies on results coming back in
             // the same order as the parameters.
-            var index2 = 1;
+            var batchIndex = 1;
             foreach (ObjectVersionPropertiesInfo property in newObjectsUpdateInfo.MultipleObjectInfo)
             {
                 // Update the metadata card of the object and return the new object properties
@@ -135,14 +135,14 @@ namespace PRIVITOR.RestHandlers
                 CyviRelAPI.ObjectVersionAndProperties objectVersionAndProperties = null;
                 CyviRelAPI.ObjectVersionAndProperties tempObjectVersion = null; 
                 //Get if the properties are in the objectVersionAndPropertiesArray
-                if (updatedObjectVersionAndPropertiesOfObjects != null && updatedObjectVersionAndPropertiesOfObjects.Count > 0 && index2 <= updatedObjectVersionAndPropertiesOfObjects.Count)
+                if (updatedObjectVersionAndPropertiesOfObjects != null && updatedObjectVersionAndPropertiesOfObjects.Count > 0 && batchIndex <= updatedObjectVersionAndPropertiesOfObjects.Count)
                 {
-                     tempObjectVersion = updatedObjectVersionAndPropertiesOfObjects[index2];
+                     tempObjectVersion = updatedObjectVersionAndPropertiesOfObjects[batchIndex];
                 }
                 if (tempObjectVersion != null&& tempObjectVersion.ObjVer.ID == objectID)
                 {
                     objectVersionAndProperties = tempObjectVersion;
-                    index2++;
+                    batchIndex++;
                 }
                 else
                 {
