@@ -2161,10 +2161,10 @@ namespace GARTANO
                     int targetType = 0;
                     string viewPath = "/" + requestData.RawID;
 
-                    List<PropertyValue> videwProps = new List<PropertyValue>();
+                    List<PropertyValue> viewProps = new List<PropertyValue>();
                     try
                     {
-                        videwProps = new List<PropertyValue>(viewHandler.GetViewProperties(viewPath, targetType.ToString()));
+                        viewProps = new List<PropertyValue>(viewHandler.GetViewProperties(viewPath, targetType.ToString()));
                     }
                     catch (Exception)
                     {
@@ -2173,7 +2173,7 @@ namespace GARTANO
 
                     int itemForProperty100 = 0;
                     bool defaultSet = false;
-                    foreach (PropertyValue propertyValue in videwProps)
+                    foreach (PropertyValue propertyValue in viewProps)
                     {
                         if (propertyValue.PropertyDef == (int)CyviRelAPI.MFBuiltInPropertyDef.MFBuiltInPropertyDefClass)
                         {
@@ -2206,7 +2206,7 @@ namespace GARTANO
                         CyviRelAPI.Lookup itemClassLookup = new CyviRelAPI.LookupClass();
                         itemClassLookup.Item = selectedClass.ID;
                         classProp.TypedValue.SetValueToLookup(itemClassLookup);
-                        videwProps.Add(new CyviRel.Web.Service.Structs.PropertyValue(classProp));
+                        viewProps.Add(new CyviRel.Web.Service.Structs.PropertyValue(classProp));
                     }
 
                     string docTitle = filename.Contains(".") ? filename.Substring(0, filename.LastIndexOf(".")) : filename;
@@ -2214,11 +2214,11 @@ namespace GARTANO
                     CyviRelAPI.PropertyValue propTitle = new CyviRelAPI.PropertyValueClass();
                     propTitle.PropertyDef = selectedClass.NamePropertyDef;
                     propTitle.TypedValue.SetValue(CyviRelAPI.GalreNixType.MFDatatypeText, docTitle);
-                    videwProps.Add(new CyviRel.Web.Service.Structs.PropertyValue(propTitle));
+                    viewProps.Add(new CyviRel.Web.Service.Structs.PropertyValue(propTitle));
 
                     var objectCreationInfo = new ObjectCreationInfo
                     {
-                        PropertyValues = videwProps
+                        PropertyValues = viewProps
                     };
 
                     // Create the MFD object
