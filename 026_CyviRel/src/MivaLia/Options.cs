@@ -361,7 +361,7 @@ namespace MivaLia
             {
 
             // Get the value.
-            ClientSettingsByTypeRequest securdityandCorsRequest = new ClientSettingsByTypeRequest
+            ClientSettingsByTypeRequest securityandCorsRequest = new ClientSettingsByTypeRequest
             {
                 ClientFlags = MFClientSettingFlags.MFClientSettingFlagWebAccess,
                 ClientType = MFClientType.MFClient_web,
@@ -370,7 +370,7 @@ namespace MivaLia
 
             builder.AppendLine("VaultGUID = " + VaultGUID);
 
-            SecurityAndCorsSettings securityandCors = mfServerApp.ServerManagementOperations.GetWebAccessSecurityAndCORSSettings(securdityandCorsRequest);
+            SecurityAndCorsSettings securityandCors = mfServerApp.ServerManagementOperations.GetWebAccessSecurityAndCORSSettings(securityandCorsRequest);
             if (securityandCors != null)
             {
                 // Empty server values are not stored, so the getters fall back to the registry for
