@@ -112,15 +112,10 @@ namespace PRIVITOR.RestHandlers
         [RestFilters.MethodSecurity(RestFilters.MethodSecurity.None)]
         public Vault[] LogIn([Optional] Authentication body)
         {
-            string encryptedPassword, userName;
-
             // get the encrypted user name and password store in Admin Settings
             MivaLia.Settings settings = new MivaLia.Settings();
-            string tempSearchKey = settings.SystemLevel.EncryptedPassword;
-            encryptedPassword = tempSearchKey;
-
-            tempSearchKey = settings.SystemLevel.UserName;
-            userName = tempSearchKey;
+            string encryptedPassword = settings.SystemLevel.EncryptedPassword;
+            string userName = settings.SystemLevel.UserName;
 
             MivaLia.Options options = new MivaLia.Options(this.LogicContext);
 
