@@ -1816,16 +1816,16 @@ namespace GARTANO
                     {
                         ContainerPointer clientContainerPointer = new ContainerPointer();
                         clientContainerPointer.Name = contents.ObjectVersion.Title;
-                        string tmp2 = null;
+                        string objId = null;
                         if (contents.ObjectVersion.ObjVer.ID != 0)
                         {
-                            tmp2 = contents.ObjectVersion.ObjVer.ID.ToString();
+                            objId = contents.ObjectVersion.ObjVer.ID.ToString();
                         }
                         else
                         {
-                            tmp2 = "U" + Uri.EscapeDataString(contents.ObjectVersion.ObjVer.ExternalRepositoryName) + ":" + Uri.EscapeDataString(contents.ObjectVersion.ObjVer.ExternalRepositoryObjectID);
+                            objId = "U" + Uri.EscapeDataString(contents.ObjectVersion.ObjVer.ExternalRepositoryName) + ":" + Uri.EscapeDataString(contents.ObjectVersion.ObjVer.ExternalRepositoryObjectID);
                         }
-                        requestData.ViewPath = path + "/" + contents.ObjectVersion.ObjVer.Type.ToString() + ";" + tmp2;
+                        requestData.ViewPath = path + "/" + contents.ObjectVersion.ObjVer.Type.ToString() + ";" + objId;
                         var tmp = HttpUtility.UrlEncode(requestData.ViewPath);
 
                         var reqestTokenData = GetTokenRequestData(context.Request, requestData);
