@@ -809,83 +809,83 @@ namespace ElraNor
 			List<ValidationFinding> validationFindings = new List<ValidationFinding>();
 			foreach (ObjectIndexingFilterNode objectIndexingFilterNode in objectIndexingFilters)
 			{
-				// Each outer filter always matches itself once in the inner loop, which moves n
+				// Each outer filter always matches itself once in the inner loop, which moves matches
 				// from 0 to 1. A further match is a real duplicate. The pair is reported from both
 				// sides, so A and B duplicating each other gives two findings.
-				int n = 0;
+				int matches = 0;
 				// Inner loop
 				foreach (ObjectIndexingFilterNode innerObjectIndexingFilterNode in objectIndexingFilters)
 				{
 					// Initializing the sub-condistions for the data-type params.
-					bool condition1 = false;
-					bool condition2 = false;
-					bool condition3 = false;
+					bool sameProperty = false;
+					bool sameOperator = false;
+					bool sameValue = false;
 
 					if (innerObjectIndexingFilterNode.PropertyDataType == objectIndexingFilterNode.PropertyDataType)
 					{
 						switch (innerObjectIndexingFilterNode.PropertyDataType)
 						{
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Text:
-								condition1 = innerObjectIndexingFilterNode.TextPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.TextPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameProperty = innerObjectIndexingFilterNode.TextPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.TextPropertyAndValueSelections.PropertyIdentifier.ID;
 								// Filters of these types have no operator, so only the property
 								// and the value decide equality.
-								condition2 = true;  //Making operator checker true since text filters have no operators.
-								condition3 = innerObjectIndexingFilterNode.TextPropertyAndValueSelections.Value == objectIndexingFilterNode.TextPropertyAndValueSelections.Value;
+								sameOperator = true;  //Making operator checker true since text filters have no operators.
+								sameValue = innerObjectIndexingFilterNode.TextPropertyAndValueSelections.Value == objectIndexingFilterNode.TextPropertyAndValueSelections.Value;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Integer:
-								condition1 = innerObjectIndexingFilterNode.IntPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.IntPropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = innerObjectIndexingFilterNode.IntPropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.IntPropertyAndValueSelections.FilterOperator;
-								condition3 = innerObjectIndexingFilterNode.IntPropertyAndValueSelections.Value == objectIndexingFilterNode.IntPropertyAndValueSelections.Value;
+								sameProperty = innerObjectIndexingFilterNode.IntPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.IntPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = innerObjectIndexingFilterNode.IntPropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.IntPropertyAndValueSelections.FilterOperator;
+								sameValue = innerObjectIndexingFilterNode.IntPropertyAndValueSelections.Value == objectIndexingFilterNode.IntPropertyAndValueSelections.Value;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Floating:
-								condition1 = innerObjectIndexingFilterNode.FloatPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.FloatPropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = innerObjectIndexingFilterNode.FloatPropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.FloatPropertyAndValueSelections.FilterOperator;
-								condition3 = innerObjectIndexingFilterNode.FloatPropertyAndValueSelections.Value == objectIndexingFilterNode.FloatPropertyAndValueSelections.Value;
+								sameProperty = innerObjectIndexingFilterNode.FloatPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.FloatPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = innerObjectIndexingFilterNode.FloatPropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.FloatPropertyAndValueSelections.FilterOperator;
+								sameValue = innerObjectIndexingFilterNode.FloatPropertyAndValueSelections.Value == objectIndexingFilterNode.FloatPropertyAndValueSelections.Value;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Date:
-								condition1 = innerObjectIndexingFilterNode.DatePropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.DatePropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = innerObjectIndexingFilterNode.DatePropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.DatePropertyAndValueSelections.FilterOperator;
-								condition3 = innerObjectIndexingFilterNode.DatePropertyAndValueSelections.Value == objectIndexingFilterNode.DatePropertyAndValueSelections.Value;
+								sameProperty = innerObjectIndexingFilterNode.DatePropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.DatePropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = innerObjectIndexingFilterNode.DatePropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.DatePropertyAndValueSelections.FilterOperator;
+								sameValue = innerObjectIndexingFilterNode.DatePropertyAndValueSelections.Value == objectIndexingFilterNode.DatePropertyAndValueSelections.Value;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Time:
-								condition1 = innerObjectIndexingFilterNode.TimePropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.TimePropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = innerObjectIndexingFilterNode.TimePropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.TimePropertyAndValueSelections.FilterOperator;
-								condition3 = innerObjectIndexingFilterNode.TimePropertyAndValueSelections.Value == objectIndexingFilterNode.TimePropertyAndValueSelections.Value;
+								sameProperty = innerObjectIndexingFilterNode.TimePropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.TimePropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = innerObjectIndexingFilterNode.TimePropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.TimePropertyAndValueSelections.FilterOperator;
+								sameValue = innerObjectIndexingFilterNode.TimePropertyAndValueSelections.Value == objectIndexingFilterNode.TimePropertyAndValueSelections.Value;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Timestamp:
-								condition1 = innerObjectIndexingFilterNode.TimestampPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.TimestampPropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = innerObjectIndexingFilterNode.TimestampPropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.TimestampPropertyAndValueSelections.FilterOperator;
-								condition3 = innerObjectIndexingFilterNode.TimestampPropertyAndValueSelections.Value == objectIndexingFilterNode.TimestampPropertyAndValueSelections.Value;
+								sameProperty = innerObjectIndexingFilterNode.TimestampPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.TimestampPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = innerObjectIndexingFilterNode.TimestampPropertyAndValueSelections.FilterOperator == objectIndexingFilterNode.TimestampPropertyAndValueSelections.FilterOperator;
+								sameValue = innerObjectIndexingFilterNode.TimestampPropertyAndValueSelections.Value == objectIndexingFilterNode.TimestampPropertyAndValueSelections.Value;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Boolean:
-								condition1 = innerObjectIndexingFilterNode.BooleanPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.BooleanPropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = true;  //Making operator checker true since boolean filters have no operators (true/false handled in FilterValue).
-								condition3 = innerObjectIndexingFilterNode.BooleanPropertyAndValueSelections.Value == objectIndexingFilterNode.BooleanPropertyAndValueSelections.Value;
+								sameProperty = innerObjectIndexingFilterNode.BooleanPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.BooleanPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = true;  //Making operator checker true since boolean filters have no operators (true/false handled in FilterValue).
+								sameValue = innerObjectIndexingFilterNode.BooleanPropertyAndValueSelections.Value == objectIndexingFilterNode.BooleanPropertyAndValueSelections.Value;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.Lookup:
-								condition1 = innerObjectIndexingFilterNode.LookupPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.LookupPropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = true;	//Making operator checker true since lookup filters have no operators.
+								sameProperty = innerObjectIndexingFilterNode.LookupPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.LookupPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = true;	//Making operator checker true since lookup filters have no operators.
 								// Lookup filters are compared by the selected item's Guid, not by
 								// the object reference.
-								condition3 = innerObjectIndexingFilterNode.LookupPropertyAndValueSelections.Value.Guid == objectIndexingFilterNode.LookupPropertyAndValueSelections.Value.Guid;
+								sameValue = innerObjectIndexingFilterNode.LookupPropertyAndValueSelections.Value.Guid == objectIndexingFilterNode.LookupPropertyAndValueSelections.Value.Guid;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.MultiSelectLookup:
-								condition1 = innerObjectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = true;	//Making operator checker true since multi-select lookup filters have no operators.
-								condition3 = innerObjectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.Value.Guid == objectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.Value.Guid;
+								sameProperty = innerObjectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = true;	//Making operator checker true since multi-select lookup filters have no operators.
+								sameValue = innerObjectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.Value.Guid == objectIndexingFilterNode.MultiSelectLookupPropertyAndValueSelections.Value.Guid;
 								break;
 							case Schema.VaultSettings.Search.Indexing.AinoIndexOptions.ConfigurableGalreNixType.MultiLineText:
-								condition1 = innerObjectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.PropertyIdentifier.ID;
-								condition2 = true;  //Making operator checker true since text filters have no operators.
-								condition3 = innerObjectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.Value == objectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.Value;
+								sameProperty = innerObjectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.PropertyIdentifier.ID == objectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.PropertyIdentifier.ID;
+								sameOperator = true;  //Making operator checker true since text filters have no operators.
+								sameValue = innerObjectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.Value == objectIndexingFilterNode.MultiLineTextPropertyAndValueSelections.Value;
 								break;
 						}
 						// Final condition for comparing inner and outer objects
-						if (condition1 && condition2 && condition3 && n == 0)
+						if (sameProperty && sameOperator && sameValue && matches == 0)
 						{
-							n++;
+							matches++;
 						}
-						else if (condition1 && condition2 && condition3 && n != 0)
+						else if (sameProperty && sameOperator && sameValue && matches != 0)
 						{
 							string message = "In \"Aino Index\", the Object Exclusion Filters have duplicate entries";
 							var finding = new ValidationFinding(
