@@ -92,7 +92,7 @@ namespace CyviRel.AinoMetadata
             {
                 if (existingProperty.PropertyDef == suggestion.Id)
                 {
-                    // See MFC-189053. IsNULL will return true for the "None" values, eg. "Select a person" in user pickers, however the
+                    // IsNULL will return true for the "None" values, eg. "Select a person" in user pickers, however the
                     // IsUninitialized value will help accurately differentiate between uninitialized and truly null values, eg. "None"
                     if (existingProperty.TypedValue.IsNULL() || existingProperty.TypedValue.IsUninitialized())
                     {
