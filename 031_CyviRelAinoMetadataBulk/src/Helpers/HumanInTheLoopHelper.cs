@@ -30,7 +30,7 @@ namespace CyviRel.AinoMetadataBulk.Helpers
 
 			// The property must also appear in the mapping helper's cached definitions. If it is
 			// not there, the value is skipped with a warning rather than written.
-			if (!mappingHelper.CachedPropertyDefs.TryGetValue((int)resolvedConfig.PropertyDefinition.ID, out var propertyDef))
+			if (!mappingHelper.CachedPropertyDefs.TryGetValue(resolvedConfig.PropertyDefinition.ID, out var propertyDef))
 			{
 				// The property being cached is out done constantly, the cache might be out of date, meaning that
 				// it can't find the property def in it, even though the app has configured it correctly.
@@ -80,7 +80,7 @@ namespace CyviRel.AinoMetadataBulk.Helpers
 				return;
 			}
 
-			if (!mappingHelper.CachedPropertyDefs.TryGetValue((int)resolvedConfig.PropertyDefinition.ID, out var propertyDef))
+			if (!mappingHelper.CachedPropertyDefs.TryGetValue(resolvedConfig.PropertyDefinition.ID, out var propertyDef))
 			{
 				// The property being cached is out done constantly, the cache might be out of date, meaning that
 				// it can't find the property def in it, even though the app has configured it correctly.

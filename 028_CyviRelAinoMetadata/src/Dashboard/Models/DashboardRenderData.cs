@@ -110,6 +110,6 @@ namespace CyviRel.AinoMetadata.Dashboard.Models
 		/// <summary>
 		/// Suggestion rate card value.
 		/// </summary>
-		public string SuggestionRateDisplay => $"{(Requests == 0 ? 0 : Math.Round(((double)Suggestions / (double)Requests) * 100))}% " + $"({Suggestions}/{Requests})";
+		public string SuggestionRateDisplay => $"{(Requests == 0 ? 0 : Math.Round(((double)Suggestions / Requests) * 100))}% " + $"({Suggestions}/{Requests})";
 	}
 }

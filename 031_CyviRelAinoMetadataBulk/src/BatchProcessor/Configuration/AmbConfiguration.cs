@@ -155,7 +155,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Configuration
 		[DataMember(Name = "httpTimeout")]
 		[JsonConfIntegerEditor(Label = "HTTP Timeout", HelpText = "HTTP Timeout for calls to the cloud service.", DefaultValue = (int)600, Hidden = true, Min = 0, Max = 800, IsRequired = false)]
 		[Security(ChangeBy = SecurityAttribute.UserLevel.MFSystemAdmin)]
-		public uint HttpTimeout { get; set; } = (uint)600;
+		public uint HttpTimeout { get; set; } = 600;
 
 		/// <summary>
 		/// Hidden service limit: at most 1..5 batches, default 5. The editor default and the
@@ -165,7 +165,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Configuration
 		[DataMember(Name = "maxBatches" )]
 		[JsonConfIntegerEditor(Label = "Max Batches", HelpText = "The batch count limit.", DefaultValue = (int)5, Hidden = true, Min = 1, Max = 5, IsRequired = false)]
 		[Security(ChangeBy = SecurityAttribute.UserLevel.MFSystemAdmin)]
-		public uint MaxBatches { get; set; } = (uint)5;
+		public uint MaxBatches { get; set; } = 5;
 
 		/// <summary>
 		/// Hidden per-batch job limit, 1..10000000, default 10000000. The value fits in uint and in
@@ -174,7 +174,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Configuration
 		[DataMember(Name = "jobsPerBatch" )]
 		[JsonConfIntegerEditor(Label = "Jobs Per Batch", HelpText = "The jobs per batch limit.", DefaultValue = (int)10000000, Hidden = true, Min = 1, Max = 10000000, IsRequired = false)]
 		[Security(ChangeBy = SecurityAttribute.UserLevel.MFSystemAdmin)]
-		public uint JobsPerBatch { get; set; } = (uint)10000000;
+		public uint JobsPerBatch { get; set; } = 10000000;
 
 		/// <summary>
 		/// Hidden retry ceiling for a whole batch, 1..10 with default 10; the minimum of 1 means a
@@ -183,7 +183,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Configuration
 		[DataMember(Name = "maxBatchAttempts" )]
 		[JsonConfIntegerEditor(Label = "Maximum Batch Attempts.", HelpText = "Maximum batch attempts allowed.", DefaultValue = (int)10, Hidden = true, Min = 1, Max = 10, IsRequired = false)]
 		[Security(ChangeBy = SecurityAttribute.UserLevel.MFSystemAdmin)]
-		public uint MaxBatchAttempts { get; set; } = (uint)10;
+		public uint MaxBatchAttempts { get; set; } = 10;
 
 		/// <summary>
 		/// Hidden retry ceiling for a single job, 1..5 with default 5; as with batches, at least
@@ -192,7 +192,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Configuration
 		[DataMember(Name = "maxJobAttempts")]
 		[JsonConfIntegerEditor(Label = "Maximum Job Attempts.", HelpText = "Maximum job attempts allowed.", DefaultValue = (int)5, Hidden = true, Min = 1, Max = 5, IsRequired = false)]
 		[Security(ChangeBy = SecurityAttribute.UserLevel.MFSystemAdmin)]
-		public uint MaxJobAttempts { get; set; } = (uint)5;
+		public uint MaxJobAttempts { get; set; } = 5;
 
 		/// <summary>
 		/// Defaults come from the property initializers, so this constructor has no work to do.
