@@ -489,30 +489,30 @@ namespace MFAutoCADAddInMgd
 			}
 			else if (m_arrVaultConnections.Count > 1)
 			{
-				RibbonSplitButton button_open = new RibbonSplitButton();
-				button_open.Text = RemoveMnemonicPrefixAndMenuAccelerator(GetResString(IDS_OFFICE_MENUCMD_SAVE_TO_MFILES));
-				button_open.ShowText = true;
-				button_open.Size = RibbonItemSize.Standard;
-				button_open.Orientation = System.Windows.Controls.Orientation.Vertical;
-				button_open.LargeImage = LoadIcon(IDI_ICON_SAVETOMFILES, 32);
-				button_open.ShowImage = true;
-				button_open.IsSplit = false;
-				button_open.IsSynchronizedWithCurrentItem = false;
+				RibbonSplitButton button_save = new RibbonSplitButton();
+				button_save.Text = RemoveMnemonicPrefixAndMenuAccelerator(GetResString(IDS_OFFICE_MENUCMD_SAVE_TO_MFILES));
+				button_save.ShowText = true;
+				button_save.Size = RibbonItemSize.Standard;
+				button_save.Orientation = System.Windows.Controls.Orientation.Vertical;
+				button_save.LargeImage = LoadIcon(IDI_ICON_SAVETOMFILES, 32);
+				button_save.ShowImage = true;
+				button_save.IsSplit = false;
+				button_save.IsSynchronizedWithCurrentItem = false;
 				for (int i = 0; i < m_arrVaultConnections.Count; i++)
 				{
-					RibbonButton button_subopen = new RibbonButton();
-					button_subopen.Text = RemoveMnemonicPrefixAndMenuAccelerator(GetResString(IDS_SAVE_TO_VAULT_AS_NEW)).Replace("%s", m_arrVaultConnections[i].ToString());
-					button_subopen.ShowText = true;
-					button_subopen.CommandHandler = new CommandHandler();
-					button_subopen.CommandParameter = GetCommandString(m_szCMD_SAVEAS) + i.ToString() + " ";
-					button_subopen.Size = RibbonItemSize.Large;
-					button_subopen.Orientation = System.Windows.Controls.Orientation.Horizontal;
-					button_subopen.LargeImage = LoadIcon(IDI_ICON_VAULT_MOUNTING, 32);
-					button_subopen.Image = LoadIcon(IDI_ICON_VAULT_MOUNTING, 32);
-					button_subopen.ShowImage = true;
-					button_open.Items.Add(button_subopen);
+					RibbonButton button_subsave = new RibbonButton();
+					button_subsave.Text = RemoveMnemonicPrefixAndMenuAccelerator(GetResString(IDS_SAVE_TO_VAULT_AS_NEW)).Replace("%s", m_arrVaultConnections[i].ToString());
+					button_subsave.ShowText = true;
+					button_subsave.CommandHandler = new CommandHandler();
+					button_subsave.CommandParameter = GetCommandString(m_szCMD_SAVEAS) + i.ToString() + " ";
+					button_subsave.Size = RibbonItemSize.Large;
+					button_subsave.Orientation = System.Windows.Controls.Orientation.Horizontal;
+					button_subsave.LargeImage = LoadIcon(IDI_ICON_VAULT_MOUNTING, 32);
+					button_subsave.Image = LoadIcon(IDI_ICON_VAULT_MOUNTING, 32);
+					button_subsave.ShowImage = true;
+					button_save.Items.Add(button_subsave);
 				}
-				panelsource.Items.Add(button_open);
+				panelsource.Items.Add(button_save);
 			}
 
 
