@@ -61,12 +61,12 @@ namespace CyviRel.BatchProcessor.PageRender
         private static string RenderSection<T>(string pageName, T model)
         {
             var assembly = Assembly.GetExecutingAssembly();
-            var resourceName = "BatchProcessor.PageRender.Views";
-            var fileName = "cshtml";
+            var resourcePath = "BatchProcessor.PageRender.Views";
+            var extension = "cshtml";
             // The resource name must match the manifest name of the embedded file exactly; if it
             // does not, the returned stream is null and the StreamReader throws before the try
             // block is reached.
-            using (var resource = assembly.GetManifestResourceStream(resourceName + '.' + pageName + '.' + fileName))
+            using (var resource = assembly.GetManifestResourceStream(resourcePath + '.' + pageName + '.' + extension))
             using (var reader = new StreamReader(resource))
             {
                 // Render failures are not thrown to the caller; the exception message is returned

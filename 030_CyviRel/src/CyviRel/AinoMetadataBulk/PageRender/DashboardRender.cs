@@ -63,20 +63,19 @@ namespace CyviRel.AinoMetadataBulk.PageRender
             // "AinoMetadataBulk.PageRender.Views.LogPanel.cshtml"; renaming a view or its folder
             // changes the name.
             var resourcePath = "AinoMetadataBulk.PageRender.Views";
-            var cshtml = "cshtml";
+            var extension = "cshtml";
 
             // GetManifestResourceStream gives null for an unknown name, and the StreamReader
             // constructor then throws outside the try block, so that failure is not turned into a
             // message.
-            using (var stream = assembly.GetManifestResourceStream($"{resourcePath}.{pageName}.{cshtml}"))
+            using (var stream = assembly.GetManifestResourceStream($"{resourcePath}.{pageName}.{extension}"))
             using (var reader = new System.IO.StreamReader(stream))
             {
                 try
                 {
                     // The page name is the cache key, so each template is compiled once and reused
                     // from the memory cache on later calls.
-                    var result = Engine.CompileRenderStringAsync(pageName, reader.ReadToEnd(), model).GetAwaiter().GetResult();
-                    return result;
+                    return Engine.CompileRenderStringAsync(pageName, reader.ReadToEnd(), model).GetAwaiter().GetResult();
                 }
                 catch(Exception ex)
                 {
