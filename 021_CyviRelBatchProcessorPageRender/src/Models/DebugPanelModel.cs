@@ -45,13 +45,11 @@ namespace CyviRel.BatchProcessor.PageRender.Models
         /// </summary>
         private static List<Dictionary<TKey, TValue>> SplitDictionary<TKey, TValue>(Dictionary<TKey, TValue> dictionary, int n)
         {
-            var splitKvps = dictionary
+            return dictionary
                 .Select((kvp, index) => new { kvp, index })
                 .GroupBy(x => x.index % n)
                 .Select(g => g.ToDictionary(x => x.kvp.Key, x => x.kvp.Value))
                 .ToList();
-
-            return splitKvps;
         }
     }
 }
