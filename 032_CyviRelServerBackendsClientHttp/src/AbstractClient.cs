@@ -546,8 +546,7 @@ namespace CyviRel.ServerBackends.Client.Http
 
 				try
 				{
-					var cloudEndpoint = CloudEndpoint;
-					using (var response = await client.PostAsync(cloudEndpoint + "/login", content, cancellationToken))
+					using (var response = await client.PostAsync(CloudEndpoint + "/login", content, cancellationToken))
 					{
 						try
 						{
