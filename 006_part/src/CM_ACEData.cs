@@ -45,25 +45,25 @@ internal class CM_ACEData
         /// </summary>
         public byte GetAllowedRights(byte[] ataMap)
         {
-            int num2, num3;
-            byte num1 = 0;
-            num3 = 0;
+            int bit, index;
+            byte rights = 0;
+            index = 0;
             if (0 < CM_ACEData.M_MAX_RIGHTS_COUNT)
             {
-                num2 = 0;
+                bit = 0;
                 do
                 {
-                    ushort num4 = this.m_acerights;
-                    if ((((1 << (num2 & 0x1f)) & num4) != 0) && ((((1 << ((num2 + 1) & 0x1f)) & num4) != 0) ? 1 : 0) != 0)
+                    ushort aceRights = this.m_acerights;
+                    if ((((1 << (bit & 0x1f)) & aceRights) != 0) && ((((1 << ((bit + 1) & 0x1f)) & aceRights) != 0) ? 1 : 0) != 0)
                     {
-                        num1 = (byte)((byte)ataMap[num3] | num1);
+                        rights = (byte)((byte)ataMap[index] | rights);
                     }
-                    num3++;
-                    num2 += 2;
+                    index++;
+                    bit += 2;
                 }
-                while (num3 < CM_ACEData.M_MAX_RIGHTS_COUNT);
+                while (index < CM_ACEData.M_MAX_RIGHTS_COUNT);
             }
-            return num1;
+            return rights;
         }
 
         /// <summary>
@@ -71,25 +71,25 @@ internal class CM_ACEData
         /// </summary>
         public byte GetDeniedRights(byte[] ataMap)
         {
-            int num2, num3;
-            byte num1 = 0;
-            num3 = 0;
+            int bit, index;
+            byte rights = 0;
+            index = 0;
             if (0 < CM_ACEData.M_MAX_RIGHTS_COUNT)
             {
-                num2 = 0;
+                bit = 0;
                 do
                 {
-                    ushort num4 = this.m_acerights;
-                    if ((((1 << (num2 & 0x1f)) & num4) != 0) && (((1 << ((num2 + 1) & 0x1f)) & num4) == 0))
+                    ushort aceRights = this.m_acerights;
+                    if ((((1 << (bit & 0x1f)) & aceRights) != 0) && (((1 << ((bit + 1) & 0x1f)) & aceRights) == 0))
                     {
-                        num1 = (byte)((byte)ataMap[num3] | num1);
+                        rights = (byte)((byte)ataMap[index] | rights);
                     }
-                    num3++;
-                    num2 += 2;
+                    index++;
+                    bit += 2;
                 }
-                while (num3 < CM_ACEData.M_MAX_RIGHTS_COUNT);
+                while (index < CM_ACEData.M_MAX_RIGHTS_COUNT);
             }
-            return num1;
+            return rights;
         }
 
         public ushort GetRights()
@@ -143,57 +143,57 @@ internal class CM_ACEData
         /// </summary>
         public void UpgradeAccessRights(ushort rightsDefinedBitSrc, ushort rightsAllowedBitSrc, ushort rightsDefinedBitsToUpdate)
         {
-            ushort num2;
-            int num3;
-            ushort num4, num6;
-            int num7;
-            ushort num8 = this.m_acerights;
-            bool flag2 = (ushort)(num8 & rightsDefinedBitSrc) != 0;
-            bool flag1 = (ushort)(num8 & rightsAllowedBitSrc) != 0;
-            num7 = 0;
+            ushort definedBit;
+            int bit;
+            ushort allowedBit, withDefined;
+            int index;
+            ushort aceRights = this.m_acerights;
+            bool sourceDefined = (ushort)(aceRights & rightsDefinedBitSrc) != 0;
+            bool sourceAllowed = (ushort)(aceRights & rightsAllowedBitSrc) != 0;
+            index = 0;
             if (0 < CM_ACEData.M_MAX_RIGHTS_COUNT)
             {
-                num3 = 0;
+                bit = 0;
                 do
                 {
-                    num2 = (ushort)(1 << (num3 & 0x1f));
-                    num4 = (ushort)(1 << ((num3 + 1) & 0x1f));
-                    if ((num2 != rightsDefinedBitSrc) && (ushort)(num2 & rightsDefinedBitsToUpdate) != 0)
+                    definedBit = (ushort)(1 << (bit & 0x1f));
+                    allowedBit = (ushort)(1 << ((bit + 1) & 0x1f));
+                    if ((definedBit != rightsDefinedBitSrc) && (ushort)(definedBit & rightsDefinedBitsToUpdate) != 0)
                     {
-                        if (flag2)
+                        if (sourceDefined)
                         {
-                            num6 = (ushort)(this.m_acerights | num2);
-                            this.m_acerights = num6;
-                            if (flag1)
+                            withDefined = (ushort)(this.m_acerights | definedBit);
+                            this.m_acerights = withDefined;
+                            if (sourceAllowed)
                             {
-                                this.m_acerights = (ushort)(num6 | num4);
+                                this.m_acerights = (ushort)(withDefined | allowedBit);
                             }
                             else
                             {
-                                this.m_acerights = (ushort)(~((uint)(num4)) & num6);
+                                this.m_acerights = (ushort)(~((uint)(allowedBit)) & withDefined);
                             }
                         }
                         else
                         {
-                            this.m_acerights = (ushort)(((this.m_acerights & ~((uint)(num4))) & ~((uint)(num2))));
+                            this.m_acerights = (ushort)(((this.m_acerights & ~((uint)(allowedBit))) & ~((uint)(definedBit))));
                         }
                     }
-                    num7++;
-                    num3 += 2;
+                    index++;
+                    bit += 2;
                 }
-                while (num7 < CM_ACEData.M_MAX_RIGHTS_COUNT);
+                while (index < CM_ACEData.M_MAX_RIGHTS_COUNT);
             }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool IsValid()
         {
-            bool flag = true;
+            bool valid = true;
             ushort num2 = this.m_acerights;
             // Bits outside the five pairs, such as 0x0400, make the value invalid.
             if ((~(uint)CM_ACEData.M_ACE_RIGHTS_ALL & num2) != 0)
             {
-                flag = false;
+                valid = false;
             }
             uint num3, num4, num5, num6, num7, num8, num9, num10;
             // An "allowed" bit is only valid when its "defined" bit is also set.
@@ -202,7 +202,7 @@ internal class CM_ACEData
                 uint num11 = this.m_acerights;
                 if ((ushort)(CM_ACEData.M_ACE_BIT_READ_ALLOWED & num11) != 0)
                 {
-                    flag = false;
+                    valid = false;
                 }
             }
             num10 = this.m_acerights;
@@ -211,7 +211,7 @@ internal class CM_ACEData
                 num9 = this.m_acerights;
                 if ((ushort)(CM_ACEData.M_ACE_BIT_EDIT_ALLOWED & num9) != 0)
                 {
-                    flag = false;
+                    valid = false;
                 }
             }
             num8 = this.m_acerights;
@@ -220,7 +220,7 @@ internal class CM_ACEData
                 num7 = this.m_acerights;
                 if ((ushort)(CM_ACEData.M_ACE_BIT_CHANGE_SECURITY_ALLOWED & num7) != 0)
                 {
-                    flag = false;
+                    valid = false;
                 }
             }
             num6 = this.m_acerights;
@@ -229,7 +229,7 @@ internal class CM_ACEData
                 num5 = this.m_acerights;
                 if ((ushort)(CM_ACEData.M_ACE_BIT_DELETE_ALLOWED & num5) != 0)
                 {
-                    flag = false;
+                    valid = false;
                 }
             }
             num4 = this.m_acerights;
@@ -238,10 +238,10 @@ internal class CM_ACEData
                 num3 = this.m_acerights;
                 if ((ushort)(CM_ACEData.M_ACE_BIT_ATTACH_OBJECTS_ALLOWED & num3) != 0)
                 {
-                    flag = false;
+                    valid = false;
                 }
             }
-            return flag;
+            return valid;
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -256,40 +256,40 @@ internal class CM_ACEData
         /// </summary>
         public static ushort MergeRights(CM_ACEData paceFirst, CM_ACEData paceSecond)
         {
-            int num2;
-            ushort num3;
-            int num4, num5;
-            byte num6, num7, num8, num9, num10;
-            byte num1 = paceFirst.GetAllowedRights(CM_ACEData.sm_ataALL);
-            num10 = paceFirst.GetDeniedRights(CM_ACEData.sm_ataALL);
-            num9 = paceSecond.GetAllowedRights(CM_ACEData.sm_ataALL);
-            num8 = paceSecond.GetDeniedRights(CM_ACEData.sm_ataALL);
-            num6 = (byte)(num8 | num10);
-            num7 = (byte)((num9 | num1) & ~((uint)(num6)));
-            num3 = 0;
-            num4 = 0;
+            int bit;
+            ushort rights;
+            int index, rightMask;
+            byte denied, allowed, secondDenied, secondAllowed, firstDenied;
+            byte firstAllowed = paceFirst.GetAllowedRights(CM_ACEData.sm_ataALL);
+            firstDenied = paceFirst.GetDeniedRights(CM_ACEData.sm_ataALL);
+            secondAllowed = paceSecond.GetAllowedRights(CM_ACEData.sm_ataALL);
+            secondDenied = paceSecond.GetDeniedRights(CM_ACEData.sm_ataALL);
+            denied = (byte)(secondDenied | firstDenied);
+            allowed = (byte)((secondAllowed | firstAllowed) & ~((uint)(denied)));
+            rights = 0;
+            index = 0;
             if (0 < CM_ACEData.M_MAX_RIGHTS_COUNT)
             {
-                num2 = 0;
+                bit = 0;
                 do
                 {
-                    num5 = (1 << (num4 & 0x1f));
-                    if ((num7 & num5) != 0)
+                    rightMask = (1 << (index & 0x1f));
+                    if ((allowed & rightMask) != 0)
                     {
-                        num3 = (ushort)(((1 << ((num2 + 1) & 0x1f)) | (1 << (num2 & 0x1f)) | num3));
+                        rights = (ushort)(((1 << ((bit + 1) & 0x1f)) | (1 << (bit & 0x1f)) | rights));
                     }
-                    if ((num6 & num5) != 0)
+                    if ((denied & rightMask) != 0)
                     {
                         // This clears the allowed bit and sets the defined bit, so the right ends
                         // up denied even if the allow step above set it.
-                        num3 = (ushort)(~(1u << ((num2 + 1) & 0x1f)) & ((1u << (num2 & 0x1f)) | num3));
+                        rights = (ushort)(~(1u << ((bit + 1) & 0x1f)) & ((1u << (bit & 0x1f)) | rights));
                     }
-                    num4++;
-                    num2 += 2;
+                    index++;
+                    bit += 2;
                 }
-                while (num4 < CM_ACEData.M_MAX_RIGHTS_COUNT);
+                while (index < CM_ACEData.M_MAX_RIGHTS_COUNT);
             }
-            return num3;
+            return rights;
         }
 
         public void MergeRights(CM_ACEData pace)

@@ -43,19 +43,19 @@ internal class CM_ACEKey : System.IComparable
             {
                 return 4;
             }
-            CPseudoUserElement[] num2 = this.m_parrPseudoUserElements;
-            int num3;
-            if (num2 == null)
+            CPseudoUserElement[] elements = this.m_parrPseudoUserElements;
+            int elementCount;
+            if (elements == null)
             {
-                num3 = 0;
+                elementCount = 0;
             }
             else
             {
-                num3 = num2.Length;
+                elementCount = elements.Length;
             }
             // Each pseudo-user element takes 5 bytes, so a key with two elements is 6 + 2 * 5 = 16
             // bytes.
-            return (uint)(6 + (uint)num3 * CPseudoUserElement.GetSize());
+            return (uint)(6 + (uint)elementCount * CPseudoUserElement.GetSize());
         }
 
         public void SetFromBytes(System.IO.BinaryReader reader, uint ulStructVersion)
@@ -63,26 +63,26 @@ internal class CM_ACEKey : System.IComparable
             this.m_lUserOrGroup = reader.ReadInt32();
             if (ulStructVersion >= 12)
             {
-                byte num3;
-                byte num4 = reader.ReadByte();
+                byte index;
+                byte elementCount = reader.ReadByte();
                 // When the count is zero the element array stays as it was, which is null for a
                 // new key.
-                if (num4 != 0)
+                if (elementCount != 0)
                 {
-                    this.m_parrPseudoUserElements = new CPseudoUserElement[(int)num4];
-                    num3 = 0;
-                    if (0 < num4)
+                    this.m_parrPseudoUserElements = new CPseudoUserElement[(int)elementCount];
+                    index = 0;
+                    if (0 < elementCount)
                     {
                         do
                         {
-                            byte num5;
-                            int num6;
-                            num5 = reader.ReadByte();
-                            num6 = reader.ReadInt32();
-                            this.m_parrPseudoUserElements[(int)num3] = new CPseudoUserElement(num5, num6);
-                            num3++;
+                            byte elementType;
+                            int elementId;
+                            elementType = reader.ReadByte();
+                            elementId = reader.ReadInt32();
+                            this.m_parrPseudoUserElements[(int)index] = new CPseudoUserElement(elementType, elementId);
+                            index++;
                         }
-                        while (num3 < num4);
+                        while (index < elementCount);
                     }
                 }
                 // The mode byte comes after the elements.
@@ -98,27 +98,27 @@ internal class CM_ACEKey : System.IComparable
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override bool Equals(object px)
         {
-            int num2;
-            CPseudoUserElement[] numS3, numS4;
-            CM_ACEKey cmacekeyS2;
-            bool flag = false;
+            int index;
+            CPseudoUserElement[] elements, otherElements;
+            CM_ACEKey other;
+            bool equal = false;
             if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
             {
-                cmacekeyS2 = px as CM_ACEKey;
-                numS3 = m_parrPseudoUserElements;
+                other = px as CM_ACEKey;
+                elements = m_parrPseudoUserElements;
                 bool elementsEqual = true;
-                if ((numS3 != null) || (cmacekeyS2.m_parrPseudoUserElements != null))
+                if ((elements != null) || (other.m_parrPseudoUserElements != null))
                 {
-                    numS4 = cmacekeyS2.m_parrPseudoUserElements;
-                    if ((numS3 == null) || (numS4 == null) || (numS3.Length != numS4.Length))
+                    otherElements = other.m_parrPseudoUserElements;
+                    if ((elements == null) || (otherElements == null) || (elements.Length != otherElements.Length))
                     {
                         elementsEqual = false;
                     }
                     else
                     {
-                        for (num2 = 0; num2 < numS3.Length; num2++)
+                        for (index = 0; index < elements.Length; index++)
                         {
-                            if (!numS3[num2].Equals((object)numS4[num2]))
+                            if (!elements[index].Equals((object)otherElements[index]))
                             {
                                 elementsEqual = false;
                                 break;
@@ -126,12 +126,12 @@ internal class CM_ACEKey : System.IComparable
                         }
                     }
                 }
-                if (elementsEqual && (m_lUserOrGroup == cmacekeyS2.m_lUserOrGroup) && (m_maprm == cmacekeyS2.m_maprm))
+                if (elementsEqual && (m_lUserOrGroup == other.m_lUserOrGroup) && (m_maprm == other.m_maprm))
                 {
-                    flag = true;
+                    equal = true;
                 }
             }
-            return flag;
+            return equal;
         }
 
         /// <summary>
@@ -143,68 +143,68 @@ internal class CM_ACEKey : System.IComparable
         {
             if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
             {
-                int num2;
-                CM_ACEKey cmacekeyS2 = pobj as CM_ACEKey;
-                int num3;
-                CPseudoUserElement[] numS5, numS6, numS7;
-                CPseudoUserElement cpseudouserelementS8;
-                int num4;
-                byte byVal10s;
-                int num6 = m_lUserOrGroup;
-                num2 = num6.CompareTo(cmacekeyS2.m_lUserOrGroup);
-                if (num2 == 0)
+                int result;
+                CM_ACEKey other = pobj as CM_ACEKey;
+                int index;
+                CPseudoUserElement[] loopElements, elements, otherElements;
+                CPseudoUserElement otherElement;
+                int elementCount;
+                byte mode;
+                int userOrGroup = m_lUserOrGroup;
+                result = userOrGroup.CompareTo(other.m_lUserOrGroup);
+                if (result == 0)
                 {
-                    byVal10s = m_maprm;
-                    num2 = byVal10s.CompareTo(cmacekeyS2.m_maprm);
-                    if (num2 == 0)
+                    mode = m_maprm;
+                    result = mode.CompareTo(other.m_maprm);
+                    if (result == 0)
                     {
-                        numS6 = m_parrPseudoUserElements;
-                        if ((((object)numS6 == null) && (cmacekeyS2.m_parrPseudoUserElements == null)))
+                        elements = m_parrPseudoUserElements;
+                        if ((((object)elements == null) && (other.m_parrPseudoUserElements == null)))
                         {
-                            num2 = 0;
+                            result = 0;
                         }
-                        else if (((numS6 == null) && (cmacekeyS2.m_parrPseudoUserElements != null)))
+                        else if (((elements == null) && (other.m_parrPseudoUserElements != null)))
                         {
-                            num2 = -1;
+                            result = -1;
                         }
-                        else if (((numS6 != null) && ((object)cmacekeyS2.m_parrPseudoUserElements == null)))
+                        else if (((elements != null) && ((object)other.m_parrPseudoUserElements == null)))
                         {
-                            num2 = 1;
+                            result = 1;
                         }
                         else
                         {
-                            num4 = numS6.Length;
-                            num2 = num4.CompareTo(cmacekeyS2.m_parrPseudoUserElements.Length);
-                            if (num2 == 0)
+                            elementCount = elements.Length;
+                            result = elementCount.CompareTo(other.m_parrPseudoUserElements.Length);
+                            if (result == 0)
                             {
-                                num3 = 0;
-                                numS5 = m_parrPseudoUserElements;
-                                if (0 < numS5.Length)
+                                index = 0;
+                                loopElements = m_parrPseudoUserElements;
+                                if (0 < loopElements.Length)
                                 {
                                     do
                                     {
-                                        numS7 = cmacekeyS2.m_parrPseudoUserElements;
-                                        if (num3 >= numS7.Length)
+                                        otherElements = other.m_parrPseudoUserElements;
+                                        if (index >= otherElements.Length)
                                         {
                                             break;
                                         }
-                                        CPseudoUserElement cpseudouserelementS9 = numS5[num3];
-                                        cpseudouserelementS8 = numS7[num3];
-                                        num2 = cpseudouserelementS9.CompareTo(cpseudouserelementS8);
-                                        if (num2 != 0)
+                                        CPseudoUserElement element = loopElements[index];
+                                        otherElement = otherElements[index];
+                                        result = element.CompareTo(otherElement);
+                                        if (result != 0)
                                         {
                                             break;
                                         }
-                                        num3++;
-                                        numS5 = m_parrPseudoUserElements;
+                                        index++;
+                                        loopElements = m_parrPseudoUserElements;
                                     }
-                                    while (num3 < numS5.Length);
+                                    while (index < loopElements.Length);
                                 }
                             }
                         }
                     }
                 }
-                return num2;
+                return result;
             }
             else
             {

@@ -28,8 +28,8 @@ internal class CM_ACLComponentKey : System.IComparable
             if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
             {
                 int num1;
-                CM_ACLComponentKey cmaclcomponentkeyS2 = px as CM_ACLComponentKey;
-                if ((m_lPropertyDefID == cmaclcomponentkeyS2.m_lPropertyDefID) && (m_lItemID == cmaclcomponentkeyS2.m_lItemID))
+                CM_ACLComponentKey other = px as CM_ACLComponentKey;
+                if ((m_lPropertyDefID == other.m_lPropertyDefID) && (m_lItemID == other.m_lItemID))
                 {
                     num1 = 1;
                 }
@@ -54,14 +54,14 @@ internal class CM_ACLComponentKey : System.IComparable
             if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
             {
                 int num1;
-                CM_ACLComponentKey cmaclcomponentkeyS2 = pobj as CM_ACLComponentKey;
+                CM_ACLComponentKey other = pobj as CM_ACLComponentKey;
                 int num3;
                 int num4 = m_lPropertyDefID;
-                num1 = num4.CompareTo(cmaclcomponentkeyS2.m_lPropertyDefID);
+                num1 = num4.CompareTo(other.m_lPropertyDefID);
                 if (num1 == 0)
                 {
                     num3 = m_lItemID;
-                    num1 = num3.CompareTo(cmaclcomponentkeyS2.m_lItemID);
+                    num1 = num3.CompareTo(other.m_lItemID);
                 }
                 return num1;
             }

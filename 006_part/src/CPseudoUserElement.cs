@@ -26,8 +26,8 @@ internal class CPseudoUserElement : System.IComparable
             if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
             {
                 int num1;
-                CPseudoUserElement cpseudouserelementS2 = px as CPseudoUserElement;
-                if (((byte)m_pet == cpseudouserelementS2.m_pet) && (m_lID == cpseudouserelementS2.m_lID))
+                CPseudoUserElement other = px as CPseudoUserElement;
+                if (((byte)m_pet == other.m_pet) && (m_lID == other.m_lID))
                 {
                     num1 = 1;
                 }
@@ -51,14 +51,14 @@ internal class CPseudoUserElement : System.IComparable
             if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
             {
                 int num1;
-                CPseudoUserElement cpseudouserelementS2 = pobj as CPseudoUserElement;
+                CPseudoUserElement other = pobj as CPseudoUserElement;
                 int num3;
                 byte byVal4s = m_pet;
-                num1 = byVal4s.CompareTo(cpseudouserelementS2.m_pet);
+                num1 = byVal4s.CompareTo(other.m_pet);
                 if (num1 == 0)
                 {
                     num3 = m_lID;
-                    num1 = num3.CompareTo(cpseudouserelementS2.m_lID);
+                    num1 = num3.CompareTo(other.m_lID);
                 }
                 return num1;
             }

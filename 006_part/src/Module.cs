@@ -15,73 +15,73 @@ internal class Module
     {
         // Byte offset filled in by SetFromBytes; each list is read from offset 0, so the value is
         // not carried between the two reads.
-        long num = 0L;
-        bool flag;
+        long offset = 0L;
+        bool hasAccess;
         if (!sqlbytesACL.IsNull)
         {
-            byte num2;
-            int[] numArray;
+            byte secondaryDesired;
+            int[] userAndGroups;
             CM_ACL cmacl;
             // Rights are checked against the secondary list only when one is stored.
-            bool flag2 = !sqlbytesACLSecondary.IsNull;
+            bool hasSecondaryACL = !sqlbytesACLSecondary.IsNull;
             // The first parsed ID is taken to be the user; any IDs after it are groups.
-            numArray = ParseUserAndGroups(sqlszUserAndGroups.ToString());
-            if (flag2)
+            userAndGroups = ParseUserAndGroups(sqlszUserAndGroups.ToString());
+            if (hasSecondaryACL)
             {
-                num2 = objaccessDesired;
+                secondaryDesired = objaccessDesired;
             }
             else
             {
-                num2 = 0;
+                secondaryDesired = 0;
             }
             // The checked-out owner is always granted read, edit and change permissions. With a
             // desired value of 31, for example, only delete and attach (8 | 16 = 24) are left to
             // check against the primary list.
-            if ((sqli32CheckedOutTo.Value != 0) && ((numArray.Length > 0) && (numArray[0] == sqli32CheckedOutTo.Value)))
+            if ((sqli32CheckedOutTo.Value != 0) && ((userAndGroups.Length > 0) && (userAndGroups[0] == sqli32CheckedOutTo.Value)))
             {
                 uint num1;
                 uint num4 = CM_ACEData.OBJECTACCESS_CHANGE_SECURITY;
                 num1 = CM_ACEData.OBJECTACCESS_EDIT | num4;
                 objaccessDesired = (byte) (~(CM_ACEData.OBJECTACCESS_READ | num1) & objaccessDesired);
-                if (flag2)
+                if (hasSecondaryACL)
                 {
                     // Against the secondary list the owner is spared only read. The edit and
                     // change-permissions bits stay requested there.
-                    num2 = (byte) (~((uint)(CM_ACEData.OBJECTACCESS_READ)) & num2);
+                    secondaryDesired = (byte) (~((uint)(CM_ACEData.OBJECTACCESS_READ)) & secondaryDesired);
                 }
             }
             // Nothing is left to check, so the lists are not parsed at all.
-            if ((objaccessDesired == 0) && (num2 == 0))
+            if ((objaccessDesired == 0) && (secondaryDesired == 0))
             {
-                flag = true;
+                hasAccess = true;
             }
             else
             {
                 cmacl = new CM_ACL();
-                cmacl.SetFromBytes(sqlbytesACL.Value, 0L, ref num);
+                cmacl.SetFromBytes(sqlbytesACL.Value, 0L, ref offset);
                 if (objaccessDesired != 0)
                 {
-                    flag = cmacl.CheckObjectAccess(numArray, objaccessDesired);
+                    hasAccess = cmacl.CheckObjectAccess(userAndGroups, objaccessDesired);
                 }
                 else
                 {
-                    flag = true;
+                    hasAccess = true;
                 }
                 // The secondary list can only narrow a grant from the primary list, and the
                 // primary list can turn it off entirely.
-                if (flag && flag2 && ((num2 != 0) && !cmacl.IgnoresSecondaryACL()))
+                if (hasAccess && hasSecondaryACL && ((secondaryDesired != 0) && !cmacl.IgnoresSecondaryACL()))
                 {
                     CM_ACL cmacl2 = new CM_ACL();
-                    cmacl2.SetFromBytes(sqlbytesACLSecondary.Value, 0L, ref num);
-                    flag = cmacl2.CheckObjectAccess(numArray, num2);
+                    cmacl2.SetFromBytes(sqlbytesACLSecondary.Value, 0L, ref offset);
+                    hasAccess = cmacl2.CheckObjectAccess(userAndGroups, secondaryDesired);
                 }
             }
         }
         else
         {
-            flag = true;
+            hasAccess = true;
         }
-        return flag;
+        return hasAccess;
     }
 
     /// <summary>
@@ -91,34 +91,34 @@ internal class Module
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CheckFlatReadAccess(SqlBytes sqlbytesFlatACL, SqlBytes sqlbytesFlatACLSecondary, SqlBytes sqlbytesUserAndGroups, SqlInt32 sqli32CheckedOutTo)
     {
-        bool flag;
+        bool hasAccess;
         if (!sqlbytesFlatACL.IsNull)
         {
-            bool flag3;
-            bool flag2 = !sqlbytesFlatACLSecondary.IsNull;
+            bool ignoreSecondaryACL;
+            bool hasSecondaryACL = !sqlbytesFlatACLSecondary.IsNull;
             // The last 4 bytes of the user-and-groups buffer are compared with the checked-out
             // owner. A buffer shorter than 4 bytes makes BitConverter throw.
             if ((sqli32CheckedOutTo.Value != 0) && (BitConverter.ToInt32(sqlbytesUserAndGroups.Buffer, ((int) sqlbytesUserAndGroups.Length) - 4) == sqli32CheckedOutTo.Value))
             {
-                flag = true;
+                hasAccess = true;
             }
             else
             {
-                flag3 = false;
-                flag = CheckFlatACLReadAccess(sqlbytesFlatACL, sqlbytesUserAndGroups, ref flag3);
-                // flag3 comes back from the primary read and tells the caller to skip the
+                ignoreSecondaryACL = false;
+                hasAccess = CheckFlatACLReadAccess(sqlbytesFlatACL, sqlbytesUserAndGroups, ref ignoreSecondaryACL);
+                // ignoreSecondaryACL comes back from the primary read and tells the caller to skip the
                 // secondary list.
-                if (flag && (flag2 && !flag3))
+                if (hasAccess && (hasSecondaryACL && !ignoreSecondaryACL))
                 {
-                    flag = CheckFlatACLReadAccess(sqlbytesFlatACLSecondary, sqlbytesUserAndGroups, ref flag3);
+                    hasAccess = CheckFlatACLReadAccess(sqlbytesFlatACLSecondary, sqlbytesUserAndGroups, ref ignoreSecondaryACL);
                 }
             }
         }
         else
         {
-            flag = false;
+            hasAccess = false;
         }
-        return flag;
+        return hasAccess;
     }
 
     /// <summary>
@@ -129,106 +129,106 @@ internal class Module
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CheckFlatACLReadAccess(SqlBytes sqlbytesFlatACL, SqlBytes sqlbytesUserAndGroups, ref bool bIgnoreSecondaryACL)
     {
-        int num6;
-        int num2;
-        int num8;
-        bool flag;
-        uint num11;
-        bool flag2 = false;
-        uint num15;
-        long num5;
-        bool flag4;
-        bool flag3 = false;
-        int num4;
-        int num7;
-        int num10;
-        int num12;
-        int num13;
-        uint num1, num14;
-        int num3 = ((BitConverter.ToInt32(sqlbytesFlatACL.Buffer, 0) == 1) ? 1 : 0);
-        bIgnoreSecondaryACL = num3 != 0;
-        num1 = BitConverter.ToUInt32(sqlbytesFlatACL.Buffer, 4);
-        num2 = 8;
-        num11 = 0;
-        num8 = 0;
+        int idOffset;
+        int offset;
+        int granted;
+        bool setAllows;
+        uint setIndex;
+        bool allSetsAllow = false;
+        uint entriesLeft;
+        long position;
+        bool setDenies;
+        bool denied = false;
+        int entryRights;
+        int entryId;
+        int entryDenies;
+        int userOrGroupId;
+        int entryAllows;
+        uint setCount, entryCount;
+        int ignoreSecondary = ((BitConverter.ToInt32(sqlbytesFlatACL.Buffer, 0) == 1) ? 1 : 0);
+        bIgnoreSecondaryACL = ignoreSecondary != 0;
+        setCount = BitConverter.ToUInt32(sqlbytesFlatACL.Buffer, 4);
+        offset = 8;
+        setIndex = 0;
+        granted = 0;
         // With zero sets the result is false.
-        if (0 < num1)
+        if (0 < setCount)
         {
             do
             {
-                flag = false;
-                flag4 = false;
-                num14 = BitConverter.ToUInt32(sqlbytesFlatACL.Buffer, num2);
-                num2 += 4;
+                setAllows = false;
+                setDenies = false;
+                entryCount = BitConverter.ToUInt32(sqlbytesFlatACL.Buffer, offset);
+                offset += 4;
                 // Each set starts over from the first ID in the user-and-groups buffer.
-                num6 = 0;
-                if (0 < num14)
+                idOffset = 0;
+                if (0 < entryCount)
                 {
-                    num5 = 0L;
-                    num15 = num14;
+                    position = 0L;
+                    entriesLeft = entryCount;
                     do
                     {
-                        num7 = BitConverter.ToInt32(sqlbytesFlatACL.Buffer, num2);
-                        num2 += 4;
-                        num4 = BitConverter.ToInt32(sqlbytesFlatACL.Buffer, num2);
-                        num2 += 4;
+                        entryId = BitConverter.ToInt32(sqlbytesFlatACL.Buffer, offset);
+                        offset += 4;
+                        entryRights = BitConverter.ToInt32(sqlbytesFlatACL.Buffer, offset);
+                        offset += 4;
                         // This merge walk assumes both the user-and-groups IDs and the entry IDs
                         // in a set are sorted ascending. The position is kept across entries, so
                         // an unsorted list misses matches.
-                        while (num5 < sqlbytesUserAndGroups.Length)
+                        while (position < sqlbytesUserAndGroups.Length)
                         {
-                            num12 = BitConverter.ToInt32(sqlbytesUserAndGroups.Buffer, num6);
-                            if (num12 >= num7)
+                            userOrGroupId = BitConverter.ToInt32(sqlbytesUserAndGroups.Buffer, idOffset);
+                            if (userOrGroupId >= entryId)
                             {
-                                if (num12 == num7)
+                                if (userOrGroupId == entryId)
                                 {
-                                    if (((CM_ACEData.M_ACE_BIT_READ_DEFINED & num4) != 0) && ((CM_ACEData.M_ACE_BIT_READ_ALLOWED & num4) != 0))
+                                    if (((CM_ACEData.M_ACE_BIT_READ_DEFINED & entryRights) != 0) && ((CM_ACEData.M_ACE_BIT_READ_ALLOWED & entryRights) != 0))
                                     {
-                                        num13 = 1;
+                                        entryAllows = 1;
                                     }
                                     else
                                     {
-                                        num13 = 0;
+                                        entryAllows = 0;
                                     }
-                                    flag |= num13 != 0;
-                                    if (((CM_ACEData.M_ACE_BIT_READ_DEFINED & num4) != 0) && ((CM_ACEData.M_ACE_BIT_READ_ALLOWED & num4) == 0))
+                                    setAllows |= entryAllows != 0;
+                                    if (((CM_ACEData.M_ACE_BIT_READ_DEFINED & entryRights) != 0) && ((CM_ACEData.M_ACE_BIT_READ_ALLOWED & entryRights) == 0))
                                     {
-                                        num10 = 1;
+                                        entryDenies = 1;
                                     }
                                     else
                                     {
-                                        num10 = 0;
+                                        entryDenies = 0;
                                     }
-                                    flag4 |= num10 != 0;
+                                    setDenies |= entryDenies != 0;
                                 }
                                 break;
                             }
-                            num6 += 4;
-                            num5 = num6;
+                            idOffset += 4;
+                            position = idOffset;
                         }
-                        num15--;
+                        entriesLeft--;
                     }
-                    while (num15 > 0);
+                    while (entriesLeft > 0);
                 }
                 // A deny in any set blocks read, even where another entry allows it.
-                flag3 |= flag4;
-                if (num11 == 0)
+                denied |= setDenies;
+                if (setIndex == 0)
                 {
-                    flag2 = flag;
+                    allSetsAllow = setAllows;
                 }
                 else
                 {
-                    flag2 = flag & flag2;
+                    allSetsAllow = setAllows & allSetsAllow;
                 }
-                num11++;
+                setIndex++;
             }
-            while (num11 < num1);
-            if (flag2 && !flag3)
+            while (setIndex < setCount);
+            if (allSetsAllow && !denied)
             {
-                num8 = 1;
+                granted = 1;
             }
         }
-        return (num8 != 0);
+        return (granted != 0);
     }
 
     /// <summary>
@@ -238,29 +238,29 @@ internal class Module
     /// </summary>
     internal static int[] ParseUserAndGroups(string pszUserAndGroups)
     {
-        int num2;
-        string[] strArray;
-        int[] numArray;
-        int num1, num3;
-        string text1 = ", ";
-        strArray = pszUserAndGroups.Split(text1.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-        num3 = strArray.Length;
-        if ((num3 == 0) || (strArray[num3 - 1] != "$"))
+        int index;
+        string[] parts;
+        int[] ids;
+        int idCount, partCount;
+        string separators = ", ";
+        parts = pszUserAndGroups.Split(separators.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+        partCount = parts.Length;
+        if ((partCount == 0) || (parts[partCount - 1] != "$"))
         {
             return new int[0];
         }
-        num1 = strArray.Length - 1;
-        numArray = new int[num1];
-        num2 = 0;
-        if (0 < num1)
+        idCount = parts.Length - 1;
+        ids = new int[idCount];
+        index = 0;
+        if (0 < idCount)
         {
             do
             {
-                numArray[num2] = int.Parse(strArray[num2]);
-                num2++;
+                ids[index] = int.Parse(parts[index]);
+                index++;
             }
-            while (num2 < (strArray.Length - 1));
+            while (index < (parts.Length - 1));
         }
-        return numArray;
+        return ids;
     }
 }
