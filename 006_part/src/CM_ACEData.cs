@@ -56,7 +56,7 @@ internal class CM_ACEData
                     ushort aceRights = this.m_acerights;
                     if ((((1 << (bit & 0x1f)) & aceRights) != 0) && ((((1 << ((bit + 1) & 0x1f)) & aceRights) != 0) ? 1 : 0) != 0)
                     {
-                        rights = (byte)((byte)ataMap[index] | rights);
+                        rights = (byte)(ataMap[index] | rights);
                     }
                     index++;
                     bit += 2;
@@ -82,7 +82,7 @@ internal class CM_ACEData
                     ushort aceRights = this.m_acerights;
                     if ((((1 << (bit & 0x1f)) & aceRights) != 0) && (((1 << ((bit + 1) & 0x1f)) & aceRights) == 0))
                     {
-                        rights = (byte)((byte)ataMap[index] | rights);
+                        rights = (byte)(ataMap[index] | rights);
                     }
                     index++;
                     bit += 2;

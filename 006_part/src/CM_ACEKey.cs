@@ -69,7 +69,7 @@ internal class CM_ACEKey : System.IComparable
                 // new key.
                 if (elementCount != 0)
                 {
-                    this.m_parrPseudoUserElements = new CPseudoUserElement[(int)elementCount];
+                    this.m_parrPseudoUserElements = new CPseudoUserElement[elementCount];
                     index = 0;
                     if (0 < elementCount)
                     {
@@ -79,7 +79,7 @@ internal class CM_ACEKey : System.IComparable
                             int elementId;
                             elementType = reader.ReadByte();
                             elementId = reader.ReadInt32();
-                            this.m_parrPseudoUserElements[(int)index] = new CPseudoUserElement(elementType, elementId);
+                            this.m_parrPseudoUserElements[index] = new CPseudoUserElement(elementType, elementId);
                             index++;
                         }
                         while (index < elementCount);
@@ -102,7 +102,7 @@ internal class CM_ACEKey : System.IComparable
             CPseudoUserElement[] elements, otherElements;
             CM_ACEKey other;
             bool equal = false;
-            if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
+            if ((px != null) && ((object)this.GetType() == (object)px.GetType()))
             {
                 other = px as CM_ACEKey;
                 elements = m_parrPseudoUserElements;
@@ -118,7 +118,7 @@ internal class CM_ACEKey : System.IComparable
                     {
                         for (index = 0; index < elements.Length; index++)
                         {
-                            if (!elements[index].Equals((object)otherElements[index]))
+                            if (!elements[index].Equals(otherElements[index]))
                             {
                                 elementsEqual = false;
                                 break;
@@ -141,7 +141,7 @@ internal class CM_ACEKey : System.IComparable
         /// </summary>
         public virtual int CompareTo(object pobj)
         {
-            if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
+            if ((pobj != null) && ((object)this.GetType() == (object)pobj.GetType()))
             {
                 int result;
                 CM_ACEKey other = pobj as CM_ACEKey;
@@ -159,7 +159,7 @@ internal class CM_ACEKey : System.IComparable
                     if (result == 0)
                     {
                         elements = m_parrPseudoUserElements;
-                        if ((((object)elements == null) && (other.m_parrPseudoUserElements == null)))
+                        if (((elements == null) && (other.m_parrPseudoUserElements == null)))
                         {
                             result = 0;
                         }
@@ -167,7 +167,7 @@ internal class CM_ACEKey : System.IComparable
                         {
                             result = -1;
                         }
-                        else if (((elements != null) && ((object)other.m_parrPseudoUserElements == null)))
+                        else if (((elements != null) && (other.m_parrPseudoUserElements == null)))
                         {
                             result = 1;
                         }

@@ -25,7 +25,7 @@ internal class CM_ACLComponentKey : System.IComparable
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override bool Equals(object px)
         {
-            if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
+            if ((px != null) && ((object)this.GetType() == (object)px.GetType()))
             {
                 int num1;
                 CM_ACLComponentKey other = px as CM_ACLComponentKey;
@@ -51,7 +51,7 @@ internal class CM_ACLComponentKey : System.IComparable
         /// </summary>
         public virtual int CompareTo(object pobj)
         {
-            if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
+            if ((pobj != null) && ((object)this.GetType() == (object)pobj.GetType()))
             {
                 int num1;
                 CM_ACLComponentKey other = pobj as CM_ACLComponentKey;

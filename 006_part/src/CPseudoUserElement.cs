@@ -23,11 +23,11 @@ internal class CPseudoUserElement : System.IComparable
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override bool Equals(object px)
         {
-            if ((px != null) && ((object)((object)this.GetType()) == (object)((object)px.GetType())))
+            if ((px != null) && ((object)this.GetType() == (object)px.GetType()))
             {
                 int num1;
                 CPseudoUserElement other = px as CPseudoUserElement;
-                if (((byte)m_pet == other.m_pet) && (m_lID == other.m_lID))
+                if ((m_pet == other.m_pet) && (m_lID == other.m_lID))
                 {
                     num1 = 1;
                 }
@@ -48,7 +48,7 @@ internal class CPseudoUserElement : System.IComparable
         /// </summary>
         public virtual int CompareTo(object pobj)
         {
-            if ((pobj != null) && ((object)((object)this.GetType()) == (object)((object)pobj.GetType())))
+            if ((pobj != null) && ((object)this.GetType() == (object)pobj.GetType()))
             {
                 int num1;
                 CPseudoUserElement other = pobj as CPseudoUserElement;
