@@ -245,31 +245,31 @@ internal class CM_ACEKey : System.IComparable
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool IsPseudoUserACE()
         {
-            int num1;
+            int isPseudoUser;
             if (this.m_maprm == M_ACL_PSEUDOUSER_RESOLUTION_MODE_NONE)
             {
-                num1 = 0;
+                isPseudoUser = 0;
             }
             else
             {
-                num1 = 1;
+                isPseudoUser = 1;
             }
-            return (byte)num1 != 0;
+            return (byte)isPseudoUser != 0;
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool HasConcreteUserOrGroupID()
         {
-            int num1;
+            int hasConcreteID;
             if (this.m_lUserOrGroup == int.MinValue)
             {
-                num1 = 0;
+                hasConcreteID = 0;
             }
             else
             {
-                num1 = 1;
+                hasConcreteID = 1;
             }
-            return (byte)num1 != 0;
+            return (byte)hasConcreteID != 0;
         }
 
 

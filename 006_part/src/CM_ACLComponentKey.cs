@@ -27,17 +27,17 @@ internal class CM_ACLComponentKey : System.IComparable
         {
             if ((px != null) && ((object)this.GetType() == (object)px.GetType()))
             {
-                int num1;
+                int equal;
                 CM_ACLComponentKey other = px as CM_ACLComponentKey;
                 if ((m_lPropertyDefID == other.m_lPropertyDefID) && (m_lItemID == other.m_lItemID))
                 {
-                    num1 = 1;
+                    equal = 1;
                 }
                 else
                 {
-                    num1 = 0;
+                    equal = 0;
                 }
-                return (byte)num1 != 0;
+                return (byte)equal != 0;
             }
             else
             {
@@ -53,17 +53,17 @@ internal class CM_ACLComponentKey : System.IComparable
         {
             if ((pobj != null) && ((object)this.GetType() == (object)pobj.GetType()))
             {
-                int num1;
+                int result;
                 CM_ACLComponentKey other = pobj as CM_ACLComponentKey;
-                int num3;
-                int num4 = m_lPropertyDefID;
-                num1 = num4.CompareTo(other.m_lPropertyDefID);
-                if (num1 == 0)
+                int itemID;
+                int propertyDefID = m_lPropertyDefID;
+                result = propertyDefID.CompareTo(other.m_lPropertyDefID);
+                if (result == 0)
                 {
-                    num3 = m_lItemID;
-                    num1 = num3.CompareTo(other.m_lItemID);
+                    itemID = m_lItemID;
+                    result = itemID.CompareTo(other.m_lItemID);
                 }
-                return num1;
+                return result;
             }
             else
             {

@@ -25,17 +25,17 @@ internal class CPseudoUserElement : System.IComparable
         {
             if ((px != null) && ((object)this.GetType() == (object)px.GetType()))
             {
-                int num1;
+                int equal;
                 CPseudoUserElement other = px as CPseudoUserElement;
                 if ((m_pet == other.m_pet) && (m_lID == other.m_lID))
                 {
-                    num1 = 1;
+                    equal = 1;
                 }
                 else
                 {
-                    num1 = 0;
+                    equal = 0;
                 }
-                return (byte)num1 != 0;
+                return (byte)equal != 0;
             }
             else
             {
@@ -50,17 +50,17 @@ internal class CPseudoUserElement : System.IComparable
         {
             if ((pobj != null) && ((object)this.GetType() == (object)pobj.GetType()))
             {
-                int num1;
+                int result;
                 CPseudoUserElement other = pobj as CPseudoUserElement;
-                int num3;
-                byte byVal4s = m_pet;
-                num1 = byVal4s.CompareTo(other.m_pet);
-                if (num1 == 0)
+                int id;
+                byte elementType = m_pet;
+                result = elementType.CompareTo(other.m_pet);
+                if (result == 0)
                 {
-                    num3 = m_lID;
-                    num1 = num3.CompareTo(other.m_lID);
+                    id = m_lID;
+                    result = id.CompareTo(other.m_lID);
                 }
-                return num1;
+                return result;
             }
             else
             {
