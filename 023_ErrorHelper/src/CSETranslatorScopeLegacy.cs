@@ -11,6 +11,6 @@ namespace ErrorHelper
   [StructLayout(LayoutKind.Sequential,Size=16)]
   struct CSETranslatorScopeLegacy
   {
-      Int64 qin;
+      Int64 storage;
   };
 }
