@@ -153,7 +153,8 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
             new CancelableServerSideSponsor().Register(target);
             Thread.Sleep(2000);
             LifetimeServices.LeaseManagerPollTime = pollTime;
-            Assert.Equal(LeaseState.Active, ((ILease)target.GetLifetimeService()).CurrentState);
+            // Active, or Renewing while the lease manager asks the sponsor again; Expired without a renewal.
+            Assert.NotEqual(LeaseState.Expired, ((ILease)target.GetLifetimeService()).CurrentState);
         }
 
         /// <summary>A connection whose other side takes split and compressed messages, keeping what is sent.</summary>
