@@ -43,6 +43,7 @@ namespace Backend.Mono.Tests.AinoMetadata
 			File.WriteAllText(Path.Combine(classifier, "appdef.xml"),
 				$"<application><guid>{Guid.NewGuid()}</guid><name>Classifier</name><version>1.0</version><description>Test</description><publisher>Test</publisher>" +
 				$"<assembly>{Path.GetFileName(assembly)}</assembly><class>{typeof(ClassifierApplication).FullName}</class></application>");
+			RootDomain.Resolve();
 			Server = new ApplicationServer(Path.Combine(root, "apps"), Path.Combine(root, "data"));
 			Server.Start();
 			Llm = new LlmCloudServer(FreePort(), ApiKey);

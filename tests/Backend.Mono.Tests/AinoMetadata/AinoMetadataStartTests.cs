@@ -23,6 +23,7 @@ namespace Backend.Mono.Tests.AinoMetadata
 			File.WriteAllText(Path.Combine(folder, "appdef.xml"),
 				$"<application><guid>{AppGuid}</guid><name>Aino Metadata</name><version>25.12.1</version><description>Test</description><publisher>Test</publisher>" +
 				$"<assembly>CyviRel.AinoMetadata.dll</assembly><class>{typeof(AinoMetadataApplication).FullName}</class></application>");
+			RootDomain.Resolve();
 			server = new ApplicationServer(Path.Combine(root, "apps"), Path.Combine(root, "data"));
 			server.Start();
 		}

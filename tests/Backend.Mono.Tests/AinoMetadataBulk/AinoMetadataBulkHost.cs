@@ -41,6 +41,7 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 				$"<publisher>Test</publisher><assembly>{typeof(Application).Assembly.Location}</assembly><class>{typeof(Application).FullName}</class></application>");
 			QueueApi = new QueueApiServer(FreePort(), new[] { ApiKey }, quota, jobDelay);
 			QueueApi.Start();
+			RootDomain.Resolve();
 			Server = new ApplicationServer(Path.Combine(root, "apps"), Path.Combine(root, "data"));
 			var settings = new NamedValues();
 			settings["AinoApiKey"] = ApiKey;

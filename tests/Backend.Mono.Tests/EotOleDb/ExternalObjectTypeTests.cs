@@ -63,6 +63,7 @@ namespace Backend.Mono.Tests.EotOleDb
 					'update': 'UPDATE customers SET city = ?, modified = (now() AT TIME ZONE \'utc\') WHERE id = CAST(? AS integer)',
 					'delete': 'WITH gone AS (DELETE FROM customers WHERE id = CAST(? AS integer) RETURNING id) INSERT INTO deleted_customers (id) SELECT id FROM gone' } }");
 			change?.Invoke(config);
+			RootDomain.Resolve();
 			server = new ApplicationServer(Path.Combine(root, "apps"), Path.Combine(root, "data"));
 			var eot = new ExternalObjectTypeServer(server, 101, "Customer", ConnectionString, config.ToString());
 			server.Start();

@@ -23,6 +23,7 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			File.WriteAllText(Path.Combine(folder, "appdef.xml"),
 				$"<application><guid>{AppGuid}</guid><name>Sample</name><version>1.0</version><description>Test</description><publisher>Test</publisher>" +
 				$"<assembly>{Path.GetFileName(assembly)}</assembly><class>{typeof(SampleApplication).FullName}</class></application>");
+			RootDomain.Resolve();
 			server = new ApplicationServer(Path.Combine(root, "apps"), Path.Combine(root, "data"));
 			server.Start();
 		}

@@ -33,6 +33,7 @@ namespace Backend.Mono.Tests.WebApp
 
             // The site's global settings key, as the app names it (the product version of its web.config), written in
             // a domain of its own: Mono fixes a domain's registry folder at its first use of the registry.
+            RootDomain.Resolve();
             var domain = AppDomain.CreateDomain("site settings", null, AppDomain.CurrentDomain.SetupInformation);
             domain.SetData("key", PRIVITOR.Utils.Helper.GetGlobalKey("1.0.0.0"));
             domain.SetData("registry", registry);
