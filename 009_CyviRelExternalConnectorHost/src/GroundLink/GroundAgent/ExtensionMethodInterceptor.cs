@@ -94,8 +94,8 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 			}
 			else if (method == "SaveConfiguration")
 			{
-				// A save without a password is staged; a save with a password falls through to the
-				// real SaveConfiguration unchanged.
+				// A save without a password is staged; a save with the right password falls through
+				// to the real SaveConfiguration unchanged.
 				if (Password(inputJson) == null)
 				{
 					// Validate the SRC given before staging. No password required to merely stage config, so we ignore that field.
@@ -116,6 +116,10 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 
 					output = JsonConvert.SerializeObject(CommandUpdateResponse(target, instance, dynamicApplyButtonSupported, true));
 					handled = true;
+				}
+				else if (this.Settings.ConfigurationPassword != Password(inputJson))
+				{
+					throw new Exception(Strings.GroundLink_IncorrectPassword);
 				}
 			}
 			else if (method == "GroundDiscard")
