@@ -12,8 +12,9 @@ namespace VaultServer.Mono
 		/// <summary>
 		/// --apps=folder (an application a sub-folder), --data=folder (temporary files and logs), the GroundLink options
 		/// of <see cref="GroundLinkSetup.Apply"/>. Commands on standard input: "call application-guid extension-guid
-		/// instance method [input]" ("-" for no instance), "sync file destination" (the file metadata writer, 011, for a
-		/// new document), "dashboard application-guid" (a GroundLink agent's),
+		/// instance method [input]" ("-" for no instance; "usercall" the same in a session of a vault user without
+		/// rights), "sync file destination" (the file metadata writer, 011, for a new document), "dashboard
+		/// application-guid" (a GroundLink agent's),
 		/// "relayed-eot object-type" (the cloud agent's relayed external object type services), "quit".
 		/// </summary>
 		public static int Main(string[] args)
@@ -79,14 +80,27 @@ namespace VaultServer.Mono
 					Console.WriteLine("error: " + ex.Message);
 					continue;
 				}
-				if (parts.Length < 5 || parts[0] != "call")
+				if (parts.Length < 5 || parts[0] != "call" && parts[0] != "usercall")
 				{
 					Console.WriteLine("commands: call <application> <extension> <instance|-> <method> [input], " + VaultCommands.Help + ", quit");
 					continue;
 				}
 				try
 				{
-					Console.WriteLine(server.ExecuteExtensionMethod(Guid.Parse(parts[1]), parts[2], parts[3] == "-" ? "" : parts[3], parts[4], parts.Length > 5 ? parts[5] : ""));
+					var vault = server.Vault;
+					if (parts[0] == "usercall")
+						lock (server.Store.SyncRoot)
+						{
+							// The vault's user "user", without rights, added on first use.
+							var user = server.Store.Users.Values.FirstOrDefault(u => u.LoginName == "user");
+							if (user == null)
+							{
+								user = new CyviRelAPI.UserAccount { ID = server.Store.NextID(server.Store.Users), LoginName = "user" };
+								server.Store.Users[user.ID] = user;
+							}
+							vault = server.Store.LogIn(user.ID);
+						}
+					Console.WriteLine(server.Host.ExecuteExtensionMethod(vault, Guid.Parse(parts[1]), parts[2], parts[3] == "-" ? "" : parts[3], parts[4], parts.Length > 5 ? parts[5] : ""));
 				}
 				catch (Exception ex)
 				{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -45,11 +46,20 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 				throw new InvalidOperationException("The vault server stand-in did not start.");
 		}
 
-		/// <summary>Calls an extension method of the application's own service (the GroundLink agents are both).</summary>
-		public string Call(Guid application, string method, string instance = "-")
+		/// <summary>
+		/// Calls an extension method of the application's own service (the GroundLink agents are both), as the vault's
+		/// administrator or as a vault user without rights. The empty line after the call is answered with the commands'
+		/// help, which ends the call's answer (an error's text has several lines).
+		/// </summary>
+		public string Call(Guid application, string method, string instance = "-", bool asUser = false)
 		{
-			process.StandardInput.WriteLine($"call {application} {application} {instance} {method}");
-			return lines.TryTake(out var line, 30000) ? line : throw new TimeoutException(method);
+			process.StandardInput.WriteLine($"{(asUser ? "usercall" : "call")} {application} {application} {instance} {method}");
+			process.StandardInput.WriteLine();
+			var answer = new List<string>();
+			string line;
+			while (!(line = lines.TryTake(out var next, 30000) ? next : throw new TimeoutException(method)).StartsWith("commands: "))
+				answer.Add(line);
+			return string.Join("\n", answer);
 		}
 
 		/// <summary>The dashboard of a GroundLink agent's configuration domain.</summary>
@@ -224,6 +234,17 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 				var status = WaitForStatus(ground, s => true);
 				Assert.Equal(("Sample", CloudVault), ((string)status["VaultName"], (string)status["VaultGuid"]));
 				Assert.Contains("<h3>Sample</h3><div class=\"status\" data-status=\"Ok\"><span></span></div><div class=\"content\"><div><p>Connected since ", dashboard);
+			}
+		}
+
+		[Fact]
+		public void OnlyAVaultAdministratorRunsTheGroundAgentsMethods()
+		{
+			using (var ground = StartGroundAgent("secret"))
+			{
+				var refused = ground.Call(GroundAgent, "GetApplicationStatuses", asUser: true);
+				Assert.True(refused.StartsWith("error: System.UnauthorizedAccessException"), refused);
+				Assert.StartsWith("[", ground.Call(GroundAgent, "GetApplicationStatuses"));
 			}
 		}
 

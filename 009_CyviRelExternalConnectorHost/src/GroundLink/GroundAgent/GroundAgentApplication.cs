@@ -119,7 +119,9 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 
         public bool CheckExtensionMethodAccess(IOperationContext operationContext, string instance, string method)
         {
-            return true;
+            var vault = operationContext.TransactionVault;
+            return vault != null
+                && (vault.UserOperations.GetUserAccount(vault.CurrentLoggedInUserID).VaultRoles & MFUserAccountVaultRole.MFUserAccountVaultRoleFullControl) != 0;
         }
 
         public string ExecuteExtensionMethod(IOperationContext operationContext, string instance, string method, string input)
