@@ -94,8 +94,8 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 			}
 			else if (method == "SaveConfiguration")
 			{
-				// A save without a password is staged; a save with the right password falls through
-				// to the real SaveConfiguration unchanged.
+				// A save without a password is staged; a save with the right password goes to the
+				// real SaveConfiguration unchanged.
 				if (Password(inputJson) == null)
 				{
 					// Validate the SRC given before staging. No password required to merely stage config, so we ignore that field.
@@ -120,6 +120,13 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
 				else if (this.Settings.ConfigurationPassword != Password(inputJson))
 				{
 					throw new Exception(Strings.GroundLink_IncorrectPassword);
+				}
+				else
+				{
+					output = target.ExecuteExtensionMethod(operationContext, instance, method, input);
+					// Cleared once saved, or a later Apply would revert the save to the staged text.
+					stagedConfManager.SetStagedConfiguration(service, instance, string.Empty);
+					handled = true;
 				}
 			}
 			else if (method == "GroundDiscard")
