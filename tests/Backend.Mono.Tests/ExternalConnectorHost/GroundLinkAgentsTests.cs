@@ -238,6 +238,20 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 		}
 
 		[Fact]
+		public void GroundAgentsStatusListsTheConnectionsOfEachRelayedService()
+		{
+			var appdef = Path.Combine(root, "groundapps", "sample", "appdef.xml");
+			File.WriteAllText(appdef, File.ReadAllText(appdef).Replace(typeof(ProxiedSampleApplication).FullName, typeof(ProxiedTwoServicesSampleApplication).FullName));
+			using (StartCloudAgent())
+			using (var ground = StartGroundAgent("secret"))
+			{
+				// The services' connections are listed one service after the other.
+				var connections = (JObject)WaitForStatus(ground, s => s["Connections"]["second"] != null)["Connections"];
+				Assert.Equal(new[] { "first", "second" }, connections.Properties().Select(p => p.Name).OrderBy(n => n));
+			}
+		}
+
+		[Fact]
 		public void OnlyAVaultAdministratorRunsTheGroundAgentsMethods()
 		{
 			using (var ground = StartGroundAgent("secret"))

@@ -263,7 +263,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
                     MFNamedValueType.MFSystemAdminConfiguration, ConfigurationDomain.DefaultNamespaces.ConnectorDomains);
 
                 Dictionary<RemoteServiceInfo, IService> services = new Dictionary<RemoteServiceInfo, IService>();
-                
+                this.statusManager.ClearConnections();
                 foreach (var service in this.RemoteApp.Services)
                 {
                     if (IsSupportedServiceType(service))
@@ -278,7 +278,6 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
                         {
                             serviceInfo.DomainDefinition = remoteConnectors[key] as string;
                         }
-                        this.statusManager.ClearConnections();
                         foreach (var connection in serviceInfo.Connections)
                         {
                             // Each connection entry holds the JSON form of its

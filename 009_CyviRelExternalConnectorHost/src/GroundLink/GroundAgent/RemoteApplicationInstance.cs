@@ -177,6 +177,7 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
                     // Unsupported service types are skipped and never reach the cloud or the
                     // status manager.
                     var services = new Dictionary<RemoteServiceInfo, IService>();
+                    StatusManager.ClearConnections();
                     foreach (var service in RemoteApp.Services)
                     {
                         if (IsSupportedServiceType(service))
@@ -196,9 +197,6 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
                             if (staged.Contains(key))
                                 serviceInfo.DomainDefinition = staged.get_Value(key) as string;
 
-                            // Runs once per supported service, so with several services only the
-                            // connections of the last one remain in the status manager.
-                            StatusManager.ClearConnections();
                             foreach (var connection in serviceInfo.Connections)
                             {
                                 // Each tuple's first item is the JSON from GetRemoteServiceInfo; a
