@@ -58,13 +58,14 @@ namespace CyviRel.ExternalConnectorHost.GroundLink.GroundAgent
         {
             lock (this.lockObj)
             {
+                // Read before the map is made, so a failed read leaves it to be loaded on next use.
+                var namedValues = this.proxyVault.NamedValueStorageOperations.GetNamedValues(this.storageType, this.ns);
                 if (this.servicesByKey == null)
                 {
                     this.servicesByKey = new Dictionary<string, ProxyServiceDetails>();
                 }
                 // Stored entries are merged over the map. They can overwrite cached values, but an
                 // entry removed from storage stays in memory.
-                var namedValues = this.proxyVault.NamedValueStorageOperations.GetNamedValues(this.storageType, this.ns);
                 foreach (string key in namedValues.Names)
                 {
                     try
