@@ -253,17 +253,15 @@ namespace CyviRel.ExternalConnectorHost.RepositoryConnectorHosting {
                         throw new CyviRelInternalHRException(2352u);
                     }
 
-                    // Missing timestamps become DateTime's default value. Creation and
-                    // modification times are each passed twice, in the order this constructor
-                    // expects.
-                    var fileData = new CyviRel.Common.Types.ObjectFile(file.Name, fileVer, file.Size, fileSizePrecision, file.CreatedAt ?? new DateTime(), file.ModifiedAt ?? new DateTime(), file.ModifiedAt ?? new DateTime(), file.CreatedAt ?? new DateTime(), file.ContentIsVolatile);
-
-                    // This runs after fileData has been built, so it changes only the connector's
-                    // file object, not the size already copied into fileData.
                     if (fileSizePrecision == CyviRel.Common.Types.FileSizePrecision.Unknown && file.Size == 0L)
                     {
                         file.Size = 1L;
                     }
+
+                    // Missing timestamps become DateTime's default value. Creation and
+                    // modification times are each passed twice, in the order this constructor
+                    // expects.
+                    var fileData = new CyviRel.Common.Types.ObjectFile(file.Name, fileVer, file.Size, fileSizePrecision, file.CreatedAt ?? new DateTime(), file.ModifiedAt ?? new DateTime(), file.ModifiedAt ?? new DateTime(), file.CreatedAt ?? new DateTime(), file.ContentIsVolatile);
 
                     // Title and extension get the same 100 character limit as the item title,
                     // under the same declaration flag.
