@@ -123,15 +123,12 @@ namespace GARTANO
                             Helper.SetApplicationSessionTokens();
                         }
                     }
-                    else if (Helper.getCookiesWithUserConsentCheck(Request.Cookies["gartano-username"], "Functionality_cookies", string.Empty) != null && Helper.getCookiesWithUserConsentCheck(Request.Cookies["gartano-password"], "Functionality_cookies", string.Empty) != null)//If we have the username, use cookie to login.This cookie will be store always. for older way of using Remember me cookie.
+                    else if (Helper.getCookiesWithUserConsentCheck(Request.Cookies["gartano-username"], "Functionality_cookies", string.Empty) != null && Helper.getCookiesWithUserConsentCheck(Request.Cookies["gartano-password"], "Functionality_cookies", string.Empty) != null && Helper.getCookiesWithUserConsentCheck(Request.Cookies["isEncrypted"], "Functionality_cookies", string.Empty) != null)//If we have the encrypted username and password, use cookie to login. for older way of using Remember me cookie; a password kept in plain text is not taken.
                     {
                         username = System.Web.HttpUtility.UrlDecode(Request.Cookies["gartano-username"].Value);
                         password = System.Web.HttpUtility.UrlDecode(Request.Cookies["gartano-password"].Value);
-                        if (Helper.getCookiesWithUserConsentCheck(Request.Cookies["isEncrypted"], "Functionality_cookies", string.Empty) != null)
-                        {
-                            username = Security.Decrypt(username);
-                            password = Security.Decrypt(password);
-                        }
+                        username = Security.Decrypt(username);
+                        password = Security.Decrypt(password);
                         LogicContext.LogIn(new Authentication
                         {
                             Username = username,

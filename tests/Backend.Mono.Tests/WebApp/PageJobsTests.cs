@@ -90,5 +90,15 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Contains("The password reset request of &#39;bob&#39; is not valid.", Post("same", "same").Replace("'", "&#39;"));
             Assert.Equal(200, session.Send("PUT", "/REST/session", "{\"Username\":\"bob\",\"Password\":\"pw\"}").status);
         }
+
+        [Fact]
+        public void AnOldRememberMeCookieWithThePasswordInPlainTextLogsNoOneIn()
+        {
+            var session = host.NewSession();
+            session.Cookies.Add(new System.Uri(host.Address), new Cookie("gartano-username", "alice"));
+            session.Cookies.Add(new System.Uri(host.Address), new Cookie("gartano-password", "secret"));
+            session.Send("GET", "/Default.aspx");
+            Assert.Equal(401, session.Send("GET", "/REST/session/vaults").status);
+        }
     }
 }

@@ -107,6 +107,7 @@ namespace Backend.Mono.Tests.WebApp
             this.presharedKey = presharedKey;
         }
 
+        public CookieContainer Cookies => cookies;
         public string Authorization { get; set; }
         public string CsrfToken { get; set; }
 
