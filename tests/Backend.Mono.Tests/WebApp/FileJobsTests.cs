@@ -1,6 +1,7 @@
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -83,6 +84,22 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Equal("final", Encoding.UTF8.GetString(session.SendBytes("GET", files + "/" + (int)file["ID"] + "/content", null, null).body));
             // A file the object does not have.
             Assert.Equal(404, session.SendBytes("GET", files + "/999/content", null, null).status);
+        }
+
+        [Fact]
+        public void AnArchiveIsSentToAClientWhoseQuotedETagNamesAnOlderVersion()
+        {
+            var session = host.NewSession().LogIn();
+            string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
+            int upload = Upload(session, "/REST/files", "list");
+            session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"list\",\"Extension\":\"txt\",\"Size\":4}]");
+            int version = int.Parse(session.SendBytes("GET", files + "/content", null, null).headers["ETag"]);
+
+            Assert.Equal(304, session.SendBytes("GET", files + "/content", null, null, new WebHeaderCollection { { "If-None-Match", version.ToString() } }).status);
+            var (status, zip, _) = session.SendBytes("GET", files + "/content", null, null, new WebHeaderCollection { { "If-None-Match", "\"" + (version - 1) + "\"" } });
+            Assert.Equal(200, status);
+            using (var archive = new ZipArchive(new MemoryStream(zip)))
+                Assert.Contains(archive.Entries, e => e.Name == "list.txt");
         }
     }
 }

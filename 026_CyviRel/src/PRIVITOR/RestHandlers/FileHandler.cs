@@ -1226,16 +1226,16 @@ namespace PRIVITOR.RestHandlers
                     bool objectChanged = true;
                     // try to compare 'If-Modified-Since'
                     DateTime modTime;
-                    // Here, as in downloadFile, a header that parses to a different value marks
-                    // the object as unchanged; only headers that match or fail to parse lead to
-                    // 304.
-                    if (DateTime.TryParse(ifModifiedSince, out modTime) && modTime != objectVersion.LastModifiedUtc)
+                    // Here, as in downloadFile, a header sent that fails to parse or gives a
+                    // different value clears objectChanged; only when every header sent matches is
+                    // the answer 304.
+                    if (!string.IsNullOrEmpty(ifModifiedSince) && (!DateTime.TryParse(ifModifiedSince, out modTime) || modTime != objectVersion.LastModifiedUtc))
                     {
                         objectChanged = false;
                     }
                     // or 'If-None-Match'
                     int isNonMatch;
-                    if (int.TryParse(ifNoneMatch, out isNonMatch) && isNonMatch != objectVersion.ObjVer.Version)
+                    if (!string.IsNullOrEmpty(ifNoneMatch) && (!int.TryParse(ifNoneMatch, out isNonMatch) || isNonMatch != objectVersion.ObjVer.Version))
                     {
                         objectChanged = false;
                     }
