@@ -87,6 +87,21 @@ namespace Backend.Mono.Tests.WebApp
         }
 
         [Fact]
+        public void AFileIsSentAgainToAClientRevalidatingWithTheETagItWasSent()
+        {
+            var session = host.NewSession().LogIn();
+            string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
+            int upload = Upload(session, "/REST/files", "items");
+            int file = (int)session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"items\",\"Extension\":\"txt\",\"Size\":5}]")["AddedFiles"].Single()["ID"];
+            string content = files + "/" + file + "/content";
+            string etag = session.SendBytes("GET", content, null, null).headers["ETag"];
+
+            var (status, body, _) = session.SendBytes("GET", content, null, null, new WebHeaderCollection { { "If-None-Match", etag } });
+            Assert.Equal(200, status);
+            Assert.Equal("items", Encoding.UTF8.GetString(body));
+        }
+
+        [Fact]
         public void AnArchiveIsSentToAClientWhoseQuotedETagNamesAnOlderVersion()
         {
             var session = host.NewSession().LogIn();

@@ -1384,16 +1384,16 @@ namespace PRIVITOR.RestHandlers
                     bool objectChanged = true;
                     // try to compare 'If-Modified-Since'
                     DateTime modTime;
-                    // The response is 304 only when neither header gives a different value: a
-                    // parsed If-Modified-Since that differs from the file's change time, or a
-                    // numeric If-None-Match that differs from its version, clears objectChanged.
-                    if (DateTime.TryParse(ifModifiedSince, out modTime) && modTime != objectFile.ChangeTimeUtc)
+                    // The response is 304 only when every header sent matches: an If-Modified-Since
+                    // that fails to parse or differs from the file's change time, or an If-None-Match
+                    // that is not the number of its version, clears objectChanged.
+                    if (!string.IsNullOrEmpty(ifModifiedSince) && (!DateTime.TryParse(ifModifiedSince, out modTime) || modTime != objectFile.ChangeTimeUtc))
                     {
                         objectChanged = false;
                     }
                     // or 'If-None-Match'
                     int isNonMatch;
-                    if (int.TryParse(ifNoneMatch, out isNonMatch) && isNonMatch != objectFile.Version)
+                    if (!string.IsNullOrEmpty(ifNoneMatch) && (!int.TryParse(ifNoneMatch, out isNonMatch) || isNonMatch != objectFile.Version))
                     {
                         objectChanged = false;
                     }
