@@ -43,8 +43,9 @@ namespace WebHost
 		/// <summary>
 		/// Reads the rewrite rules and fills the vault server: each --vault={GUID},name adds a vault, each
 		/// --user=name:password a login account with a user in every vault, each --token=token:plugin:account a token
-		/// the authentication plugin accepts for the account, each --valuelist=name a value list and each
-		/// --document=title a document in every vault.
+		/// the authentication plugin accepts for the account, each --valuelist=name a value list, each
+		/// --propertydef=alias a text property definition of that name and alias and each --document=title a document
+		/// in every vault.
 		/// </summary>
 		public void Start(string[] args)
 		{
@@ -85,6 +86,12 @@ namespace WebHost
 				{
 					int id = vault.Store.NextID(vault.Store.ObjectTypes);
 					vault.Store.ObjectTypes[id] = new ObjType { ID = id, NameSingular = arg.Substring(12), RealObjectType = false };
+				}
+				foreach (var arg in args.Where(a => a.StartsWith("--propertydef=")))
+				{
+					int id = vault.Store.NextID(vault.Store.PropertyDefs);
+					vault.Store.PropertyDefs[id] = new PropertyDef { ID = id, Name = arg.Substring(14), DataType = GalreNixType.MFDatatypeText };
+					vault.Store.PropertyDefAliases[arg.Substring(14)] = id;
 				}
 				foreach (var arg in args.Where(a => a.StartsWith("--document=")))
 				{

@@ -116,5 +116,26 @@ namespace Backend.Mono.Tests.WebApp
             using (var archive = new ZipArchive(new MemoryStream(zip)))
                 Assert.Contains(archive.Entries, e => e.Name == "list.txt");
         }
+
+        [Fact]
+        public void AnnotationsSavedOnADocumentsFileReplaceTheFileOfItsAnnotation()
+        {
+            var session = host.NewSession().LogIn();
+            var drawing = session.Json("GET", "/REST/objects?q=drawing")["Items"].Single();
+            string files = "/REST/objects/0/" + (int)drawing["ObjVer"]["ID"] + "/latest/files";
+            var added = session.Json("POST", files + "/upload", "[{\"UploadID\":" + Upload(session, "/REST/files", "page") + ",\"Title\":\"page\",\"Extension\":\"txt\",\"Size\":4}]");
+            var page = added["Files"].Single(f => (int)f["ID"] == (int)added["AddedFiles"].Single()["ID"]);
+            // The annotation: an object with a file, tied to the document's file by the two properties.
+            string markup = "/REST/objects/0/" + ObjectID(session, "markup") + "/latest/files";
+            var annotation = session.Json("POST", markup + "/upload", "[{\"UploadID\":" + Upload(session, "/REST/files", "<old/>") + ",\"Title\":\"annot\",\"Extension\":\"xfdf\",\"Size\":6}]");
+            var config = session.Json("GET", "/REST/vaults/" + WebAppHost.VaultGuid + "/annotationConfiguration");
+            string Text(JToken propertyDef, string value) => "{\"PropertyDef\":" + propertyDef + ",\"TypedValue\":{\"DataType\":1,\"Value\":\"" + value + "\",\"HasValue\":true}}";
+            session.Json("PUT", "/REST/objects/setmultipleobjproperties", "{\"MultipleObjectInfo\":[{\"ObjVer\":" + annotation["ObjVer"] + ",\"Properties\":[" +
+                Text(config["TargetObjectPropDefID"], (string)drawing["ObjectGUID"]) + "," + Text(config["TargetFilePropDefID"], page["FileGUID"] + "-" + page["Version"]) + "]}]}");
+
+            var (status, body, _) = session.SendBytes("POST", files + "/" + (int)page["ID"] + "/annotations", Encoding.UTF8.GetBytes("<new/>"), "application/xml");
+            Assert.True(status == 200, Encoding.UTF8.GetString(body));
+            Assert.Equal("<new/>", Encoding.UTF8.GetString(session.SendBytes("GET", markup + "/" + (int)annotation["AddedFiles"].Single()["ID"] + "/content", null, null).body));
+        }
     }
 }

@@ -13,9 +13,10 @@ namespace Backend.Mono.Tests.WebApp
 {
     /// <summary>
     /// The web app (024+026) served by the web host stand-in on 127.0.0.1 at a free port, under Mono, from a vault
-    /// of the in-memory server: two login accounts (alice, its administrator, and bob), a value list, eight documents
-    /// and a token of the SCIM plugin for alice. The site's settings live in a registry of their own (a temporary
-    /// folder): the vault's DNS name (SCIM finds the vault by it) and a preshared key every request must carry.
+    /// of the in-memory server: two login accounts (alice, its administrator, and bob), a value list, the property
+    /// definitions that tie an annotation to its target, nine documents and a token of the SCIM plugin for alice. The
+    /// site's settings live in a registry of their own (a temporary folder): the vault's DNS name (SCIM finds the vault
+    /// by it) and a preshared key every request must carry.
     /// </summary>
     public sealed class WebAppHost : IDisposable
     {
@@ -49,7 +50,8 @@ namespace Backend.Mono.Tests.WebApp
             var start = new ProcessStartInfo("mono", string.Join(" ",
                 "\"" + Path.Combine(repository, "stubs", "WebHost", "bin", "Debug", "net48", "WebHost.exe") + "\"", "--port=" + port,
                 "\"--root=" + Path.Combine(repository, "024_GARTANO") + "\"", "--vault=" + VaultGuid + ",Sample", "--user=alice:secret", "--user=bob:pw",
-                "--valuelist=Category", "--document=Contract", "\"--document=Offer letter\"", "--document=Report", "--document=Plan", "--document=Minutes", "--document=Agenda", "--document=Memo", "--document=Drawing", "--token=" + ScimToken + ":AAD.SCIM:alice"))
+                "--valuelist=Category", "--document=Contract", "\"--document=Offer letter\"", "--document=Report", "--document=Plan", "--document=Minutes", "--document=Agenda", "--document=Memo", "--document=Drawing", "--document=Markup",
+                "--propertydef=M-Files.DMS.Annotation.TargetObject", "--propertydef=M-Files.DMS.Annotation.TargetFile", "--token=" + ScimToken + ":AAD.SCIM:alice"))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

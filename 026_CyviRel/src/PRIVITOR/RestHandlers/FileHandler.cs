@@ -2322,7 +2322,7 @@ namespace PRIVITOR.RestHandlers
                 else if (vault.ObjectTypeOperations.GetObjectType(Int32.Parse(typeID)).ID == 0)
                 {
                     // Get the annotation object with target file ID properties
-                    CyviRelAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objVersion, newFileVersion);
+                    CyviRelAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objVersion, Parser.GetFileByIDOrGUID(objVersion.Files, fileParam, objVersion));
                     if (objVersions.Count != 1)
                     {
                         throw new Exception("Unable to save annotation. Try saving individual annotation."); 
@@ -2331,7 +2331,12 @@ namespace PRIVITOR.RestHandlers
                     foreach (CyviRelAPI.ObjectVersion tempObject in objVersions)
                     {
                         fileParam = tempObject.Files[1].FileGUID;
-                        newFileVersion = Parser.GetFileByIDOrGUID(tempObject.Files, fileParam, tempObject);
+                        // The annotation object, not the document, is checked out to take the new content.
+                        using (CheckOutScope annotationScope = new CheckOutScope(LogicContext, tempObject))
+                        {
+                            vault.ObjectFileOperations.UploadFileCommitEx(uploadID, annotationScope.ObjectVersion.ObjVer.ObjID, Parser.GetFileByIDOrGUID(tempObject.Files, fileParam, tempObject).FileVer, newFileSize);
+                            annotationScope.Commit();
+                        }
                     }
                 }
 
