@@ -1,6 +1,7 @@
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -83,6 +84,58 @@ namespace Backend.Mono.Tests.WebApp
             Assert.Equal("final", Encoding.UTF8.GetString(session.SendBytes("GET", files + "/" + (int)file["ID"] + "/content", null, null).body));
             // A file the object does not have.
             Assert.Equal(404, session.SendBytes("GET", files + "/999/content", null, null).status);
+        }
+
+        [Fact]
+        public void AFileIsSentAgainToAClientRevalidatingWithTheETagItWasSent()
+        {
+            var session = host.NewSession().LogIn();
+            string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
+            int upload = Upload(session, "/REST/files", "items");
+            int file = (int)session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"items\",\"Extension\":\"txt\",\"Size\":5}]")["AddedFiles"].Single()["ID"];
+            string content = files + "/" + file + "/content";
+            string etag = session.SendBytes("GET", content, null, null).headers["ETag"];
+
+            var (status, body, _) = session.SendBytes("GET", content, null, null, new WebHeaderCollection { { "If-None-Match", etag } });
+            Assert.Equal(200, status);
+            Assert.Equal("items", Encoding.UTF8.GetString(body));
+        }
+
+        [Fact]
+        public void AnArchiveIsSentToAClientWhoseQuotedETagNamesAnOlderVersion()
+        {
+            var session = host.NewSession().LogIn();
+            string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
+            int upload = Upload(session, "/REST/files", "list");
+            session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"list\",\"Extension\":\"txt\",\"Size\":4}]");
+            int version = int.Parse(session.SendBytes("GET", files + "/content", null, null).headers["ETag"]);
+
+            Assert.Equal(304, session.SendBytes("GET", files + "/content", null, null, new WebHeaderCollection { { "If-None-Match", version.ToString() } }).status);
+            var (status, zip, _) = session.SendBytes("GET", files + "/content", null, null, new WebHeaderCollection { { "If-None-Match", "\"" + (version - 1) + "\"" } });
+            Assert.Equal(200, status);
+            using (var archive = new ZipArchive(new MemoryStream(zip)))
+                Assert.Contains(archive.Entries, e => e.Name == "list.txt");
+        }
+
+        [Fact]
+        public void AnnotationsSavedOnADocumentsFileReplaceTheFileOfItsAnnotation()
+        {
+            var session = host.NewSession().LogIn();
+            var drawing = session.Json("GET", "/REST/objects?q=drawing")["Items"].Single();
+            string files = "/REST/objects/0/" + (int)drawing["ObjVer"]["ID"] + "/latest/files";
+            var added = session.Json("POST", files + "/upload", "[{\"UploadID\":" + Upload(session, "/REST/files", "page") + ",\"Title\":\"page\",\"Extension\":\"txt\",\"Size\":4}]");
+            var page = added["Files"].Single(f => (int)f["ID"] == (int)added["AddedFiles"].Single()["ID"]);
+            // The annotation: an object with a file, tied to the document's file by the two properties.
+            string markup = "/REST/objects/0/" + ObjectID(session, "markup") + "/latest/files";
+            var annotation = session.Json("POST", markup + "/upload", "[{\"UploadID\":" + Upload(session, "/REST/files", "<old/>") + ",\"Title\":\"annot\",\"Extension\":\"xfdf\",\"Size\":6}]");
+            var config = session.Json("GET", "/REST/vaults/" + WebAppHost.VaultGuid + "/annotationConfiguration");
+            string Text(JToken propertyDef, string value) => "{\"PropertyDef\":" + propertyDef + ",\"TypedValue\":{\"DataType\":1,\"Value\":\"" + value + "\",\"HasValue\":true}}";
+            session.Json("PUT", "/REST/objects/setmultipleobjproperties", "{\"MultipleObjectInfo\":[{\"ObjVer\":" + annotation["ObjVer"] + ",\"Properties\":[" +
+                Text(config["TargetObjectPropDefID"], (string)drawing["ObjectGUID"]) + "," + Text(config["TargetFilePropDefID"], page["FileGUID"] + "-" + page["Version"]) + "]}]}");
+
+            var (status, body, _) = session.SendBytes("POST", files + "/" + (int)page["ID"] + "/annotations", Encoding.UTF8.GetBytes("<new/>"), "application/xml");
+            Assert.True(status == 200, Encoding.UTF8.GetString(body));
+            Assert.Equal("<new/>", Encoding.UTF8.GetString(session.SendBytes("GET", markup + "/" + (int)annotation["AddedFiles"].Single()["ID"] + "/content", null, null).body));
         }
     }
 }

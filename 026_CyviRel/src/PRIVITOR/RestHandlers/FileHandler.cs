@@ -1226,16 +1226,16 @@ namespace PRIVITOR.RestHandlers
                     bool objectChanged = true;
                     // try to compare 'If-Modified-Since'
                     DateTime modTime;
-                    // Here, as in downloadFile, a header that parses to a different value marks
-                    // the object as unchanged; only headers that match or fail to parse lead to
-                    // 304.
-                    if (DateTime.TryParse(ifModifiedSince, out modTime) && modTime != objectVersion.LastModifiedUtc)
+                    // Here, as in downloadFile, a header sent that fails to parse or gives a
+                    // different value clears objectChanged; only when every header sent matches is
+                    // the answer 304.
+                    if (!string.IsNullOrEmpty(ifModifiedSince) && (!DateTime.TryParse(ifModifiedSince, out modTime) || modTime != objectVersion.LastModifiedUtc))
                     {
                         objectChanged = false;
                     }
                     // or 'If-None-Match'
                     int isNonMatch;
-                    if (int.TryParse(ifNoneMatch, out isNonMatch) && isNonMatch != objectVersion.ObjVer.Version)
+                    if (!string.IsNullOrEmpty(ifNoneMatch) && (!int.TryParse(ifNoneMatch, out isNonMatch) || isNonMatch != objectVersion.ObjVer.Version))
                     {
                         objectChanged = false;
                     }
@@ -1384,16 +1384,16 @@ namespace PRIVITOR.RestHandlers
                     bool objectChanged = true;
                     // try to compare 'If-Modified-Since'
                     DateTime modTime;
-                    // The response is 304 only when neither header gives a different value: a
-                    // parsed If-Modified-Since that differs from the file's change time, or a
-                    // numeric If-None-Match that differs from its version, clears objectChanged.
-                    if (DateTime.TryParse(ifModifiedSince, out modTime) && modTime != objectFile.ChangeTimeUtc)
+                    // The response is 304 only when every header sent matches: an If-Modified-Since
+                    // that fails to parse or differs from the file's change time, or an If-None-Match
+                    // that is not the number of its version, clears objectChanged.
+                    if (!string.IsNullOrEmpty(ifModifiedSince) && (!DateTime.TryParse(ifModifiedSince, out modTime) || modTime != objectFile.ChangeTimeUtc))
                     {
                         objectChanged = false;
                     }
                     // or 'If-None-Match'
                     int isNonMatch;
-                    if (int.TryParse(ifNoneMatch, out isNonMatch) && isNonMatch != objectFile.Version)
+                    if (!string.IsNullOrEmpty(ifNoneMatch) && (!int.TryParse(ifNoneMatch, out isNonMatch) || isNonMatch != objectFile.Version))
                     {
                         objectChanged = false;
                     }
@@ -2322,7 +2322,7 @@ namespace PRIVITOR.RestHandlers
                 else if (vault.ObjectTypeOperations.GetObjectType(Int32.Parse(typeID)).ID == 0)
                 {
                     // Get the annotation object with target file ID properties
-                    CyviRelAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objVersion, newFileVersion);
+                    CyviRelAPI.ObjectVersions objVersions = GetRelatedAnnotations(objVer, objVersion, Parser.GetFileByIDOrGUID(objVersion.Files, fileParam, objVersion));
                     if (objVersions.Count != 1)
                     {
                         throw new Exception("Unable to save annotation. Try saving individual annotation."); 
@@ -2331,7 +2331,12 @@ namespace PRIVITOR.RestHandlers
                     foreach (CyviRelAPI.ObjectVersion tempObject in objVersions)
                     {
                         fileParam = tempObject.Files[1].FileGUID;
-                        newFileVersion = Parser.GetFileByIDOrGUID(tempObject.Files, fileParam, tempObject);
+                        // The annotation object, not the document, is checked out to take the new content.
+                        using (CheckOutScope annotationScope = new CheckOutScope(LogicContext, tempObject))
+                        {
+                            vault.ObjectFileOperations.UploadFileCommitEx(uploadID, annotationScope.ObjectVersion.ObjVer.ObjID, Parser.GetFileByIDOrGUID(tempObject.Files, fileParam, tempObject).FileVer, newFileSize);
+                            annotationScope.Commit();
+                        }
                     }
                 }
 
