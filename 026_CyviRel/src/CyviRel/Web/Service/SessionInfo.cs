@@ -161,7 +161,7 @@ namespace CyviRel.Web.Service {
       public int UserID;
       public string FullName;
       public bool isReadOnlyLicense;
-      public CyviRelAPI.ServerVaultCapabilities ServerVaultCapabilities;
+      public ServerVaultCapabilities ServerVaultCapabilities;
       public string SerialNumber;
       public string Deployment;
       public string licenseString;
@@ -197,7 +197,7 @@ namespace CyviRel.Web.Service {
         UserID = sessinfo.UserID;
         LicenseAllowsModifications = sessinfo.LicenseAllowsModifications;
         AutomaticMetadataEnabled = sessinfo.AutomaticMetadataEnabled;
-        ServerVaultCapabilities = sessinfo.ServerVaultCapabilities;
+        ServerVaultCapabilities = new ServerVaultCapabilities( sessinfo.ServerVaultCapabilities );
         SerialNumber = sessinfo.SerialNumber;
         Deployment = sessinfo.Deployment;
         // LicenseType fills both license fields through ref arguments.
