@@ -26,6 +26,8 @@ namespace Backend.Mono.Tests.WebApp
 
             Assert.Equal(401, session.Send("GET", "/REST/session/vaultguid").status);
             Assert.Equal(403, session.Send("PUT", "/REST/session", "{\"Username\":\"alice\",\"Password\":\"wrong\"}").status);
+            // Credentials without a user name reach the server, which finds no vault for them.
+            Assert.Equal(401, session.Send("PUT", "/REST/session", "{\"Password\":\"pw\"}").status);
             var vaults = session.Json("PUT", "/REST/session", "{\"Username\":\"bob\",\"Password\":\"pw\"}");
             Assert.Equal(WebAppHost.VaultGuid, (string)vaults.Single()["GUID"]);
 

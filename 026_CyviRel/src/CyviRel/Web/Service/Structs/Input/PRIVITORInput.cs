@@ -162,8 +162,7 @@ namespace CyviRel.Web.Service.Structs.Input
         /// </summary>
         public bool IsWindowsUsername
         {
-            // Throws when Username is null.
-            get { return Username.Contains('\\'); }
+            get { return Username != null && Username.Contains('\\'); }
         }
         /// <summary>
         /// Returns the username possibly stripped of windows domain.
@@ -172,7 +171,7 @@ namespace CyviRel.Web.Service.Structs.Input
         {
             // Only a specific Windows user loses the domain part; for "DOM\\bob" this returns
             // "bob".
-            if (authType == CyviRelAPI.MFAuthType.MFAuthTypeSpecificWindowsUser && Username.Contains('\\'))
+            if (authType == CyviRelAPI.MFAuthType.MFAuthTypeSpecificWindowsUser && IsWindowsUsername)
             {
                 var domain = Username.Substring(0, Username.IndexOf('\\'));
                 return Username.Substring(domain.Length + 1);
