@@ -70,6 +70,26 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
+		public void AStoredConfigurationWithErrorsLeavesTheOthersLoadedAtStart()
+		{
+			// A host of its own: the configurations are stored before the application starts, the one with errors first.
+			using (var restarted = new AinoMetadataBulkHost())
+			{
+				var broken = AinoMetadataBulkHost.Configuration("Broken", restarted.NewClass(), "PD.Summary");
+				broken.JobsPerBatch = 0;
+				var values = new NamedValues();
+				values["00000000-0000-0000-0000-000000000001"] = Newtonsoft.Json.JsonConvert.SerializeObject(broken);
+				values["ffffffff-0000-0000-0000-000000000001"] = Newtonsoft.Json.JsonConvert.SerializeObject(AinoMetadataBulkHost.Configuration("Sound", restarted.NewClass(), "PD.Summary"));
+				restarted.Vault.NamedValueStorageOperations.SetNamedValues(MFNamedValueType.MFSystemAdminConfiguration,
+					$"{CyviRel.AinoMetadataBulk.Application.AppGuid:D}.{AmbService.ServiceGuid:D}.Configurations", values);
+
+				restarted.Start();
+
+				Assert.True(restarted.InApplication(i => AinoMetadataBulkHost.Service.HasComponent<AmbComponent>(i), "ffffffff-0000-0000-0000-000000000001"));
+			}
+		}
+
+		[Fact]
 		public void EvaluateCountsTheJobsWritesNothingAndCompletes()
 		{
 			var a = host.AddDocument(cls, "A", "Invoice from Acme");

@@ -438,10 +438,10 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                     configurationId,
                     out var wasConfigurationUpdated);
 
-                // If configuration failed to validate, do not proceed.
+                // If configuration failed to validate, skip it and go on with the others.
                 if (instanceConfiguration == null)
                 {
-                    return;
+                    continue;
                 }
 
                 var ambIntelligenceComponent = new AmbComponent(
