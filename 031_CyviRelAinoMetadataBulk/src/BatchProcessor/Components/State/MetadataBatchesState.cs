@@ -63,12 +63,13 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components.State
 
             Policy.Handle<Exception>().Retry(5, onRetry).Execute(() => // to handle multithreading conflicts
             {
-                // The read and the add happen outside the lock, so another writer can change the
-                // total between them; the retry only covers failed writes. A long is used so a
-                // uint sum cannot wrap, e.g. 4294967295 + 1 stays 4294967296.
-                long totalJobs = JobsTotal + count;
                 lock (lockObject)
                 {
+                    // The read and the add happen inside the lock, so another increment on this
+                    // state can't change the total between them; the retry only covers failed
+                    // writes. A long is used so a uint sum cannot wrap, e.g. 4294967295 + 1 stays
+                    // 4294967296.
+                    long totalJobs = JobsTotal + count;
                     // A false result from the settings write is turned into an exception so the
                     // retry policy runs again, up to 5 more tries.
                     if (!NvsSettingsHelper.Set(Vault, Namespace, CollectionName + "JobsTotal", totalJobs, true))
