@@ -89,10 +89,10 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components.State
 
             Policy.Handle<Exception>().Retry(5, onRetry).Execute(() => // to handle multithreading conflicts
             {
-                // The same read-then-write pattern as the job total, with the sum kept in a long.
-                long jobsActual = JobsActual + count;
                 lock (lockObject)
                 {
+                    // The same read-then-write pattern as the job total, with the sum kept in a long.
+                    long jobsActual = JobsActual + count;
                     if (!NvsSettingsHelper.Set(Vault, Namespace, CollectionName + "JobsActual", jobsActual, true))
                     {
                         throw new Exception($"Failed to set {nameof(JobsActual)} in NVS.");
