@@ -52,6 +52,23 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
+		public void AWriteTheVaultRefusesOnceIsMadeFromTheQueue()
+		{
+			var document = host.AddDocument(cls, "A", "Invoice from Acme");
+			int attempts = 0;
+			host.Server.Store.InstallEventHandlers(new object(), new[] { MFEventHandlerType.MFEventHandlerBeforeSetProperties }, (type, vault, objVer) =>
+			{
+				if (objVer.ID == document.ID && System.Threading.Interlocked.Increment(ref attempts) == 1)
+					throw new InvalidOperationException("Refused.");
+			});
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Retried", cls, "PD.Summary"));
+
+			host.Call(instance, "ActionStartCmd");
+
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => Summary(document) != null, TimeSpan.FromSeconds(60)), "The queued write was not made.");
+		}
+
+		[Fact]
 		public void SavedConfigurationIsStoredAndAppliedAndARefusedOneIsNot()
 		{
 			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));

@@ -237,7 +237,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
 						return setOvap;
 
 					parentLoggingContext?.Info($"Sending metadata update task - {propertyValueListAsList.Count} properties to change.");
-					AddToTaskQueue(instanceModel, ovap, propertyValueListAsList, instanceModel.State.Namespace, parentLoggingContext, batchId, jobId);
+					AddToTaskQueue(instanceModel, ovap, propertyValueListAsList, instanceModel.InstanceId, parentLoggingContext, batchId, jobId);
 				}
 				catch (ThreadAbortException)
 				{
