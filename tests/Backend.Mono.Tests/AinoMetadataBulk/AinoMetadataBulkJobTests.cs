@@ -69,6 +69,32 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
+		public void AWriteTheVaultRefusesIsReportedAsFailed()
+		{
+			var document = host.AddDocument(cls, "A", "Invoice from Acme");
+			JobStatus Job() => host.QueueApi.Jobs.SingleOrDefault(j => host.QueueApi.ObjVerOf(j).ID == document.ID);
+			int attempts = 0;
+			var batchReported = DateTime.MinValue;
+			// The vault refuses the document's changes: the write fails, and so does the write queued after it, which
+			// waits for the batch's report of the first.
+			host.Server.Store.InstallEventHandlers(new object(), new[] { MFEventHandlerType.MFEventHandlerBeforeSetProperties }, (type, vault, objVer) =>
+			{
+				if (objVer.ID != document.ID)
+					return;
+				if (System.Threading.Interlocked.Increment(ref attempts) == 2 && AinoMetadataBulkHost.WaitFor(() => Job()?.VaultState == JobVaultState.UnknownFailure, TimeSpan.FromSeconds(30)))
+					batchReported = Job().LastUpdated;
+				throw new InvalidOperationException("Refused.");
+			});
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Refused", cls, "PD.Summary"));
+
+			host.Call(instance, "ActionStartCmd");
+
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => batchReported > DateTime.MinValue && Job().LastUpdated > batchReported, TimeSpan.FromSeconds(60)), "The queued write was not reported.");
+			Assert.Equal(JobVaultState.UnknownFailure, Job().VaultState);
+			Assert.Null(Summary(document));
+		}
+
+		[Fact]
 		public void SavedConfigurationIsStoredAndAppliedAndARefusedOneIsNot()
 		{
 			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));

@@ -1486,7 +1486,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                         if (instance.TryUpdateJobAsync(
                                 directive.BatchId,
                                 directive.JobId,
-                                JobVaultState.Success
+                                JobVaultState.UnknownFailure
                         ).ConfigureAwait(false).GetAwaiter().GetResult())
                         {
                             loggingContext?.Trace($"Successfully reported failure to queue.");
@@ -1605,7 +1605,7 @@ namespace CyviRel.AinoMetadataBulk.BatchProcessor.Components
                         if (instance.TryUpdateJobAsync(
                                 data.BatchId,
                                 data.JobId,
-                                JobVaultState.Success
+                                JobVaultState.UnknownFailure
                         ).ConfigureAwait(false).GetAwaiter().GetResult())
                         {
                             loggingContext?.Trace($"Successfully reported failure to queue.");
