@@ -52,6 +52,49 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 		}
 
 		[Fact]
+		public void AWriteTheVaultRefusesOnceIsMadeFromTheQueue()
+		{
+			var document = host.AddDocument(cls, "A", "Invoice from Acme");
+			int attempts = 0;
+			host.Server.Store.InstallEventHandlers(new object(), new[] { MFEventHandlerType.MFEventHandlerBeforeSetProperties }, (type, vault, objVer) =>
+			{
+				if (objVer.ID == document.ID && System.Threading.Interlocked.Increment(ref attempts) == 1)
+					throw new InvalidOperationException("Refused.");
+			});
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Retried", cls, "PD.Summary"));
+
+			host.Call(instance, "ActionStartCmd");
+
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => Summary(document) != null, TimeSpan.FromSeconds(60)), "The queued write was not made.");
+		}
+
+		[Fact]
+		public void AWriteTheVaultRefusesIsReportedAsFailed()
+		{
+			var document = host.AddDocument(cls, "A", "Invoice from Acme");
+			JobStatus Job() => host.QueueApi.Jobs.SingleOrDefault(j => host.QueueApi.ObjVerOf(j).ID == document.ID);
+			int attempts = 0;
+			var batchReported = DateTime.MinValue;
+			// The vault refuses the document's changes: the write fails, and so does the write queued after it, which
+			// waits for the batch's report of the first.
+			host.Server.Store.InstallEventHandlers(new object(), new[] { MFEventHandlerType.MFEventHandlerBeforeSetProperties }, (type, vault, objVer) =>
+			{
+				if (objVer.ID != document.ID)
+					return;
+				if (System.Threading.Interlocked.Increment(ref attempts) == 2 && AinoMetadataBulkHost.WaitFor(() => Job()?.VaultState == JobVaultState.UnknownFailure, TimeSpan.FromSeconds(30)))
+					batchReported = Job().LastUpdated;
+				throw new InvalidOperationException("Refused.");
+			});
+			host.Create(instance, AinoMetadataBulkHost.Configuration("Refused", cls, "PD.Summary"));
+
+			host.Call(instance, "ActionStartCmd");
+
+			Assert.True(AinoMetadataBulkHost.WaitFor(() => batchReported > DateTime.MinValue && Job().LastUpdated > batchReported, TimeSpan.FromSeconds(60)), "The queued write was not reported.");
+			Assert.Equal(JobVaultState.UnknownFailure, Job().VaultState);
+			Assert.Null(Summary(document));
+		}
+
+		[Fact]
 		public void SavedConfigurationIsStoredAndAppliedAndARefusedOneIsNot()
 		{
 			host.Create(instance, AinoMetadataBulkHost.Configuration("Invoices", cls, "PD.Summary"));
@@ -67,6 +110,26 @@ namespace Backend.Mono.Tests.AinoMetadataBulk
 				host.Call(instance, "SaveConfiguration", new Dictionary<string, object> { { "text", Newtonsoft.Json.JsonConvert.SerializeObject(nameless) } }));
 			Assert.Contains("isplay name", refused.Message);
 			Assert.True(host.InApplication(i => Model(i).ConfigCanBeNull.OverwriteValues, instance));
+		}
+
+		[Fact]
+		public void AStoredConfigurationWithErrorsLeavesTheOthersLoadedAtStart()
+		{
+			// A host of its own: the configurations are stored before the application starts, the one with errors first.
+			using (var restarted = new AinoMetadataBulkHost())
+			{
+				var broken = AinoMetadataBulkHost.Configuration("Broken", restarted.NewClass(), "PD.Summary");
+				broken.JobsPerBatch = 0;
+				var values = new NamedValues();
+				values["00000000-0000-0000-0000-000000000001"] = Newtonsoft.Json.JsonConvert.SerializeObject(broken);
+				values["ffffffff-0000-0000-0000-000000000001"] = Newtonsoft.Json.JsonConvert.SerializeObject(AinoMetadataBulkHost.Configuration("Sound", restarted.NewClass(), "PD.Summary"));
+				restarted.Vault.NamedValueStorageOperations.SetNamedValues(MFNamedValueType.MFSystemAdminConfiguration,
+					$"{CyviRel.AinoMetadataBulk.Application.AppGuid:D}.{AmbService.ServiceGuid:D}.Configurations", values);
+
+				restarted.Start();
+
+				Assert.True(restarted.InApplication(i => AinoMetadataBulkHost.Service.HasComponent<AmbComponent>(i), "ffffffff-0000-0000-0000-000000000001"));
+			}
 		}
 
 		[Fact]
