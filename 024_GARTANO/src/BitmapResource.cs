@@ -36,7 +36,7 @@ namespace GARTANO
 
             m_resourceID = resourceID;
 
-            FileStream filestr = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read);
+            using FileStream filestr = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read);
             long cb = filestr.Length;
             byte[] bm = new byte[cb];
 
@@ -45,7 +45,8 @@ namespace GARTANO
                 throw new System.SystemException("Could not read the file.");
             }
 
-            IntPtr pBitmapBytes = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(bm, 0);
+            GCHandle pinnedBitmapBytes = GCHandle.Alloc(bm, GCHandleType.Pinned);
+            IntPtr pBitmapBytes = pinnedBitmapBytes.AddrOfPinnedObject();
             Int32 index = 0;
 
             #region BITMAPFILEHEADER initialization
@@ -62,6 +63,7 @@ namespace GARTANO
             index += sizeof(System.UInt16);
             bmpHeader.bfOffset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(pBitmapBytes, index);
             index += sizeof(System.UInt32);
+            pinnedBitmapBytes.Free();
 
             m_bmpHeader = bmpHeader;
 

@@ -217,6 +217,10 @@ namespace GARTANO
                 accessToken = context.Request.QueryString["access_token"];
             }
 
+            if (serverApplication != null)
+            {
+                serverApplication.Disconnect();
+            }
             serverApplication = new CyviRelServerApplicationClass();
             ConnectionData cd = Helper.CreateConnectionData(null, this.logicContext.Options.ProtocolSequence, this.logicContext.Options.Server, this.logicContext.Options.Endpoint, false,"",true);
             serverApplication.ConnectWithoutLoginEx3(cd);
