@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -395,9 +396,11 @@ namespace CyviRel.ExternalConnectorHost.GroundLink
             long totalTraceFilesSize = 0;
 
             //calculate used size
-            var traceFilesWithSameBaseName = logUnitDir.GetFiles("*" + currentFilename + "*", SearchOption.TopDirectoryOnly).ToList();
-            // The total includes the active file and any prefixed variants that contain the base
-            // name.
+            // Only the listener's own files count: "[guid-]name.ext" and their archives "[guid-]name_yyyyMMdd_N.ext",
+            // in any letter casing; other files whose names contain the base name are left alone.
+            var ownFileName = new Regex("^([0-9a-f]{32}-)?" + Regex.Escape(currentFilename) + @"(_\d{8}_\d+)*" + Regex.Escape(Path.GetExtension(filePath)) + "$", RegexOptions.IgnoreCase);
+            var traceFilesWithSameBaseName = logUnitDir.GetFiles("*" + currentFilename + "*", SearchOption.TopDirectoryOnly).Where(f => ownFileName.IsMatch(f.Name)).ToList();
+            // The total includes the active file, its prefixed variants and their archives.
             traceFilesWithSameBaseName.ForEach(f => totalTraceFilesSize += f.Length);
 
             if (maxTotalTraceFileSizeInBytes < totalTraceFilesSize)

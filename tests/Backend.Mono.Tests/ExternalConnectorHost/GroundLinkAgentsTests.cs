@@ -308,6 +308,33 @@ namespace Backend.Mono.Tests.ExternalConnectorHost
 			}
 		}
 
+		[Fact]
+		public void TracePruningDeletesTheArchivesButNotOtherFilesNamedLikeTheTrace()
+		{
+			// Debugging scales the limits to KB (1 KB in all, 10 KB a file): the over-size trace is archived, then pruned.
+			var logs = Directory.CreateDirectory(Path.Combine(root, "logs")).FullName;
+			var trace = Path.Combine(logs, "GroundLinkTrace.log");
+			var archive = Path.Combine(logs, "GroundLinkTrace_20000102_0.log");
+			var notes = Path.Combine(logs, "MyGroundLinkTrace-notes.txt");
+			File.WriteAllText(trace, new string('x', 12000));
+			File.WriteAllText(archive, "archive");
+			File.WriteAllText(notes, "notes");
+			// Pruning deletes the oldest first, so the notes would go before either archive.
+			File.SetLastWriteTimeUtc(notes, new DateTime(2000, 1, 1));
+			File.SetLastWriteTimeUtc(archive, new DateTime(2000, 1, 2));
+			File.SetLastWriteTimeUtc(trace, new DateTime(2000, 1, 3));
+			var listener = new CyviRel.ExternalConnectorHost.GroundLink.GroundLinkTraceListener(trace, 1, debugging: true);
+			listener.WriteLine("after the rotation");
+			// The deletion runs on a task: once both archives are gone, it has passed every older file.
+			var deadline = DateTime.Now.AddSeconds(60);
+			while (Directory.GetFiles(logs, "GroundLinkTrace_*").Length > 0 && DateTime.Now < deadline)
+				Thread.Sleep(100);
+			// Close (not Dispose, which would cancel the deletion) ends the writing.
+			listener.Close();
+			Assert.Empty(Directory.GetFiles(logs, "GroundLinkTrace_*"));
+			Assert.True(File.Exists(notes));
+		}
+
 		private static int FreePort()
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
