@@ -298,7 +298,7 @@ namespace CyviRelAPI
 		{
 			lock (Store.SyncRoot)
 			{
-				var record = vault.ObjectOperations.Record(objVer.ObjID);
+				var record = CheckedOut(objVer);
 				var files = Store.ChangeFilesOf(record, objVer.Version);
 				int index = files.FindIndex(f => f.ID == fileVer.ID);
 				if (index < 0)

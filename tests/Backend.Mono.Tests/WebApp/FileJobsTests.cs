@@ -87,6 +87,61 @@ namespace Backend.Mono.Tests.WebApp
         }
 
         [Fact]
+        public void ReplacingAFileWithContentOfAnotherExtensionRenamesItAndChecksTheObjectIn()
+        {
+            var session = host.NewSession().LogIn();
+            string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
+            int upload = Upload(session, "/REST/files", "sketch");
+            int file = (int)session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"sketch\",\"Extension\":\"txt\",\"Size\":6}]")["AddedFiles"].Single()["ID"];
+            string form = "--b35\r\nContent-Disposition: form-data; name=\"file\"; filename=\"sketch.md\"\r\nContent-Type: application/octet-stream\r\n\r\n# sketch\r\n--b35--\r\n";
+
+            var (status, body, _) = session.SendBytes("PUT", files + "/" + file + "/content", Encoding.UTF8.GetBytes(form), "multipart/form-data; boundary=b35");
+            Assert.True(status == 200, Encoding.UTF8.GetString(body));
+            var replaced = JObject.Parse(Encoding.UTF8.GetString(body));
+            Assert.False((bool)replaced["ObjectCheckedOut"]);
+            Assert.Equal("sketch.md", (string)replaced["Files"].Single(f => (int)f["ID"] == file)["Name"]);
+            Assert.Equal("# sketch", Encoding.UTF8.GetString(session.SendBytes("GET", files + "/" + file + "/content", null, null).body));
+        }
+
+        [Fact]
+        public void AFileInAZipIsSentOnceTheCopyAnotherRequestIsWritingIsComplete()
+        {
+            var session = host.NewSession().LogIn();
+            int id = ObjectID(session, "drawing");
+            byte[] zip;
+            using (var stream = new MemoryStream())
+            {
+                using (var archive = new ZipArchive(stream, ZipArchiveMode.Create))
+                using (var writer = new StreamWriter(archive.CreateEntry("docs/a.txt").Open()))
+                    writer.Write("inside the zip");
+                zip = stream.ToArray();
+            }
+            var (_, uploaded, _) = session.SendBytes("POST", "/REST/files", zip, "application/octet-stream");
+            var added = session.Json("POST", "/REST/objects/0/" + id + "/latest/files/upload", "[{\"UploadID\":" + (int)JObject.Parse(Encoding.UTF8.GetString(uploaded))["UploadID"] +
+                ",\"Title\":\"bundle\",\"Extension\":\"zip\",\"Size\":" + zip.Length + "}]");
+            var file = added["Files"].Single(f => (int)f["ID"] == (int)added["AddedFiles"].Single()["ID"]);
+            // The copy the web app keeps of the zip (temporary folder, site, vault, object version, file version), as
+            // another request has begun to write it.
+            string copy = Path.Combine(Path.GetTempPath(), "1", WebAppHost.VaultGuid, "0-" + id + "-" + (int)added["ObjVer"]["Version"], file["ID"] + "-" + file["Version"] + ".zip");
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.WriteAllBytes(copy, zip.Take(zip.Length / 2).ToArray());
+            try
+            {
+                var download = System.Threading.Tasks.Task.Run(() => session.SendBytes("GET", "/REST/objects/0/" + id + "/latest/content/bundle.zip/docs/a.txt", null, null));
+                System.Threading.Thread.Sleep(2000);
+                File.WriteAllBytes(copy, zip);
+
+                var (status, content, _) = download.Result;
+                Assert.Equal(200, status);
+                Assert.Equal("inside the zip", Encoding.UTF8.GetString(content));
+            }
+            finally
+            {
+                File.Delete(copy);
+            }
+        }
+
+        [Fact]
         public void AFileIsSentAgainToAClientRevalidatingWithTheETagItWasSent()
         {
             var session = host.NewSession().LogIn();

@@ -165,12 +165,11 @@ namespace PRIVITOR.RestHandlers
 
                     int tempFolderUploadID = UploadFileToMFiles(newFileStream, newFileSize, newFileExtension);
                     LogicContext.Vault.ObjectFileOperations.UploadFileCommitEx(tempFolderUploadID, scope.ObjectVersion.ObjVer.ObjID, replacedFile, newFileSize);
-                    scope.Commit();
                     
                     // Return the freshly updated object version
                     CyviRelAPI.ObjectVersion newObjectVersion;
-                    // A checkout made by the scope is checked in on Commit, so the object info is
-                    // read again to get the version after the commit.
+                    // The object info is read again to get the checked-out version with the new
+                    // content.
                     if (scope.ObjectVersion.ObjectCheckedOut)
                         newObjectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(scope.ObjectVersion.ObjVer, false, false);
                     else
@@ -194,6 +193,10 @@ namespace PRIVITOR.RestHandlers
                     // content doesn't change the name.
                     if (finalObjectVersion.Title != metDataFilename || newFileExtension != newExtension)
                         finalObjectVersion = LogicContext.Vault.ObjectFileOperations.RenameFile(newObjectVersion.ObjVer, replacedFile, metDataFilename, newFileExtension, true);
+                    scope.Commit();
+                    // A checkout made by the scope is checked in on Commit, so the object info is
+                    // read again to get the version after the commit.
+                    finalObjectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(finalObjectVersion.ObjVer, false, false);
 
                     return new CyviRel.Web.Service.Structs.ObjectVersion(finalObjectVersion);
                 }
@@ -701,12 +704,12 @@ namespace PRIVITOR.RestHandlers
                 long originalFileSize = new FileInfo(outputFile)?.Length ?? 0;
                 bool isZipFileValid = IsZipFileValid(outputFile);
                 // GetSize sums the uncompressed sizes of the entries, while originalFileSize is
-                // the size on disk.
-                long size = GetSize(outputFile);
+                // the size on disk; a zip not readable yet (still being written) has no entries.
+                long size = isZipFileValid ? GetSize(outputFile) : -1;
 
                 // The content waits only when the zip is not readable and the sizes differ; it
-                // gives up with 404 after 15 one-second waits. The values are not re-read between
-                // waits.
+                // gives up with 404 after 15 one-second waits. The zip is checked again after
+                // each wait.
                 if (!isZipFileValid && size != originalFileSize)
                 {
                     int retryCount = 15; // ~ 15 seconds
@@ -721,6 +724,7 @@ namespace PRIVITOR.RestHandlers
                         }
 
                         Thread.Sleep(TimeSpan.FromSeconds(1));
+                        isZipFileValid = IsZipFileValid(outputFile);
                     }
                 }
 
@@ -1882,8 +1886,8 @@ namespace PRIVITOR.RestHandlers
         
         public void UploadSharedBlockAndCommit(string accessKey)
         {
-            // uploadID 0 means the session never started; the finally block commits only sessions
-            // that did start, including ones where a block failed.
+            // uploadID 0 means no session to commit: it never started, or a block failed (the
+            // failure is thrown to the caller); the finally block commits only the others.
             int uploadID = 0;
             long newFileSize = 0;
 
@@ -1926,6 +1930,8 @@ namespace PRIVITOR.RestHandlers
             catch (Exception ex)
             {
                 Helper.log($"FileHandler > UploadSharedBlockAndCommit > exception: {ex.Message}", null);
+                uploadID = 0;
+                throw;
             }
             finally
             {
@@ -1981,6 +1987,8 @@ namespace PRIVITOR.RestHandlers
             catch (Exception ex)
             {
                 Helper.log($"FileHandler > UploadSharedBlockAndCommit > exception: {ex.Message}", null);
+                uploadID = 0;
+                throw;
             }
             finally
             {
