@@ -29,6 +29,11 @@ namespace Backend.Mono.Tests.WebApp
             return (int)JObject.Parse(Encoding.UTF8.GetString(body))["UploadID"];
         }
 
+        // Uploads the text and adds it to the object's files as a file of that title and extension.
+        private static JToken AddFile(WebClientSession session, string files, string title, string extension, string content) =>
+            session.Json("POST", files + "/upload", "[{\"UploadID\":" + Upload(session, "/REST/files", content) + ",\"Title\":\"" + title +
+                "\",\"Extension\":\"" + extension + "\",\"Size\":" + Encoding.UTF8.GetByteCount(content) + "}]");
+
         [Fact]
         public void AFileUploadedInTwoChunksIsAddedToTheObjectDownloadedAndZippedWithAnother()
         {
@@ -72,9 +77,8 @@ namespace Backend.Mono.Tests.WebApp
         {
             var session = host.NewSession().LogIn();
             int id = ObjectID(session, "offer");
-            int upload = Upload(session, "/REST/files", "draft");
             string files = "/REST/objects/0/" + id + "/latest/files";
-            var file = session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"letter\",\"Extension\":\"txt\",\"Size\":5}]")["Files"].Single();
+            var file = AddFile(session, files, "letter", "txt", "draft")["Files"].Single();
 
             var (status, body, _) = session.SendBytes("PUT", files + "/" + (int)file["ID"] + "/content", Encoding.UTF8.GetBytes("final"), "application/octet-stream");
             Assert.True(status == 200, Encoding.UTF8.GetString(body));
@@ -91,8 +95,7 @@ namespace Backend.Mono.Tests.WebApp
         {
             var session = host.NewSession().LogIn();
             string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
-            int upload = Upload(session, "/REST/files", "sketch");
-            int file = (int)session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"sketch\",\"Extension\":\"txt\",\"Size\":6}]")["AddedFiles"].Single()["ID"];
+            int file = (int)AddFile(session, files, "sketch", "txt", "sketch")["AddedFiles"].Single()["ID"];
             string form = "--b35\r\nContent-Disposition: form-data; name=\"file\"; filename=\"sketch.md\"\r\nContent-Type: application/octet-stream\r\n\r\n# sketch\r\n--b35--\r\n";
 
             var (status, body, _) = session.SendBytes("PUT", files + "/" + file + "/content", Encoding.UTF8.GetBytes(form), "multipart/form-data; boundary=b35");
@@ -146,8 +149,7 @@ namespace Backend.Mono.Tests.WebApp
         {
             var session = host.NewSession().LogIn();
             string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
-            int upload = Upload(session, "/REST/files", "items");
-            int file = (int)session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"items\",\"Extension\":\"txt\",\"Size\":5}]")["AddedFiles"].Single()["ID"];
+            int file = (int)AddFile(session, files, "items", "txt", "items")["AddedFiles"].Single()["ID"];
             string content = files + "/" + file + "/content";
             string etag = session.SendBytes("GET", content, null, null).headers["ETag"];
 
@@ -161,8 +163,7 @@ namespace Backend.Mono.Tests.WebApp
         {
             var session = host.NewSession().LogIn();
             string files = "/REST/objects/0/" + ObjectID(session, "drawing") + "/latest/files";
-            int upload = Upload(session, "/REST/files", "list");
-            session.Json("POST", files + "/upload", "[{\"UploadID\":" + upload + ",\"Title\":\"list\",\"Extension\":\"txt\",\"Size\":4}]");
+            AddFile(session, files, "list", "txt", "list");
             int version = int.Parse(session.SendBytes("GET", files + "/content", null, null).headers["ETag"]);
 
             Assert.Equal(304, session.SendBytes("GET", files + "/content", null, null, new WebHeaderCollection { { "If-None-Match", version.ToString() } }).status);
@@ -178,11 +179,11 @@ namespace Backend.Mono.Tests.WebApp
             var session = host.NewSession().LogIn();
             var drawing = session.Json("GET", "/REST/objects?q=drawing")["Items"].Single();
             string files = "/REST/objects/0/" + (int)drawing["ObjVer"]["ID"] + "/latest/files";
-            var added = session.Json("POST", files + "/upload", "[{\"UploadID\":" + Upload(session, "/REST/files", "page") + ",\"Title\":\"page\",\"Extension\":\"txt\",\"Size\":4}]");
+            var added = AddFile(session, files, "page", "txt", "page");
             var page = added["Files"].Single(f => (int)f["ID"] == (int)added["AddedFiles"].Single()["ID"]);
             // The annotation: an object with a file, tied to the document's file by the two properties.
             string markup = "/REST/objects/0/" + ObjectID(session, "markup") + "/latest/files";
-            var annotation = session.Json("POST", markup + "/upload", "[{\"UploadID\":" + Upload(session, "/REST/files", "<old/>") + ",\"Title\":\"annot\",\"Extension\":\"xfdf\",\"Size\":6}]");
+            var annotation = AddFile(session, markup, "annot", "xfdf", "<old/>");
             var config = session.Json("GET", "/REST/vaults/" + WebAppHost.VaultGuid + "/annotationConfiguration");
             string Text(JToken propertyDef, string value) => "{\"PropertyDef\":" + propertyDef + ",\"TypedValue\":{\"DataType\":1,\"Value\":\"" + value + "\",\"HasValue\":true}}";
             session.Json("PUT", "/REST/objects/setmultipleobjproperties", "{\"MultipleObjectInfo\":[{\"ObjVer\":" + annotation["ObjVer"] + ",\"Properties\":[" +
